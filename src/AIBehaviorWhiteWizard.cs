@@ -1,0 +1,7 @@
+public class AIBehaviorWhiteWizard: AIBehaviorHealer
+{
+	public AIBehaviorWhiteWizard(BaseUnit owner, float dis): base(owner, dis)
+	{
+		this.type = EBehaviorType.BT_WHITEWIZARD;
+	}
+}

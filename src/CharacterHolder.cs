@@ -1,0 +1,7 @@
+public class CharacterHolder
+{
+	public CharacterHolder()
+	{
+		
+	}
+}

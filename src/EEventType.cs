@@ -1,0 +1,22 @@
+/// <summary>
+/// EVT_NUM_EVENT_TYPES must stay last to equal the count of events above it.
+/// </summary>
+public enum EEventType
+{
+	EVT_PATH_READY,
+	EVT_NO_PATH_AVAILABLE,
+	EVT_PATH_BLOCKED,
+	EVT_REACHED_DESTINATION,
+	EVT_TARGET_DIED,
+	EVT_TARGET_LOST,
+	EVT_TARGET_OUT_OF_RANGE,
+	EVT_ATTACKED,
+	EVT_SEE_TARGET,
+	EVT_FINISHED_SKILL,
+	EVT_SKILL_READY,
+    EVT_DIED,
+    EVT_ATTACKED_TARGET,
+    EVT_VICTORY,
+
+    EVT_NUM_EVENT_TYPES
+}

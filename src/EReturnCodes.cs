@@ -1,0 +1,39 @@
+/// <summary>
+/// ERC_SUCCESS is 1; 0 is the unset value, so a zero reply is not success.
+/// </summary>
+public enum EReturnCodes {
+    ERC_NOTSET,
+    ERC_SUCCESS,
+    ERC_NORECORD,
+    ERC_NOTENOUGHKEYS,
+    ERC_KEYMAX,
+    ERC_ACCOUNTNAMEEXISTS,
+    ERC_WRONGVERSION,
+    ERC_LOGINWRONGCRED,
+    ERC_NODBENTRY,
+    ERC_ACCOUNTDIFFDEVICE,
+    ERC_SESSIONCONFLICT,
+    ERC_NOPLAYERBYNAME,
+    ERC_ALREADYSENTGIFT,
+    ERC_NOGIFTS,
+    ERC_ALREADYSUMMONED,
+    ERC_TRUE,
+    ERC_FALSE,
+    ERC_INVALIDNAME,
+    ERC_NOVALIDSESSION,
+    ERC_ALREADYUSECODE,
+    ERC_NOTENOUGHCASH,
+    ERC_RECV10GIFTS,
+    ERC_PREORDERONCE,
+    ERC_SERVEROFF,
+    ERC_PVPSERVEROFF,
+	ERC_CLMODERUN,
+	ERC_SERVERBUSY,
+	ERC_CREATEUID,
+
+    /// <summary>
+    /// Fixed at 90 and 99, apart from the sequential codes that end at ERC_CREATEUID (27).
+    /// </summary>
+    ERC_VANUSER = 90,
+    ERC_CHEATING = 99
+}

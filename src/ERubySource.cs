@@ -1,0 +1,22 @@
+/// <summary>
+/// Gains use low numbers and spends start at 50, following the layout of EGoldSource.
+/// </summary>
+public enum ERubySource : int {
+	RS_NOTSET,
+	RS_ACHIEVEMENT_PLUS,
+	RS_CHANCECARD_PLUS,
+	RS_TUTORIAL_PLUS,
+	RS_SERVERGIFT_PLUS,
+	RS_STORE_PLUS,
+	RS_TAX_PLUS,
+	RS_WINSTREAK_PLUS,
+	RS_DAILY_PLUS,
+
+	RS_SUMMON_MINUS = 50,
+	RS_BIGTALISMAN_MINUS,
+	RS_GUARDIAN_MINUS,
+	RS_PARTYSLOTUNLOCK_MINUS,
+	RS_STORE_MINUS,
+	RS_SEARCH_MINUS,
+    RS_ROLLBACKSTATS_MINUS,
+}

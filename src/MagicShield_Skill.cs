@@ -1,0 +1,103 @@
+using UnityEngine;
+using System.Collections.Generic;
+
+[System.Serializable]
+public class MagicShield_Skill : PassiveSkillBase
+{
+    [SerializeField]
+    public List<EDamageType> blockTypes = new List<EDamageType>();
+    public EEffectID blockEffectID;
+    public GameObject blockEffect;
+
+    public HITEFFECTLOC blockLoc;
+
+    private float yOffset;
+
+    public MagicShield_Skill() : base()
+    {
+        skillID = ESkillID.SI_MAGICSHIELD;
+        skillType = ESkillType.ST_EVASION;
+    }
+
+    public override void AssignEvents()
+    {
+        skillOwner.Block_Delegate += new SkillDelegates.Block_Delegate(Blocks);
+    }
+
+    /// <summary>
+    /// Rolls a block only for damage types in blockTypes. chance is blockChance as a whole percent
+    /// and rand runs 0 to 99. The test is &lt;=, so 0.25 blocks on 26 of 100 rolls and 0 still
+    /// blocks on 1 roll in 100.
+    /// </summary>
+    public virtual bool Blocks(EDamageType damageType)
+    {
+        GameObject go = null;
+
+        if (!blockTypes.Contains(damageType))
+            return false;
+
+        // Move speed is set to 3 on every listed hit, whether or not the block succeeds.
+        skillOwner.moveSpeed_SCALED = 3;
+
+        int chance = (int)(100 * skillOwner.blockChance);
+        int rand = Random.Range(0, 100);
+
+        if (rand <= chance)
+        {
+            skillOwner.battleMain.CreateInGameText(skillOwner.gameObject, UITEXTTYPE.BLOCKED);
+
+            if (blockLoc == HITEFFECTLOC.HE_FEET || blockLoc == HITEFFECTLOC.HE_NONE)
+            {
+                yOffset = 0.0f;
+                if (blockEffectID == EEffectID.EFFECT_DEFAULT)
+                {
+                    go = ParticleHelper.StartParticleEffect(null, blockEffect, skillOwner.transform.position);
+                }
+                else
+                {
+                    go = ParticleHelper.StartParticleEffect(null, blockEffectID, skillOwner.transform.position);
+                }
+            }
+            else if (blockLoc == HITEFFECTLOC.HE_BODY)
+            {
+                yOffset = skillOwner.unitHeight * 0.5f;
+                if (blockEffectID == EEffectID.EFFECT_DEFAULT)
+                {
+                    go = ParticleHelper.StartParticleEffect(skillOwner.transform, blockEffect, new Vector3(0, yOffset, 0));
+                }
+                else
+                {
+                    go = ParticleHelper.StartParticleEffect(skillOwner.transform, blockEffectID, new Vector3(0, yOffset, 0));
+                }
+            }
+
+            // Team 1 shows on the left of the battle screen and team 2 on the right.
+            if (skillOwner.teamType == ETeamType.TT_TEAM1)
+            {
+                skillOwner.battleMain.CreateInGameSkill_Left(skillOwner.unitID, SkillID.MagicShield, SkillTag.defensive);
+                skillOwner.battleMain.battleUI.team1PortraitHPMan.ShowEffect(skillOwner);
+            }
+            else if (skillOwner.teamType == ETeamType.TT_TEAM2)
+            {
+                skillOwner.battleMain.CreateInGameSkill_Right(skillOwner.unitID, SkillID.MagicShield, SkillTag.buff);
+                skillOwner.battleMain.battleUI.team2PortraitHPMan.ShowEffect(skillOwner);
+            }
+
+            if (go.audio != null)
+            {
+                go.audio.Play();
+            }
+
+            // Forces one particle out of each child particle system of the spawned effect.
+            ParticleSystem[] ps = go.GetComponentsInChildren<ParticleSystem>();
+            for (int i = 0; i < ps.Length; ++i)
+            {
+                ps[i].Emit(1);
+            }
+
+            return true;
+        }
+
+        return false;
+    }
+}

@@ -1,0 +1,8 @@
+/// <summary>
+/// Knight that only sets its unit ID.
+/// </summary>
+public class MilitiaKnight : Knight {
+	public MilitiaKnight() {
+		unitID = EUnitID.C_ASSAULTKNIGHT;
+	}
+}
