@@ -33,9 +33,9 @@ public class AIBehaviorAttackMove : AIBehavior
 		
 		// Define transition code for various events encountered while executing this behavior.
 		b[ 0 , (int)EEventType.EVT_REACHED_DESTINATION] = TReachDestination; // Action... MOVING
-		b[ 0,  (int)EEventType.EVT_DETECTED_TARGET ] = TAttack; // Action... ATTACKING
+		b[ 0,  (int)EEventType.EVT_SEE_TARGET ] = TAttack; // Action... ATTACKING
 		// Idle -> Skill Cast시 DetectEnemy 작용에 대처
-		b[(int)EBehaviorType.BT_MOVE, (int)EEventType.EVT_DETECTED_TARGET ] = TAttack; // Action... ATTACKING
+		b[(int)EBehaviorType.BT_MOVE, (int)EEventType.EVT_SEE_TARGET ] = TAttack; // Action... ATTACKING
 
 	
 

@@ -49,7 +49,7 @@ public class AIBehaviorMove : AIBehavior
 		// If the path request result is pending, it will eventually resolve to one of the
 		// following
 		b[0, 0 ] = TPathReady; // ID is to 0 because of BT_NONE beginning id is 0
-		b[ 0 , (int)EEventType.EVT_REPATH] = TRepath;
+		b[ 0 , (int)EEventType.EVT_PATH_BLOCKED] = TRepath;
 		
 		transitions = b;
 	}

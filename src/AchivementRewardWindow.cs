@@ -77,7 +77,7 @@ public class AchivementRewardWindow : MonoBehaviour
 		
 		// NONE is tested against the field and the other branches against the parameter; the two
 		// were assigned the same value just above.
-		if(type == RewardType.NONE)
+		if(type == RewardType.None)
 		{
 			icon.gameObject.SetActiveRecursively(false);
 		}
@@ -307,7 +307,7 @@ public class AchivementRewardWindow : MonoBehaviour
 	{
 		type = _type;
 		
-		if(type == RewardType.NONE)
+		if(type == RewardType.None)
 		{
 			icon.gameObject.SetActiveRecursively(false);
 		}

@@ -452,7 +452,7 @@ public class AchivementUIManager : MonoBehaviour
 			
 				if(GameMain.instance.bNetworkPlayerData)
 				{
-					PlayerData.instance.Save_Gold_NET(EGoldSource.GS_ACHIEVEMENT_PLUS, (long)_achivementUI.reward_value);
+					PlayerData.instance.Save_Gold_NET(EGoldSource.GS_ACHIEVEMENT_PLUS, (int)_achivementUI.reward_value);
 				}
 				else
 				{
@@ -468,7 +468,7 @@ public class AchivementUIManager : MonoBehaviour
 			
 				if(GameMain.instance.bNetworkPlayerData)
 				{
-					PlayerData.instance.Save_Cash_NET(ERubySource.RS_ACHIEVEMENT_PLUS, (long)_achivementUI.reward_value);
+					PlayerData.instance.Save_Cash_NET(ERubySource.RS_ACHIEVEMENT_PLUS, (int)_achivementUI.reward_value);
 				}
 				else
 				{

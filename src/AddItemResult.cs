@@ -496,7 +496,7 @@ public class AddItemResult : MonoBehaviour, IpanelDepthManager
 		_uniticon.spriteName = tempUnitUI.spriteName;
 			
 			//	캐릭터 희귀도
-		if(tempUnitUI.rarity == Rarity.Normal) {
+		if(tempUnitUI.rarity == Rarity.Common) {
 				rarity.alpha = 1f;
 				rarity.spriteName = "star1";
 			}
@@ -536,7 +536,7 @@ public class AddItemResult : MonoBehaviour, IpanelDepthManager
 					star.alpha = 0;
 			}
 			
-		if(itemUI.star == ItemStar.Normal) star_icon[0].alpha = 1f;
+		if(itemUI.star == ItemStar.Base) star_icon[0].alpha = 1f;
 			else if(itemUI.star == ItemStar.Star1) { star_icon[0].alpha = 1f; star_icon[1].alpha = 1f; }
 			else if(itemUI.star == ItemStar.Star2) { star_icon[0].alpha = 1f; star_icon[1].alpha = 1f; star_icon[2].alpha = 1f; }
 			else if(itemUI.star == ItemStar.Star3) { star_icon[0].alpha = 1f; star_icon[1].alpha = 1f; star_icon[2].alpha = 1f; star_icon[3].alpha = 1f; }
@@ -550,7 +550,7 @@ public class AddItemResult : MonoBehaviour, IpanelDepthManager
 
 		// Base items of Normal rank show no durability. For other items the durability text is
 		// cleared and the colour turns red at 4 or below.
-		if (itemUI.isbaseitem == true && itemUI.star == ItemStar.Normal)
+		if (itemUI.isbaseitem == true && itemUI.star == ItemStar.Base)
 		{
 			max1.alpha = 0;
 				now.alpha = 0;
@@ -616,7 +616,7 @@ public class AddItemResult : MonoBehaviour, IpanelDepthManager
 				if( ItemDB.Get_ItemCategory( itemUI.itemID ) == ItemDB.Get_ItemCategory( tempUnitUI.heroinven.item[i].itemID ) )
 				{
 
-				if( tempUnitUI.heroinven.item[i].isbaseitem == true && tempUnitUI.heroinven.item[i].star == ItemStar.Normal)
+				if( tempUnitUI.heroinven.item[i].isbaseitem == true && tempUnitUI.heroinven.item[i].star == ItemStar.Base)
 					{
 						tempUnitUI.heroinven.item.RemoveAt (i);
 					}
@@ -675,7 +675,7 @@ public class AddItemResult : MonoBehaviour, IpanelDepthManager
 		_uniticon.spriteName = tempUnitUI.spriteName;
 		
 		//	캐릭터 희귀도
-		if(tempUnitUI.rarity == Rarity.Normal) {
+		if(tempUnitUI.rarity == Rarity.Common) {
 			rarity.alpha = 1;
 			rarity.spriteName = "star1";
 		}
@@ -721,7 +721,7 @@ public class AddItemResult : MonoBehaviour, IpanelDepthManager
 				star.alpha = 0;
 		}
 		
-		if(itemUI.star == ItemStar.Normal) star_icon[0].alpha = 1f;
+		if(itemUI.star == ItemStar.Base) star_icon[0].alpha = 1f;
 		else if(itemUI.star == ItemStar.Star1) { star_icon[0].alpha = 1f; star_icon[1].alpha = 1f; }
 		else if(itemUI.star == ItemStar.Star2) { star_icon[0].alpha = 1f; star_icon[1].alpha = 1f; star_icon[2].alpha = 1f; }
 		else if(itemUI.star == ItemStar.Star3) { star_icon[0].alpha = 1f; star_icon[1].alpha = 1f; star_icon[2].alpha = 1f; star_icon[3].alpha = 1f; }
@@ -733,7 +733,7 @@ public class AddItemResult : MonoBehaviour, IpanelDepthManager
 		UILabel max1 = Utilities.FindComponent<UILabel>(Transform_durability, "max");
 		UILabel now = Utilities.FindComponent<UILabel>(Transform_durability, "now");
 		
-		if (itemUI.isbaseitem == true && itemUI.star == ItemStar.Normal)
+		if (itemUI.isbaseitem == true && itemUI.star == ItemStar.Base)
 		{
 			max1.alpha = 0;
 			now.alpha = 0;
@@ -792,7 +792,7 @@ public class AddItemResult : MonoBehaviour, IpanelDepthManager
 			if( ItemDB.Get_ItemCategory( itemUI.itemID ) == ItemDB.Get_ItemCategory( tempUnitUI.heroinven.item[i].itemID ) )
 			{
 
-			if( tempUnitUI.heroinven.item[i].isbaseitem == true && tempUnitUI.heroinven.item[i].star == ItemStar.Normal)
+			if( tempUnitUI.heroinven.item[i].isbaseitem == true && tempUnitUI.heroinven.item[i].star == ItemStar.Base)
 				{
 					tempUnitUI.heroinven.item.RemoveAt (i);
 				}
@@ -863,7 +863,7 @@ public class AddItemResult : MonoBehaviour, IpanelDepthManager
 				star.alpha = 0;
 		}
 		
-		if(itemUI.star == ItemStar.Normal) star_icon[0].alpha = 1f;
+		if(itemUI.star == ItemStar.Base) star_icon[0].alpha = 1f;
 		else if(itemUI.star == ItemStar.Star1) { star_icon[0].alpha = 1f; star_icon[1].alpha = 1f; }
 		else if(itemUI.star == ItemStar.Star2) { star_icon[0].alpha = 1f; star_icon[1].alpha = 1f; star_icon[2].alpha = 1f; }
 		else if(itemUI.star == ItemStar.Star3) { star_icon[0].alpha = 1f; star_icon[1].alpha = 1f; star_icon[2].alpha = 1f; star_icon[3].alpha = 1f; }
@@ -875,7 +875,7 @@ public class AddItemResult : MonoBehaviour, IpanelDepthManager
 		UILabel max1 = Utilities.FindComponent<UILabel>(Transform_durability, "max");
 		UILabel now = Utilities.FindComponent<UILabel>(Transform_durability, "now");
 		
-		if (itemUI.isbaseitem == true && itemUI.star == ItemStar.Normal)
+		if (itemUI.isbaseitem == true && itemUI.star == ItemStar.Base)
 		{
 			max1.alpha = 0;
 			now.alpha = 0;

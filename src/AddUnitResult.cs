@@ -65,7 +65,7 @@ public class AddUnitResult : MonoBehaviour , IpanelDepthManager
 		
 		// Each rarity maps to a star sprite from star1 to star6; an unlisted rarity hides the
 		// star.
-		if( kCharactor.rarity == Rarity.Normal )
+		if( kCharactor.rarity == Rarity.Common )
 		{
 			rarity.alpha = 1;
 			rarity.spriteName = "star1";
@@ -123,7 +123,7 @@ public class AddUnitResult : MonoBehaviour , IpanelDepthManager
 		_uniticon.spriteName = kCharactor.spriteName;
 		_message.text = Localization.instance.Get("addhave_addunitresult");
 		
-		if( kCharactor.rarity == Rarity.Normal )
+		if( kCharactor.rarity == Rarity.Common )
 		{
 			rarity.alpha = 1;
 			rarity.spriteName = "star1";

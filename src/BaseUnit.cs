@@ -1035,7 +1035,7 @@ public class BaseUnit : MonoBehaviour
 			if(battleMain.battleUI.team1GuardianMan.guardian_ID == GuardianID.phanes
 				|| battleMain.battleUI.team1GuardianMan.guardian_ID == GuardianID.zephyr
 				|| battleMain.battleUI.team1GuardianMan.guardian_ID == GuardianID.valkyrie
-				|| battleMain.battleUI.team1GuardianMan.guardian_ID == GuardianID.irbis)
+				|| battleMain.battleUI.team1GuardianMan.guardian_ID == GuardianID.misswhite)
 			{
 				battleMain.battleUI.team1GuardianMan.Add_MillstoneValue(damageTaken);
 			}
@@ -1057,7 +1057,7 @@ public class BaseUnit : MonoBehaviour
 			if(battleMain.battleUI.team2GuardianMan.guardian_ID == GuardianID.phanes
 				|| battleMain.battleUI.team2GuardianMan.guardian_ID == GuardianID.zephyr
 				|| battleMain.battleUI.team2GuardianMan.guardian_ID == GuardianID.valkyrie
-				|| battleMain.battleUI.team2GuardianMan.guardian_ID == GuardianID.irbis)
+				|| battleMain.battleUI.team2GuardianMan.guardian_ID == GuardianID.misswhite)
 			{
 				battleMain.battleUI.team2GuardianMan.Add_MillstoneValue(damageTaken);
 			}
@@ -1222,11 +1222,11 @@ public class BaseUnit : MonoBehaviour
 	/// </summary>
 	public virtual BaseUnit FindAttackableEnemyUnit(EUnitFindType findType)
 	{		
-		if (findType == EUnitFindType.EUFT_ACTIVE)
+		if (findType == EUnitFindType.EUFT_NOTSET)
 		{
 			FindByClosestLogic();
 		}
-		else if (findType == EUnitFindType.EUFT_LEADING)
+		else if (findType == EUnitFindType.EUFT_NOTSET)
 		{
 		}
 		else if (findType == EUnitFindType.EUFT_CLOSEST)
@@ -1488,7 +1488,7 @@ public class BaseUnit : MonoBehaviour
 			}
 			else if(d.StatEffected == EUnitStatistic.USTAT_BLOCKRATE)
 			{
-				if(item.itemRank == EItemRank.IR_0STAR)
+				if(item.itemRank == EItemRank.IR_BASE)
 				{
 					blockChance += d.StatBase;
 				}
@@ -1515,7 +1515,7 @@ public class BaseUnit : MonoBehaviour
 			}
 			else if(d.StatEffected == EUnitStatistic.USTAT_COOLDOWN)
 			{
-				if(item.itemRank == EItemRank.IR_0STAR)
+				if(item.itemRank == EItemRank.IR_BASE)
 				{
 					cooldownModifier *= d.StatBase;
 				}
@@ -1542,7 +1542,7 @@ public class BaseUnit : MonoBehaviour
 			}
 			else if(d.StatEffected == EUnitStatistic.USTAT_DAMAGE)
 			{
-				if(item.itemRank == EItemRank.IR_0STAR)
+				if(item.itemRank == EItemRank.IR_BASE)
 				{
 					baseAttackDamage += d.StatBase;
 				}
@@ -1569,7 +1569,7 @@ public class BaseUnit : MonoBehaviour
 			}
 			else if(d.StatEffected == EUnitStatistic.USTAT_DEFENSE)
 			{
-				if(item.itemRank == EItemRank.IR_0STAR)
+				if(item.itemRank == EItemRank.IR_BASE)
 				{
 					armor += d.StatBase;
 				}
@@ -1596,7 +1596,7 @@ public class BaseUnit : MonoBehaviour
 			}
 			else if(d.StatEffected == EUnitStatistic.USTAT_LIFEREGEN)
 			{
-				if(item.itemRank == EItemRank.IR_0STAR)
+				if(item.itemRank == EItemRank.IR_BASE)
 				{
 					hpRegenAmount += (d.StatBase * maxHitPoints);
 				}
@@ -1623,7 +1623,7 @@ public class BaseUnit : MonoBehaviour
 			}
 			else if(d.StatEffected == EUnitStatistic.USTAT_MOVESPEED)
 			{
-				if(item.itemRank == EItemRank.IR_0STAR)
+				if(item.itemRank == EItemRank.IR_BASE)
 				{
 					moveSpeed += d.StatBase;
 				}
@@ -2765,7 +2765,7 @@ public class BaseUnit : MonoBehaviour
 		if(trans != null)
 		{
 			GameObject	go = null;
-			if(info.effectID == EEffectID.EID_NONE)
+			if(info.effectID == EEffectID.EID_NOTESET)
 			{
 				UnityEngine.Object efx = Resources.Load(info.obj); 
 				if(efx)	go = (GameObject)GameObject.Instantiate(efx);

@@ -20,7 +20,7 @@ public class BaseZone : ItemDropZone
 		ItemUI kCopy = kItems[kDrop.Index];
 		// Star-0 items are refused. The dropped index must be valid in the BuildInventory item
 		// list.
-		if( kCopy.star == ItemStar.STAR_0 ) return;
+		if( kCopy.star == ItemStar.Base ) return;
 		
 		// A new drop replaces the old item and clears the table's material.
 		if (m_kItem != null)

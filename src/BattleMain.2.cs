@@ -37,7 +37,7 @@ public partial class BattleMain : MonoBehaviour
 
 		if( bUseBattleSetup ) {
 			// team1 (use BattleSetup)
-			if( battleSetup.Team1_Slot1 != EUnitID.NONE ) {
+			if( battleSetup.Team1_Slot1 != EUnitID.C_NONE ) {
 				team1UnitIDs.Add( battleSetup.Team1_Slot1 );
 				team1WeapIDs.Add( battleSetup.weapItemT1S1 );
 				team1WeapRankIDs.Add( battleSetup.weapItemRankT1S1 );
@@ -51,7 +51,7 @@ public partial class BattleMain : MonoBehaviour
 				team1AccessRankIDs.Add( battleSetup.accessItemRankT1S1 );
 			}
 			
-			if( battleSetup.Team1_Slot2 != EUnitID.NONE ) {
+			if( battleSetup.Team1_Slot2 != EUnitID.C_NONE ) {
 				team1UnitIDs.Add( battleSetup.Team1_Slot2 );
 				team1WeapIDs.Add( battleSetup.weapItemT1S2 );
 				team1WeapRankIDs.Add( battleSetup.weapItemRankT1S2 );
@@ -65,7 +65,7 @@ public partial class BattleMain : MonoBehaviour
 				team1AccessRankIDs.Add( battleSetup.accessItemRankT1S2 );
 			}
 			
-			if( battleSetup.Team1_Slot3 != EUnitID.NONE ) {
+			if( battleSetup.Team1_Slot3 != EUnitID.C_NONE ) {
 				team1UnitIDs.Add( battleSetup.Team1_Slot3 );
 				team1WeapIDs.Add( battleSetup.weapItemT1S3 );
 				team1WeapRankIDs.Add( battleSetup.weapItemRankT1S3 );
@@ -79,7 +79,7 @@ public partial class BattleMain : MonoBehaviour
 				team1AccessRankIDs.Add( battleSetup.accessItemRankT1S3 );
 			}
 			
-			if( battleSetup.Team1_Slot4 != EUnitID.NONE ) {
+			if( battleSetup.Team1_Slot4 != EUnitID.C_NONE ) {
 				team1UnitIDs.Add( battleSetup.Team1_Slot4 );
 				team1WeapIDs.Add( battleSetup.weapItemT1S4 );
 				team1WeapRankIDs.Add( battleSetup.weapItemRankT1S4 );
@@ -93,7 +93,7 @@ public partial class BattleMain : MonoBehaviour
 				team1AccessRankIDs.Add( battleSetup.accessItemRankT1S4 );
 			}
 			
-			if( battleSetup.Team1_Slot5 != EUnitID.NONE ) {
+			if( battleSetup.Team1_Slot5 != EUnitID.C_NONE ) {
 				team1UnitIDs.Add( battleSetup.Team1_Slot5 );
 				team1WeapIDs.Add( battleSetup.weapItemT1S5 );
 				team1WeapRankIDs.Add( battleSetup.weapItemRankT1S5 );
@@ -107,7 +107,7 @@ public partial class BattleMain : MonoBehaviour
 				team1AccessRankIDs.Add( battleSetup.accessItemRankT1S5 );
 			}
 			
-			if( battleSetup.Team1_Slot6 != EUnitID.NONE ) {
+			if( battleSetup.Team1_Slot6 != EUnitID.C_NONE ) {
 				team1UnitIDs.Add( battleSetup.Team1_Slot6 );
 				team1WeapIDs.Add( battleSetup.weapItemT1S6 );
 				team1WeapRankIDs.Add( battleSetup.weapItemRankT1S6 );
@@ -126,7 +126,7 @@ public partial class BattleMain : MonoBehaviour
 			// team2 (use BattleSetup)
 			
 			
-			if( battleSetup.Team2_Slot1 != EUnitID.NONE ) {
+			if( battleSetup.Team2_Slot1 != EUnitID.C_NONE ) {
 				team2UnitIDs.Add( battleSetup.Team2_Slot1 );
 				team2WeapIDs.Add( battleSetup.weapItemT2S1 );
 				team2WeapRankIDs.Add( battleSetup.weapItemRankT2S1 );
@@ -140,7 +140,7 @@ public partial class BattleMain : MonoBehaviour
 				team2AccessRankIDs.Add( battleSetup.accessItemRankT2S1 );
 			}
 			
-			if( battleSetup.Team2_Slot2 != EUnitID.NONE ) {
+			if( battleSetup.Team2_Slot2 != EUnitID.C_NONE ) {
 				team2UnitIDs.Add( battleSetup.Team2_Slot2 );
 				team2WeapIDs.Add( battleSetup.weapItemT2S2 );
 				team2WeapRankIDs.Add( battleSetup.weapItemRankT2S2 );
@@ -154,7 +154,7 @@ public partial class BattleMain : MonoBehaviour
 				team2AccessRankIDs.Add( battleSetup.accessItemRankT2S2 );
 			}
 			
-			if( battleSetup.Team2_Slot3 != EUnitID.NONE ) {
+			if( battleSetup.Team2_Slot3 != EUnitID.C_NONE ) {
 				team2UnitIDs.Add( battleSetup.Team2_Slot3 );
 				team2WeapIDs.Add( battleSetup.weapItemT2S3 );
 				team2WeapRankIDs.Add( battleSetup.weapItemRankT2S3 );
@@ -168,7 +168,7 @@ public partial class BattleMain : MonoBehaviour
 				team2AccessRankIDs.Add( battleSetup.accessItemRankT2S3 );
 			}
 			
-			if( battleSetup.Team2_Slot4 != EUnitID.NONE ) {
+			if( battleSetup.Team2_Slot4 != EUnitID.C_NONE ) {
 				team2UnitIDs.Add( battleSetup.Team2_Slot4 );
 				team2WeapIDs.Add( battleSetup.weapItemT2S4 );
 				team2WeapRankIDs.Add( battleSetup.weapItemRankT2S4 );
@@ -182,7 +182,7 @@ public partial class BattleMain : MonoBehaviour
 				team2AccessRankIDs.Add( battleSetup.accessItemRankT2S4 );
 			}
 			
-			if( battleSetup.Team2_Slot5 != EUnitID.NONE ) {
+			if( battleSetup.Team2_Slot5 != EUnitID.C_NONE ) {
 				team2UnitIDs.Add( battleSetup.Team2_Slot5 );
 				team2WeapIDs.Add( battleSetup.weapItemT2S5 );
 				team2WeapRankIDs.Add( battleSetup.weapItemRankT2S5 );
@@ -196,7 +196,7 @@ public partial class BattleMain : MonoBehaviour
 				team2AccessRankIDs.Add( battleSetup.accessItemRankT2S5 );
 			}
 			
-			if( battleSetup.Team2_Slot6 != EUnitID.NONE ) {
+			if( battleSetup.Team2_Slot6 != EUnitID.C_NONE ) {
 				team2UnitIDs.Add( battleSetup.Team2_Slot6 );
 				team2WeapIDs.Add( battleSetup.weapItemT2S6 );
 				team2WeapRankIDs.Add( battleSetup.weapItemRankT2S6 );

@@ -1,8 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 
-using P31RestKit;
-using CodeStage.AntiCheat.ObscuredTypes;
 
 /*****************
 In Code idioms used for condition checking:

@@ -1,5 +1,4 @@
 using UnityEngine;
-using RockBattleLobby;
 using System.Collections.Generic;
 
 public partial class BattleMain : MonoBehaviour {

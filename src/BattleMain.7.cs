@@ -2,8 +2,6 @@ using UnityEngine;
 using System.Collections.Generic;
 using System.Collections;
 using System;
-using FiveRocks;
-using P31RestKit;
 using Attribute = System.Attribute;
 
 public partial class BattleMain : MonoBehaviour

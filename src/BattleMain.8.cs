@@ -136,7 +136,7 @@ public partial class BattleMain : MonoBehaviour
 		else
 		{
 			// Clear map tiles, pathtype
-			smallTileInfo[deadUnit.smallTileIndexZ, deadUnit.smallTileIndexX].pathType &= ~EPathType.PT_UNIT_EXIST;
+			smallTileInfo[deadUnit.smallTileIndexZ, deadUnit.smallTileIndexX].pathType &= ~EPathType.PT_BLOCK_UNIT;
 			// The tile is freed so pathing sees it as empty again.
 			smallTileInfo[deadUnit.smallTileIndexZ, deadUnit.smallTileIndexX].standingUnit = null;
 

@@ -138,7 +138,7 @@ public partial class BattleMain : MonoBehaviour
 	/// </summary>
 	bool IsObjectBlockType(EPathType pathType)
 	{
-		if((pathType & EPathType.PT_BASE_OBJECT) > 0)
+		if((pathType & EPathType.PT_BLOCK_OBJ) > 0)
 		{
 			return true;
 		}
@@ -146,7 +146,7 @@ public partial class BattleMain : MonoBehaviour
 	}
 	bool IsStructureBlockType(EPathType pathType)
 	{
-		if((pathType & EPathType.PT_BASE_STRUCTURE) > 0)
+		if((pathType & EPathType.PT_BLOCK_STRUCTURE) > 0)
 		{
 			return true;
 		}
@@ -154,7 +154,7 @@ public partial class BattleMain : MonoBehaviour
 	}
 	bool IsUnitBlockType(EPathType pathType)
 	{
-		if((pathType & EPathType.PT_BASE_UNIT) > 0)
+		if((pathType & EPathType.PT_BLOCK_UNIT) > 0)
 		{
 			return true;
 		}
@@ -162,7 +162,7 @@ public partial class BattleMain : MonoBehaviour
 	}
 	bool IsDoorBlockType(EPathType pathType)
 	{
-		if((pathType & EPathType.PT_BASE_EXIT) > 0)
+		if((pathType & EPathType.PT_BLOCK_DOOR) > 0)
 		{
 			return true;
 		}
@@ -343,7 +343,7 @@ public partial class BattleMain : MonoBehaviour
 		// give an index outside smallTileInfo, and the array lookup then throws.
 		int indexX = (int)(checkPos.x / smallTileSize);
 		int indexZ = (int)(checkPos.z / smallTileSize);
-		int bObj = (int)(smallTileInfo[indexZ,indexX].pathType) & (int)EPathType.PT_BASE_OBJECT;
+		int bObj = (int)(smallTileInfo[indexZ,indexX].pathType) & (int)EPathType.PT_BLOCK_OBJ;
 		if(bObj > 0)
 		{
 			return true;
@@ -461,8 +461,8 @@ public partial class BattleMain : MonoBehaviour
 				// Structure and unit flags are cleared before saving. Those flags describe what
 				// occupies a tile at runtime, so only the static blocking flags are kept in the
 				// file.
-				EPathType pathtype = smallTileInfo[indexZ,indexX].pathType & (~EPathType.PT_BASE_STRUCTURE);
-				pathtype = pathtype & (~EPathType.PT_BASE_UNIT);
+				EPathType pathtype = smallTileInfo[indexZ,indexX].pathType & (~EPathType.PT_BLOCK_STRUCTURE);
+				pathtype = pathtype & (~EPathType.PT_BLOCK_UNIT);
 				bw.Write((int)pathtype);
 			}
 		}
@@ -620,7 +620,7 @@ public partial class BattleMain : MonoBehaviour
 
 		// Structure, object and unit flags all block. The exit flag does not block here. Any tile
 		// off the map counts as blocked.
-		bool bUnit = ((int)smallTileInfo[z, x].pathType & (int)(EPathType.PT_BASE_STRUCTURE | EPathType.PT_BASE_OBJECT | EPathType.PT_BASE_UNIT)) > 0;
+		bool bUnit = ((int)smallTileInfo[z, x].pathType & (int)(EPathType.PT_BLOCK_STRUCTURE | EPathType.PT_BLOCK_OBJ | EPathType.PT_BLOCK_UNIT)) > 0;
 		if (bUnit)
 		{
 			return true;
@@ -644,7 +644,7 @@ public partial class BattleMain : MonoBehaviour
 		{
 			return false;
 	    }
-		bool bUnit = ((int)smallTileInfo[z, x].pathType & (int)(EPathType.PT_BASE_STRUCTURE | EPathType.PT_BASE_OBJECT | EPathType.PT_BASE_UNIT)) > 0;
+		bool bUnit = ((int)smallTileInfo[z, x].pathType & (int)(EPathType.PT_BLOCK_STRUCTURE | EPathType.PT_BLOCK_OBJ | EPathType.PT_BLOCK_UNIT)) > 0;
 		if (bUnit)
 		{
 			return true;
@@ -676,7 +676,7 @@ public partial class BattleMain : MonoBehaviour
 
 		// A flying unit can pass a tile occupied by a unit whose bCanBlockFlying is false.
 		// Otherwise the occupant is recorded in u.blockingUnit before the method returns true.
-		bool bUnit = ((int)smallTileInfo[z, x].pathType & (int)(EPathType.PT_BASE_UNIT)) > 0;
+		bool bUnit = ((int)smallTileInfo[z, x].pathType & (int)(EPathType.PT_BLOCK_UNIT)) > 0;
 		if (bUnit)
 		{
 			if(!smallTileInfo[z, x].standingUnit.bCanBlockFlying && u.unitState == EUnitState.US_FLYING)
@@ -688,7 +688,7 @@ public partial class BattleMain : MonoBehaviour
 			return true;
 		}
 		
-		bool bDoor = ((int)smallTileInfo[z, x].pathType & (int)(EPathType.PT_BASE_EXIT)) > 0;
+		bool bDoor = ((int)smallTileInfo[z, x].pathType & (int)(EPathType.PT_BLOCK_DOOR)) > 0;
 		if (bDoor)
 		{
 			return true;

@@ -4,10 +4,6 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using Debug = UnityEngine.Debug;
 using UnityEngine;
-using AssemblyCSharp;
-using AssemblyCSharpfirstpass;
-using P31RestKit;
-using FiveRocks;
 
 public partial class BattleMain : MonoBehaviour
 {
@@ -237,18 +233,8 @@ public partial class BattleMain : MonoBehaviour
     public Material editorLineMaterial;
 
     [NonSerialized]
-    public UNIT_TYPE editorTBUnitType = UNIT_TYPE.RANGE;
+    public UNIT_TYPE editorTBUnitType = UNIT_TYPE.PLAYER;
 
-    public enum ANIMATION_SPEED
-    {
-        ANIMSPEED_10 = 0,
-	    ANIMSPEED_25,
-	    ANIMSPEED_35,
-	    ANIMSPEED_50,
-	    ANIMSPEED_60,
-	    ANIMSPEED_75,
-	    ANIMSPEED_100
-    }
     private ANIMATION_SPEED editorAnimPlaySpeed = ANIMATION_SPEED.ANIMSPEED_100;
     private String editorCurrentPlayString = "run";
     private EUnitID editorTBUnitIndex;
@@ -259,7 +245,7 @@ public partial class BattleMain : MonoBehaviour
     public bool editorEditBlock = false;
 
     private EUnitID editorTBEnemyIndex;
-    private ANIMPLAY_MODE editorAnimPlayMode = ANIMPLAY_MODE.LOOP;
+    private ANIMPLAY_MODE editorAnimPlayMode = ANIMPLAY_MODE.STOP;
     private float editorAnimPlaySlider;
     private float editorEnemyDistance = 0.2f;
     private bool isSpawnEnemyMode = false;

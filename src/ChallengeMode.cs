@@ -1089,7 +1089,7 @@ public class ChallengeMode : MonoBehaviour, IpanelDepthManager
         if (!m_bEnemyDataRecieveOk)
             return;
 
-        if (_item.E_ChallengeUnitFlag == CONSTANT.E_CHALLANGE_UNITLIST_FLAG.CHALLENGE_USER_UNIT)
+        if (_item.E_ChallengeUnitFlag == CONSTANT.E_CHALLANGE_UNITLIST_FLAG.CHALLENGE_UNIT)
         {
             m_unitListindex = _item.UnitItemIndexNum;
         }
@@ -1176,7 +1176,7 @@ public class ChallengeMode : MonoBehaviour, IpanelDepthManager
 
             SummonUnitListRefresh(FirstPage, LastPage);
         }
-        else if (_item.E_ChallengeUnitFlag == CONSTANT.E_CHALLANGE_UNITLIST_FLAG.CHALLENGE_USER_UNIT)
+        else if (_item.E_ChallengeUnitFlag == CONSTANT.E_CHALLANGE_UNITLIST_FLAG.CHALLENGE_UNIT)
         {
             for (int i = 0; i < m_PlayerEquipList.Count; i++)
             {

@@ -121,7 +121,7 @@ public class CharactorUI
     /// Builds a hero from explicit values. Unlike the other constructor, it applies no Common
     /// rarity remap, so unitID stays as passed.
     /// </summary>
-    public CharactorUI(int staticidx, EUnitID _unitID, Rarity rarity, int level, float _exp, bool _isreadyslot, int index)
+    public CharactorUI(int staticidx, EUnitID _unitID, Rarity rarity, int level, float _exp = 0f, bool _isreadyslot = false, int index = -1)
     {
         WholeIdx = staticidx;
         unitID = _unitID;

@@ -1,4 +1,3 @@
-using FiveRocks;
 using UnityEngine;
 	public static partial class ClGlobal
 	{

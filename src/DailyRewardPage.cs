@@ -249,7 +249,7 @@ public class DailyRewardPage : MonoBehaviour, IpanelDepthManager
 		// Bonus points grow by 5 per rarity step. A rarity not listed gets 0.
 		int point = 0;
 
-		if (_rarity == Rarity.Novice)
+		if (_rarity == Rarity.Common)
 		{
 			point = 0;
 		}

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
-using FiveRocks;
 
 public class DayChanceSelect : MonoBehaviour, IpanelDepthManager {
 	
@@ -793,10 +792,10 @@ public class DayChanceSelect : MonoBehaviour, IpanelDepthManager {
 		// The item pool is every ItemID except Empty and anything above Mach10_Plus, so the order
 		// of the enum decides the pool.
 		foreach (ItemID check_itemid in System.Enum.GetValues(typeof(ItemID))) {
-			if (check_itemid == ItemID.Empty) {
+			if (check_itemid == ItemID.none) {
 				continue;
 			}
-			else if (check_itemid > ItemID.Mach10_Plus) {
+			else if (check_itemid > ItemID.twinjavelin) {
 				continue;
 			}
 			else {

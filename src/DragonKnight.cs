@@ -37,7 +37,7 @@ public class DragonKnight : AssaultKnight {
 		}
 		// While attacking, count down the wait, then charge again with an attack-move; the wait
 		// then resets to 0.6 s, shorter than Knight's 0.7 s.
-		if (controller.currentBehavior.currentSubBehavior.type == AIBehaviorType.Attack) {
+		if (controller.currentBehavior.currentSubBehavior.type == EBehaviorType.BT_ATTACKTARGET) {
 			attackWaitTime -= deltaTime;
 			if (bPlayRunInIdle) {
 				CrossFadeAnim("interval");

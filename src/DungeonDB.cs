@@ -204,7 +204,7 @@ public class DungeonDB : MonoBehaviour
 		point +=level;
 
 		switch (rarity) {
-		case Rarity.Normal:
+		case Rarity.Common:
 			point =point;
 			break;
 		case Rarity.Veteran:

@@ -284,7 +284,7 @@ public class DungeonDB_Hardmode : DungeonDB
 			point +=level;
 			
 			switch (rarity) {
-			case Rarity.Normal:
+			case Rarity.Common:
 				point =point;
 				break;
 			case Rarity.Veteran:

@@ -195,7 +195,7 @@ public class DungeonDB_Normalmode : DungeonDB
 		point +=level;
 		
 		switch (rarity) {
-		case Rarity.Normal:
+		case Rarity.Common:
 			point =point;
 			break;
 		case Rarity.Veteran:

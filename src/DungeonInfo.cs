@@ -1055,7 +1055,7 @@ public class DungeonInfo : MonoBehaviour, IpanelDepthManager
 
             if (temp_itemdata.StatEffected == EUnitStatistic.USTAT_VITATLITY)
             {
-                if (iteminfo.star == ItemStar.None) temp_inven_hp += temp_itemdata.StatBase;
+                if (iteminfo.star == ItemStar.Base) temp_inven_hp += temp_itemdata.StatBase;
                 if (iteminfo.star == ItemStar.Star1) temp_inven_hp += temp_itemdata.Stat1Star;
                 if (iteminfo.star == ItemStar.Star2) temp_inven_hp += temp_itemdata.Stat2Star;
                 if (iteminfo.star == ItemStar.Star3) temp_inven_hp += temp_itemdata.Stat3Star;
@@ -1065,7 +1065,7 @@ public class DungeonInfo : MonoBehaviour, IpanelDepthManager
 
             if (temp_itemdata.StatEffected == EUnitStatistic.USTAT_DAMAGE)
             {
-                if (iteminfo.star == ItemStar.None) temp_inven_dmg += temp_itemdata.StatBase;
+                if (iteminfo.star == ItemStar.Base) temp_inven_dmg += temp_itemdata.StatBase;
                 if (iteminfo.star == ItemStar.Star1) temp_inven_dmg += temp_itemdata.Stat1Star;
                 if (iteminfo.star == ItemStar.Star2) temp_inven_dmg += temp_itemdata.Stat2Star;
                 if (iteminfo.star == ItemStar.Star3) temp_inven_dmg += temp_itemdata.Stat3Star;
@@ -1075,7 +1075,7 @@ public class DungeonInfo : MonoBehaviour, IpanelDepthManager
 
             if (temp_itemdata.StatEffected == EUnitStatistic.USTAT_DEFENSE)
             {
-                if (iteminfo.star == ItemStar.None) temp_inven_def += temp_itemdata.StatBase;
+                if (iteminfo.star == ItemStar.Base) temp_inven_def += temp_itemdata.StatBase;
                 if (iteminfo.star == ItemStar.Star1) temp_inven_def += temp_itemdata.Stat1Star;
                 if (iteminfo.star == ItemStar.Star2) temp_inven_def += temp_itemdata.Stat2Star;
                 if (iteminfo.star == ItemStar.Star3) temp_inven_def += temp_itemdata.Stat3Star;
@@ -1085,7 +1085,7 @@ public class DungeonInfo : MonoBehaviour, IpanelDepthManager
 
             if (temp_itemdata.StatEffected == EUnitStatistic.USTAT_ATTACKSPEED)
             {
-                if (iteminfo.star == ItemStar.None) temp_inven_atkspeed += temp_itemdata.StatBase;
+                if (iteminfo.star == ItemStar.Base) temp_inven_atkspeed += temp_itemdata.StatBase;
                 if (iteminfo.star == ItemStar.Star1) temp_inven_atkspeed += temp_itemdata.Stat1Star;
                 if (iteminfo.star == ItemStar.Star2) temp_inven_atkspeed += temp_itemdata.Stat2Star;
                 if (iteminfo.star == ItemStar.Star3) temp_inven_atkspeed += temp_itemdata.Stat3Star;
@@ -1095,7 +1095,7 @@ public class DungeonInfo : MonoBehaviour, IpanelDepthManager
 
             if (temp_itemdata.StatEffected == EUnitStatistic.USTAT_MOVESPEED)
             {
-                if (iteminfo.star == ItemStar.None) temp_inven_movespeed += temp_itemdata.StatBase;
+                if (iteminfo.star == ItemStar.Base) temp_inven_movespeed += temp_itemdata.StatBase;
                 if (iteminfo.star == ItemStar.Star1) temp_inven_movespeed += temp_itemdata.Stat1Star;
                 if (iteminfo.star == ItemStar.Star2) temp_inven_movespeed += temp_itemdata.Stat2Star;
                 if (iteminfo.star == ItemStar.Star3) temp_inven_movespeed += temp_itemdata.Stat3Star;

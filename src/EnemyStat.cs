@@ -63,7 +63,7 @@ public class EnemyStat : MonoBehaviour
                     {
                         // The item's star level selects which stat column applies. Any star value
                         // not listed adds nothing.
-                        if (item.star == ItemStar.NONE)
+                        if (item.star == ItemStar.Base)
                             _vital += itemdata.StatBase;
                         else if (item.star == ItemStar.Star1)
                             _vital += itemdata.Stat1Star;
@@ -78,7 +78,7 @@ public class EnemyStat : MonoBehaviour
                     }
                     if (itemdata.StatEffected == EUnitStatistic.USTAT_DAMAGE)
                     {
-                        if (item.star == ItemStar.NONE)
+                        if (item.star == ItemStar.Base)
                             _damage += itemdata.StatBase;
                         else if (item.star == ItemStar.Star1)
                             _damage += itemdata.Stat1Star;
@@ -93,7 +93,7 @@ public class EnemyStat : MonoBehaviour
                     }
                     if (itemdata.StatEffected == EUnitStatistic.USTAT_DEFENSE)
                     {
-                        if (item.star == ItemStar.NONE)
+                        if (item.star == ItemStar.Base)
                             _defense += itemdata.StatBase;
                         else if (item.star == ItemStar.Star1)
                             _defense += itemdata.Stat1Star;
@@ -108,7 +108,7 @@ public class EnemyStat : MonoBehaviour
                     }
                     if (itemdata.StatEffected == EUnitStatistic.USTAT_ATTACKSPEED)
                     {
-                        if (item.star == ItemStar.NONE)
+                        if (item.star == ItemStar.Base)
                             _attackspeed += itemdata.StatBase;
                         else if (item.star == ItemStar.Star1)
                             _attackspeed += itemdata.Stat1Star;
@@ -123,7 +123,7 @@ public class EnemyStat : MonoBehaviour
                     }
                     if (itemdata.StatEffected == EUnitStatistic.USTAT_MOVESPEED)
                     {
-                        if (item.star == ItemStar.NONE)
+                        if (item.star == ItemStar.Base)
                             _movespeed += itemdata.StatBase;
                         else if (item.star == ItemStar.Star1)
                             _movespeed += itemdata.Stat1Star;

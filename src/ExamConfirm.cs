@@ -54,7 +54,7 @@ public class ExamConfirm : MonoBehaviour {
 		_unitstat.text = string.Format("{0:00}%", (selectUI.exam_ratio + selectUI.Exam_ratio_ADD) * 100);
 		
 		
-		if(examCategory == ExamCategory.Normal){
+		if(examCategory == ExamCategory.None){
 			_desc.text = Localization.instance.Get("desc_UnitExam2");
 			_add_unitstat.text = string.Empty;
 			_priceicon.alpha = 1; _priceval.alpha = 1;
@@ -100,7 +100,7 @@ public class ExamConfirm : MonoBehaviour {
 	
 	public void OnYes(){
 		
-		if(examCategory == ExamCategory.Normal){
+		if(examCategory == ExamCategory.None){
 			if(PlayerData.instance.gold >= basicPrice)
 			{
 				// Deducted locally before saving; the network path also sends the amount and

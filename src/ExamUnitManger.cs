@@ -326,7 +326,7 @@ public class ExamUnitManger : MonoBehaviour {
 
 	public void Confirm_Yes(ExamCategory _category){
 		
-		if(_category == ExamCategory.Normal)
+		if(_category == ExamCategory.None)
 		{
 			examPage.SelectUnit(SelectUnitData, false, false);
 			confirmPage.gameObject.SetActiveRecursively(false);
@@ -422,7 +422,7 @@ public class ExamUnitManger : MonoBehaviour {
 		bool bBig = false;
 		string t_desc = Localization.instance.Get("desc_UnitExam2_immediate");
 		
-		if(m_kCategory == ExamCategory.Normal)
+		if(m_kCategory == ExamCategory.None)
 		{
 			t_desc = Localization.instance.Get("desc_UnitExam2");
 			ctrl_Add.text = string.Empty;
@@ -533,7 +533,7 @@ public class ExamUnitManger : MonoBehaviour {
 	public void ParagonYes()
 	{
 		int price = (int)SelectUnitData.ExamPrice;
-		if(m_kCategory == ExamCategory.Normal)
+		if(m_kCategory == ExamCategory.None)
 		{
 			if(PlayerData.instance.gold >= price)
 			{

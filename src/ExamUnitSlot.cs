@@ -66,7 +66,7 @@ public class ExamUnitSlot : MonoBehaviour {
 			_name.text = UnitUI.Name;
 			// Each rarity gets one star sprite, Rookie "star1" through Legendary "star6"; any
 			// other value hides the stars.
-			if(UnitUI.rarity == Rarity.Rookie)
+			if(UnitUI.rarity == Rarity.Common)
 			{
 				rarity.alpha = 1.0f;
 				rarity.spriteName = "star1";	

@@ -34,7 +34,7 @@ public class FireWall_Skill : SkillBase {
 
         // Returns 0 immediately; damage comes from the spawned FireWall_Logic. Nothing spawns
         // without an effect ID or a target.
-        if(fireWallEffectID != EEffectID.NONE && targetUnit != null) {
+        if(fireWallEffectID != EEffectID.EID_NOTESET && targetUnit != null) {
             GameObject effect = ParticleHelper.StartParticleEffect(null, fireWallEffectID,
                                                                    targetUnit.transform.localPosition);
 

@@ -438,7 +438,7 @@ public class FriendSearch : BaseManager
 		
 		ready_sendRequest = true;
 		
-		if(_Result == InviteCode_Result.Ok )
+		if(_Result == InviteCode_Result.Success )
 		{
 			Singleton<MDNetwork>.Instance.WebRequestGetServerGifts();
 		}

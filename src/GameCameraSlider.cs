@@ -308,7 +308,7 @@ public class GameCameraSlider : MonoBehaviour
 	
 	public void Update()
 	{
-		if(battleMain.BATTLESTATE != EBattleState.BS_NONE)
+		if(battleMain.BATTLESTATE != EBattleState.BS_NOTSET)
 		{
 			// The rotation climbs in 0.3 steps per frame and stops once it reaches 90 or more; the
 			// field of view drops 0.1 per frame until it is at or below 10.1. Both are frame-rate

@@ -740,7 +740,7 @@ public class GameMain : MonoBehaviour
                     if (bExamLeftNoticeClear)
                     {
                         // 문제가 없다면 호출
-                        if (pvpStartType == PvPStartType.ConfirmPageShow)
+                        if (pvpStartType == PvPStartType.PageShow)
                         {
                             bPvPStartCalled = true;
                             if (PlayerData.instance.SubUI == null)
@@ -1490,7 +1490,7 @@ public class GameMain : MonoBehaviour
         if (SceneChangeManager.instance != null && SceneChangeManager.instance.CurrentSceneID == SceneState.Main)
         {
 
-            if (PlayerData.instance.currentChanceCard_Type != ChanceCardType.NoApply)
+            if (PlayerData.instance.currentChanceCard_Type != ChanceCardType.NowApply)
             {
                 if (PlayerData.instance.currentChanceCard_Type == ChanceCardType.HourApply)
                 {

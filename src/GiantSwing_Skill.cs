@@ -55,10 +55,10 @@ public class GiantSwing_Skill : MeleeAttackSkillBase
 				GameObject go = null;
 				// Feet effects spawn at the target's world position, body effects are parented to
 				// the target at half its height.
-				if(hitLoc == HITEFFECTLOC.HE_FEET || hitLoc == HITEFFECTLOC.HE_NONE)
+				if(hitLoc == HITEFFECTLOC.HE_FEET || hitLoc == HITEFFECTLOC.HE_NOTSET)
 				{
 					yOffset = 0;
-					if(hitEffectID == EEffectID.EF_NONE)
+					if(hitEffectID == EEffectID.EID_NOTESET)
 						go = ParticleHelper.StartParticleEffect(null,hitEffect,enemiesToHit[i].transform.position);
 					else
 						go = ParticleHelper.StartParticleEffect(null,hitEffectID,enemiesToHit[i].transform.position);
@@ -66,7 +66,7 @@ public class GiantSwing_Skill : MeleeAttackSkillBase
 				else if(hitLoc == HITEFFECTLOC.HE_BODY)
 				{
 					yOffset = enemiesToHit[i].unitHeight * 0.5f;
-					if(hitEffectID == EEffectID.EF_NONE)
+					if(hitEffectID == EEffectID.EID_NOTESET)
 						go = ParticleHelper.StartParticleEffect( enemiesToHit[i].transform,hitEffect,new Vector3(0,yOffset, 0));
 					else
 						go = ParticleHelper.StartParticleEffect( enemiesToHit[i].transform,hitEffectID,new Vector3(0,yOffset, 0));

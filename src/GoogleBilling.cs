@@ -103,8 +103,8 @@ public class GoogleBilling : MonoBehaviour {
 
 		if(_i == 7)
 		{
-			List<String> alReadyOwned_productID_list = new List<string>() { StoreManager.instance.GoogleproductID(StoreItemID.CashPack_1), StoreManager.instance.GoogleproductID(StoreItemID.CashPack_2),
-				StoreManager.instance.GoogleproductID(StoreItemID.CashPack_3), StoreManager.instance.GoogleproductID(StoreItemID.CashPack_4), StoreManager.instance.GoogleproductID(StoreItemID.CashPack_5), StoreManager.instance.GoogleproductID(StoreItemID.CashPack_6)};
+			List<String> alReadyOwned_productID_list = new List<string>() { StoreManager.instance.GoogleproductID(StoreItemID.CashPack_1, false), StoreManager.instance.GoogleproductID(StoreItemID.CashPack_2, false),
+				StoreManager.instance.GoogleproductID(StoreItemID.CashPack_3, false), StoreManager.instance.GoogleproductID(StoreItemID.CashPack_4, false), StoreManager.instance.GoogleproductID(StoreItemID.CashPack_5, false), StoreManager.instance.GoogleproductID(StoreItemID.CashPack_6, false)};
 			GoogleIAB.queryInventory(alReadyOwned_productID_list.ToArray());
 		}
 		

@@ -17,7 +17,7 @@ public class GuardianActiveManager : MonoBehaviour
 	/// </summary>
 	public void Apply_GuardianBuff(GuardianID _guardianID, ETeamType Team, int GuardianLev)
 	{
-		if( _guardianID == GuardianID.eumenides)	// eumenides
+		if( _guardianID == GuardianID.misswhite)	// eumenides
 		{
 			// Eumenides' buff takes no level, unlike the other guardians, so GuardianLev is unused
 			// here.

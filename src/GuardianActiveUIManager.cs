@@ -63,7 +63,7 @@ public class GuardianActiveUIManager : MonoBehaviour
 		
 		// These guardians store their value as a fraction, shown as a whole percent: 0.256 becomes
 		// 25 and "25%". The cast truncates rather than rounds.
-		if(GuardianID == GuardianID.jhana || GuardianID == GuardianID.chione ||
+		if(GuardianID == GuardianID.misswhite || GuardianID == GuardianID.chione ||
 		   GuardianID == GuardianID.odin || GuardianID == GuardianID.tiamat ||
 		   GuardianID == GuardianID.zephyr || GuardianID == GuardianID.minerva ||
 		   GuardianID == GuardianID.fortuna || GuardianID == GuardianID.valkyrie ||

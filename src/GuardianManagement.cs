@@ -147,7 +147,7 @@ public class GuardianManagement : MonoBehaviour, IpanelDepthManager
 		}
 		
 		//mode select button
-		if(currentGuardianID == GuardianID.zeus)
+		if(currentGuardianID == GuardianID.misswhite)
 		{
 			ModeSelectObj.SetActiveRecursively(false);
 		}
@@ -175,7 +175,7 @@ public class GuardianManagement : MonoBehaviour, IpanelDepthManager
 		// becomes "15%". parvati shows a truncated whole number, phanes a percent per second and
 		// thoth, hanuman and bellona one decimal. Any other guardian puts an empty string into the
 		// description format.
-		if(currentGuardianID == GuardianID.zeus || 
+		if(currentGuardianID == GuardianID.misswhite || 
 		   currentGuardianID == GuardianID.chione || 
 		   currentGuardianID == GuardianID.odin || 
 		   currentGuardianID == GuardianID.tiamat || 
@@ -540,7 +540,7 @@ public class GuardianManagement : MonoBehaviour, IpanelDepthManager
 			//update text label
 			string swapstring = string.Empty;
 		
-			if(currentGuardianID == GuardianID.zeus || 
+			if(currentGuardianID == GuardianID.misswhite || 
 				currentGuardianID == GuardianID.chione || 
 				currentGuardianID == GuardianID.odin || 
 				currentGuardianID == GuardianID.tiamat || 
@@ -636,7 +636,7 @@ public class GuardianManagement : MonoBehaviour, IpanelDepthManager
 		}
 		
 		//mode select button
-		if(currentGuardianID == GuardianID.zeus)
+		if(currentGuardianID == GuardianID.misswhite)
 		{
 			ModeSelectObj.SetActiveRecursively(false);
 		}
@@ -720,7 +720,7 @@ public class GuardianManagement : MonoBehaviour, IpanelDepthManager
 			//update text label
 			string swapstring = string.Empty;
 		
-			if(currentGuardianID == GuardianID.zeus || 
+			if(currentGuardianID == GuardianID.misswhite || 
 				currentGuardianID == GuardianID.chione || 
 				currentGuardianID == GuardianID.odin || 
 				currentGuardianID == GuardianID.tiamat || 
@@ -813,7 +813,7 @@ public class GuardianManagement : MonoBehaviour, IpanelDepthManager
 		}
 		
 		//mode select button
-		if(currentGuardianID == GuardianID.zeus)
+		if(currentGuardianID == GuardianID.misswhite)
 		{
 			ModeSelectObj.SetActiveRecursively(false);
 		}

@@ -62,7 +62,7 @@ public class GuardianManager : MonoBehaviour
 		transform.localPosition = new Vector3(transform.localPosition.x, transform.localPosition.y, -20.0f);
 		Focus_Obj.SetActiveRecursively(false);
 		// Lev 0 hides the icon whatever the type, and OnUpdate never charges such a guardian.
-		if(guardian_activeType == GuardianType.Skill || guardian_activeType == GuardianType.Mission || Lev == 0)
+		if(guardian_activeType == GuardianType.None || guardian_activeType == GuardianType.Mission || Lev == 0)
 		{
 			if(timer_label != null)
 				timer_label.alpha = 0.0f;
@@ -487,7 +487,7 @@ public class GuardianManager : MonoBehaviour
 				// window returns early, so nothing re-triggers until it has expired.
 				if(millstone <= delta_millstone &&
 				guardian_activeType != GuardianType.Counter &&
-				guardian_activeType != GuardianType.Skill &&
+				guardian_activeType != GuardianType.None &&
 				guardian_activeType != GuardianType.Mission)
 				{
 					if(delta_tick_cancel > 0.0f)

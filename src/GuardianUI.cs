@@ -63,7 +63,7 @@ public class GuardianUI {
 	/// </summary>
 	public static  GuardianType Get_GuardianSkillType( GuardianID _guardianID )
 	{
-		if( _guardianID == GuardianID.drykey ) return GuardianType.TakeDamage;
+		if( _guardianID == GuardianID.misswhite ) return GuardianType.TakeDamage;
 		if( _guardianID == GuardianID.chione ) return GuardianType.CoolDown;
 		if( _guardianID == GuardianID.parvati) return GuardianType.Counter;
 		if(_guardianID == GuardianID.odin) return GuardianType.GiveDamage;		
@@ -88,7 +88,7 @@ public class GuardianUI {
 	/// </summary>
 	public static float Get_GuardianSkillValue( GuardianID _guardianID, int _level  )
 	{
-		if( _guardianID == GuardianID.drykey )
+		if( _guardianID == GuardianID.misswhite )
 		{
 			return 0.02f;
 		}
@@ -323,7 +323,7 @@ public class GuardianUI {
 		}
 		else if( tier == 4 )
 		{
-			if( _star == ItemStar.Star0 ) return 20f;
+			if( _star == ItemStar.Base ) return 20f;
 			else if( _star == ItemStar.Star1 ) return 50;
 			else if( _star == ItemStar.Star2 ) return 100;
 		}
@@ -431,7 +431,7 @@ public class GuardianUI {
 	/// </summary>
 	public static string Get_Guardian_SkillEffectPath( GuardianID _guardianID )
 	{
-		if( _guardianID == GuardianID.drykey ) return "";
+		if( _guardianID == GuardianID.misswhite ) return "";
 		else if( _guardianID == GuardianID.chione ) return "Prefabs/Effects/guardians/chione";
 		else if( _guardianID == GuardianID.parvati) return "Prefabs/Effects/guardians/parvati";
 		else if( _guardianID == GuardianID.odin) return "Prefabs/Effects/guardians/odin";		

@@ -219,7 +219,7 @@ public class GuardianItemSlot : MonoBehaviour
 		if(this.ItemData != null)
 		{
 			// Item ID 0 is drawn dimmed, with no stars or frame.
-			if(this.ItemData.itemID == (eItems)0)
+			if(this.ItemData.itemID == (ItemID)0)
 			{
 				this.icon.alpha = 0.5f;
 				
@@ -235,7 +235,7 @@ public class GuardianItemSlot : MonoBehaviour
 			{
 				this.icon.alpha = 1f;
 				// IDs above 2000 take their icon from the skill atlas.
-				if(this.ItemData.itemID > (eItems)2000)
+				if(this.ItemData.itemID > (ItemID)2000)
 					this.icon.atlas = this.m_kSkllAtlas;
 				else
 					this.icon.atlas = this.m_kItemAtlas;
@@ -249,7 +249,7 @@ public class GuardianItemSlot : MonoBehaviour
 				
 				// The number of lit stars is one more than the rank: None lights one, and Star4
 				// lights five.
-				if(this.ItemData.star == ItemStar.None)
+				if(this.ItemData.star == ItemStar.Base)
 				{
 					star_icon[0].alpha = 1f;
 				}

@@ -31,7 +31,7 @@ public class Hastati : JavelinThrower
 			ItemData itemData = battleMain.itemDB.GetItemData( (ItemID)item.itemID );
 			if ( item.itemID == EItemID.WR_SWORD || item.itemID == EItemID.WR_BASTARDSWORD || item.itemID == EItemID.WR_DRAGONSLAYER)
 			{
-				if(item.itemRank == EItemRank.IR_0)
+				if(item.itemRank == EItemRank.IR_BASE)
 				{
 					baseAttackDamage -= itemData.StatBase;
 					swordItemAdd = itemData.StatBase;
@@ -65,7 +65,7 @@ public class Hastati : JavelinThrower
 			
 			if (item.itemID == EItemID.AC_JAVELIN)
 			{
-				if(item.itemRank == EItemRank.IR_0)
+				if(item.itemRank == EItemRank.IR_BASE)
 				{
 					javelinItemAdd = itemData.StatBase;
 				}

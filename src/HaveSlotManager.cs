@@ -10,7 +10,7 @@ public class HaveSlotManager : MonoBehaviour
 
     public AudioClip HaveSlotClickArrow_Sound;
     
-    void Start()
+    public void Start()
     {
 		currentpage = 0;
        ApplyHaveSlot();

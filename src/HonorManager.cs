@@ -58,7 +58,7 @@ public class HonorManager : Singleton<HonorManager>{
 	/// Despite its name, m_deltaHonorPoint holds the target total, not the change. The current
 	/// value plus 50 gives a target of current + 50.
 	/// </summary>
-	public void SetHonorPointForAnimation( int _curHonor, int _deltaHonor, bool _isAdd)
+	public void SetHonorPointForAnimation( int _curHonor, int _deltaHonor, bool _isAdd = false)
 	{
 		m_effectObj = NGUITools.AddChild (this.gameObject, m_gain_Effect);
 

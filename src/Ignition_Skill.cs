@@ -53,7 +53,7 @@ public class Ignition_Skill : SkillBase
 		timer = cooldown;
 		
 		// With no hit effect set, no debuffs are applied although the cooldown still restarts.
-		if(ignitionHitEffectID != EEffectID.EF_NONE)
+		if(ignitionHitEffectID != EEffectID.EID_NOTESET)
 		{
 			foreach(BaseUnit units in skillOwner.enemies)
 			{

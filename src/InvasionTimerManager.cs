@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using Skill;
 
 /// <summary>
 /// Counts down to the next invasion and requests the rival party before the countdown ends. It also

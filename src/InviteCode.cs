@@ -73,7 +73,7 @@ public class InviteCode : MonoBehaviour
 
 		// Only a VALID_NON_SOCIAL result fetches server gifts. Every result opens the buttons
 		// again and shows a text found under its name plus _InviteCode.
-		if (_Result == InviteCode_Result.VALID_NON_SOCIAL) {
+		if (_Result == InviteCode_Result.Success) {
 			Singleton<MDNetwork>.Instance.WebRequestGetServerGifts();
 		}
 

@@ -93,32 +93,32 @@ public class ItemDB : MonoBehaviour
 		ItemCategory result = ItemCategory.None;
 		// Ranges are checked in this order and the first match wins, so an id inside two ranges
 		// takes the earlier category; ids outside every range stay None.
-		if ((_itemID > ItemID.None && _itemID < ItemID.Offense_weapon_end) ||
-            (_itemID >= ItemID.custom_weapon_start && _itemID <= ItemID.custom_weapon_end))
+		if ((_itemID > ItemID.none && _itemID < ItemID.shield) ||
+            (_itemID >= ItemID.h_sword && _itemID <= ItemID.h_rapier))
         {
 			result = ItemCategory.RightHand;
 		}
-        else if ((_itemID > ItemID.Defese_weapon_start && _itemID < ItemID.Defense_weapon_end) ||
-                (_itemID >= ItemID.custom_shield_start && _itemID <= ItemID.custom_shield_end))
+        else if ((_itemID > ItemID.rapier && _itemID < ItemID.clotharmor) ||
+                (_itemID >= ItemID.h_shield && _itemID <= ItemID.h_pistol))
         {
             result = ItemCategory.LeftHand;            
         }
-        else if ((_itemID > ItemID.Defense_armor_start && _itemID < ItemID.Defense_armor_end) ||
-                (_itemID >= ItemID.custom_armor_start && _itemID <= ItemID.custom_armor_end))
+        else if ((_itemID > ItemID.pistol && _itemID < ItemID.boots) ||
+                (_itemID >= ItemID.h_clotharmor && _itemID <= ItemID.h_steelarmor))
         {
             result = ItemCategory.Armor;
         }
-        else if ((_itemID > ItemID.Faith_boots_start && _itemID < ItemID.Faith_boots_end) ||
-                (_itemID >= ItemID.custom_boots_start && _itemID <= ItemID.custom_boots_end))
+        else if ((_itemID > ItemID.steelarmor && _itemID < ItemID.ring) ||
+                (_itemID >= ItemID.h_boots && _itemID <= ItemID.h_clydesdale))
         {
             result = ItemCategory.Foot;            
         }
-        else if ((_itemID > ItemID.Faith_ring_start && _itemID < ItemID.Faith_talisman_end) ||
-                (_itemID >= ItemID.custom_etc_start && _itemID <= ItemID.custom_etc_end))
+        else if ((_itemID > ItemID.clydesdale && _itemID < ItemID.order_scroll_defence) ||
+                (_itemID >= ItemID.h_ring && _itemID <= ItemID.h_twinjavelin))
         {
             result = ItemCategory.Accessory;            
         }
-        else if ( _itemID > ItemID.power_skill_start)
+        else if ( _itemID > ItemID.PSkillStart)
         {
 			result = ItemCategory.PowerSkill;
         }
@@ -132,32 +132,32 @@ public class ItemDB : MonoBehaviour
 		int result = -1;
 		// The same range order as Get_ItemCategory, but the slot numbers do not follow category
 		// order: Armor is slot 3 and Foot is slot 2.
-		if ((_itemID > ItemID.None && _itemID < ItemID.Offense_weapon_end) ||
-            (_itemID >= ItemID.custom_weapon_start && _itemID <= ItemID.custom_weapon_end))
+		if ((_itemID > ItemID.none && _itemID < ItemID.shield) ||
+            (_itemID >= ItemID.h_sword && _itemID <= ItemID.h_rapier))
         {
             result = 0;
         }
-        else if ((_itemID > ItemID.Defese_weapon_start && _itemID < ItemID.Defense_weapon_end) ||
-                (_itemID >= ItemID.custom_shield_start && _itemID <= ItemID.custom_shield_end))
+        else if ((_itemID > ItemID.rapier && _itemID < ItemID.clotharmor) ||
+                (_itemID >= ItemID.h_shield && _itemID <= ItemID.h_pistol))
         {
             result = 1;
         }
-        else if ((_itemID > ItemID.Defense_armor_start && _itemID < ItemID.Defense_armor_end) ||
-                (_itemID >= ItemID.custom_armor_start && _itemID <= ItemID.custom_armor_end))
+        else if ((_itemID > ItemID.pistol && _itemID < ItemID.boots) ||
+                (_itemID >= ItemID.h_clotharmor && _itemID <= ItemID.h_steelarmor))
         {
             result = 3;
         }
-        else if ((_itemID > ItemID.Faith_boots_start && _itemID < ItemID.Faith_boots_end) ||
-                (_itemID >= ItemID.custom_boots_start && _itemID <= ItemID.custom_boots_end))
+        else if ((_itemID > ItemID.steelarmor && _itemID < ItemID.ring) ||
+                (_itemID >= ItemID.h_boots && _itemID <= ItemID.h_clydesdale))
         {
             result = 2;
         }
-        else if ((_itemID > ItemID.Faith_ring_start && _itemID < ItemID.Faith_talisman_end) ||
-                (_itemID >= ItemID.custom_etc_start && _itemID <= ItemID.custom_etc_end))
+        else if ((_itemID > ItemID.clydesdale && _itemID < ItemID.order_scroll_defence) ||
+                (_itemID >= ItemID.h_ring && _itemID <= ItemID.h_twinjavelin))
         {
             result = 4;
         }
-        else if (_itemID > ItemID.power_skill_start)
+        else if (_itemID > ItemID.PSkillStart)
         {
             result = 5;
         }
@@ -175,9 +175,9 @@ public class ItemDB : MonoBehaviour
             return 2;
         else if (_itemID == ItemID.dragonslayer || _itemID == ItemID.heavycrossbow || _itemID == ItemID.scimitar || _itemID == ItemID.tree || _itemID == ItemID.rapier || _itemID == ItemID.heatershield || _itemID == ItemID.pistol || _itemID == ItemID.steelarmor || _itemID == ItemID.pegasus || _itemID == ItemID.clydesdale || _itemID == ItemID.pendant || _itemID == ItemID.bigtalisman || _itemID == ItemID.horsearmor || _itemID == ItemID.twinjavelin)
             return 3;
-        else if( _itemID > ItemID.power_skill_start + 0 && _itemID < ItemID.power_skill_end)
+        else if( _itemID > ItemID.PSkillStart + 0 && _itemID < ItemID.PSkillEnd)
             return 4;
-        else if (_itemID >= ItemID.custom_weapon_start && _itemID <= ItemID.custom_etc_end)
+        else if (_itemID >= ItemID.h_sword && _itemID <= ItemID.h_twinjavelin)
             return 5;
         else
             return 0;  

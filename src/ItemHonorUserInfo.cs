@@ -1,6 +1,4 @@
 using UnityEngine;
-using SimpleJSON;
-using MiniJSON.i32;
 
 /// <summary>
 /// One honor leaderboard row; SetJsonData expects obj to hold the name at index 1, the rating at 2,

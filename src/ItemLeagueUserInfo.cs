@@ -1,6 +1,4 @@
 using UnityEngine;
-using SimpleJSON;
-using MiniJSON.i32;
 using System.Collections.Generic;
 
 public class ItemLeagueUserInfo : MonoBehaviour {

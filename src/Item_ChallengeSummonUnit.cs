@@ -1,5 +1,4 @@
 using UnityEngine;
-using SPUM;
 
 /// <summary>
 /// List slot for a summoned unit; Init marks it CHALLENGE_SUMMON_UNIT and it has a dead-unit
@@ -78,7 +77,7 @@ public class Item_ChallengeSummonUnit : Item_ChallengeParent
 		m_characterUI.Set_Stat(Hp, Atk, Def, Diligence.Easygoing, Intelligence.Dull, Physical.Active, Courage.Brave);
 		m_characterUI.Set_ADDStat(AddHp, AddAtk, AddDef, 1f);
 		
-		SPUM.Rarity unitRarity = m_characterUI.rarity;
+		Rarity unitRarity = m_characterUI.rarity;
 		
 		m_SpriteRarity.spriteName = m_characterUI.Set_Rarity(unitRarity);
 		m_LabelLevel.text = "Lv" + Level.ToString();

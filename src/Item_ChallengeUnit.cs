@@ -1,5 +1,4 @@
 using UnityEngine;
-using SPUM;
 
 /// <summary>
 /// 리스트 보여줄 유닛들에 대한 구성 ~어짜피 유닛 프리펩은 하나이기 때문에 다른 프리펩을 따로 만들 필요는 없을 것 같다.~
@@ -84,7 +83,7 @@ public class Item_ChallengeUnit : Item_ChallengeParent
 		m_characterUI.Set_Stat(Hp, Atk, Def, Diligence.Easygoing, Intelligence.Dull, Physical.Active, Courage.Brave);
 		m_characterUI.Set_ADDStat(AddHp, AddAtk, AddDef, 1f);
 		
-		SPUM.Rarity unitRarity = m_characterUI.rarity;
+		Rarity unitRarity = m_characterUI.rarity;
 		
 		m_SpriteRarity.spriteName = m_characterUI.Set_Rarity(unitRarity);
 		m_LabelLevel.text = "Lv" + Level.ToString();

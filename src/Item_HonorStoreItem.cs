@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using SPUM;
 
 /// <summary>
 /// One honor-store entry: shows the product, checks the player's honor points against its cost and

@@ -1,4 +1,3 @@
-using FiveRocks;
 using UnityEngine;
 
 // Token: 0x02000183 RID: 387

@@ -52,7 +52,7 @@ public class Knight : MobileUnit {
 			if (unitState == EUnitState.US_DEAD) {
 				return;
 			}
-			if (controller.currentBehavior.currentSubBehavior.type == AIBehaviorType.Attack) {
+			if (controller.currentBehavior.currentSubBehavior.type == EBehaviorType.BT_ATTACKTARGET) {
 				attackWaitTime -= deltaTime;
 				if (bPlayRunInIdle) {
 					CrossFadeAnim("interval");

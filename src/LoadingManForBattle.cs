@@ -453,7 +453,7 @@ public class LoadingManforBattle : MonoBehaviour
 
                 // Rarity None to Legendary maps to star1 to star6. Any other rarity hides the star
                 // sprite.
-                if (party1[i].rarity == Rarity.None)
+                if (party1[i].rarity == Rarity.Common)
                 {
                     party1_rarity[i].alpha = 1;
                     party1_rarity[i].spriteName = "star1";
@@ -526,7 +526,7 @@ public class LoadingManforBattle : MonoBehaviour
                 this.party2_icon[i].alpha = 1;
                 this.party2_icon[i].spriteName = CharactorUI.ConvertUI(party2[i].unitID);
 
-                if (party2[i].rarity == Rarity.None)
+                if (party2[i].rarity == Rarity.Common)
                 {
                     party2_rarity[i].alpha = 1;
                     party2_rarity[i].spriteName = "star1";

@@ -325,7 +325,7 @@ public class LoadingManforLocalBattle : MonoBehaviour
                 {
                     // The star level picks which stat column is added. A star value outside NoStar
                     // to Star5 adds nothing.
-                    if (iu.star == ItemStar.NoStar)
+                    if (iu.star == ItemStar.Base)
                         item_vital_val += data.StatBase;
                     else if (iu.star == ItemStar.Star1)
                         item_vital_val += data.Stat1Star;
@@ -341,7 +341,7 @@ public class LoadingManforLocalBattle : MonoBehaviour
 
                 if (data.StatEffected == EUnitStatistic.USTAT_DAMAGE)
                 {
-                    if (iu.star == ItemStar.NoStar)
+                    if (iu.star == ItemStar.Base)
                         item_atk_val += data.StatBase;
                     else if (iu.star == ItemStar.Star1)
                         item_atk_val += data.Stat1Star;
@@ -357,7 +357,7 @@ public class LoadingManforLocalBattle : MonoBehaviour
 
                 if (data.StatEffected == EUnitStatistic.USTAT_DEFENSE)
                 {
-                    if (iu.star == ItemStar.NoStar)
+                    if (iu.star == ItemStar.Base)
                         item_def_val += data.StatBase;
                     else if (iu.star == ItemStar.Star1)
                         item_def_val += data.Stat1Star;
@@ -405,7 +405,7 @@ public class LoadingManforLocalBattle : MonoBehaviour
 
                 if (data.StatEffected == EUnitStatistic.USTAT_VITATLITY)
                 {
-                    if (iu.star == ItemStar.NoStar)
+                    if (iu.star == ItemStar.Base)
                         item_vital_val += data.StatBase;
                     else if (iu.star == ItemStar.Star1)
                         item_vital_val += data.Stat1Star;
@@ -421,7 +421,7 @@ public class LoadingManforLocalBattle : MonoBehaviour
 
                 if (data.StatEffected == EUnitStatistic.USTAT_DAMAGE)
                 {
-                    if (iu.star == ItemStar.NoStar)
+                    if (iu.star == ItemStar.Base)
                         item_atk_val += data.StatBase;
                     else if (iu.star == ItemStar.Star1)
                         item_atk_val += data.Stat1Star;
@@ -437,7 +437,7 @@ public class LoadingManforLocalBattle : MonoBehaviour
 
                 if (data.StatEffected == EUnitStatistic.USTAT_DEFENSE)
                 {
-                    if (iu.star == ItemStar.NoStar)
+                    if (iu.star == ItemStar.Base)
                         item_def_val += data.StatBase;
                     else if (iu.star == ItemStar.Star1)
                         item_def_val += data.Stat1Star;
@@ -630,7 +630,7 @@ public class LoadingManforLocalBattle : MonoBehaviour
                 party1_lev[i].text = "Lv" + party1[i].lev;
             }
 
-            if (party1[i].rarity == Rarity.Normal)
+            if (party1[i].rarity == Rarity.Common)
             {
                 party1_rarity[i].alpha = 1;
                 party1_rarity[i].spriteName = "star1";
@@ -714,7 +714,7 @@ public class LoadingManforLocalBattle : MonoBehaviour
             else
                 party2[i].Set_Rarity_FromData();
 
-            if (party2[i].rarity == Rarity.Normal)
+            if (party2[i].rarity == Rarity.Common)
             {
                 party2_rarity[i].alpha = 1;
                 party2_rarity[i].spriteName = "star1";
@@ -869,19 +869,19 @@ public class LoadingManforLocalBattle : MonoBehaviour
     /// </summary>
     public string Get_Actillust(StageID _stageID)
     {
-        if (_stageID > 0 && _stageID <= StageID.Act1_12m)
+        if (_stageID > 0 && _stageID <= StageID.Act1_12)
             return "redwitch";
-        else if (_stageID > StageID.Act1_12m && _stageID <= StageID.Act2_12m)
+        else if (_stageID > StageID.Act1_12 && _stageID <= StageID.Act2_12)
             return "missorange";
-        else if (_stageID > StageID.Act2_12m && _stageID <= StageID.Act3_12m)
+        else if (_stageID > StageID.Act2_12 && _stageID <= StageID.Act3_12)
             return "missyellow";
-        else if (_stageID > StageID.Act3_12m && _stageID <= StageID.Act4_12m)
+        else if (_stageID > StageID.Act3_12 && _stageID <= StageID.Act4_12)
             return "missgreen";
-        else if (_stageID > StageID.Act4_12m && _stageID <= StageID.Act5_12m)
+        else if (_stageID > StageID.Act4_12 && _stageID <= StageID.Act5_12)
             return "missblue";
-        else if (_stageID > StageID.Act5_12m && _stageID <= StageID.Act6_12m)
+        else if (_stageID > StageID.Act5_12 && _stageID <= StageID.Act6_12)
             return "missindigo";
-        else if (_stageID > StageID.Act6_12m && _stageID <= StageID.Act7_12m)
+        else if (_stageID > StageID.Act6_12 && _stageID <= StageID.Act7_12)
             return "misspurple";
 
         return string.Empty;

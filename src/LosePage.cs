@@ -1,5 +1,4 @@
 using UnityEngine;
-using FiveRocks.MessagePack;
 using System;
 using System.Collections.Generic;
 

@@ -1,4 +1,3 @@
-using FiveRocks;
 using System;
 using System.Collections.Generic;
 using UnityEngine;

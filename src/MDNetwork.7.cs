@@ -1,5 +1,3 @@
-using FiveRocks.MessageBus;
-using Gamebase;
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -507,7 +505,7 @@ public partial class MDNetwork : Singleton<MDNetwork>
         MDNetwork.JsonParam json = JsonCreate();
         JsonAdd(json, "req", 303);
         JsonAdd(json, "session", SESSION_TOKEN);
-        JsonAdd(json, "storeitemid", (int)StoreItemID.STORE_ITEM_60);
+        JsonAdd(json, "storeitemid", (int)StoreItemID.ChallengeCash);
         JsonAdd(json, "version", version);
         pushWebRequest(APP_SERVER_URL, json);
     }

@@ -6,170 +6,9 @@ using System.Text;
 using System.Security.Cryptography;
 using UnityEngine;
 using MiniJSON;
-using EventTypes;
 
 public partial class MDNetwork : Singleton<MDNetwork>
 {
-    public delegate void Callback_CreateAccountResponse();
-    public delegate void Callback_NewCreateAccountResponse(string acc, string pw, string sessionid, int produce_count);
-    public delegate void Callback_LoginResponse();
-    public delegate void Callback_HandshakeResponse();
-    public delegate void Callback_ReAuthMsg();
-    public delegate void Callback_AccountSetEmailResponse(bool bError);
-
-    public delegate void Callback_CampaignData_Load(string stage, int dlobbyDayCnt, int EssenceBankrupt, int SS_Time, int SS_SetVal, int stageCost, int CHMC_lastdate, int dungeonCost, OtherMapData data);
-    public delegate void Callback_WholeIdx_Load(int wholeIdx, int MailCount, int dayNum);
-    public delegate void Callback_InitHaveSlot_LoadData(List<BasisType_UnitID> lsSlot);
-    public delegate void Callback_ReadySlot_LoadData(bool complete, int SlotNum, List<BasisType_UnitID> SlotID, long BuyEnd);
-    public delegate void Callback_HaveSlot_LoadData(bool complete, int SlotNum, List<BasisType_UnitID> SlotID);
-    public delegate void Callback_InventoryHave_Load(int maxCnt, int mailCnt, int nInitKnightListCnt, List<BasisType_Unit> lsUnit);
-    public delegate void Callback_Inventory_Load(BasisType_PB_WOTB kPW, BasisType_Unit_Ext kInfo, BasisType_WorkPrice kPrice);
-    public delegate void Callback_Partyslot_Load(int nStage, int nDungeon, List<BasisType_PB_WOTB>[] pbwots);
-    public delegate void Callback_Essence_Load(int nBasic, int nRare, int nHero, int nDestiny);
-
-    public delegate void Callback_HonorLoad(int nType);
-    public delegate void Callback_Tutorial_Load(bool bisClear);
-
-    public delegate void Callback_TutorialNotice_Load(TutorialNoticeType msgtype, List<string> sdata);
-
-    public delegate void Callback_StackExamNotice_Load(int badge, int btownitem, int hell, BasisType_Unit unitdata);
-    public delegate void Callback_StackWorkDoneNotice_Load(int dayNum, int wholeIdx, int party, int hell, int badge, int btownitem);
-
-    public delegate void Callback_LastRealDate_Load(DateTime date);
-    public delegate void Callback_Gold_Load(float nGold);
-    public delegate void Callback_Key_Load(int nKey);
-    public delegate void Callback_PartyWork_Load(int nLastDay, int nWorkPrice, long nEndTime);
-    public delegate void Callback_DayTime_Load(int nDayTime);
-    public delegate void Callback_UnitComaDatas_Load(Dat_ComaDatas data);
-    public delegate void Callback_StageState_Load(int[] param);
-    public delegate void Callback_UnitInv_Load(BasisType_Unit kInfo);
-    public delegate void Callback_UnitInventoryInfo(int nInvenCount);
-    public delegate void Callback_PVPOpponent_Load(int nOpp_Level, int nOpp_SS_Health, int nOpp_SS_Power, int nPrice, int nLevel);
-    public delegate void Callback_InvasionOpponent_Load(int nNPCID, int nNPCGOLD, int nNPCLEVEL, int nMonsterIdx);
-    public delegate void Callback_TreasureMap_Load(int nKey, int nPvPFight, int nRollCount);
-    public delegate void Callback_Achievement_Load(PlayerData kData1, PlayerData kData2, PlayerData kData3, AchievementSaveData kSaveData);
-    public delegate void Callback_GuardianEXP_Load(BasisType_Unit_Exp_Ext pkGuardianExt);
-    public delegate void Callback_KeyTime_Load(DateTime dtTime);
-    public delegate void Callback_MyPVPData_Load(int nMyPvP, int nPvpWinRate);
-    public delegate void Callback_MyPVPWINData_Load(int rivalLevel, int rivalIQ, int rivalForce, int rivalWinNum);
-
-    public delegate void Callback_PvPEND_Load();
-
-    public delegate void Callback_Bandit_Load(int nGold, int nKey, int nEssenceBasic, int nEssenceRare, int nEssenceHero, int nClass, int nLevel, int nRoot, int nStat);
-    public delegate void Callback_StageReward_Load(ItemList kGold, ItemList kKey, Essence kBasic, Essence kRare, Essence kHero, Essence kDestiny, List<CampaignItemData> getItems, int killGold , 
-        int addCash, int totalCash , int MapExp , BasisType_AbilityFinalValue abilityUpExp); // 스테이지 결과 페이지
-    public delegate void Callback_PvpReward_Load(int addPvp, int addGold ,int totalGold, int backPvp, int totalPvp, int All_KnightMaxExp, int rank_MaxExp , int winRate , int newRank , int targetExpConst, int targetExp,List<UnitInfo> resultKnights, int bCoinCnt); // PVP 결과 페이지
-    public delegate void Callback_DungeonReward_Load(int addOrbKeyCnt, int addgold , int totalgold, int fail_gold , int totalCash ,
-        int defenceNum , int specialEventNum , int counterConst , int OrbSpecialBonusKeyCnt ,int OrbSpecialBonusCash , bool isConquer , int LoadSpecialData , int retryPrice , int ContVictory , int DungeonMAXExp , int DungeonMaxCount, BasisType_AbilityFinalValue abilityUpExp); // 비밀 결과 페이지
-
-    public delegate void Callback_SearchProcess();
-    public delegate void Callback_FriendSearch_Load(short friendid, int rivallevel, int rivalRune, int rivalForce, int friendapplycost, int friendgiftcost , int addType);
-    public delegate void Callback_FriendSearch_Invite_Load(bool isSuccess);
-
-    public delegate void Callback_FriendInviteList_Load(short target_friendid);
-    public delegate void Callback_FriendInviteList_Accept_Load(int FriendCount, int TransmitKeyResult);
-    public delegate void Callback_FriendInviteList_Reject_Load(bool isSuccess);
-    public delegate void Callback_FriendCurrentInfo_Remove_Load(bool isSuccess);
-
-    public delegate void Callback_FriendCurrentList_Load(short target_friendid);
-    public delegate void Callback_FriendCurrentList_SendGift_Load(int FriendCount, int TransmitKeyResult);
-
-    public delegate void Callback_FriendGiftList_Load(short target_friendid);
-    public delegate void Callback_FriendGiftList_ReciveGift_Load(bool compelete,int friendCount,int transmitKeyResult);
-    public delegate void Callback_FriendGiftList_ReciveAllGift_Load(bool compelete, int friendCount, int transmitKeyResult);
-
-    public delegate void Callback_FriendSummon_CurrentFriend_Load(string CurrentFriendString);
-    public delegate void Callback_FriendSummon_RecommandFriend_Load(string CurrentRecommandFriendString);
-    public delegate void Callback_FriendSummon_RecommandFriendNameList_Load(string targetName);
-
-    public delegate void Callback_CheckCanInvite_Load(int compelete, int transmitkeyResult);
-    public delegate void Callback_Check_FriendInvite_Load(bool compelete);
-    public delegate void Callback_Check_FriendGift_Load(int transmitkeyResult);
-    public delegate void Callback_MyFriendCount_Load(int nCurrentFriendcount);
-    public delegate void Callback_MyLastLoginTier_Load(int nLoginTier);
-    public delegate void Callback_RankData_MyRank_Load(int leagueRank, int mytierRank, int allRank);
-
-    public delegate void Callback_RankData_AroundME_Load(RankingData info);
-    public delegate void Callback_MyLeagueItem_Load(PlayerData kData1, PlayerData kData2, PlayerData kData3, int nMyTier);
-
-    public delegate void Callback_MyServerGift_Load(int canGiveGuestUser, int MartialCanGet, int EliteCanGet, int AdmiralCanGet, int MasterCanGet);
-    public delegate void Callback_AcceptSeverGift_Load(int MartialCanGet, int EliteCanGet, int AdmiralCanGet, int MasterCanGet);
-
-    public delegate void Callback_MyInviteCode_Load(string MyInviteCode);
-    public delegate void Callback_InviteCodeSend_Load(int compelete , string message);
-    public delegate void Callback_Server_Message_Load();
-    public delegate void Callback_FriendSearch_RecommendFriend_Load(string targetName);
-
-    public delegate void Callback_Recive_DailyReward_Success(int typeIdx, int itemId , int itemCount, int totalReciveCount);
-    public delegate void Callback_Recive_DailyReward_Fail(int returnCode);
-
-    public delegate void Callback_Stageinfo_Load(int MaxWork ,int nSkipTimer , int dayTime , int clearWork , int clearExp, bool WOTBenable,bool isLoadingSkillTree);
-    public delegate void Callback_Dungeoninfo_Load(int maxWork, int dungeonRetryCost);
-
-    public delegate void Callback_Coupon_Load(int types,  int item_id, int Count);
-    public delegate void Callback_bigtalismanCount_Add(int remain,int max);
-    public delegate void Callback_bigtalismanCount_USE(bool isSuccess , int remain, int max , int GaChaNotUse);
-    public delegate void Callback_KnightSupportCount_Add(int remain, int max);
-    public delegate void Callback_KnightSupportCount_USE(bool isSuccess, int remain, int max);
-
-    public delegate void Callback_HeroSupportCount_Add(int remain, int max);
-    public delegate void Callback_HeroSupportCount_USE(bool isSuccess, int remain, int max);
-
-    public delegate void Callback_CouponCodeSend_Load(int compelete);
-    public delegate void Callback_Salary_Load(int num, int gold ,string preDay);
-
-    public delegate void Callback_Exam_Load();
-    public delegate void Callback_Exam_Ready();
-    public delegate void Callback_Exam_Run_UseBigtalismanCoupon(bool isSuccess);
-    
-    public delegate void Callback_WorkPrice_Load(int nBasisWage, int nPowerCostRate, long nPowerCostAdd, int nKeyCost, int nKeyRevCost, int nTalismanCost, int nExamCost, int nSkipCost, int nBlackFaithCost,int nWhiteFaithCost);
-    public delegate void Callback_Machine_EssenceRatio_Load(int nBasic, int nRare, int nHero, int nDestiny);
-    public delegate void Callback_RecivePrice_Load(int nBasis, int nPowerCostRate, long nPowerCostAdd, int nTalismanCost, int nStackExamCost, int nKeyCost, int nSupportCost, int nVipCons, int nLrCons, int nWord, int nDwarf, int nElf, int nAngel, int nRevCost, int nIncome);
-
-    public delegate void Callback_StoreGoldProduct_Load(List<StoreGoldProductItem> listPkg);
-    public delegate void Callback_StoreKeyProduct_Load(List<StoreKeyProductItem> listPkg);
-    public delegate void Callback_StoreCashProduct_Load(List<StoreCashProductItem> listPkg);
-
-    public delegate void Callback_StoreGoldBuy_Return(int type, string SalePackage_Rotation ,int gold, int key, int taxCollect, int cash, int itemID, int itemCount);
-    public delegate void Callback_StoreGoldBuy_ReturnNotEnough();
-
-    public delegate void Callback_StoreKeyBuy_Return(int type, string SalePackage_Rotation,int gold, int key, int cash, int itemID, int itemCount);
-    public delegate void Callback_StoreKeyBuy_ReturnNotEnough();
-
-    public delegate void Callback_StoreInventoryBuy_Return(bool compelete);
-    public delegate void Callback_PowerSkillCost_Return(bool compelete, int nLevel, int nAT_Iti, int nAT_Wise, int nAT_Force, int nPrice, int nTotalPoint, int nTotalITI, int nTotalWISE, int nTotalFORCE, float nRatioAT, float nRatioDF, int nAddPoint, int mapExp, int abilityPower);
-    public delegate void Callback_PowerSkillUpgrade_Return(int nErrorCode, int nLevel, int nAT, int nDF, int nRed, int nYel, int nViolet, int nBlue, int nAT_Iti, int nAT_Wise, int nAT_Force);
-
-    public delegate void Callback_GetStoreSlot(int wholeIdx, int havecash);
-    public delegate void Callback_StoreBuySlot();
-    public delegate void Callback_NotenoughCash();
-
-    public delegate void Callback_HallOfHonor(int hallWins, int hallLoses, int hallTies, int hallUnendings, int nMyTier,int honorpoint,bool isAccept);
-    public delegate void Callback_TierTopList();
-
-    #region Leader Data
-    public delegate void Callback_LeaderNearList(List<LeaderBoardInfo> dataList, int myRank);
-    public delegate void Callback_LeaderWarriors(LeaderBoardPlayerInfo info);
-    public delegate void Callback_GetChallengerList(List<ChallengerInfo> list);
-
-    public delegate void Callback_SaveChallengeResult(int result);
-    public delegate void Callback_ChallengeModeCashResult(int result);
-    public delegate void Callback_ChallengeModeSetGame(int error);
-    #endregion
-
-    public delegate void Callback_GetAwayMatch(AwayMatch data);
-
-    public delegate void Callback_BuildConfiguration(int buildingSpace, IList<BuildingInfo.Param> buildingTypeList, int buildingTimeConstant, IList<int> weatherTimePointList);
-    public delegate void Callback_BuildInfomation(IList<BuildingInfo> buildingInfoList, IList<BuildingInstallInfo> buildingPlayerDataList, bool fullScan, int MaxBuildSpace);
-
-    public delegate void Callback_GetServerTime(string serverTime);
-    public delegate void Callback_GetRecoverTimer(int hour, int minute, int second);
-
-    public delegate void Callback_HonorSave();
-    public delegate void Callback_HonorItemStore(int errorCode, IList<HonorItemShop.StoreNotifyAny> any);
-    public delegate void Callback_HonorBuyItem(int errorCode);
-
-    public delegate void Callback_CheatingDelegate();
 
     public bool bExiting = false;
     public bool bPausing = false;
@@ -705,7 +544,7 @@ public partial class MDNetwork : Singleton<MDNetwork>
     void pushWebRequest_ServerMessage(string url)
     {
         JsonParam param = JsonCreate();
-        JsonAdd(param, "req", (int)ESendCodes.REQ_ServerMessage);
+        JsonAdd(param, "req", (int)ESendCodes.ESC_SERVER_MESSAGE);
         JsonAdd(param, "version", Singleton<MobileCreateAccount>.Instance.m_currentClientVersion);
         var pending   = new PendingWebRequest();
         pending.url   = url;

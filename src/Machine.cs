@@ -1156,7 +1156,7 @@ public class Machine : MonoBehaviour, IpanelDepthManager {
       	{
 			// The sacrifice must be Normal rarity, at least level 30, and the militia matching the
 			// hero's job.
-			if(_selectUI.rarity != Rarity.Normal) {
+			if(_selectUI.rarity != Rarity.Common) {
 	  			warningPage.gameObject.SetActiveRecursively(true);
 				warningPage.Set("machine_dontMilitia_desc",
 						"machine_use_mili", true);
@@ -1195,72 +1195,72 @@ public class Machine : MonoBehaviour, IpanelDepthManager {
    	private bool Check_IsSameJobMilitia(EUnitID _hero, EUnitID _mID) {
    		switch(_mID) {
    			case EUnitID.M_SWORDSMAN:
-   				if((_hero >= EUnitID.SWORDSMAN && _hero <= EUnitID.PRIESTESS)
-   					|| (_hero >= EUnitID.SWORDSMAN_EVOLVED
-							&& _hero <= EUnitID.GRAND_PRIESTESS)) {
+   				if((_hero >= EUnitID.C_SWORDSMAN && _hero <= EUnitID.C_SWORDDANCER)
+   					|| (_hero >= EUnitID.P_DEMOLISHER
+							&& _hero <= EUnitID.P_SWORDDANCER)) {
 					return true;
 				}
 				
 				break;
 			case EUnitID.M_ARCHER:
-   				if((_hero >= EUnitID.ARCHER && _hero <= EUnitID.WITCH)
-   					|| (_hero >= EUnitID.ARCHER_EVOLVED
-							&& _hero <= EUnitID.DARK_WITCH)) {
+   				if((_hero >= EUnitID.C_ARCHER && _hero <= EUnitID.C_STINGER)
+   					|| (_hero >= EUnitID.P_AUGERSHOOTER
+							&& _hero <= EUnitID.P_STINGER)) {
 					return true;
 				}
 				
 				break;
 			case EUnitID.M_MAGE:
-   				if((_hero >= EUnitID.FAIRY && _hero <= EUnitID.PRIEST)
-   					|| (_hero >= EUnitID.FAIRY_EVOLVED && _hero <= EUnitID.HIGH_PRIEST)) {
+   				if((_hero >= EUnitID.C_MAGE && _hero <= EUnitID.C_SILENCER)
+   					|| (_hero >= EUnitID.P_FIREMASTER && _hero <= EUnitID.P_SILENCER)) {
 					return true;
 				}
 				
 				break;
 			case EUnitID.M_KNIGHT:
-   				if((_hero >= EUnitID.KNIGHT && _hero <= EUnitID.WARLOCK)
-   					|| (_hero >= EUnitID.KNIGHT_EVOLVED
-							&& _hero <= EUnitID.GRAND_WARLOCK)) {
+   				if((_hero >= EUnitID.C_KNIGHT && _hero <= EUnitID.C_BASHER)
+   					|| (_hero >= EUnitID.P_STRIKER
+							&& _hero <= EUnitID.P_BASHER)) {
 					return true;
 				}
 				
 				break;
 			case EUnitID.M_DEFENDER:
-   				if((_hero >= EUnitID.DEFENDER && _hero <= EUnitID.WARLORD)
-   					|| (_hero >= EUnitID.DEFENDER_EVOLVED
-							&& _hero <= EUnitID.GRAND_WARLORD)) {
+   				if((_hero >= EUnitID.C_DEFENDER && _hero <= EUnitID.C_SUPPRESSOR)
+   					|| (_hero >= EUnitID.P_DREADNAUGHT
+							&& _hero <= EUnitID.P_SUPPRESSOR)) {
 					return true;
 				}
 				
 				break;
 			case EUnitID.M_ELEMENTALIST:
-   				if((_hero >= EUnitID.GNOME && _hero <= EUnitID.DARK_TYPHOON)
-   					|| (_hero >= EUnitID.GNOME_EVOLVED
-							&& _hero <= EUnitID.GRAND_TYPHOON)) {
+   				if((_hero >= EUnitID.C_ELEMENTALIST && _hero <= EUnitID.C_EARTHELEMENTALIST)
+   					|| (_hero >= EUnitID.P_WINDELEMENTALIST
+							&& _hero <= EUnitID.P_EARTHELEMENTALIST)) {
 					return true;
 				}
 				
 				break;
 			case EUnitID.M_SPEARMAN:
-   				if((_hero >= EUnitID.SPEARMAN && _hero <= EUnitID.DARK_WARRIOR)
-   					|| (_hero >= EUnitID.SPEARMAN_EVOLVED
-							&& _hero <= EUnitID.GRAND_WARRIOR)) {
+   				if((_hero >= EUnitID.C_SPEARMAN && _hero <= EUnitID.C_HASTATI)
+   					|| (_hero >= EUnitID.P_EXECUTIONER
+							&& _hero <= EUnitID.P_HASTATI)) {
 					return true;
 				}
 				
 				break;
 			case EUnitID.M_GOLIATH:
-   				if((_hero >= EUnitID.GOLIATH && _hero <= EUnitID.HIGH_CLERIC)
-   					|| (_hero >= EUnitID.GOLIATH_EVOLVED
-							&& _hero <= EUnitID.GRAND_CLERIC)) {
+   				if((_hero >= EUnitID.C_GOLIATH && _hero <= EUnitID.C_STOMPER)
+   					|| (_hero >= EUnitID.P_GIGANTES
+							&& _hero <= EUnitID.P_STOMPER)) {
 					return true;
 				}
 				
 				break;
 			case EUnitID.M_ROGUE:
-   				if((_hero >= EUnitID.ROGUE && _hero <= EUnitID.BLACK_SPY)
-   					|| (_hero >= EUnitID.ROGUE_EVOLVED
-							&& _hero <= EUnitID.ULTIMATE_SPY)) {
+   				if((_hero >= EUnitID.C_ROGUE && _hero <= EUnitID.C_ASSASSIN)
+   					|| (_hero >= EUnitID.P_PIRATECAPTAIN
+							&& _hero <= EUnitID.P_ASSASSIN)) {
 					return true;
 				}
 				
@@ -1810,10 +1810,10 @@ public class Machine : MonoBehaviour, IpanelDepthManager {
 		// Equipped items go to the reward stack, except empty slots and base items with zero
 		// stars, which are discarded with the unit.
 		foreach(ItemUI item in UnitUI.heroinven.item) {
-			if(item.itemID == EItemID.NONE)
+			if(item.itemID == ItemID.none)
 				continue;
 				
-			if(ItemUI.Check_BaseItem(item.itemID) && item.star == Star.Zero)
+			if(ItemUI.Check_BaseItem(item.itemID) && item.star == ItemStar.Base)
 				continue;
 				
 			PlayerData.instance.Stack_rewardItem.item.Add(item);

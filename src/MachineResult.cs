@@ -118,7 +118,7 @@ public class MachineResult : MonoBehaviour, IpanelDepthManager
 		{
 			if (SoundManager.instance != null)
 			{
-				SoundManager.instance.PlaySEAudioProcess(LevelUP_Sound, lowMode: true);
+				SoundManager.instance.PlaySEAudioProcess(LevelUP_Sound, isBGMoff: true);
 			}
 			int num4 = 0;
 			foreach (CharactorUI value in PlayerData.instance.masterUnitDic.Values)

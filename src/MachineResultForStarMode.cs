@@ -53,7 +53,7 @@ public class MachineResultForStarMode : MonoBehaviour
 			string spriteNameCur = string.Empty;
 			
 			// A rarity not in this list leaves the current-rarity sprite name empty.
-			if( _targetUnit.rarity == Rarity.Rare)			spriteNameCur = "star1";
+			if( _targetUnit.rarity == Rarity.Common)			spriteNameCur = "star1";
 			else if(_targetUnit.rarity == Rarity.Veteran)	spriteNameCur = "star2";
 			else if(_targetUnit.rarity == Rarity.Elite)		spriteNameCur = "star3";
 			else if(_targetUnit.rarity == Rarity.Ace)		spriteNameCur = "star4";

@@ -83,10 +83,10 @@ public class MageKiller_Skill : MeleeAttackSkillBase
 
             GameObject go = null;
 
-            if (hitLoc == HITEFFECTLOC.HE_FEET || hitLoc == HITEFFECTLOC.HE_NONE)
+            if (hitLoc == HITEFFECTLOC.HE_FEET || hitLoc == HITEFFECTLOC.HE_NOTSET)
             {
                 yOffset = 0.0f;
-                if (hitEffectID == EEffectID.EFFECT_DEFAULT)
+                if (hitEffectID == EEffectID.EID_NOTESET)
                 {
                     go = ParticleHelper.StartParticleEffect(null, hitEffect, targetUnit.transform.position);
                 }
@@ -98,7 +98,7 @@ public class MageKiller_Skill : MeleeAttackSkillBase
             else if (hitLoc == HITEFFECTLOC.HE_BODY)
             {
                 yOffset = targetUnit.unitHeight * 0.5f;
-                if (hitEffectID == EEffectID.EFFECT_DEFAULT)
+                if (hitEffectID == EEffectID.EID_NOTESET)
                 {
                     go = ParticleHelper.StartParticleEffect(targetUnit.transform, hitEffect, new Vector3(0, yOffset, 0));
                 }

@@ -46,10 +46,10 @@ public class MagicShield_Skill : PassiveSkillBase
         {
             skillOwner.battleMain.CreateInGameText(skillOwner.gameObject, UITEXTTYPE.BLOCKED);
 
-            if (blockLoc == HITEFFECTLOC.HE_FEET || blockLoc == HITEFFECTLOC.HE_NONE)
+            if (blockLoc == HITEFFECTLOC.HE_FEET || blockLoc == HITEFFECTLOC.HE_NOTSET)
             {
                 yOffset = 0.0f;
-                if (blockEffectID == EEffectID.EFFECT_DEFAULT)
+                if (blockEffectID == EEffectID.EID_NOTESET)
                 {
                     go = ParticleHelper.StartParticleEffect(null, blockEffect, skillOwner.transform.position);
                 }
@@ -61,7 +61,7 @@ public class MagicShield_Skill : PassiveSkillBase
             else if (blockLoc == HITEFFECTLOC.HE_BODY)
             {
                 yOffset = skillOwner.unitHeight * 0.5f;
-                if (blockEffectID == EEffectID.EFFECT_DEFAULT)
+                if (blockEffectID == EEffectID.EID_NOTESET)
                 {
                     go = ParticleHelper.StartParticleEffect(skillOwner.transform, blockEffect, new Vector3(0, yOffset, 0));
                 }

@@ -82,7 +82,7 @@ public class Main_MainCamea : MonoBehaviour {
 			&& !PlayerData.instance.RandomSlotmode ){
 			{
 
-				if(cameraSmoothMove.m_CurrentStage == CameraSmoothMove.EcurrentStage.StageOPEN)
+				if(cameraSmoothMove.m_CurrentStage == CameraSmoothMove.EcurrentStage.None)
 				
 				{
 					// The wheel delta is scaled by zoomSpeed * 100. With zoomSpeed 0.1, a delta of

@@ -75,16 +75,16 @@ public class MeleeAttackSkillBase : SkillBase
 
             GameObject go = null;
 
-            if (hitLoc == HITEFFECTLOC.HE_FEET || hitLoc == HITEFFECTLOC.HE_NONE)
+            if (hitLoc == HITEFFECTLOC.HE_FEET || hitLoc == HITEFFECTLOC.HE_NOTSET)
             {
                 yOffset = 0.0f;
                 // A set hitEffectID wins over the hitEffect prefab. With neither set, no effect or
                 // sound plays.
-                if (hitEffectID == EEffectID.EFFECT_DEFAULT && hitEffect != null)
+                if (hitEffectID == EEffectID.EID_NOTESET && hitEffect != null)
                 {
                     go = ParticleHelper.StartParticleEffect(null, hitEffect, targetUnit.transform.position);
                 }
-                else if (hitEffectID != EEffectID.EFFECT_DEFAULT)
+                else if (hitEffectID != EEffectID.EID_NOTESET)
                 {
                     go = ParticleHelper.StartParticleEffect(null, hitEffectID, targetUnit.transform.position);
                 }
@@ -92,11 +92,11 @@ public class MeleeAttackSkillBase : SkillBase
             else if (hitLoc == HITEFFECTLOC.HE_BODY)
             {
                 yOffset = targetUnit.unitHeight * 0.5f;
-                if (hitEffectID == EEffectID.EFFECT_DEFAULT && hitEffect != null)
+                if (hitEffectID == EEffectID.EID_NOTESET && hitEffect != null)
                 {
                     go = ParticleHelper.StartParticleEffect(targetUnit.transform, hitEffect, new Vector3(0, yOffset, 0));
                 }
-                else if (hitEffectID != EEffectID.EFFECT_DEFAULT)
+                else if (hitEffectID != EEffectID.EID_NOTESET)
                 {
                     go = ParticleHelper.StartParticleEffect(targetUnit.transform, hitEffectID, new Vector3(0, yOffset, 0));
                 }

@@ -43,7 +43,7 @@ public class WorkData
 
     public PartyState State;
     public float AVG_Level = 0;
-    public Diligence AVG_Diligence = Diligence.Fool;
+    public Diligence AVG_Diligence = Diligence.Lazybones;
     public Intelligence AVG_Intelligence = Intelligence.Fool;
     public Physical AVG_Physical = Physical.Feeble;
     public Courage AVG_Courage;

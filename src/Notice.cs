@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using Boomlagoon.JSON;
 
 /// <summary>
 /// One entry in the notice list; Type decides which group of fields below holds meaningful data.

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using Boomlagoon.JSON;
 
 /// <summary>
 /// Holds the live notice list and keeps ListManager's display in step after each change.
@@ -424,7 +423,7 @@ public class NoticeLists
         }
         else
         {
-            if (GameMain.instance._partyMan[_partyidx].State == PartyState.MAX)
+            if (GameMain.instance._partyMan[_partyidx].State == PartyState.Wait)
                 return true;
             else
                 return false;

@@ -182,7 +182,7 @@ public class NoticeListsMain
     {
         // A negative WholeIdx, a missing manager, or any scene other than PVP_LOCALE always gives
         // false.
-        if (unitUI.WholeIdx > -1 && NoticeListManager.instance != null && SceneChangeManager.instance != null && SceneChangeManager.instance.CurrentSceneID == SceneChangeManager.SceneID.PVP_LOCALE)
+        if (unitUI.WholeIdx > -1 && NoticeListManager.instance != null && SceneChangeManager.instance != null && SceneChangeManager.instance.CurrentSceneID == SceneID.MainScene)
         {
             int num = -1;
             // This reads the NoticeListManager list of Notice items, not this class's NoticeList.

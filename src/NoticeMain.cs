@@ -1,5 +1,4 @@
 using UnityEngine;
-using Boomlagoon.JSON;
 
 /// <summary>
 /// Notice for the main base features; unlike Notice it also carries a localization key.

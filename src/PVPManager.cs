@@ -1,8 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using SimpleJSON;
-using P31RestKit;
-using Skill;
 
 
 /// <summary>

@@ -1,7 +1,4 @@
 using UnityEngine;
-using DatabaseHelp;
-using Shared;
-using Shared.Helper;
 
 public class PVPResultUIManager : MonoBehaviour {
     

@@ -30,10 +30,10 @@ public class ParticleHelper
         // instead.
         if (GameMain.instance!= null )
         {
-            GameMain.instance.OBJFACTORY.GetEffect(effectID,out go);
+            GameMain.instance.OBJFACTORY.GetEffect(effectID,ref go);
         }else
         {
-            GameObject.Find("BattleManager").GetComponent<BattleMain>().OBJFACTORY.GetEffect(effectID, out go);
+            GameObject.Find("BattleManager").GetComponent<BattleMain>().OBJFACTORY.GetEffect(effectID, ref go);
         }
         go.transform.parent = parentTransform;
         go.transform.localPosition = localPosition;

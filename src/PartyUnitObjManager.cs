@@ -70,7 +70,7 @@ public class PartyUnitObjManager : MonoBehaviour
 				UnitLevMax[i].alpha = 1;
 			}
 			
-			if( UnitUIs[i].rarity == Rarity.Normal )
+			if( UnitUIs[i].rarity == Rarity.Common )
 			{
 				UnitRarity[i].alpha = 1; UnitRarity[i].spriteName = "star1";
 			}

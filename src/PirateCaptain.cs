@@ -33,7 +33,7 @@ public class PirateCaptain : Pirate
 			
 			if ( item.itemID == EItemID.WR_CUTLASS)
 			{
-				if(item.itemRank == EItemRank.IR_0)
+				if(item.itemRank == EItemRank.IR_BASE)
 				{
 					cutlassItemAdd = itemData.StatBase;
 				}
@@ -61,7 +61,7 @@ public class PirateCaptain : Pirate
 			
 			if ( item.itemID == EItemID.WL_PISTOL )
 			{
-				if(item.itemRank == EItemRank.IR_0)
+				if(item.itemRank == EItemRank.IR_BASE)
 				{
 					pistolItemAdd = itemData.StatBase;
 					// Example: a base of 20 with a 5 pistol bonus leaves 15 here, which rises back

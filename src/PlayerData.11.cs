@@ -1,20 +1,8 @@
 using UnityEngine;
 using System;
 using System.Collections.Generic;
-using ClientCommon;
-using P31RestKit;
-using MiniJSON;
-using StageDefine;
-using ItemDefine;
-using HeroDefine;
-using UnitDefine;
-using AchivementDefine;
-using ColosseumDefine;
 using System.Security.Cryptography;
-using GiveawayDefine;
 using System.Linq.Expressions;
-using DailyDefine;
-using SimpleJSON;
 using System.Linq;
 
 public partial class PlayerData : MonoBehaviour {

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 using System;
-using P31RestKit;
 
 // 어디서든 전역적으로 사용하게 될 데이터.
 // 반드시 저장과 로드가 가능한 구조여야 한다.
@@ -144,7 +143,7 @@ public partial class PlayerData : MonoBehaviour
                 return;
             }
 
-            for (int index = 0; index < _StageManager.stages.Length; index++)
+            for (int index = 0; index < _StageManager.stages.Count; index++)
             {
                 if (_StageManager.stages[index].stage_idx == _stageID)
                 {

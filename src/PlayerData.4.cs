@@ -24,7 +24,7 @@ public partial class PlayerData : MonoBehaviour
 					instance.Local_PVPList[i].oppWins++;
 				}
 
-				if( instance.Local_PVPList[i].Result_1 == PVPResult.NULL )
+				if( instance.Local_PVPList[i].Result_1 == PVPResult.NOTYET )
 				{
 					nowPvPcount = 1;
 					instance.Local_PVPList[i].Result_1 = _pvpResult;
@@ -34,7 +34,7 @@ public partial class PlayerData : MonoBehaviour
 					this.LastPvPcount = 1;
 					this.LastPvPResult = _pvpResult;
 				}
-				else if( instance.Local_PVPList[i].Result_2 == PVPResult.NULL )
+				else if( instance.Local_PVPList[i].Result_2 == PVPResult.NOTYET )
 				{
 					nowPvPcount = 2;
 					instance.Local_PVPList[i].Result_2 = _pvpResult;
@@ -44,7 +44,7 @@ public partial class PlayerData : MonoBehaviour
 					this.LastPvPcount = 2;
 					this.LastPvPResult = _pvpResult;
 				}
-				else if( instance.Local_PVPList[i].Result_3 == PVPResult.NULL )
+				else if( instance.Local_PVPList[i].Result_3 == PVPResult.NOTYET )
 				{
 					nowPvPcount = 3;
 					instance.Local_PVPList[i].Result_3 = _pvpResult;
@@ -63,7 +63,7 @@ public partial class PlayerData : MonoBehaviour
 		// 모든결과를 체크해서 승패를 저장한다.
 		for( int i = 0; i < instance.Local_PVPList.Count; ++i )
 		{
-			if( instance.Local_PVPList[i].Result_1 != PVPResult.NULL )
+			if( instance.Local_PVPList[i].Result_1 != PVPResult.NOTYET )
 			{
 				if( instance.Local_PVPList[i].Result_1 == PVPResult.WIN )
 				{
@@ -74,7 +74,7 @@ public partial class PlayerData : MonoBehaviour
 					this.LastLosecount++;
 				}
 			}
-			if( instance.Local_PVPList[i].Result_2 != PVPResult.NULL )
+			if( instance.Local_PVPList[i].Result_2 != PVPResult.NOTYET )
 			{
 				if( instance.Local_PVPList[i].Result_2 == PVPResult.WIN )
 				{
@@ -85,7 +85,7 @@ public partial class PlayerData : MonoBehaviour
 					this.LastLosecount++;
 				}
 			}
-			if( instance.Local_PVPList[i].Result_3 != PVPResult.NULL )
+			if( instance.Local_PVPList[i].Result_3 != PVPResult.NOTYET )
 			{
 				if( instance.Local_PVPList[i].Result_3 == PVPResult.WIN )
 				{
@@ -103,17 +103,17 @@ public partial class PlayerData : MonoBehaviour
 		{
 			for( int i = 0; i < instance.Local_PVPList.Count; ++i )
 			{
-				if( instance.Local_PVPList[i].Result_1 == PVPResult.NULL )
+				if( instance.Local_PVPList[i].Result_1 == PVPResult.NOTYET )
 				{
 					NextPVPoppName = instance.Local_PVPList[i].oppName;
 					break;
 				}
-				else if( instance.Local_PVPList[i].Result_2 == PVPResult.NULL )
+				else if( instance.Local_PVPList[i].Result_2 == PVPResult.NOTYET )
 				{
 					NextPVPoppName = instance.Local_PVPList[i].oppName;
 					break;
 				}
-				else if( instance.Local_PVPList[i].Result_3 == PVPResult.NULL )
+				else if( instance.Local_PVPList[i].Result_3 == PVPResult.NOTYET )
 				{
 					NextPVPoppName = instance.Local_PVPList[i].oppName;
 					break;
@@ -439,18 +439,18 @@ public partial class PlayerData : MonoBehaviour
             Rarity rarity = (Rarity)PlayerPrefs.GetInt("readyslotrarity" + i, 0);
             int level = PlayerPrefs.GetInt("readyslotlev" + i, 1);
             float exp = PlayerPrefs.GetFloat("readyslotexp" + i, 0f);
-            int heroidx = PlayerPrefs.GetInt("readyslotidx" + i, (int)HeroIndex.None);
+            int heroidx = PlayerPrefs.GetInt("readyslotidx" + i, -1);
             CharactorUI tempInfo = new CharactorUI(wholeidx, unitid, rarity, level, exp, true, heroidx);
             string readyslotnameidx = PlayerPrefs.GetString("readyslotnameidx" + i, string.Empty);
 			if( string.IsNullOrEmpty( readyslotnameidx ) )
 			{
 				if( instance.unitpackDB.GetUnitGender( ( UnitID )unitid ) == UnitGender.Male )
 				{
-					readyslotnameidx = CharactorUI.Convert_Name( UnityEngine.Random.Range( 1, ( int )DB_Unit_M.Name.MAX ), UnitGender.Male );
+					readyslotnameidx = CharactorUI.Convert_Name( UnityEngine.Random.Range( 1, 176 ), UnitGender.Male );
 				}
 				else if( instance.unitpackDB.GetUnitGender( ( UnitID )unitid ) == UnitGender.Female )
 				{
-					readyslotnameidx = CharactorUI.Convert_Name( UnityEngine.Random.Range( 1, ( int )DB_Unit_F.Name.MAX ), UnitGender.Female );
+					readyslotnameidx = CharactorUI.Convert_Name( UnityEngine.Random.Range( 1, 281 ), UnitGender.Female );
 				}
 			}
 			tempInfo.nameidx = readyslotnameidx;
@@ -503,18 +503,18 @@ public partial class PlayerData : MonoBehaviour
             Rarity rarity = (Rarity)PlayerPrefs.GetInt("haveslotrarity" + i, 0);
             int level = PlayerPrefs.GetInt("haveslotlev" + i, 1);
             float exp = PlayerPrefs.GetFloat("haveslotexp" + i, 0f);
-            int heroidx = PlayerPrefs.GetInt("haveslotidx" + i, (int)HeroIndex.None);
+            int heroidx = PlayerPrefs.GetInt("haveslotidx" + i, -1);
             CharactorUI tempInfo = new CharactorUI(wholeidx, unitid, rarity, level, exp, false, heroidx);
             string haveslotnameidx = PlayerPrefs.GetString("haveslotnameidx" + i, string.Empty);
 			if( string.IsNullOrEmpty( haveslotnameidx ) )
 			{
 				if( instance.unitpackDB.GetUnitGender( ( UnitID )unitid ) == UnitGender.Male )
 				{
-					haveslotnameidx = CharactorUI.Convert_Name( UnityEngine.Random.Range( 1, ( int )DB_Unit_M.Name.MAX ), UnitGender.Male );
+					haveslotnameidx = CharactorUI.Convert_Name( UnityEngine.Random.Range( 1, 176 ), UnitGender.Male );
 				}
 				else if( instance.unitpackDB.GetUnitGender( ( UnitID )unitid ) == UnitGender.Female )
 				{
-					haveslotnameidx = CharactorUI.Convert_Name( UnityEngine.Random.Range( 1, ( int )DB_Unit_F.Name.MAX ), UnitGender.Female );
+					haveslotnameidx = CharactorUI.Convert_Name( UnityEngine.Random.Range( 1, 281 ), UnitGender.Female );
 				}
 			}
 			tempInfo.nameidx = haveslotnameidx;
@@ -567,7 +567,7 @@ public partial class PlayerData : MonoBehaviour
         PartyslotGuardian.Clear();
         if (PartyslotCount == 0)
 		{
-            for (int i = 0; i < (int)PartyDB.MAX; ++i)
+            for (int i = 0; i < 5; ++i)
             {
                 PartyslotStat.Add(PlayerPrefs.GetInt("PartyslotStat" + i, 0));
                 PartyslotCanUse.Add((PlayerPrefs.GetInt("PartyslotCanUse" + i, 0) == 1 ? true : false));

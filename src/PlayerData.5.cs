@@ -44,7 +44,7 @@ public partial class PlayerData : MonoBehaviour
 
     public void BanditTime_Load()
     {
-        GameMain.instance._banditTimerMan._WhereBandit = (DungeonID)PlayerPrefs.GetInt("Bandittime_Where", (int)DungeonID.noimplement);
+        GameMain.instance._banditTimerMan._WhereBandit = (DungeonID)PlayerPrefs.GetInt("Bandittime_Where", (int)DungeonID.None);
         GameMain.instance._banditTimerMan.Seconds = PlayerPrefs.GetFloat("Bandittime_Seconds", 300f);
         PlayerData.instance.BanditOutbreak = (PlayerPrefs.GetInt("Bandit_Outbreak", 0) == 1) ? true : false;
     }
@@ -57,8 +57,8 @@ public partial class PlayerData : MonoBehaviour
     {
         lastdate = PlayerPrefs.GetString("lastReal_date", "19990101");
         bSelect_todayChance = (PlayerPrefs.GetInt("bSelect_todayChance", 0) == 1) ? true : false;
-        currentChanceCard = (ChanceCard)PlayerPrefs.GetInt("currentChanceCard", (int)ChanceCard.noimplement);
-        currentChanceCard_Type = (ChanceCardType)PlayerPrefs.GetInt("currentChanceCard_Type", (int)ChanceCardType.noimplement);
+        currentChanceCard = (ChanceCard)PlayerPrefs.GetInt("currentChanceCard", (int)ChanceCard.none);
+        currentChanceCard_Type = (ChanceCardType)PlayerPrefs.GetInt("currentChanceCard_Type", (int)ChanceCardType.NowApply);
         bUse_todayChance = (PlayerPrefs.GetInt("bUse_todayChance", 0) == 1) ? true : false;
 
         currentChanceCard_settime = new System.DateTime
@@ -90,7 +90,7 @@ public partial class PlayerData : MonoBehaviour
             Notice tempnotice = new Notice(NoticeType.ExamTimer);
 
             tempnotice.Set_Load_ExamNotice(PlayerPrefs.GetInt("Stack_ExamNotice_WholeIdx_" + i, -1),
-                                           (UnitID)PlayerPrefs.GetInt("Stack_ExamNotice_UnitID_" + i, (int)UnitID.noimplement));
+                                           (UnitID)PlayerPrefs.GetInt("Stack_ExamNotice_UnitID_" + i, (int)UnitID.None));
             tempnotice.ExamNotice_seconds = PlayerPrefs.GetFloat("Stack_ExamNotice_Seconds_" + i, 0f);
 
             Stack_ExamNotice.Add(tempnotice);
@@ -140,7 +140,7 @@ public partial class PlayerData : MonoBehaviour
         for (int i = 0; i < Stack_TutorialNotice_Count; i++)
         {
             Notice tempnotice = new Notice(NoticeType.Base);
-            tempnotice.Set_BaseNotice_ID((BaseNoticeID)PlayerPrefs.GetInt("Stack_TutorialNotice_ID_" + i, (int)BaseNoticeID.noimplement));
+            tempnotice.Set_BaseNotice_ID((BaseNoticeID)PlayerPrefs.GetInt("Stack_TutorialNotice_ID_" + i, (int)BaseNoticeID.None));
 
             Stack_TutorialNotice.Add(tempnotice);
         }
@@ -153,11 +153,11 @@ public partial class PlayerData : MonoBehaviour
 
         for (int i = 0; i < unitComaData_Count; i++)
         {
-            UnitComaData tempdata = new UnitComaData(( SearchPlaceID)PlayerPrefs.GetInt("unitComaData_searchPlaceID_" + i, (int)SearchPlaceID.noimplement), ( Rarity)PlayerPrefs.GetInt("unitComaData_rarity_" + i, (int)Rarity.noimplement));
+            UnitComaData tempdata = new UnitComaData(( SearchPlaceID)PlayerPrefs.GetInt("unitComaData_searchPlaceID_" + i, (int)SearchPlaceID.None), ( Rarity)PlayerPrefs.GetInt("unitComaData_rarity_" + i, (int)Rarity.Common));
             unitComaDatas.Add(tempdata);
         }
 
-        DayChance_unitComaDatas = new UnitComaData((SearchPlaceID)PlayerPrefs.GetInt("DayChance_unitComaDatas_searchPlaceID", (int)SearchPlaceID.noimplement), (Rarity)PlayerPrefs.GetInt("DayChance_unitComaDatas_rarity", (int)Rarity.noimplement));
+        DayChance_unitComaDatas = new UnitComaData((SearchPlaceID)PlayerPrefs.GetInt("DayChance_unitComaDatas_searchPlaceID", (int)SearchPlaceID.None), (Rarity)PlayerPrefs.GetInt("DayChance_unitComaDatas_rarity", (int)Rarity.Common));
     }
 
     public void Str_Win_Load()
@@ -494,7 +494,7 @@ public partial class PlayerData : MonoBehaviour
             PlayerData.instance.Save_Achvmnt_Moneybag_NET();
         }
 
-        if(SceneChangeManager.instance != null && SceneChangeManager.instance.CurrentSceneID == SceneChangeManager.SceneType.town)
+        if(SceneChangeManager.instance != null && SceneChangeManager.instance.CurrentSceneID == SceneID.MainScene)
             PlayerData.instance.AchivementMan.Check_One_Achivement(AchivementID.Moneybag); 
         else
             PlayerData.instance.bCheckAchivement = false;   // 업적 초기화 된 상태가 아닐 때 체크함수에서 오동작 나지 않게

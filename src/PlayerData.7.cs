@@ -420,7 +420,7 @@ public partial class PlayerData : MonoBehaviour
 		// The party slots are rebuilt only when the main game scene is active; elsewhere the data
 		// is stored and shown later.
 		if(SceneChangeManager.instance != null) {
-			if(SceneChangeManager.instance.CurrentSceneID == SceneChangeManager.GAME_MAIN) {
+			if(SceneChangeManager.instance.CurrentSceneID == SceneID.MainScene) {
 				Rebuild_PartySlot();
 			}
 		}

@@ -1,7 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using MyUtility;
-using FiveRocks; 
 
 
 public partial class PlayerData : MonoBehaviour {

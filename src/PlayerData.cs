@@ -8,7 +8,6 @@ public partial class PlayerData : MonoBehaviour
     public StageStarPigManager stageStarPigManager;
     public CouponVoucher couponVoucherMan;            //쿠폰 보관함.
     public ClipBoardTool clipboardMan;
-    public delegate void CallBack_PasteClipboard();
     public CallBack_PasteClipboard PasteClipboard_Load_Pass;
 
     public ExitConfirm exitPage;
@@ -284,7 +283,7 @@ public partial class PlayerData : MonoBehaviour
     public bool showGoldCashMode;
     public GameObject SubUI;
     public bool bSelect_todayChance = false;
-    public ChanceCard currentChanceCard = null;
+    public ChanceCard currentChanceCard = ChanceCard.none;
     public bool bUse_todayChance = false;
     public bool canrecive_daily_stemp = false;
     public int daily_stemp;

@@ -28,7 +28,7 @@ public class PowerSkill
 	float m_fElapsedLife = 0f;
 	float m_fElapsedCool = 0f;
 	
-	PowerSkillInfo.ActivePos m_eActivePos = PowerSkillInfo.ActivePos.Feat;
+	PowerSkillInfo.ActivePos m_eActivePos = PowerSkillInfo.ActivePos.Default;
 	float m_fAmount = 0f;
 	bool m_bReady = false;
 	bool m_bActive = false;

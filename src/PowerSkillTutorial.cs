@@ -28,7 +28,7 @@ public class PowerSkillTutorial : MonoBehaviour {
 		_message.text = Localization.instance.Get(TutoStrKey[index]);
 		// Progress is stored at each step shown, so a resumed tutorial knows the last step
 		// reached.
-		PlayerData.instance.tutorial_doneIdx[(int)TutorialsChainIdx.TC_PURCHASEPOWERSKILL] = currentindex;
+		PlayerData.instance.tutorial_doneIdx[(int)TutorialType.Event_89] = currentindex;
 		if(index == 1){
 			m_kBack.SetActive(false);
 			m_kContainer.SetActive(true);
@@ -47,7 +47,7 @@ public class PowerSkillTutorial : MonoBehaviour {
 		// TutoStrKey needs entries up to index 4.
 		if(currentindex == 5)
 		{
-			PlayerData.instance.tutorial_doneIdx[(int)TutorialsChainIdx.TC_PURCHASEPOWERSKILL] = 5;
+			PlayerData.instance.tutorial_doneIdx[(int)TutorialType.Event_89] = 5;
 			if(GameMain.instance.bNetworkPlayerData){
 				PlayerData.instance.Save_Tutorial_NET();
 			}else{

@@ -55,12 +55,12 @@ public class ProjectileArcArea : ProjectileBase //메테오..
 
 		GameObject go = null;
 
-		if(attackHit_Loc == HITEFFECTLOC.HE_FEET || attackHit_Loc == HITEFFECTLOC.HE_NONE)
+		if(attackHit_Loc == HITEFFECTLOC.HE_FEET || attackHit_Loc == HITEFFECTLOC.HE_NOTSET)
 		{
 			pos   = transform.position;
 			pos.y = targetUnit.transform.position.y;
 
-			if(explosionEffectID == EEffectID.EI_NONE)
+			if(explosionEffectID == EEffectID.EID_NOTESET)
 			{
 				go = ParticleHelper.StartParticleEffect(null, explosionEffect, pos); //타겟의 y좌표로 변경 설정 
 			}
@@ -73,7 +73,7 @@ public class ProjectileArcArea : ProjectileBase //메테오..
 		{
 			pos.y = targetUnit.unitHeight * 0.5f;
 
-			if(explosionEffectID == EEffectID.EI_NONE)
+			if(explosionEffectID == EEffectID.EID_NOTESET)
 			{
 				go = ParticleHelper.StartParticleEffect(targetUnit.transform, explosionEffect, pos); //타겟 몸통 높이에 배치
 			}

@@ -40,7 +40,7 @@ public class ProjectileBase : MonoBehaviour
     public EEffectID explosionEffectID;
 
 	//폭발 이펙트 개별 위치.
-    public HITEFFECTLOC attackHit_Loc = HITEFFECTLOC.HE_NONE;
+    public HITEFFECTLOC attackHit_Loc = HITEFFECTLOC.HE_NOTSET;
 
 
 	//발사체를 생성, 이동시키는 유닛 전역 변수.
@@ -125,7 +125,7 @@ public class ProjectileBase : MonoBehaviour
 		{
 			switch(projID) // 발사체 고유 아이디 값에 따른 처리.
 			{
-			case EProjectileID.PRJ_ARROW:
+			case EProjectileID.PID_NOTESET:
 				Destroy(gameObject);
 				break;
 
@@ -183,12 +183,12 @@ public class ProjectileBase : MonoBehaviour
 		//게임 오브젝트.
 		GameObject go = null;
 
-		if(attackHit_Loc == HITEFFECTLOC.HE_FEET || attackHit_Loc == HITEFFECTLOC.HE_NONE)
+		if(attackHit_Loc == HITEFFECTLOC.HE_FEET || attackHit_Loc == HITEFFECTLOC.HE_NOTSET)
 		{
 			pos         = transform.position;
 			pos.y       = targetUnit.transform.position.y; //타겟의 y좌표로 변경 설정 
 
-			if(explosionEffectID == EEffectID.EI_NONE)
+			if(explosionEffectID == EEffectID.EID_NOTESET)
 			{
 				go = ParticleHelper.StartParticleEffect(null, explosionEffect, pos); 
 			}
@@ -201,7 +201,7 @@ public class ProjectileBase : MonoBehaviour
 		{
 			pos.y       = targetUnit.unitHeight * 0.5f; //타겟 몸통 높이에 배치
 
-			if(explosionEffectID == EEffectID.EI_NONE)
+			if(explosionEffectID == EEffectID.EID_NOTESET)
 			{
 				go = ParticleHelper.StartParticleEffect(targetUnit.transform, explosionEffect, pos); 
 			}
@@ -223,7 +223,7 @@ public class ProjectileBase : MonoBehaviour
 			psList[i].Emit(1);
 		}
 
-		if(projID == EProjectileID.PRJ_ARROW)
+		if(projID == EProjectileID.PID_NOTESET)
 		{
 			Destroy(gameObject); // 오브젝트 제거.
 		}
@@ -275,12 +275,12 @@ public class ProjectileBase : MonoBehaviour
 		Vector3 pos = -0.5f * targetUnit.unitRadius * transform.forward; 
 		GameObject go = null;
 
-		if(attackHit_Loc == HITEFFECTLOC.HE_FEET || attackHit_Loc == HITEFFECTLOC.HE_NONE)
+		if(attackHit_Loc == HITEFFECTLOC.HE_FEET || attackHit_Loc == HITEFFECTLOC.HE_NOTSET)
 		{
 			pos   = transform.position;
 			pos.y = targetUnit.transform.position.y;
 
-			if(explosionEffectID == EEffectID.EI_NONE)
+			if(explosionEffectID == EEffectID.EID_NOTESET)
 			{
 				go = ParticleHelper.StartParticleEffect(null, explosionEffect, pos); 
 			}
@@ -293,7 +293,7 @@ public class ProjectileBase : MonoBehaviour
 		{
 			pos.y = targetUnit.unitHeight * 0.5f;
 
-			if(explosionEffectID == EEffectID.EI_NONE)
+			if(explosionEffectID == EEffectID.EID_NOTESET)
 			{
 				go = ParticleHelper.StartParticleEffect(targetUnit.transform, explosionEffect, pos); 
 			}
@@ -315,7 +315,7 @@ public class ProjectileBase : MonoBehaviour
 			psList[i].Emit(1);
 		}
  
-		if(projID == EProjectileID.PRJ_ARROW)
+		if(projID == EProjectileID.PID_NOTESET)
 		{
 			Destroy(gameObject); // 오브젝트 제거.
 		}
@@ -355,7 +355,7 @@ public class ProjectileBase : MonoBehaviour
 		// is pooled or destroyed.
 		yield return null;
 
-		if(projID == EProjectileID.PRJ_ARROW)
+		if(projID == EProjectileID.PID_NOTESET)
 		{
 			Destroy(gameObject); // 오브젝트 제거.
 		}

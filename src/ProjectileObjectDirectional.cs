@@ -21,7 +21,7 @@ public class ProjectileObjectDirectional : ProjectileBase
 		
 		GameObject hitEffectObj = null;
 
-		if(attackHit_Loc == HITEFFECTLOC.HE_FEET || attackHit_Loc == HITEFFECTLOC.HE_NONE)
+		if(attackHit_Loc == HITEFFECTLOC.HE_FEET || attackHit_Loc == HITEFFECTLOC.HE_NOTSET)
 		{
 			// Feet and none place the effect at the projectile's position, dropped to the target's
 			// ground height, with no parent.

@@ -1,6 +1,5 @@
 using UnityEngine;
 
-using P31RestKit;
 
 /// <summary>
 /// Shows a short event notice with the time left in whole minutes, then hides it after

@@ -2,7 +2,6 @@ using UnityEngine;
 using System;
 using System.Collections.Generic;
 
-using P31RestKit;
 
 /// <summary>
 /// Defeat page: grants the loss reward, replaces broken party gear, then checks if the enemy can be
@@ -61,7 +60,7 @@ public class PvPLosePage : MonoBehaviour, IpanelDepthManager
                     ItemID item_id = PlayerParty[i].heroinven.item[j].itemID;
                     // IDs in this range name their inventory counterpart by dropping the first two
                     // characters of the enum name, so replacement searches by that ID.
-                    if (item_id >= ItemID._1000_Wood && item_id <= ItemID._1040_EltrasilEarring) //인벤에 있는거면 Inven아이디로 치환 
+                    if (item_id >= ItemID.h_sword && item_id <= ItemID.h_twinjavelin) //인벤에 있는거면 Inven아이디로 치환 
                     {
                         string temp_str = item_id.ToString();
                         temp_str = temp_str.Substring(2, temp_str.Length - 2);

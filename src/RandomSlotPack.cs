@@ -370,7 +370,7 @@ public class RandomSlotPack : MonoBehaviour , IpanelDepthManager
 
 			if(tempdata.StatEffected == EUnitStatistic.USTAT_VITATLITY)
 			{
-				if(tempUI.star == ItemStar.NotIdentified)
+				if(tempUI.star == ItemStar.Base)
 				{
 					Item_VITAL += tempdata.StatBase;
 				}
@@ -398,7 +398,7 @@ public class RandomSlotPack : MonoBehaviour , IpanelDepthManager
 
 			if(tempdata.StatEffected == EUnitStatistic.USTAT_DAMAGE)
 			{
-				if(tempUI.star == ItemStar.NotIdentified)
+				if(tempUI.star == ItemStar.Base)
 				{
 					Item_ATK += tempdata.StatBase;
 				}
@@ -426,7 +426,7 @@ public class RandomSlotPack : MonoBehaviour , IpanelDepthManager
 
 			if(tempdata.StatEffected == EUnitStatistic.USTAT_DEFENSE)
 			{
-				if(tempUI.star == ItemStar.NotIdentified)
+				if(tempUI.star == ItemStar.Base)
 				{
 					Item_DEF += tempdata.StatBase;
 				}
@@ -454,7 +454,7 @@ public class RandomSlotPack : MonoBehaviour , IpanelDepthManager
 
 			if(tempdata.StatEffected == EUnitStatistic.USTAT_ATTACKSPEED)
 			{
-				if(tempUI.star == ItemStar.NotIdentified)
+				if(tempUI.star == ItemStar.Base)
 				{
 					Item_ATKSPEED += tempdata.StatBase;
 				}
@@ -482,7 +482,7 @@ public class RandomSlotPack : MonoBehaviour , IpanelDepthManager
 
 			if(tempdata.StatEffected == EUnitStatistic.USTAT_MOVESPEED)
 			{
-                if (tempUI.star == ItemStar.NotIdentified)
+                if (tempUI.star == ItemStar.Base)
 				{
 					Item_MOVESPEED += tempdata.StatBase;
 				}
@@ -545,7 +545,7 @@ public class RandomSlotPack : MonoBehaviour , IpanelDepthManager
 	{
 		switch(_rarity)
 		{
-			case Rarity.Recruit:
+			case Rarity.Common:
 				return "1_star_tag";
 			
 			case Rarity.Veteran:

@@ -326,17 +326,17 @@ public class RandomSlotPackManager : MonoBehaviour,IpanelDepthManager
 		// values below Normal. The +1 makes Excellence reachable.
 		if(_SelectSearchData.searchID == SearchID.RareSearch)
 		{
-		 Dilig = (Diligence)UnityEngine.Random.Range((int)Diligence.Normal,(int)Diligence.Excellence+1);
-		 Inteil = (Intelligence)UnityEngine.Random.Range((int)Intelligence.Normal,(int)Intelligence.Excellence+1);
-		 Physic = (Physical)UnityEngine.Random.Range((int)Physical.Normal,(int)Physical.Excellence+1);
-		 Corage = (Courage)UnityEngine.Random.Range((int)Courage.Normal,(int)Courage.Excellence+1);
+		 Dilig = (Diligence)UnityEngine.Random.Range((int)Diligence.Standard,(int)Diligence.Workholick+1);
+		 Inteil = (Intelligence)UnityEngine.Random.Range((int)Intelligence.Standard,(int)Intelligence.Genius+1);
+		 Physic = (Physical)UnityEngine.Random.Range((int)Physical.Standard,(int)Physical.Athletic+1);
+		 Corage = (Courage)UnityEngine.Random.Range((int)Courage.Standard,(int)Courage.Heroic+1);
 		}
 		else
 		{
-		 Dilig = (Diligence)UnityEngine.Random.Range((int)Diligence.Cower,(int)Diligence.Excellence+1);
-		 Inteil = (Intelligence)UnityEngine.Random.Range((int)Intelligence.Dim,(int)Intelligence.Excellence+1);
-		 Physic = (Physical)UnityEngine.Random.Range((int)Physical.Feeble,(int)Physical.Excellence+1);
-		 Corage = (Courage)UnityEngine.Random.Range((int)Courage.Terrified,(int)Courage.Excellence+1);
+		 Dilig = (Diligence)UnityEngine.Random.Range((int)Diligence.Lazybones,(int)Diligence.Workholick+1);
+		 Inteil = (Intelligence)UnityEngine.Random.Range((int)Intelligence.Fool,(int)Intelligence.Genius+1);
+		 Physic = (Physical)UnityEngine.Random.Range((int)Physical.Feeble,(int)Physical.Athletic+1);
+		 Corage = (Courage)UnityEngine.Random.Range((int)Courage.Coward,(int)Courage.Heroic+1);
 		}
 		
 		newUnit.Set_Stat(10, 10, 10,Dilig , Inteil, Physic, Corage);

@@ -75,7 +75,7 @@ public class RemoveConfirm : MonoBehaviour
 	{
 		
 		// An empty item dims the icon and hides text, stars and durability.
-		if(_SetItem_Data.itemID == ItemID.None)
+		if(_SetItem_Data.itemID == ItemID.none)
 		{
 			_SetItem_icon.alpha=0.5f;
 			_SetItem_ID.text=string.Empty;
@@ -108,7 +108,7 @@ public class RemoveConfirm : MonoBehaviour
 				if ( sprite != null )	sprite.alpha = 0;	
 			}				
 			// Base item lights one star, Star1 two, Star2 three; any other star value lights none.
-			if ( _SetItem_Data.star == ItemStar.Baseitem )			
+			if ( _SetItem_Data.star == ItemStar.Base )			
 			{
 				star_icon[0].alpha = 1;	
 			}
@@ -128,7 +128,7 @@ public class RemoveConfirm : MonoBehaviour
 			UILabel nowx = Utilities.FindComponent<UILabel>( Transform_durability, "now");	
 			
 			// A base item at base star level has no durability shown.
-			if(_SetItem_Data.isbaseitem && _SetItem_Data.star == ItemStar.Baseitem )
+			if(_SetItem_Data.isbaseitem && _SetItem_Data.star == ItemStar.Base )
 			{
 				maxx.alpha=0;
 				nowx.alpha=0;					

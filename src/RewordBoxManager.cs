@@ -291,7 +291,7 @@ public class RewordBoxManager : MonoBehaviour {
 			// The integer overload of Random.Range excludes the upper bound, so the index stays
 			// within the list; an empty tier list would make the indexing below fail.
 			int randomnumber = UnityEngine.Random.Range(0,itemlist.Count);
-			if(PlayerData.instance.stageDifficulty==(int)Difficulty.Easy)
+			if(PlayerData.instance.stageDifficulty==(int)Difficulty.easy)
 			{
 				
 				// Easy: a roll up to 0.95 gives one star, anything above gives two.
@@ -311,7 +311,7 @@ public class RewordBoxManager : MonoBehaviour {
 					_itemUI = newitem;
 				}
 			}
-			else if(PlayerData.instance.stageDifficulty==(int)Difficulty.Normal)
+			else if(PlayerData.instance.stageDifficulty==(int)Difficulty.normal)
 			{
 				// Normal: up to 0.70 gives one star, up to 1.00 gives two; the three-star branch
 				// can only be hit by a roll above 1.0.
@@ -338,7 +338,7 @@ public class RewordBoxManager : MonoBehaviour {
 					_itemUI = newitem;
 				}
 			}
-			else if(PlayerData.instance.stageDifficulty==(int)Difficulty.Hard)
+			else if(PlayerData.instance.stageDifficulty==(int)Difficulty.hard)
 			{
 				// Hard: up to 0.50 gives two stars, up to 1.00 gives three; four stars need a roll
 				// above 1.0.
@@ -370,7 +370,7 @@ public class RewordBoxManager : MonoBehaviour {
 		{
 			List<ItemID> itemlist = ItemDB.Get_tier2_Item();
 			int randomnumber = UnityEngine.Random.Range(0,itemlist.Count);
-			if(PlayerData.instance.stageDifficulty==(int)Difficulty.Easy)
+			if(PlayerData.instance.stageDifficulty==(int)Difficulty.easy)
 			{
 				
 				f_point1 = 0.95f;
@@ -389,7 +389,7 @@ public class RewordBoxManager : MonoBehaviour {
 					_itemUI = newitem;
 				}
 			}
-			else if(PlayerData.instance.stageDifficulty==(int)Difficulty.Normal)
+			else if(PlayerData.instance.stageDifficulty==(int)Difficulty.normal)
 			{
 				f_point1 = 0.70f;
 				f_point2 = 0.30f;
@@ -414,7 +414,7 @@ public class RewordBoxManager : MonoBehaviour {
 					_itemUI = newitem;
 				}
 			}
-			else if(PlayerData.instance.stageDifficulty==(int)Difficulty.Hard)
+			else if(PlayerData.instance.stageDifficulty==(int)Difficulty.hard)
 			{
 				f_point2 = 0.50f;
 				f_point3 = 0.50f;
@@ -444,7 +444,7 @@ public class RewordBoxManager : MonoBehaviour {
 		{
 			List<ItemID> itemlist = ItemDB.Get_tier3_Item();
 			int randomnumber = UnityEngine.Random.Range(0,itemlist.Count);
-			if(PlayerData.instance.stageDifficulty==(int)Difficulty.Easy)
+			if(PlayerData.instance.stageDifficulty==(int)Difficulty.easy)
 			{
 				
 				f_point1 = 0.95f;
@@ -463,7 +463,7 @@ public class RewordBoxManager : MonoBehaviour {
 					_itemUI = newitem;
 				}
 			}
-			else if(PlayerData.instance.stageDifficulty==(int)Difficulty.Normal)
+			else if(PlayerData.instance.stageDifficulty==(int)Difficulty.normal)
 			{
 				f_point1 = 0.70f;
 				f_point2 = 0.30f;
@@ -488,7 +488,7 @@ public class RewordBoxManager : MonoBehaviour {
 					_itemUI = newitem;
 				}
 			}
-			else if(PlayerData.instance.stageDifficulty==(int)Difficulty.Hard)
+			else if(PlayerData.instance.stageDifficulty==(int)Difficulty.hard)
 			{
 				f_point2 = 0.50f;
 				f_point3 = 0.50f;

@@ -97,7 +97,7 @@ public class SelectStudy : MonoBehaviour {
 		useconfirmPage._target = this.transform;
 		useconfirmPage.Set(Localization.instance.Get("confirm_title_SelectStudy_" + _selectWorkLevel.ToString()), 
 		                   string.Format(Localization.instance.Get("confirm_desc_SelectStudy_"+_selectWorkLevel.ToString()), exam), 
-		                   Buytype.gameGold, WorkData.Get_Price(PartyState.Study,selectWorkLevel));
+		                   Buytype.gameGold, (int)WorkData.Get_Price(PartyState.Study,selectWorkLevel));
 	}
 	
 	public void Confirm_Yes(){
@@ -111,7 +111,7 @@ public class SelectStudy : MonoBehaviour {
 			}
 
 			int price = 0;		
-			price = WorkData.Get_Price(PartyState.Study, selectWorkLevel);
+			price = (int)WorkData.Get_Price(PartyState.Study, selectWorkLevel);
 
 			PlayerData.instance.gold -= price;
 			// Gold is clamped at zero rather than going negative, yet the full price is still

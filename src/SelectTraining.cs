@@ -115,23 +115,23 @@ public class SelectTraining : MonoBehaviour {
 		if((int)AVG_Physical == 1){
 			useconfirmPage.Set(Localization.instance.Get("confirm_title_SelectTraining_" + _selectWorkLevel.ToString()), 
 			                   Localization.instance.Get("confirm_desc_SelectTraining_AVG1") + string.Format(Localization.instance.Get("confirm_desc_SelectTraining_"+_selectWorkLevel.ToString()),(int)current), 
-			                    Buytype.gameGold, WorkData.Get_Price(PartyState.Training, selectWorkLevel));
+			                    Buytype.gameGold, (int)WorkData.Get_Price(PartyState.Training, selectWorkLevel));
 		}else if((int)AVG_Physical == 2){
 			useconfirmPage.Set(Localization.instance.Get("confirm_title_SelectTraining_" + _selectWorkLevel.ToString()), 
 			                   Localization.instance.Get("confirm_desc_SelectTraining_AVG2") + string.Format(Localization.instance.Get("confirm_desc_SelectTraining_"+_selectWorkLevel.ToString()),(int)current), 
-			                    Buytype.gameGold, WorkData.Get_Price(PartyState.Training, selectWorkLevel));
+			                    Buytype.gameGold, (int)WorkData.Get_Price(PartyState.Training, selectWorkLevel));
 		}else if((int)AVG_Physical == 3){
 			useconfirmPage.Set(Localization.instance.Get("confirm_title_SelectTraining_" + _selectWorkLevel.ToString()), 
 			                   Localization.instance.Get("confirm_desc_SelectTraining_AVG3") + string.Format(Localization.instance.Get("confirm_desc_SelectTraining_"+_selectWorkLevel.ToString()),(int)current), 
-			                    Buytype.gameGold, WorkData.Get_Price(PartyState.Training, selectWorkLevel));			
+			                    Buytype.gameGold, (int)WorkData.Get_Price(PartyState.Training, selectWorkLevel));			
 		}else if((int)AVG_Physical == 4){
 			useconfirmPage.Set(Localization.instance.Get("confirm_title_SelectTraining_" + _selectWorkLevel.ToString()), 
 			                   Localization.instance.Get("confirm_desc_SelectTraining_AVG4") + string.Format(Localization.instance.Get("confirm_desc_SelectTraining_"+_selectWorkLevel.ToString()),(int)current), 
-			                    Buytype.gameGold, WorkData.Get_Price(PartyState.Training, selectWorkLevel));	
+			                    Buytype.gameGold, (int)WorkData.Get_Price(PartyState.Training, selectWorkLevel));	
 		}else if((int)AVG_Physical == 5){
 			useconfirmPage.Set(Localization.instance.Get("confirm_title_SelectTraining_" + _selectWorkLevel.ToString()), 
 			                   Localization.instance.Get("confirm_desc_SelectTraining_AVG5") + string.Format(Localization.instance.Get("confirm_desc_SelectTraining_"+_selectWorkLevel.ToString()),(int)current), 
-			                    Buytype.gameGold, WorkData.Get_Price(PartyState.Training, selectWorkLevel));	
+			                    Buytype.gameGold, (int)WorkData.Get_Price(PartyState.Training, selectWorkLevel));	
 		}
 	}
 	
@@ -146,7 +146,7 @@ public class SelectTraining : MonoBehaviour {
 			}
 			
 			int price = 0;		
-			price = WorkData.Get_Price(PartyState.Training, selectWorkLevel);
+			price = (int)WorkData.Get_Price(PartyState.Training, selectWorkLevel);
 			
 			PlayerData.instance.gold -= price;
 			// Clamped at zero while the full price is still counted as spent today.

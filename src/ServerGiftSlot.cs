@@ -49,7 +49,7 @@ public class ServerGiftSlot : MonoBehaviour
 	/// </summary>
 	public void Rebuild()
 	{
-		if(serverGiftData != null && serverGiftData.what_ID != What_ServerGift.none)
+		if(serverGiftData != null && serverGiftData.what_ID != What_ServerGift.None)
 		{
 			Why_ServerGift_label.alpha = 1;
 			// The reason text is looked up by the why_ID enum name used as a localization key.
@@ -75,7 +75,7 @@ public class ServerGiftSlot : MonoBehaviour
 				Transform item_star3 = Utilities.Find(Slot_star, "star3");				
 				// Star count is one more than the ItemStar value: none shows one star, Star1 two,
 				// Star2 three; any other value leaves the stars as they were.
-				if(serverGiftData.itemStar == ItemStar.none)
+				if(serverGiftData.itemStar == ItemStar.Base)
 				{
 					item_star1.gameObject.SetActiveRecursively(true);
 					item_star2.gameObject.SetActiveRecursively(false);
@@ -117,7 +117,7 @@ public class ServerGiftSlot : MonoBehaviour
 				UISprite char_star = Utilities.FindComponent<UISprite>(CharReward_Obj.transform, "rarity_icon");				
 				// Rarity maps in order to sprites star1 to star6; a rarity not listed keeps the
 				// previous sprite.
-				if(serverGiftData.rarity == Rarity.Junior)
+				if(serverGiftData.rarity == Rarity.Common)
 				{
 					char_star.spriteName = "star1";
 				}

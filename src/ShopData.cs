@@ -1,26 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 
-/// <summary>
-/// Items that can be bought in the store; StoreItemDB looks them up by this ID.
-/// </summary>
-public enum StoreItemID
-{
-	SCAVENGERCHEST,
-	ADVENTURECHEST,
-	RAREITEMBOX,
-	HEROINVENTORYSIZE,
-	ENERGY,
-	ACTIONPOINT,
-    TREASUREMAP
-}
-
-
-public enum Buytype
-{
-	CHARGE,
-	ITEM		
-}
 
 
 [System.Serializable]

@@ -72,7 +72,7 @@ public class ShurikenStorm_Skill : RangedAttackSkillBase
 		}
 		ProjectileBase proj = null;
 		// A projectile with no ID is spawned by prefab name instead.
-		if (projectileID == Projectiles.EPJ_ID.PJI_NONE) {
+		if (projectileID == EProjectileID.PID_NOTESET) {
 			proj = skillOwner.battleMain.SpawnTargetProjectile(projectileName, skillOwner, fireTransform, targetUnit, (int)layer);			
 		}else { 
 			proj = skillOwner.battleMain.SpawnTargetProjectile(projectileID, skillOwner, fireTransform, targetUnit, (int)layer);

@@ -78,7 +78,7 @@ public class SkillInventoryManager: MonoBehaviour
         {
             UISprite CurAction = m_kPSkillSlot.transform.Find("icon").GetComponent<UISprite>();
             bool bPSkillUsed = false;
-            if (m_ePSkillID != PowerSkillID.P_EMPTY)
+            if (m_ePSkillID != PowerSkillID.None)
             {
                 // The sprite name is "power_" followed by the lower-cased enum name, so every
                 // PowerSkillID needs an atlas sprite with that exact name.
@@ -98,7 +98,7 @@ public class SkillInventoryManager: MonoBehaviour
 			CurLevel.gameObject.SetActive(bPSkillUsed);
 
             //Paragon
-            if (m_UnitID >= EUnitID.P_SWORDSMAN && m_UnitID <= EUnitID.P_DRAGONKNIGHT)
+            if (m_UnitID >= EUnitID.P_DEMOLISHER && m_UnitID <= EUnitID.P_DRAGONKNIGHT)
             {
                 m_goParagonSkillDesc.gameObject.SetActive(true);
             }

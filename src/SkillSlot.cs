@@ -45,7 +45,7 @@ public class SkillSlot: MonoBehaviour
 		{
 			// An empty skill is drawn at half alpha with the previous sprite name kept and cannot
 			// be clicked. A null SkillData hides the icon completely.
-			if(SkillData.skillID == SkillID.empty)
+			if(SkillData.skillID == SkillID.None)
 			{
 				icon.alpha = 0.5f;
 				gameObject.GetComponent<BoxCollider>().enabled = false;

@@ -129,7 +129,7 @@ public class SoundManager : MonoBehaviour
 	/// isResume can continue it. Both branches do the same work, so passing the clip already
 	/// playing also restarts it, from its saved time or from 0.
 	/// </summary>
-	public void PlayBGMAudioProcess( AudioClip clip, bool isResume, bool _inBattle )
+	public void PlayBGMAudioProcess( AudioClip clip, bool isResume = false, bool _inBattle = false )
 	{
 		if (clip != null && BGSound != null && BGSound.clip != clip)
 		{
@@ -243,7 +243,7 @@ public class SoundManager : MonoBehaviour
 	/// Takes the first effect source whose clip is null, meaning idle. If all five are busy, source
 	/// 1 is cut off and reused. isBGMoff is not read.
 	/// </summary>
-	public void PlaySEAudioProcess(AudioClip clip, bool isBGMoff)
+	public void PlaySEAudioProcess(AudioClip clip, bool isBGMoff = false)
 	{
 		if (clip != null && SESound != null && SESound.clip == null)
 		{
@@ -793,7 +793,7 @@ public class SoundManager : MonoBehaviour
 		}
 	}
 
-	public void PlayVoiceProcess(VoiceEventType _VoiceEventType, int index, bool isBGMoff)
+	public void PlayVoiceProcess(VoiceEventType _VoiceEventType, int index, bool isBGMoff = false)
 	{
 		GameObject _Voice = voiceDB.GetVoiceAudioObj(_VoiceEventType, index);
 

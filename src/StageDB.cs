@@ -323,7 +323,7 @@ public class StageDB : MonoBehaviour
     {
         int _point = 0;
         _point += level;
-        if     ( rarity == Rarity.None )     _point += 0;
+        if     ( rarity == Rarity.Common )     _point += 0;
         else if( rarity == Rarity.Veteran )  _point += 5;
         else if( rarity == Rarity.Elite    ) _point += 10;
         else if( rarity == Rarity.Ace      ) _point += 15;

@@ -669,7 +669,7 @@ public class StageInfo : MonoBehaviour, IpanelDepthManager {
     /// Sets the panel up for a normal stage. _isrestore is false when the stage is fallen and needs
     /// restoring before it can be fought.
     /// </summary>
-    public void Set_Stage(StageID index,bool _isrestore)
+    public void Set_Stage(StageID index,bool _isrestore = false)
     {
         StartButton.SetActiveRecursively(false);
         RestoreButton.SetActiveRecursively(false);
@@ -2427,7 +2427,7 @@ public class StageInfo : MonoBehaviour, IpanelDepthManager {
 			}
 			if(tempDB.StatEffected == EUnitStatistic.USTAT_VITATLITY)
 			{
-				if(tempitemUI.star ==ItemStar.Star0)
+				if(tempitemUI.star ==ItemStar.Base)
 					tempItemBonusHP_Buff += tempDB.StatBase;
 				else if(tempitemUI.star ==ItemStar.Star1)
 					tempItemBonusHP_Buff += tempDB.Stat1Star;
@@ -2442,7 +2442,7 @@ public class StageInfo : MonoBehaviour, IpanelDepthManager {
 			}
 			if(tempDB.StatEffected == EUnitStatistic.USTAT_DAMAGE)
 			{
-				if(tempitemUI.star ==ItemStar.Star0)
+				if(tempitemUI.star ==ItemStar.Base)
 					tempItemBonusATK_Buff += tempDB.StatBase;
 				else if(tempitemUI.star ==ItemStar.Star1)
 					tempItemBonusATK_Buff += tempDB.Stat1Star;
@@ -2457,7 +2457,7 @@ public class StageInfo : MonoBehaviour, IpanelDepthManager {
 			}
 			if(tempDB.StatEffected == EUnitStatistic.USTAT_DEFENSE)
 			{
-				if(tempitemUI.star ==ItemStar.Star0)
+				if(tempitemUI.star ==ItemStar.Base)
 					tempItemBonusDEF_Buff += tempDB.StatBase;
 				else if(tempitemUI.star ==ItemStar.Star1)
 					tempItemBonusDEF_Buff += tempDB.Stat1Star;
@@ -2472,7 +2472,7 @@ public class StageInfo : MonoBehaviour, IpanelDepthManager {
 			}
 			if(tempDB.StatEffected == EUnitStatistic.USTAT_ATTACKSPEED)
 			{
-				if(tempitemUI.star ==ItemStar.Star0)
+				if(tempitemUI.star ==ItemStar.Base)
 					tempItemBonusDMG_Buff += tempDB.StatBase;
 				else if(tempitemUI.star ==ItemStar.Star1)
 					tempItemBonusDMG_Buff += tempDB.Stat1Star;
@@ -2487,7 +2487,7 @@ public class StageInfo : MonoBehaviour, IpanelDepthManager {
 			}
 			if(tempDB.StatEffected == EUnitStatistic.USTAT_MOVESPEED)
 			{
-				if(tempitemUI.star ==ItemStar.Star0)
+				if(tempitemUI.star ==ItemStar.Base)
 					tempItemBonusMOVE_Buff += tempDB.StatBase;
 				else if(tempitemUI.star ==ItemStar.Star1)
 					tempItemBonusMOVE_Buff += tempDB.Stat1Star;

@@ -1,5 +1,4 @@
 using UnityEngine;
-using FiveDogJson;
 using System.Collections;
 using System.Collections.Generic;
 using System;
@@ -1465,7 +1464,7 @@ public class StageManager : Singleton<StageManager>
 		}
 	}
 	
-	public void Apply_Invasion(StageID _stageID, string _attckerName, List<CharactorUI> _party, GuardianID _guardianID, int _guardianLev)
+	public void Apply_Invasion(StageID _stageID, string _attckerName, List<CharactorUI> _party, GuardianID _guardianID, int _guardianLev = 1)
 	{
 		// An invasion lasts one minute per remaining HP, so 8 HP gives 480 seconds.
 		float maxHP = PlayerData.instance.StageCurrentHP[(int)_stageID]; // (ex. 8)

@@ -2,10 +2,6 @@ using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
 using System;
-using HACK.DataPlayer;
-using ProjectMD.Logic;
-using ProjectMD.Data;
-using ParadoxNotion;
 
 public class StageUI : MonoBehaviour {
     

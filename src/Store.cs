@@ -536,7 +536,7 @@ public class Store : MonoBehaviour, IpanelDepthManager
 		receiveData = true;
 		WaitPage.SetActiveRecursively(false);
 				
-		if(_result == CouponCode_Result.OK_Used)
+		if(_result == CouponCode_Result.Success)
 		{
 			Singleton<MDNetwork>.Instance.WebRequestGetServerGifts();			
 			Desc_message.text = Localization.instance.Get("Store_Desc_coupon_Success");

@@ -142,12 +142,12 @@ public class TaxCollectManager : MonoBehaviour
                             && !PlayerData.instance.PVPListmode
 							&& !ShowTaxTutorial
 							&& PlayerData.instance.tutorial_Enable
-							&& PlayerData.instance.tutorial_doneIdx[(int)TutorialEventID.EventTutorialTaxCollect] < 2)
+							&& PlayerData.instance.tutorial_doneIdx[(int)TutorialType.Event_87] < 2)
 						{
 							ShowTaxTutorial = true;
 							// Reset to 0 so CollectTax treats the next collection as the
 							// tutorial's first one.
-							PlayerData.instance.tutorial_doneIdx[(int)TutorialEventID.EventTutorialTaxCollect] = 0;//show again
+							PlayerData.instance.tutorial_doneIdx[(int)TutorialType.Event_87] = 0;//show again
 							
 							TutorialManager.instance.gameObject.SetActiveRecursively(true);
 							TutorialManager.instance.Set(TutorialType.Event_87,0);
@@ -191,9 +191,9 @@ public class TaxCollectManager : MonoBehaviour
 	/// </summary>
 	public void CollectTax()
 	{
-		if(PlayerData.instance.tutorial_Enable && PlayerData.instance.tutorial_doneIdx[(int)TutorialEventID.EventTutorialTaxCollect] == 0)
+		if(PlayerData.instance.tutorial_Enable && PlayerData.instance.tutorial_doneIdx[(int)TutorialType.Event_87] == 0)
 		{
-			PlayerData.instance.tutorial_doneIdx[(int)TutorialEventID.EventTutorialTaxCollect] = 1;
+			PlayerData.instance.tutorial_doneIdx[(int)TutorialType.Event_87] = 1;
 			TutorialManager.instance.gameObject.SetActiveRecursively(true);
 			TutorialManager.instance.Set(TutorialType.Event_87,1);
 			

@@ -314,7 +314,7 @@ public class Transform_Skill : PassiveSkillBase
             yOffset = 0.0f;
 
             // EI_NONE means the assigned prefab is used instead of an effect ID.
-            if (EffectID == EEffectID.EI_NONE)
+            if (EffectID == EEffectID.EID_NOTESET)
             {
                 newGO = ParticleHelper.StartParticleEffect(null,EffectObj, skillOwner.transform.position);
             }
@@ -328,7 +328,7 @@ public class Transform_Skill : PassiveSkillBase
             // Body effects are parented to the owner at half its height.
             yOffset = skillOwner.unitHeight * 0.5f;
 
-            if (EffectID == EEffectID.EI_NONE)
+            if (EffectID == EEffectID.EID_NOTESET)
             {
                 newGO = ParticleHelper.StartParticleEffect(skillOwner.transform,EffectObj, new Vector3(0, yOffset, 0));
             }

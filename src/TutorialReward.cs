@@ -1,5 +1,4 @@
 using UnityEngine;
-using FiveRocks;
 
 /// <summary>
 /// Tutorial reward popup. Each On*_Reward method sets the full visible state of every label and

@@ -74,7 +74,7 @@ public class UiImageShow_HPBAR : MonoBehaviour
 		{
 			if (GameMain.instance.BattleManager.clCamera != null)
 			{
-				if (GameMain.instance.BattleManager.clCamera.CAMERA_STATE == ClCamera.ClCameraState.CLCAM_ROTATE)
+				if (GameMain.instance.BattleManager.clCamera.CAMERA_STATE == ClCamera.ClCameraState.CLCAM_FREE)
 				{
 					base.gameObject.transform.LookAt(GameMain.instance.BattleManager.clCamera.transform, Vector3.up);
 					// Keeps only the y and w parts of the look rotation so the bar turns around
@@ -106,7 +106,7 @@ public class UiImageShow_HPBAR : MonoBehaviour
 			{
 				clcamera = ClCamera.Instance().camera.GetComponent<ClCamera>();
 			}
-			if (clcamera.CAMERA_STATE == ClCamera.ClCameraState.CLCAM_ROTATE)
+			if (clcamera.CAMERA_STATE == ClCamera.ClCameraState.CLCAM_FREE)
 			{
 				base.gameObject.transform.LookAt(clcamera.transform, Vector3.up);
 				base.gameObject.transform.rotation = new Quaternion(0f, base.gameObject.transform.rotation.y, 0f, base.gameObject.transform.rotation.w);

@@ -13,7 +13,7 @@ public class UiImageShow_SilenceEffect : MonoBehaviour
 		{
 			if (GameMain.instance.BattleManager.clCamera != null)
 			{
-				if (GameMain.instance.BattleManager.clCamera.CAMERA_STATE == ClCamera.ClCameraState.CLCAM_ROTATE)
+				if (GameMain.instance.BattleManager.clCamera.CAMERA_STATE == ClCamera.ClCameraState.CLCAM_FREE)
 				{
 					base.gameObject.transform.LookAt(GameMain.instance.BattleManager.clCamera.transform, Vector3.up);
 					// Only y and w of the look rotation are kept, so the marker turns around the
@@ -44,7 +44,7 @@ public class UiImageShow_SilenceEffect : MonoBehaviour
 			{
 				clcamera = ClCamera.Instance().camera.GetComponent<ClCamera>();
 			}
-			if (clcamera.CAMERA_STATE == ClCamera.ClCameraState.CLCAM_ROTATE)
+			if (clcamera.CAMERA_STATE == ClCamera.ClCameraState.CLCAM_FREE)
 			{
 				base.gameObject.transform.LookAt(clcamera.transform, Vector3.up);
 				base.gameObject.transform.rotation = new Quaternion(0f, base.gameObject.transform.rotation.y, 0f, base.gameObject.transform.rotation.w);

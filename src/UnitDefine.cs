@@ -637,14 +637,6 @@ public enum PlayerUnitID
 	max = 140,
 }
 
-public enum Buytype
-{
-	NORMAL		= 0,
-	UPKEEP		= 1,
-	BLACKMARKET	= 2,
-	UPGRADE		= 3,
-	PROMOTION	= 4,
-}
 public enum ItemCategory
 {
 	None = 0,
@@ -949,6 +941,7 @@ public enum PartyState
 	Explorer,
 	Training,
 	Study,
+	None = Wait, Idle = Wait, Normal = Wait,
 }
 
 
@@ -1014,6 +1007,7 @@ public enum SceneID
 	LoadingforLocalBattle,
 	LoadingforPvPBattle,
 	ChallengeModeBattle,
+	Main = MainScene, Main_Overview = MainScene, MAIN = MainScene, SCN_MAIN = MainScene, Clan = MainScene, Progress = MainScene, Scene01 = MainScene, Lobby = MainScene, GAMEMAIN = MainScene,
 }
 
 

@@ -190,7 +190,7 @@ public class UnitInfoPage:MonoBehaviour,IpanelDepthManager {
 				// total. A star value not listed below adds nothing.
 				if(_itemValue.StatEffected == EUnitStatistic.USTAT_VITATLITY)
 				{
-					if(itemDataValue.star == ItemStar.None)
+					if(itemDataValue.star == ItemStar.Base)
 						Item_VITAL += _itemValue.StatBase;
 					else if(itemDataValue.star == ItemStar.Star1)
 						Item_VITAL += _itemValue.Stat1Star;
@@ -205,7 +205,7 @@ public class UnitInfoPage:MonoBehaviour,IpanelDepthManager {
 				}
 				else if(_itemValue.StatEffected == EUnitStatistic.USTAT_DAMAGE)
 				{
-					if(itemDataValue.star == ItemStar.None)
+					if(itemDataValue.star == ItemStar.Base)
 						Item_ATK += _itemValue.StatBase;
 					else if(itemDataValue.star == ItemStar.Star1)
 						Item_ATK += _itemValue.Stat1Star;
@@ -220,7 +220,7 @@ public class UnitInfoPage:MonoBehaviour,IpanelDepthManager {
 				}
 				else if(_itemValue.StatEffected == EUnitStatistic.USTAT_DEFENSE)
 				{
-					if(itemDataValue.star == ItemStar.None)
+					if(itemDataValue.star == ItemStar.Base)
 						Item_DEF += _itemValue.StatBase;
 					else if(itemDataValue.star == ItemStar.Star1)
 						Item_DEF += _itemValue.Stat1Star;
@@ -235,7 +235,7 @@ public class UnitInfoPage:MonoBehaviour,IpanelDepthManager {
 				}
 				else if(_itemValue.StatEffected == EUnitStatistic.USTAT_ATTACKSPEED)
 				{
-					if(itemDataValue.star == ItemStar.None)
+					if(itemDataValue.star == ItemStar.Base)
 						Item_ATKSPEED += _itemValue.StatBase;
 					else if(itemDataValue.star == ItemStar.Star1)
 						Item_ATKSPEED += _itemValue.Stat1Star;
@@ -250,7 +250,7 @@ public class UnitInfoPage:MonoBehaviour,IpanelDepthManager {
 				}
 				else if(_itemValue.StatEffected == EUnitStatistic.USTAT_MOVESPEED)
 				{
-					if(itemDataValue.star == ItemStar.None)
+					if(itemDataValue.star == ItemStar.Base)
 						Item_MOVESPEED += _itemValue.StatBase;
 					else if(itemDataValue.star == ItemStar.Star1)
 						Item_MOVESPEED += _itemValue.Stat1Star;
@@ -368,7 +368,7 @@ public class UnitInfoPage:MonoBehaviour,IpanelDepthManager {
 
 				if(_itemValue.StatEffected == EUnitStatistic.USTAT_VITATLITY)
 				{
-					if(itemDataValue.star == ItemStar.None)
+					if(itemDataValue.star == ItemStar.Base)
 						Item_VITAL += _itemValue.StatBase;
 					else if(itemDataValue.star == ItemStar.Star1)
 						Item_VITAL += _itemValue.Stat1Star;
@@ -383,7 +383,7 @@ public class UnitInfoPage:MonoBehaviour,IpanelDepthManager {
 				}
 				else if(_itemValue.StatEffected == EUnitStatistic.USTAT_DAMAGE)
 				{
-					if(itemDataValue.star == ItemStar.None)
+					if(itemDataValue.star == ItemStar.Base)
 						Item_ATK += _itemValue.StatBase;
 					else if(itemDataValue.star == ItemStar.Star1)
 						Item_ATK += _itemValue.Stat1Star;
@@ -398,7 +398,7 @@ public class UnitInfoPage:MonoBehaviour,IpanelDepthManager {
 				}
 				else if(_itemValue.StatEffected == EUnitStatistic.USTAT_DEFENSE)
 				{
-					if(itemDataValue.star == ItemStar.None)
+					if(itemDataValue.star == ItemStar.Base)
 						Item_DEF += _itemValue.StatBase;
 					else if(itemDataValue.star == ItemStar.Star1)
 						Item_DEF += _itemValue.Stat1Star;
@@ -413,7 +413,7 @@ public class UnitInfoPage:MonoBehaviour,IpanelDepthManager {
 				}
 				else if(_itemValue.StatEffected == EUnitStatistic.USTAT_ATTACKSPEED)
 				{
-					if(itemDataValue.star == ItemStar.None)
+					if(itemDataValue.star == ItemStar.Base)
 						Item_ATKSPEED += _itemValue.StatBase;
 					else if(itemDataValue.star == ItemStar.Star1)
 						Item_ATKSPEED += _itemValue.Stat1Star;
@@ -428,7 +428,7 @@ public class UnitInfoPage:MonoBehaviour,IpanelDepthManager {
 				}
 				else if(_itemValue.StatEffected == EUnitStatistic.USTAT_MOVESPEED)
 				{
-					if(itemDataValue.star == ItemStar.None)
+					if(itemDataValue.star == ItemStar.Base)
 						Item_MOVESPEED += _itemValue.StatBase;
 					else if(itemDataValue.star == ItemStar.Star1)
 						Item_MOVESPEED += _itemValue.Stat1Star;
@@ -965,7 +965,7 @@ public class UnitInfoPage:MonoBehaviour,IpanelDepthManager {
 	/// </summary>
 	public string RarityChange(Rarity _rarity)
 	{
-		if(_rarity == Rarity.Normal)
+		if(_rarity == Rarity.Common)
 		{
 			return ("1_star_tag");
 		}

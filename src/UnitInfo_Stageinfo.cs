@@ -75,7 +75,7 @@ public class UnitInfo_Stageinfo : MonoBehaviour {
             // star levels outside None to Star5 add nothing.
             if (_itemdata.StatEffected == EUnitStatistic.USTAT_VITATLITY)
             {
-                if (_list.star == ItemStar.None)
+                if (_list.star == ItemStar.Base)
                 {
                     Item_VITAL += _itemdata.StatBase;
                 }
@@ -103,7 +103,7 @@ public class UnitInfo_Stageinfo : MonoBehaviour {
 
             if (_itemdata.StatEffected == EUnitStatistic.USTAT_DAMAGE)
             {
-                if (_list.star == ItemStar.None)
+                if (_list.star == ItemStar.Base)
                 {
                     Item_ATK += _itemdata.StatBase;
                 }
@@ -131,7 +131,7 @@ public class UnitInfo_Stageinfo : MonoBehaviour {
 
             if (_itemdata.StatEffected == EUnitStatistic.USTAT_DEFENSE)
             {
-                if (_list.star == ItemStar.None)
+                if (_list.star == ItemStar.Base)
                 {
                     Item_DEF += _itemdata.StatBase;
                 }
@@ -159,7 +159,7 @@ public class UnitInfo_Stageinfo : MonoBehaviour {
 
             if (_itemdata.StatEffected == EUnitStatistic.USTAT_ATTACKSPEED)
             {
-                if (_list.star == ItemStar.None)
+                if (_list.star == ItemStar.Base)
                 {
                     Item_ATKSPEED += _itemdata.StatBase;
                 }
@@ -187,7 +187,7 @@ public class UnitInfo_Stageinfo : MonoBehaviour {
 
             if (_itemdata.StatEffected == EUnitStatistic.USTAT_MOVESPEED)
             {
-                if (_list.star == ItemStar.None)
+                if (_list.star == ItemStar.Base)
                 {
                     Item_MOVESPEED += _itemdata.StatBase;
                 }
@@ -294,7 +294,7 @@ public class UnitInfo_Stageinfo : MonoBehaviour {
     {
         // Maps rarity to a 1 to 6 star tag sprite; any rarity not listed gives an empty sprite
         // name.
-        if (_rarity == Rarity.Rookie)
+        if (_rarity == Rarity.Common)
         {
             return "1_star_tag";
         }

@@ -51,7 +51,7 @@ public class UnitPortraitHPManager : MonoBehaviour
 		}
 		// Assumes raritys has at least as many sprites as _rarity entries, unlike the other lists.
 		for(int c=0; c< _rarity.Count; c++) {
-			if(_rarity[c] == Rarity.Default)
+			if(_rarity[c] == Rarity.Common)
 			{
 				raritys[c].alpha = 1;
 				raritys[c].spriteName = "star1";

@@ -5,7 +5,7 @@ using System.Collections.Generic;
 using System.Security.Cryptography;
 
 // static class 로 사용!
-public class Utilities {
+public static class Utilities {
 
 	
 	/// <summary>
@@ -34,7 +34,7 @@ public class Utilities {
 		return null;
 	}
 	
-	public static T FindComponent<T> (Transform root, string name) where T : Component {
+	public static T FindComponent<T> (this Transform root, string name) where T : Component {
 		Transform child = Find(root, name);
 		
 		if (child != null) 

@@ -12,7 +12,7 @@ public class Warning : MonoBehaviour, IpanelDepthManager {
     /// scene, so another object with that name may be picked. Keys are localized; empty clears the
     /// label.
     /// </summary>
-    public void Set(string title, string message, bool isPlaySound)
+    public void Set(string title, string message, bool isPlaySound = true)
     {
         if (_title == null)
         {

@@ -219,7 +219,7 @@ public class WinPage : MonoBehaviour, IpanelDepthManager
 
                         //블러드 스톤 특수처리
                         // 블러드 아이템은 아이템창에 있는 원 템으로 교환 시켜 준다.
-                        if (_itemid >= ItemID.Non_Exchange_item && _itemid <= ItemID.Non_Exchange_item_end)
+                        if (_itemid >= ItemID.h_sword && _itemid <= ItemID.h_twinjavelin)
                         {
                             string temp = _itemid.ToString();
                             // Drops the first two characters of the enum name and parses the rest
@@ -424,7 +424,7 @@ public class WinPage : MonoBehaviour, IpanelDepthManager
         }
 
 		//보상 특수재료 획득
-		if (reward_specialitem > EssenseID.none && reward_specialitem < EssenseID.WolfPoint)
+		if (reward_specialitem > EssenseID.None && reward_specialitem < EssenseID.Max_Count)
 		{
 			int EssenceCost = 0;
 			if (reward_specialitem == EssenseID.XP_50)
@@ -516,7 +516,7 @@ public class WinPage : MonoBehaviour, IpanelDepthManager
 
         // Only Level1 to Level5 maps raise a counter. Other IDs below Level5_HalfFrag are saved
         // without any change.
-        if (reward_map > MapID.None && reward_map < MapID.Level5_HalfFrag)
+        if (reward_map > MapID.None && reward_map < MapID.Max_Count)
         {
             if (reward_map == MapID.Level1_Map)
             {
@@ -770,7 +770,7 @@ public class WinPage : MonoBehaviour, IpanelDepthManager
 
                         //블러드 스톤 특수처리
                         // 블러드 아이템은 아이템창에 있는 원 템으로 교환 시켜 준다.
-                        if (_itemid >= ItemID.Non_Exchange_item && _itemid <= ItemID.Non_Exchange_item_end)
+                        if (_itemid >= ItemID.h_sword && _itemid <= ItemID.h_twinjavelin)
                         {
                             string temp = _itemid.ToString();
                             temp = temp.Substring(2, temp.Length - 2);
@@ -869,7 +869,7 @@ public class WinPage : MonoBehaviour, IpanelDepthManager
 		// league, or in StarGateBase while a bandit outbreak is active.
 		if(!PlayerData.instance.bLeague)
 		{
-			if(!PlayerData.instance.BanditOutbreak || PlayerData.instance.Dungeonidx != (int)DungeonID.StarGateBase)
+			if(!PlayerData.instance.BanditOutbreak || PlayerData.instance.Dungeonidx != (int)DungeonID.Dungeon_1)
 			{
 				int keyCost = PlayerData.instance.lastkeyCost;
 				int goldCost = PlayerData.instance.lastgoldCost;
@@ -925,7 +925,7 @@ public class WinPage : MonoBehaviour, IpanelDepthManager
         }
 
 		//보상 특수재료 획득
-		if (reward_specialitem > EssenseID.none && reward_specialitem < EssenseID.WolfPoint)
+		if (reward_specialitem > EssenseID.None && reward_specialitem < EssenseID.Max_Count)
 		{
 			int EssenceCost = 0;
 			if (reward_specialitem == EssenseID.XP_50)
@@ -1013,7 +1013,7 @@ public class WinPage : MonoBehaviour, IpanelDepthManager
 				PlayerData.instance.Save_Essence();
 		}
 
-        if (reward_map > MapID.None && reward_map < MapID.Level5_HalfFrag)
+        if (reward_map > MapID.None && reward_map < MapID.Max_Count)
         {
             if (reward_map == MapID.Level1_Map)
             {
@@ -1168,7 +1168,7 @@ public class WinPage : MonoBehaviour, IpanelDepthManager
 		}
 
         //보상 특수재료
-		if (reward_specialitem != EssenseID.none)
+		if (reward_specialitem != EssenseID.None)
 		{
 			reward_specialitem_icon.gameObject.SetActiveRecursively(true);
 			reward_specialitem_label.gameObject.SetActiveRecursively(true);
@@ -1246,13 +1246,13 @@ public class WinPage : MonoBehaviour, IpanelDepthManager
             
             // Dungeon key costs are fixed per dungeon and rise by 2 per dungeon. An unlisted
             // dungeon costs 0 keys. Gold uses the last recorded cost.
-            if(PlayerData.instance.Dungeonidx == (int)DungeonID.StarGateBase) { costKey = 3; }
-            if(PlayerData.instance.Dungeonidx == (int)DungeonID.ValeFreeze) { costKey = 5; }
-            if(PlayerData.instance.Dungeonidx == (int)DungeonID.BlackWyrk) { costKey = 7; }
-            if(PlayerData.instance.Dungeonidx == (int)DungeonID.AhrowonStyx) { costKey = 9; }
-            if(PlayerData.instance.Dungeonidx == (int)DungeonID.ValhallaTemple) { costKey = 11; }
-            if(PlayerData.instance.Dungeonidx == (int)DungeonID.RagnaroksFlame) { costKey = 13; }
-            if(PlayerData.instance.Dungeonidx == (int)DungeonID.YggdrasillCore) { costKey = 15; }
+            if(PlayerData.instance.Dungeonidx == (int)DungeonID.Dungeon_1) { costKey = 3; }
+            if(PlayerData.instance.Dungeonidx == (int)DungeonID.Dungeon_2) { costKey = 5; }
+            if(PlayerData.instance.Dungeonidx == (int)DungeonID.Dungeon_3) { costKey = 7; }
+            if(PlayerData.instance.Dungeonidx == (int)DungeonID.Dungeon_4) { costKey = 9; }
+            if(PlayerData.instance.Dungeonidx == (int)DungeonID.Dungeon_5) { costKey = 11; }
+            if(PlayerData.instance.Dungeonidx == (int)DungeonID.Dungeon_6) { costKey = 13; }
+            if(PlayerData.instance.Dungeonidx == (int)DungeonID.Dungeon_7) { costKey = 15; }
             
 			int gold = PlayerData.instance.lastgoldCost;
 			PlayerData.instance.gold -= gold;

@@ -1,0 +1,6 @@
+// Replacement for NGUI: UIDragObject, marks an object as draggable (callers only test for it).
+using UnityEngine;
+
+public class UIDragObject : MonoBehaviour
+{
+}
