@@ -378,7 +378,7 @@ namespace UnityEngine
 				if (e.owner.m_Destroyed) { s_Invokes.Remove(e); continue; }
 				if (e.rate > 0f) e.due += e.rate;
 				else s_Invokes.Remove(e);
-				if (e.owner.m_GameObject.activeInHierarchy) Call(e.owner, e.method, null, true);
+				Call(e.owner, e.method, null, true);
 			}
 		}
 
