@@ -8,18 +8,10 @@ using Xunit;
 
 public class StartTests
 {
-	// Each test starts from an empty engine, empty saved data and scene 0.
-	internal static void Boot()
-	{
-		Environment.SetEnvironmentVariable("GAME_DATA_DIR", Path.Combine(Path.GetTempPath(), "game-tests", Guid.NewGuid().ToString("N")));
-		EngineHost.Reset();
-		Runner.Boot();
-	}
-
 	[Fact]
 	public void Scene0LoadsTitleWithGameMainAndPlayerDataKept()
 	{
-		Boot();
+		Play.Boot();
 		Runner.Frames(2);
 		Assert.Equal("Title", Application.loadedLevelName);
 		GameMain main = GameMain.instance;
