@@ -24,7 +24,8 @@ public class CONSTANT {
 	//=====
 	// Socket Define
 	//=====
-	public const string HOST = "203.0.113.10";
+	// The chat server's address comes from the GAME_CHAT_HOST setting; this machine where it is not set.
+	public static readonly string HOST = System.Environment.GetEnvironmentVariable("GAME_CHAT_HOST") ?? "127.0.0.1";
 
 	public const int PORT = 12000;
 	public const int CHAT_START_SEED = 1;

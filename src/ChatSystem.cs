@@ -189,7 +189,7 @@ public class ChatSystem : MonoBehaviour, IpanelDepthManager
 		textList.Clear();
 		textList.textLabel.text = iChannel.ToString() + Localization.instance.Get("ChatRoomNumber");
 		
-		setupSocket("203.0.113.10", 12000+iChannel);
+		setupSocket(CONSTANT.HOST, 12000+iChannel);
 		label_channelText.text = iChannel.ToString();
 		
 		go_mChannelMoving.gameObject.SetActive(false);
@@ -217,7 +217,7 @@ public class ChatSystem : MonoBehaviour, IpanelDepthManager
 		
 		label_channelText.text = rand.ToString();
 		
-		setupSocket("203.0.113.10", dPort);
+		setupSocket(CONSTANT.HOST, dPort);
 
 		socketReady = false;
 	}
@@ -231,7 +231,7 @@ public class ChatSystem : MonoBehaviour, IpanelDepthManager
 
 		int dPort = iPort;
 		
-		setupSocket("203.0.113.10", dPort);
+		setupSocket(CONSTANT.HOST, dPort);
 	}
 	
 	void Reconnect()

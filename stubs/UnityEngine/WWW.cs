@@ -47,12 +47,14 @@ namespace UnityEngine
 
 		public void Dispose() {}
 
-		// GAME_SERVER_URL sends every http/https request to the local stand-in, keeping the path and query.
+		// GAME_SERVER_URL (this machine's port 5080 where it is not set) takes every http/https request, keeping
+		// the path and query, so no request reaches an address the code names.
 		static string Redirect(string url)
 		{
 			string target = Environment.GetEnvironmentVariable("GAME_SERVER_URL");
+			if (string.IsNullOrEmpty(target)) target = "http://127.0.0.1:5080";
 			Uri uri;
-			if (string.IsNullOrEmpty(target) || !Uri.TryCreate(url, UriKind.Absolute, out uri)) return url;
+			if (!Uri.TryCreate(url, UriKind.Absolute, out uri)) return url;
 			if (uri.Scheme != "http" && uri.Scheme != "https") return url;
 			return target.TrimEnd('/') + uri.PathAndQuery;
 		}
