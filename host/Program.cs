@@ -54,11 +54,12 @@ public static class Program
 					Runner.Click(rest);
 					break;
 				case "type":
-					// The path may hold spaces: it is the longest start of the line that names an object.
-					int cut = rest.LastIndexOf(' ');
-					for (int i = cut; i > 0; i = rest.LastIndexOf(' ', i - 1))
+					// The path may hold spaces: it is the longest start of the line that names an object
+					// (the whole line: an empty text).
+					int cut = Runner.Find(rest) != null ? rest.Length : rest.LastIndexOf(' ');
+					for (int i = cut; i > 0 && i < rest.Length; i = rest.LastIndexOf(' ', i - 1))
 						if (Runner.Find(rest.Substring(0, i)) != null) { cut = i; break; }
-					Runner.Type(rest.Substring(0, cut), rest.Substring(cut + 1));
+					Runner.Type(rest.Substring(0, cut), cut < rest.Length ? rest.Substring(cut + 1) : "");
 					break;
 				case "frames":
 					Runner.Frames(int.Parse(rest), true);

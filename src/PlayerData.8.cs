@@ -331,10 +331,15 @@ public partial class PlayerData : MonoBehaviour {
 			if (GetCharactorUI(i, ref _ui))
 			{
 				// Count each request before sending it. UnitInv_LoadPass decrements the counter
-				// and marks the load done when it reaches zero.
+				// and marks the load done when it reaches zero; with no units none is sent, so the
+				// load is done here.
 				partyCounter ++;
 				MDNetwork.Instance.WebRequestGetHeroInventory(_ui.WholeIdx);
 			}
+		}
+		if (partyCounter == 0)
+		{
+			Load_UnitInvLoad_Done = true;
 		}
 	}
 

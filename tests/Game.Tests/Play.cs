@@ -9,6 +9,9 @@ static class Play
 {
 	public static readonly GameServer.Server Server = StartServer();
 
+	// Starts the server before any use of Play (without it, only a read of Server would, and Boot would not).
+	static Play() {}
+
 	static GameServer.Server StartServer()
 	{
 		TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
