@@ -1,34 +1,121 @@
 // The "Main" scene's lobby objects (the battle ones are in BattleScene.cs).
+using System;
+using System.Collections.Generic;
+
 public static partial class Scenes
 {
 	static string[] MainTable()
 	{
-		return new[]
+		return Join(Map(), new[]
 		{
 			"00 - Localization: Localization",
 			"00 - Main Camera: Camera, CameraSmoothMove, Main_MainCamea",
 			"00 - UI Camera: Camera, UICamera",
 			"TutorialDB: TutorialDB",
 			"InGame Root: SceneInGame",
-			"InGame Root/00 - Table/StageManager: StageManager",
 			"InGame Root/00 - Table/DungeonManager: DungeonManager",
 			"InGame Root/00 - Table/MainTable: MainTable",
 			"InGame Root/00 - Table/UnitComaUIManager: UnitComaUIManager",
 			"InGame Root/00 - Table/StageStarPigManager: StageStarPigManager",
+			// The party page wakes before SceneKnight hides it (Main.Start asks it for its buttons).
+			"Knight Root/UI: PartyAct",
+			"Knight Root/UI/TopLeft/Button - Main: UISprite",
+			"Knight Root/UI/TopLeft/Button - Explorer: UISprite",
+			"Knight Root/UI/TopLeft/Button - Training: UISprite",
+			"Knight Root/UI/TopLeft/Button - Study: UISprite",
 			"Knight Root: SceneKnight",
 			"Knight Root/Scene/day",
 			"Knight Root/Scene/night",
-			"Knight Root/UI",
 			"01 - Menu: Main",
-			"01 - Menu/bottom",
-			"01 - Menu/top_Manager",
+			"01 - Menu/invenedit: UnitInvenEdit",
+			"01 - Menu/invenedit/showHideMan: UiShowHideManager; UiShowHideManager.moveObject=01 - Menu/invenedit",
+			// The top bar: each counter's label is the blank child its manager is linked to (e.g. Gold/gold_val).
+			"01 - Menu/top_Manager/Gold: GoldManager",
+			"01 - Menu/top_Manager/Cash: CashManager",
+			"01 - Menu/top_Manager/Key: KeyManager",
+			"01 - Menu/top_Manager/Essence: EssenceManager",
+			"01 - Menu/top_Manager/medal: HonorManager",
+			"01 - Menu/top_Manager/medal/val_label: UILabel",
+			"01 - Menu/top_Manager/daytimer: DaytimerManager",
+			"01 - Menu/top_Manager/GooglePlay",
+			"01 - Menu/top_Manager/EventPromotion: EventPromotion",
+			"-01 - Menu/top_Manager/ScrollDefend",
+			"01 - Menu/bottom/utility_background",
+			// The bottom icons (Main's Friendbutton, serverGift_Button, ... and the objects Main.DisableIconBy* hide), each opening its page.
+			"01 - Menu/bottom/Friend: MainIconFriend, UIButtonMessage; UIButtonMessage.target=01 - Menu; UIButtonMessage.functionName=FriendOpen",
+			"01 - Menu/bottom/Gift: MainIconGift, UIButtonMessage; UIButtonMessage.target=01 - Menu; UIButtonMessage.functionName=GiftOpen",
+			"01 - Menu/bottom/Inventory: MainIconInventory, UIButtonMessage; UIButtonMessage.target=01 - Menu; UIButtonMessage.functionName=OnInvenEdit",
+			"01 - Menu/bottom/Store: MainIconStore, UIButtonMessage; UIButtonMessage.target=01 - Menu; UIButtonMessage.functionName=StoreOpen",
+			"01 - Menu/bottom/Achivement: MainIconAchivement, UIButtonMessage; UIButtonMessage.target=01 - Menu; UIButtonMessage.functionName=AchivementOpen",
+			"01 - Menu/bottom/Setup: UIButtonMessage; UIButtonMessage.target=01 - Menu; UIButtonMessage.functionName=SetupOpen",
+			"01 - Menu/bottom/war",
+			"01 - Menu/bottom/League",
+			"01 - Menu/bottom/List/01 - Knightage/00 - PartySlot/MainSlot/01 - Stateicon: PartyStateSlot",
+			"01 - Menu/bottom/List/01 - Knightage/00 - PartySlot/Sub1Slot/01 - Stateicon: PartyStateSlot",
+			"01 - Menu/bottom/List/01 - Knightage/00 - PartySlot/Sub2Slot/01 - Stateicon: PartyStateSlot",
+			"01 - Menu/bottom/List/01 - Knightage/00 - PartySlot/Sub3Slot/01 - Stateicon: PartyStateSlot",
+			"01 - Menu/bottom/List/01 - Knightage/00 - PartySlot/Sub4Slot/01 - Stateicon: PartyStateSlot",
 			"04 - SubUI",
-			"04 - SubUI/28 - TutorialReward: TutorialReward",
-			"Managers: CashManager, GoldManager, KeyManager, EssenceManager, TaxCollectManager, RewardWindow, TutorialManager",
+			"-04 - SubUI/machin_page: Machine",
+			// The day's chance cards (Main.Start opens them once a day): three cards, each a back and a front.
+			"-04 - SubUI/DayChanceSelect: DayChanceSelect; DayChanceSelect.cardHideShowMan=04 - SubUI/DayChanceSelect/cards; DayChanceSelect.cardMan=04 - SubUI/DayChanceSelect/cards",
+			"04 - SubUI/DayChanceSelect/cards: UiShowHideManager; UiShowHideManager.moveObject=04 - SubUI/DayChanceSelect/cards",
+			"04 - SubUI/DayChanceSelect/cards/Card1/back: BoxCollider",
+			"04 - SubUI/DayChanceSelect/cards/Card1/front/icon: UISprite",
+			"04 - SubUI/DayChanceSelect/cards/Card1/front/in_icon: UISprite",
+			"04 - SubUI/DayChanceSelect/cards/Card1/front/label: UILabel",
+			"04 - SubUI/DayChanceSelect/cards/Card2/back: BoxCollider",
+			"04 - SubUI/DayChanceSelect/cards/Card2/front/icon: UISprite",
+			"04 - SubUI/DayChanceSelect/cards/Card2/front/in_icon: UISprite",
+			"04 - SubUI/DayChanceSelect/cards/Card2/front/label: UILabel",
+			"04 - SubUI/DayChanceSelect/cards/Card3/back: BoxCollider",
+			"04 - SubUI/DayChanceSelect/cards/Card3/front/icon: UISprite",
+			"04 - SubUI/DayChanceSelect/cards/Card3/front/in_icon: UISprite",
+			"04 - SubUI/DayChanceSelect/cards/Card3/front/label: UILabel",
+			"-04 - SubUI/13 - DismissConfirm: DismissConfirm",
+			"-04 - SubUI/28 - TutorialReward: TutorialReward",
+			"-04 - SubUI/55 - ChallengeMode: ChallengeMode",
+			"-04 - SubUI/56 - StarPigInfoPopup: StarPigInfoPopup",
+			"-04 - SubUI/57 - BuildingInfoSlideMenu: BuildingInfoSlideMenu",
+			"04 - SubUI/57 - BuildingInfoSlideMenu/root/Left/Sprite_left: UISprite",
+			"04 - SubUI/57 - BuildingInfoSlideMenu/root/Left/Label_left: UILabel",
+			"04 - SubUI/57 - BuildingInfoSlideMenu/root/Right/Sprite_right: UISprite",
+			"04 - SubUI/57 - BuildingInfoSlideMenu/root/Right/Sprite_rightMax: UISprite",
+			"04 - SubUI/57 - BuildingInfoSlideMenu/root/Right/Label_right: UILabel",
+			"-04 - SubUI/58 - LoadingBar",
+			// GameMain.Update runs the day and tax timers while the battle's pause page is hidden.
+			"-InGame Root/BattleProto03/BattleUI/Camera/Anchor/PausePage",
+			"Managers: TaxCollectManager, RewardWindow, TutorialManager",
 			"Managers/Notices: NoticeListManager, NoticeListManagerMain, LeagueNoticeBar",
 			"SceneChangeManager: SceneChangeManager; SceneChangeManager.Main_MainCamera=00 - Main Camera; SceneChangeManager.Main_UICamera=00 - UI Camera;"
-				+ " SceneChangeManager.Battle_ClCamera=InGame Root/BattleProto03/ClCamera; SceneChangeManager.LoadingBattleEnd_ParantObj=InGame Root/LoadingforBattleEnd;"
-				+ " SceneChangeManager.LoadingforLocalBattle_ParantObj=InGame Root/LoadingforLocalBattle; SceneChangeManager.LoadingforPvPBattle_ParantObj=InGame Root/LoadingforPvPBattle",
-		};
+				+ " SceneChangeManager.Battle_ClCamera=InGame Root/BattleProto03/ClCamera; SceneChangeManager.Battle_UICamera=InGame Root/BattleProto03/BattleUI; SceneChangeManager.LoadingBattleEnd_ParantObj=InGame Root/LoadingforBattleEnd;"
+				+ " SceneChangeManager.LoadingforLocalBattle_ParantObj=InGame Root/LoadingforLocalBattle; SceneChangeManager.LoadingforPvPBattle_ParantObj=InGame Root/LoadingforPvPBattle;"
+				+ " SceneChangeManager.Light_Default_Obj=InGame Root/BattleProto03/combat_lighting_set_default",
+		});
+	}
+
+	// PlayerData's achievement list (the inspector's AchivementDB, kept from Title): one entry an AchivementID, None first as
+	// PlayerData.Load_Achivement's "Count - 1" expects. The milestone goals and rewards are design data that does not ship,
+	// so each entry has none; the server's per-achievement reward flags still load.
+	static string Achievements()
+	{
+		List<string> items = new List<string>();
+		foreach (string id in Enum.GetNames(typeof(AchivementID)))
+			items.Add("{achivementID=" + id + ", milestone_value=[], milestone_reward_types=[], milestone_reward_valus=[]}");
+		return "[" + string.Join(", ", items) + "]";
+	}
+
+	// The 3D map: StageManager's first seven children are the acts, twelve buildings each in play order, named
+	// "map<act>_<stage>" (StageUI reads act and stage from the name after its third letter); then "collider" and "dungeon".
+	static string[] Map()
+	{
+		List<string> lines = new List<string>();
+		lines.Add("InGame Root/00 - Table/StageManager: StageManager");
+		for (int act = 1; act <= 7; act++)
+			for (int stage = 1; stage <= 12; stage++)
+				lines.Add("InGame Root/00 - Table/StageManager/act" + act + "/map" + act + "_" + stage + ": MeshRenderer");
+		lines.Add("InGame Root/00 - Table/StageManager/collider");
+		lines.Add("InGame Root/00 - Table/StageManager/dungeon");
+		return lines.ToArray();
 	}
 }

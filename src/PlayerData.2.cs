@@ -842,9 +842,11 @@ public partial class PlayerData : MonoBehaviour
 			SalaryCheck = false;
 			
 			// Saves and then reloads, so the in-memory slots are rebuilt from the data that was
-			// just written.
+			// just written. Load reads local storage, so as everywhere else it runs only without
+			// network player data (it would put back the key and other parts never stored locally).
 			Save();
-			Load();
+			if(!GameMain.instance.bNetworkPlayerData)
+				Load();
 
 		}
 	}

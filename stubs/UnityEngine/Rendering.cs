@@ -181,7 +181,8 @@ namespace UnityEngine
 
 	public class TextAsset : Object
 	{
-		public string text { get { return ""; } }
-		public byte[] bytes { get { return new byte[0]; } }
+		internal string m_Text = "";
+		public string text { get { return m_Text; } }
+		public byte[] bytes { get { return System.Text.Encoding.UTF8.GetBytes(m_Text); } }
 	}
 }
