@@ -1,16 +1,237 @@
 // The "Main" scene's battle objects: the battle manager, its camera and UI, and the battle loading panels.
+using System.Collections.Generic;
+
 public static partial class Scenes
 {
 	static string[] BattleTable()
 	{
-		return new[]
+		List<string> lines = new List<string>();
+		// The loading panel's six unit slots a side: icon, level and rarity stars.
+		string loading = "InGame Root/LoadingforLocalBattle", slots = "";
+		foreach (string side in new[] { "party1", "party2" })
+			foreach (string part in new[] { "icon", "lev", "rarity" })
+			{
+				List<string> paths = new List<string>();
+				for (int i = 0; i < 6; i++)
+				{
+					paths.Add(loading + "/" + side + "/slot" + i + "/" + part);
+					lines.Add(paths[i] + ": " + (part == "lev" ? "UILabel" : "UISprite"));
+				}
+				slots += "; LoadingManforLocalBattle." + side + "_" + part + "=[" + string.Join(", ", paths) + "]";
+			}
+		// The battle UI's unit portraits: six a side, each an icon, a dead mark, a health bar, a hit flash and stars.
+		string ui = "InGame Root/BattleProto03/BattleUI", portraits = "";
+		foreach (string team in new[] { "team1", "team2" })
 		{
-			"BattleManager: BattleMain",
+			string man = ui + "/" + team + "Portraits", parts = "";
+			foreach (string part in new[] { "icons", "deadicons", "hpbar", "effecticons", "raritys" })
+				parts += "; UnitPortraitHPManager." + part + "=" + Slots(lines, man + "/slot", part, "UISprite", 6);
+			lines.Add(man + ": UnitPortraitHPManager" + parts);
+			portraits += "; BattleUI." + team + "PortraitHPMan=" + man;
+		}
+		// The battle UI's formation panels: four a side.
+		string combos = "", win = ui + "/Camera/Anchor/WinPage", lose = ui + "/Camera/Anchor/LosePage";
+		foreach (string team in new[] { "team1", "team2" })
+		{
+			List<string> paths = new List<string>();
+			for (int i = 0; i < 4; i++)
+			{
+				paths.Add(ui + "/" + team + "Combo/combo" + i);
+				lines.Add(paths[i] + ": ClassComboDescUI");
+			}
+			lines.Add(ui + "/" + team + "Combo: ClassComboDescManager; ClassComboDescManager.ListClassComboDescUI=[" + string.Join(", ", paths) + "]");
+			combos += "; BattleUI." + team + "ClassComboDescMan=" + ui + "/" + team + "Combo";
+		}
+		// The stage page (StageUI opens it from the building menu): costs, the two parties, difficulty, start.
+		string si = "04 - SubUI/07 - Stage Info", enemy = "", force = "", names = "";
+		for (int i = 0; i < 5; i++)
+		{
+			foreach (string side in new[] { "/enemy/slot", "/mainforce/slot" })
+			{
+				lines.Add(si + side + i + "/frame/button: MinionSlot");
+				lines.Add(si + side + i + "/icon: UISprite");
+				lines.Add(si + side + i + "/level: UILabel");
+				lines.Add(si + side + i + "/rarity: UISprite");
+			}
+			lines.Add(si + "/mainforce/slot" + i + "/name: UILabel");
+			enemy += (i > 0 ? ", " : "") + si + "/enemy/slot" + i + "/frame/button";
+			force += (i > 0 ? ", " : "") + si + "/mainforce/slot" + i + "/frame/button";
+			names += (i > 0 ? ", " : "") + si + "/mainforce/slot" + i + "/name";
+		}
+		lines.Add("-" + si + ": StageInfo; StageInfo.battleDifficulty=" + si + "/difficulty; StageInfo.confirmpage=04 - SubUI/00 - Confirm; StageInfo.useconfirmpage=04 - SubUI/00 - UseConfirm"
+			+ "; StageInfo.warningpage=04 - SubUI/00 - Warning; StageInfo.StartButton=" + si + "/start; StageInfo.RestoreButton=" + si + "/restore; StageInfo.enemySloticon=[" + enemy + "]"
+			+ "; StageInfo.mainforceParty=" + si + "/mainforce; StageInfo.PlayerStat=" + si + "/playerstat; StageInfo.EnemyStat=" + si + "/enemystat"
+			+ "; StageInfo.GuardianStarIconList=" + Slots(lines, si + "/guardian/star", "icon", "UISprite", 5) + "; StageInfo.oppGuardianStarIconList=" + Slots(lines, si + "/oppguardian/star", "icon", "UISprite", 5));
+		lines.Add(si + "/mainforce: ReadySlotManager; ReadySlotManager.slot=[" + force + "]; ReadySlotManager.slotname=[" + names + "]");
+		lines.Add(si + "/playerstat: PartyStat");
+		lines.Add(si + "/enemystat: EnemyStat");
+		lines.Add(si + "/difficulty: Stageinfo_battleDifficulty");
+		lines.Add(si + "/start: UIButtonMessage; UIButtonMessage.target=" + si + "; UIButtonMessage.functionName=OnStart");
+		lines.Add(si + "/restore: UIButtonMessage; UIButtonMessage.target=" + si + "; UIButtonMessage.functionName=OnRestore");
+		lines.Add(si + "/close: UIButtonMessage; UIButtonMessage.target=" + si + "; UIButtonMessage.functionName=OnClose");
+		lines.Add("04 - SubUI/57 - BuildingInfoSlideMenu/root/Left: UIButtonMessage; UIButtonMessage.target=04 - SubUI/57 - BuildingInfoSlideMenu; UIButtonMessage.functionName=OnClick_Left");
+		// The shared question and warning pages (SubUI's "00 - ..." pages, also found by name).
+		foreach (string page in new[] { "00 - Confirm: Confirm", "00 - UseConfirm: UseConfirm" })
+		{
+			string at = "04 - SubUI/" + page.Substring(0, page.IndexOf(':')), type = page.Substring(page.IndexOf(':') + 2);
+			lines.Add("-" + at + ": " + type);
+			lines.Add(at + "/yes: UIButtonMessage; UIButtonMessage.target=" + at + "; UIButtonMessage.functionName=YES");
+			lines.Add(at + "/no: UIButtonMessage; UIButtonMessage.target=" + at + "; UIButtonMessage.functionName=NO");
+		}
+		lines.Add("-04 - SubUI/00 - Warning: Warning");
+		lines.Add("04 - SubUI/00 - Warning/close: UIButtonMessage; UIButtonMessage.target=04 - SubUI/00 - Warning; UIButtonMessage.functionName=OnClose");
+		// The spawn markers: team 1 on the west, team 2 on the east of the field's middle, six rows apart.
+		for (int i = 1; i <= 6; i++)
+		{
+			lines.Add("InGame Root/BattleProto03/SpawnLoc_Team1" + i + "; Transform.position=(172, 0, " + (165 + 5 * i) + ")");
+			lines.Add("InGame Root/BattleProto03/SpawnLoc_Team2" + i + "; Transform.position=(188, 0, " + (165 + 5 * i) + ")");
+		}
+		// The formation markers (BattleMain.SetPartyPositions): a column a class, melee in front, ranged behind; team 2 mirrored.
+		string[] classes = { "Goliath", "Knight", "Defender", "Spearman", "Swordsman", "Rogue", "Elementalist", "Mage", "Archer" };
+		float[] column = { 176, 175, 174, 173, 172, 171, 169, 167, 165 };
+		for (int c = 0; c < classes.Length; c++)
+			for (int i = 1; i <= (c == 0 ? 1 : 6); i++)
+			{
+				string n = classes[c] + (c == 0 ? "" : i.ToString()), z = (165 + 3 * i) + ")";
+				lines.Add("InGame Root/BattleProto03/NC_Team1_" + n + "; Transform.position=(" + column[c] + ", 0, " + z);
+				lines.Add("InGame Root/BattleProto03/NC_Team2_" + n + "; Transform.position=(" + (360 - column[c]) + ", 0, " + z);
+			}
+		lines.AddRange(new[]
+		{
+			"BattleManager: BattleMain; BattleMain.Light_Default_Obj=InGame Root/BattleProto03/combat_lighting_set_default; BattleMain.Left_SkillDescManager=" + ui + "/Camera/Anchor/Panel/Team1 Skill; BattleMain.Right_SkillDescManager=" + ui + "/Camera/Anchor/Panel/Team2 Skill",
+			"BattleManager/BG_Default_Obj: MeshRenderer",
+			"BattleManager/Iso_BGObj: MeshRenderer",
+			"BattleManager/Iso_BGObj2: MeshRenderer",
+			"BattleManager/bottom_outside_Obj: MeshRenderer",
+			"InGame Root/BattleProto03/combat_lighting_set_default",
 			"InGame Root/BattleProto03/ClCamera: Camera, ClCamera",
-			"InGame Root/BattleProto03/BattleUI: BattleUI",
+			ui + ": BattleUI" + combos + portraits + "; BattleUI.team1GuardianMan=" + ui + "/team1Guardian; BattleUI.team2GuardianMan=" + ui + "/team2Guardian"
+				+ "; BattleUI.victoryPage=" + win + "; BattleUI.defeatPage=" + lose + "; BattleUI.CameraEvent=" + ui + "/CameraEvent",
+			ui + "/Camera/Anchor/Panel/Team1 Skill: SkillDescManager; SkillDescManager.isleft=true",
+			ui + "/Camera/Anchor/Panel/Team1 Skill/List",
+			ui + "/Camera/Anchor/Panel/Team2 Skill: SkillDescManager",
+			ui + "/Camera/Anchor/Panel/Team2 Skill/List",
+			ui + "/CameraEvent: GameCameraSlider; GameCameraSlider.m_kPSkillTutorial=null",
+			ui + "/team1Guardian: GuardianManager",
+			ui + "/team2Guardian: GuardianManager",
+			ui + "/GuardianActive: GuardianActiveManager",
+			"-" + win + ": WinPage; WinPage.reward_gold=" + win + "/gold/value; WinPage.str_reward=" + win + "/str_gold; WinPage.str_reward_val=" + win + "/str_gold/value"
+				+ "; WinPage.day_reward=" + win + "/day_reward; WinPage.day_reward_val=" + win + "/day_reward/value; WinPage.reward_powerskill=" + win + "/powerskill"
+				+ "; WinPage.reward_specialitem_icon=" + win + "/SpecailList/icon; WinPage.reward_specialitem_label=" + win + "/SpecailList/label"
+				+ "; WinPage.reward_map_icon=" + win + "/MapList/icon; WinPage.reward_map_label=" + win + "/MapList/label; WinPage.Confirm_Obj=" + win + "/OkButton"
+				+ "; WinPage.Confirm_Retry_Obj=" + win + "/OkButton_retry; WinPage.reward_item_icon=" + Slots(lines, win + "/itemList/item", "icon", "UISprite", 4),
+			win + "/icon_unit: UISprite",
+			win + "/xp gain/value: UILabel",
+			win + "/gold/value: UILabel",
+			win + "/str_gold/value: UILabel",
+			win + "/day_reward/value: UILabel",
+			win + "/powerskill: UISprite",
+			win + "/SpecailList/icon: UISprite",
+			win + "/SpecailList/label: UILabel",
+			win + "/MapList/icon: UISprite",
+			win + "/MapList/label: UILabel",
+			win + "/victoryMessageByChallengeMode/Label_Message: UILabel",
+			win + "/RewardHonor",
+			win + "/OkButton: UIButtonMessage; UIButtonMessage.target=" + win + "; UIButtonMessage.functionName=OnOk",
+			win + "/OkButton_retry/ok: UIButtonMessage; UIButtonMessage.target=" + win + "; UIButtonMessage.functionName=OnOk",
+			win + "/OkButton_retry/retry: UIButtonMessage; UIButtonMessage.target=" + win + "; UIButtonMessage.functionName=Retry",
+			"-" + lose + ": LosePage; LosePage.stageretry_cost_label=" + lose + "/gold/label; LosePage.stageretry_cost_icon=" + lose + "/gold/icon; LosePage.stageretry_cost=" + lose + "/gold/value",
+			lose + "/label message: UILabel",
+			lose + "/gold/label: UILabel",
+			lose + "/gold/icon: UISprite",
+			lose + "/gold/value: UILabel",
+			lose + "/YesButton: UIButtonMessage; UIButtonMessage.target=" + lose + "; UIButtonMessage.functionName=OnYES",
+			lose + "/NoButton: UIButtonMessage; UIButtonMessage.target=" + lose + "; UIButtonMessage.functionName=OnNO",
+			// The way back: a unit shown with its class tree's one tier, its skills and power-skill slot.
 			"-InGame Root/LoadingforBattleEnd: LoadingManforBattleEnd, LoadingManforBattleEnd_DB; LoadingManforBattleEnd_DB.listEUnitIDDB=[C_SWORDSMAN]",
-			"-InGame Root/LoadingforLocalBattle: LoadingManforLocalBattle",
+			"InGame Root/LoadingforBattleEnd/icon: BattleEndEffect",
+			"InGame Root/LoadingforBattleEnd/battle end effect",
+			"InGame Root/LoadingforBattleEnd/tier1Obj/tier1/icon: UISprite",
+			"InGame Root/LoadingforBattleEnd/tier1Obj/tier1/ID: UILabel",
+			"InGame Root/LoadingforBattleEnd/SkillMan/m_kPSkillSlot: BoxCollider",
+			"InGame Root/LoadingforBattleEnd/SkillMan/m_kPSkillSlot/icon: UISprite",
+			"InGame Root/LoadingforBattleEnd/SkillMan/m_kPSkillSlot/text_level: UILabel",
+			"-InGame Root/LoadingforLocalBattle: LoadingManforLocalBattle; LoadingManforLocalBattle.tipMan=InGame Root/LoadingforLocalBattle/tip" + slots,
+			"InGame Root/LoadingforLocalBattle/tip: TipManager, TipDB; TipDB.list_TipDB=[tip_1]",
 			"-InGame Root/LoadingforPvPBattle: LoadingManforBattle",
-		};
+		});
+		return lines.ToArray();
+	}
+
+	// n objects "<slot>i/<part>" holding the component, and the table's list value naming them.
+	static string Slots(List<string> lines, string slot, string part, string component, int n)
+	{
+		List<string> paths = new List<string>();
+		for (int i = 0; i < n; i++)
+		{
+			paths.Add(slot + i + "/" + part);
+			lines.Add(paths[i] + ": " + component);
+		}
+		return "[" + string.Join(", ", paths) + "]";
+	}
+
+	// The stages' enemies (StageDB, PlayerData's inspector data): "stage: unit level vital/attack/defence, ...".
+	static readonly string[] StageEnemies =
+	{
+		"Act1_1: C_Rebel_SWORDSMAN 1 0/1/0",
+		"Act1_2: C_Rebel_SWORDSMAN 3 20/15/10, C_Rebel_SWORDSMAN 3 20/15/10, C_Rebel_ARCHER 3 15/15/5",
+		"Act1_3: C_Rebel_SWORDSMAN 3 12/10/8, C_Rebel_SWORDSMAN 3 12/10/8, C_Rebel_ARCHER 3 8/10/4",
+		"Act1_4: C_Rebel_SWORDSMAN 4 14/12/10, C_Rebel_SWORDSMAN 4 14/12/10, C_Rebel_ARCHER 4 10/12/6, C_Rebel_ARCHER 4 10/12/6",
+		"Act1_5: C_Rebel_SWORDSMAN 5 16/14/12, C_Rebel_SWORDSMAN 5 16/14/12, C_Rebel_ARCHER 5 12/14/8, C_Rebel_ARCHER 5 12/14/8",
+		"Act1_6: C_Rebel_SWORDSMAN 6 18/16/14, C_Rebel_SWORDSMAN 6 18/16/14, C_Rebel_ARCHER 6 14/16/10, C_Rebel_ARCHER 6 14/16/10",
+		"Act1_7: C_Rebel_SWORDSMAN 7 20/18/16, C_Rebel_SWORDSMAN 7 20/18/16, C_Rebel_ARCHER 7 16/18/12, C_Rebel_ARCHER 7 16/18/12, C_Rebel_ARCHER 7 16/18/12",
+		"Act1_8: C_Rebel_SWORDSMAN 8 22/20/18, C_Rebel_SWORDSMAN 8 22/20/18, C_Rebel_ARCHER 8 18/20/14, C_Rebel_ARCHER 8 18/20/14, C_Rebel_ARCHER 8 18/20/14",
+		"Act1_9: C_Rebel_SWORDSMAN 9 24/22/20, C_Rebel_SWORDSMAN 9 24/22/20, C_Rebel_SWORDSMAN 9 24/22/20, C_Rebel_ARCHER 9 20/22/16, C_Rebel_ARCHER 9 20/22/16",
+		"Act1_10: C_Rebel_SWORDSMAN 10 26/24/22, C_Rebel_SWORDSMAN 10 26/24/22, C_Rebel_SWORDSMAN 10 26/24/22, C_Rebel_ARCHER 10 22/24/18, C_Rebel_ARCHER 10 22/24/18",
+		"Act1_11: C_Rebel_SWORDSMAN 11 28/26/24, C_Rebel_SWORDSMAN 11 28/26/24, C_Rebel_SWORDSMAN 11 28/26/24, C_Rebel_ARCHER 11 24/26/20, C_Rebel_ARCHER 11 24/26/20",
+		"Act1_12: C_Rebel_SWORDSMAN 12 30/28/26, C_Rebel_SWORDSMAN 12 30/28/26, C_Rebel_SWORDSMAN 12 30/28/26, C_Rebel_ARCHER 12 26/28/22, C_Rebel_ARCHER 12 26/28/22",
+	};
+
+	// The items (ItemDB, PlayerData's inspector data): "items: statistic base/step [range]"; a star adds a step.
+	static readonly string[] ItemStats =
+	{
+		"sword bastardsword dragonslayer spear lance longspear scimitar mace club column tree dagger cutlass rapier: USTAT_DAMAGE 8/2",
+		"bow crossbow heavycrossbow pistol: USTAT_DAMAGE 8/2 8",
+		"longbow: USTAT_DAMAGE 8/2 10",
+		"staff wand javelin twinjavelin: USTAT_DAMAGE 8/2 6",
+		"shield kiteshield heatershield: USTAT_BLOCKRATE 0.05/0.02",
+		"clotharmor leatherarmor steelarmor horsearmor: USTAT_DEFENSE 2/1",
+		"boots horse finehorse pegasus clydesdale: USTAT_MOVESPEED 0.1/0.05",
+		"ring bracelet pendant: USTAT_CRITCHANCE 0.02/0.01",
+		"smalltalisman midiumtalisman bigtalisman: USTAT_LIFEREGEN 0.005/0.002",
+	};
+
+	// ItemStats in the table's value form: an ItemData an item, every unit may carry it.
+	static string Items()
+	{
+		List<string> items = new List<string>();
+		foreach (string line in ItemStats)
+		{
+			string[] w = line.Substring(line.IndexOf(':') + 1).Trim().Split(' '), step = w[1].Split('/');
+			float b = float.Parse(step[0], System.Globalization.CultureInfo.InvariantCulture), d = float.Parse(step[1], System.Globalization.CultureInfo.InvariantCulture);
+			string stars = "";
+			string[] names = { "StatBase", "Stat1Star", "Stat2Star", "Stat3Star", "Stat4Star", "Stat5Star" };
+			for (int i = 0; i < 6; i++) stars += ", " + names[i] + "=" + (b + i * d).ToString(System.Globalization.CultureInfo.InvariantCulture);
+			foreach (string item in line.Substring(0, line.IndexOf(':')).Split(' '))
+				items.Add("{itemID=" + item + ", allUnit=true, StatEffected=" + w[0] + stars + (w.Length > 2 ? ", RangeAdd=" + w[2] : "") + "}");
+		}
+		return "[" + string.Join(", ", items) + "]";
+	}
+
+	// StageEnemies in the table's value form: a StageData a stage, with a blank background material.
+	static string Stages()
+	{
+		List<string> stages = new List<string>();
+		foreach (string line in StageEnemies)
+		{
+			List<string> units = new List<string>();
+			foreach (string unit in line.Substring(line.IndexOf(':') + 1).Split(','))
+			{
+				string[] w = unit.Trim().Split(' '), stat = w[2].Split('/');
+				units.Add("{unitID=" + w[0] + ", rarity=Common, lev=" + w[1] + ", VITAL=" + stat[0] + ", ATK=" + stat[1] + ", DEF=" + stat[2] + ", heroinven={}}");
+			}
+			stages.Add("{stageID=" + line.Substring(0, line.IndexOf(':')) + ", BGObj={}, enemyUnits=[" + string.Join(", ", units) + "]}");
+		}
+		return "[" + string.Join(", ", stages) + "]";
 	}
 }

@@ -321,6 +321,7 @@ namespace GameServer
 			f["buildtime"] = Rep(0, 84);
 			f["harvesttime"] = Rep(0, 7);
 			f["recovertime"] = Rep(0, 85);
+			f["GuardianEXP"] = Rep(0, 14);	// one a GuardianID (misswhite ... mimicker), read by index (PlayerData.GetPlayerParty)
 			f["elo"] = 900;
 			f["highElo"] = 900;
 			f["wholeidx"] = -1;

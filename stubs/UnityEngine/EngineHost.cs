@@ -80,6 +80,7 @@ namespace UnityEngine
 				if (routine != null) StartCoroutine(b, routine, null);
 			}
 			RunAll("FixedUpdate");
+			Physics.Step();
 			RunAll("Update");
 			foreach (GameObject go in s_Objects.ToArray())
 			{

@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine: colliders, rays, planes and Physics (no physics world: rays hit nothing).
+// Stand-in for the Unity engine: colliders, rays, planes and Physics (no physics world: rays hit nothing; contacts by distance).
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -134,6 +134,67 @@ namespace UnityEngine
 		}
 
 		public static void IgnoreCollision(Collider collider1, Collider collider2, bool ignore = true) {}
+
+		// Contacts, by distance only: each collider is an upright segment (a capsule's axis; a point for other shapes)
+		// with a radius. A touch that begins sends OnCollisionEnter(Collision) to an object with a handler, or
+		// OnTriggerEnter(Collider) when either collider is a trigger; OnTriggerExit when it ends.
+		static HashSet<(Collider, Collider)> s_Touching = new HashSet<(Collider, Collider)>();
+
+		internal static void Step()
+		{
+			List<Collider> all = new List<Collider>();
+			foreach (Component c in EngineHost.FindAll(typeof(Collider)))
+				if (((Collider)c).enabled) all.Add((Collider)c);
+			HashSet<(Collider, Collider)> now = new HashSet<(Collider, Collider)>();
+			foreach (Collider a in all)
+			{
+				bool collide = Handles(a.gameObject, "OnCollisionEnter"), trigger = Handles(a.gameObject, "OnTriggerEnter");
+				if (!collide && !trigger) continue;
+				foreach (Collider b in all)
+				{
+					if (b.gameObject == a.gameObject || !Touch(a, b)) continue;
+					now.Add((a, b));
+					if (s_Touching.Contains((a, b))) continue;
+					if (a.isTrigger || b.isTrigger) { if (trigger) EngineHost.Send(a.gameObject, "OnTriggerEnter", b, false); }
+					else if (collide) EngineHost.Send(a.gameObject, "OnCollisionEnter", new Collision { gameObject = b.gameObject }, false);
+				}
+			}
+			foreach ((Collider, Collider) pair in s_Touching)
+				if (!now.Contains(pair) && (pair.Item1.isTrigger || pair.Item2.isTrigger) && pair.Item1 != null && pair.Item1.gameObject.activeInHierarchy)
+					EngineHost.Send(pair.Item1.gameObject, "OnTriggerExit", pair.Item2, false);
+			s_Touching = now;
+		}
+
+		static bool Handles(GameObject go, string method)
+		{
+			foreach (Component c in go.GetComponents<MonoBehaviour>())
+				if (EngineHost.FindMethod(c.GetType(), method) != null) return true;
+			return false;
+		}
+
+		static bool Touch(Collider a, Collider b)
+		{
+			float ra, rb, alo, ahi, blo, bhi;
+			Vector3 pa = Shape(a, out ra, out alo, out ahi), pb = Shape(b, out rb, out blo, out bhi);
+			float dx = pa.x - pb.x, dz = pa.z - pb.z, dy = System.Math.Max(0f, System.Math.Max(blo - ahi, alo - bhi));
+			return dx * dx + dz * dz + dy * dy <= (ra + rb) * (ra + rb);
+		}
+
+		static Vector3 Shape(Collider c, out float radius, out float low, out float high)
+		{
+			Vector3 p = c.transform.position;
+			float half = 0f;
+			radius = 0.5f;
+			SphereCollider s = c as SphereCollider;
+			CapsuleCollider k = c as CapsuleCollider;
+			BoxCollider b = c as BoxCollider;
+			if (s != null) { p += s.center; radius = s.radius; }
+			if (k != null) { p += k.center; radius = k.radius; half = System.Math.Max(0f, k.height * 0.5f - k.radius); }
+			if (b != null) { p += b.center; radius = System.Math.Max(b.size.x, b.size.z) * 0.5f; half = System.Math.Max(0f, b.size.y * 0.5f - radius); }
+			low = p.y - half;
+			high = p.y + half;
+			return p;
+		}
 	}
 
 	public struct LayerMask

@@ -1,0 +1,234 @@
+// Tests of a stage battle (jobs 10-14) from the lobby, as the player clicks, and of the rules the fight rests on.
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+using Xunit;
+
+public class BattleTests : IDisposable
+{
+	const string Info = "04 - SubUI/07 - Stage Info", Win = "InGame Root/BattleProto03/BattleUI/Camera/Anchor/WinPage",
+		Lose = "InGame Root/BattleProto03/BattleUI/Camera/Anchor/LosePage";
+
+	GameServer.Account account;
+
+	public void Dispose()
+	{
+		Environment.SetEnvironmentVariable("GPG_LOCAL_ID", null);
+	}
+
+	static bool Until(Func<bool> done) { return LoginTests.Until(done, 6000); }
+
+	static bool Shown(string path)
+	{
+		GameObject go = Runner.Find(path);
+		return go != null && go.activeInHierarchy;
+	}
+
+	static string Label(string path) { return Runner.Find(path).GetComponent<UILabel>().text; }
+
+	static BattleMain Battle { get { return SceneChangeManager.instance.battlemain; } }
+
+	// A new player, signed in as the title asks (the opening skipped), in the lobby with the starting swordsman.
+	void ToLobby()
+	{
+		string uid = Guid.NewGuid().ToString("N"), param = "{\"req\":800,\"NickName\":\"knight" + uid.Substring(0, 6) + "\",\"UID\":\"" + uid + "\"}";
+		Play.Server.Handle(param, GameServer.Server.Stamp(param));
+		account = Play.Server.Accounts.Find(a => a.Uid == uid);
+		Environment.SetEnvironmentVariable("GPG_LOCAL_ID", uid);
+		// As in a new process: the engine's prefabs are new, so ClGlobal puts its animation events in their clips again.
+		ClGlobal.initGameData = false;
+		Play.Boot();
+		Assert.True(Until(() => Shown("LogIn Root/GoogleLoginDesc/confirm")));
+		Runner.Click("LogIn Root/GoogleLoginDesc/confirm");
+		Assert.True(Until(() => PlayerData.instance.UID == uid));
+		Runner.Click("LogIn Root/Pages/lobby/main");
+		Assert.True(Until(() => Application.loadedLevelName == "Cutscene" || Application.loadedLevelName == "Main"));
+		if (Application.loadedLevelName == "Cutscene")
+		{
+			Assert.True(Until(() => Shown("CutsceneManager/skip")));
+			Runner.Frames(2);
+			Runner.Click("CutsceneManager/skip");
+		}
+		Assert.True(Until(() => Application.loadedLevelName == "Main" && PlayerData.instance.masterUnitDic.Count == 1 && PlayerData.instance.gold > 0));
+	}
+
+	// The stage's building, then the building menu's battle half: StageInfo asks the server for the stage's costs (188).
+	static void OpenStage(int act, int stage)
+	{
+		Runner.Click("InGame Root/00 - Table/StageManager/act" + act + "/map" + act + "_" + stage);
+		Assert.True(Until(() => Shown("04 - SubUI/57 - BuildingInfoSlideMenu/root/Left")));
+		Runner.Click("04 - SubUI/57 - BuildingInfoSlideMenu/root/Left");
+		Assert.True(Until(() => Shown(Info + "/start")));
+	}
+
+	static void StartStage()
+	{
+		Runner.Click(Info + "/start");
+		Assert.True(Until(() => Shown("04 - SubUI/00 - Confirm/yes")));
+		Runner.Click("04 - SubUI/00 - Confirm/yes");
+	}
+
+	// The fight until one side falls and the result page is up (with the server's answer).
+	static void Fight()
+	{
+		Assert.True(Until(() => Shown(Win) || Shown(Lose)));
+		Runner.Frames(10);
+	}
+
+	[Fact]
+	public void StageInfoShowsTheServersCostsAndStartSpendsTheKey()
+	{
+		ToLobby();
+		OpenStage(1, 1);
+		Assert.Equal("- 1", Label(Info + "/stageKey"));
+		Assert.Equal("+ 400", Label(Info + "/stageReward"));
+		StartStage();
+		Assert.Equal(SceneID.LoadingforLocalBattle, SceneChangeManager.instance.CurrentSceneID);
+		Assert.True(Until(() => PlayerData.instance.key == 29));
+		Assert.Equal(29, (int)account.F["key"]);
+	}
+
+	[Fact]
+	public void BattleRunsUntilOneSideFalls()
+	{
+		ToLobby();
+		OpenStage(1, 1);
+		StartStage();
+		Assert.True(Until(() => Battle.BATTLESTATE == EBattleState.BS_COMBAT));
+		Assert.Single(Battle.team1Units);
+		Assert.Single(Battle.team2Units);
+		BaseUnit mine = Battle.team1Units[0], theirs = Battle.team2Units[0];
+		Assert.Equal(EUnitID.C_SWORDSMAN, mine.unitID);
+		Assert.Equal(EUnitID.C_Rebel_SWORDSMAN, theirs.unitID);
+		Assert.True(Until(() => Battle.BATTLESTATE == EBattleState.BS_ENDCOMBAT));
+		Assert.True(theirs.hitPoints <= 0f);
+		Assert.True(mine.hitPoints > 0f && mine.hitPoints < mine.maxHitPoints);
+	}
+
+	[Fact]
+	public void WinShowsTheServersRewardAndAddsTheGold()
+	{
+		ToLobby();
+		OpenStage(1, 1);
+		StartStage();
+		int gold = PlayerData.instance.gold;
+		Fight();
+		Assert.True(Shown(Win));
+		Assert.Equal("+400", Label(Win + "/gold/value"));
+		Assert.Equal(gold + 400, PlayerData.instance.gold);
+		Assert.True(Until(() => (int?)account.F["gold"] == gold + 400));
+	}
+
+	[Fact]
+	public void LoseShowsTheLosePageAndTheServerKeepsTheResult()
+	{
+		ToLobby();
+		OpenStage(1, 2);
+		StartStage();
+		Fight();
+		Assert.True(Shown(Lose));
+		Runner.Click(Lose + "/NoButton");
+		Assert.True(Until(() => account.F["lastStageResult"] != null && (int)account.F["lastStageResult"]["stageID"] == 2 && (int)account.F["lastStageResult"]["result"] == 0));
+		Assert.True(Until(() => SceneChangeManager.instance.CurrentSceneID == SceneID.MainScene));
+	}
+
+	[Fact]
+	public void BackInTheLobbyTheTopBarShowsTheNewGoldAndKey()
+	{
+		ToLobby();
+		OpenStage(1, 1);
+		StartStage();
+		Fight();
+		int gold = PlayerData.instance.gold;
+		Runner.Click(Shown(Win + "/OkButton") ? Win + "/OkButton" : Win + "/OkButton_retry/ok");
+		Assert.Equal(SceneID.LoadingBattleEnd, SceneChangeManager.instance.CurrentSceneID);
+		Assert.True(Until(() => SceneChangeManager.instance.CurrentSceneID == SceneID.MainScene));
+		Runner.Frames(5);
+		Assert.Equal(gold.ToString(), Label("01 - Menu/top_Manager/Gold/gold_val"));
+		Assert.Equal("x 29/30", Label("01 - Menu/top_Manager/Key/key_val"));
+	}
+
+	// A started fight against Act1_2 (three enemies), stopped before the first blow.
+	void Arena()
+	{
+		ToLobby();
+		OpenStage(1, 2);
+		StartStage();
+		Assert.True(Until(() => Battle.BATTLESTATE == EBattleState.BS_COMBAT));
+		Battle.OnPause();
+	}
+
+	[Fact]
+	public void DamageIsCutByArmorAndACriticalHitsHalfAgainHarder()
+	{
+		Arena();
+		BaseUnit mine = Battle.team1Units[0], theirs = Battle.team2Units[0];
+		Assert.True(theirs.armor > 0f);
+
+		// BaseUnit.TakeDamage: 100 / (100 + armor x multiplier) of the blow.
+		float before = theirs.hitPoints, ratio = 100f / (100f + theirs.armor * theirs.armorMultiplier);
+		theirs.TakeDamage(30f, mine, EDamageType.DT_MELEE);
+		Assert.Equal(30f * ratio, before - theirs.hitPoints, 3);
+
+		// The swordsman's sword (MeleeAttackSkillBase.GiveDamage): a critical blow is 1.5 times the plain one.
+		MeleeAttackSkillBase sword = (MeleeAttackSkillBase)mine.primarySkill;
+		before = theirs.hitPoints;
+		float plain = sword.GiveDamage(theirs);
+		Assert.Equal(mine.GetDamage() * ratio, plain, 3);
+		mine.isNextAttackCrit = true;
+		Assert.Equal(plain * 1.5f, sword.GiveDamage(theirs), 3);
+		Assert.Equal(before - plain * 2.5f, theirs.hitPoints, 3);
+	}
+
+	[Fact]
+	public void ABuffRaisesItsStatForItsLifeTimeAndThenLeaves()
+	{
+		Arena();
+		Battle.OnResume();
+		BaseUnit mine = Battle.team1Units[0];
+		float speed = mine.attackSpeed;
+		Encouragement_Buff buff = ((GameObject)UnityEngine.Object.Instantiate(Resources.Load("Prefabs/Buffs/Encouragement_Buff"))).GetComponent<Encouragement_Buff>();
+		buff.attackSpeedPer = 0.5f;
+		buff.lifeTime = 1f;
+		buff.skillOwner = mine;
+		buff.SetBuffOwner(mine);
+		buff.Activate();
+		Assert.Equal(speed + 0.5f, mine.attackSpeed, 3);
+		Assert.Contains(buff, mine.buffsApplied);
+		Runner.Frames(15);
+		Assert.Equal(speed + 0.5f, mine.attackSpeed, 3);
+		Runner.Frames(30);
+		Assert.Equal(speed, mine.attackSpeed, 3);
+		Assert.DoesNotContain(buff, mine.buffsApplied);
+	}
+
+	[Fact]
+	public void AnArchersArrowFliesToItsTargetAndHurtsIt()
+	{
+		Arena();
+		BaseUnit mine = Battle.team1Units[0];
+		BaseUnit archer = Battle.team2Units.Find(u => u.unitID == EUnitID.C_Rebel_ARCHER);
+		foreach (BaseUnit u in Battle.team2Units)
+			if (u != archer) { u.hitPoints = 0f; u.ChangeUnitState(EUnitState.US_DEAD, true); }
+		Battle.OnResume();
+		float hp = mine.hitPoints;
+		((RangedAttackSkillBase)archer.primarySkill).Fire(mine);
+		Assert.NotNull(UnityEngine.Object.FindObjectOfType(typeof(Projectile_StraightAtTarget)));
+		Assert.Equal(hp, mine.hitPoints);
+		Assert.True(Until(() => mine.hitPoints < hp));
+	}
+
+	[Fact]
+	public void AUnitTargetsTheClosestLivingEnemy()
+	{
+		Arena();
+		BaseUnit mine = Battle.team1Units[0];
+		List<BaseUnit> enemies = new List<BaseUnit>(Battle.team2Units);
+		enemies.Sort((a, b) => mine.GetDistanceToUnit(a).CompareTo(mine.GetDistanceToUnit(b)));
+		enemies[0].transform.position = mine.transform.position + new Vector3(30f, 0f, 0f);
+		Assert.Same(enemies[1], mine.FindAttackableEnemyUnit(EUnitFindType.EUFT_CLOSEST));
+		enemies[1].ChangeUnitState(EUnitState.US_DEAD, true);
+		BaseUnit next = mine.GetDistanceToUnit(enemies[2]) < mine.GetDistanceToUnit(enemies[0]) ? enemies[2] : enemies[0];
+		Assert.Same(next, mine.FindAttackableEnemyUnit(EUnitFindType.EUFT_CLOSEST));
+	}
+}
