@@ -6,7 +6,10 @@ public static partial class Scenes
 {
 	static string[] MainTable()
 	{
-		return Join(Map(), new[]
+		List<string> days = new List<string>();
+		for (int day = 1; day <= 28; day++)
+			days.Add("04 - SubUI/DailyRewardPage/day" + day);
+		return Join(Join(Map(), days.ConvertAll(slot => slot + ": DailyRewardSlot").ToArray()), new[]
 		{
 			"00 - Localization: Localization",
 			"00 - Main Camera: Camera, CameraSmoothMove, Main_MainCamea",
@@ -58,20 +61,36 @@ public static partial class Scenes
 			"04 - SubUI",
 			"-04 - SubUI/machin_page: Machine",
 			// The day's chance cards (Main.Start opens them once a day): three cards, each a back and a front.
-			"-04 - SubUI/DayChanceSelect: DayChanceSelect; DayChanceSelect.cardHideShowMan=04 - SubUI/DayChanceSelect/cards; DayChanceSelect.cardMan=04 - SubUI/DayChanceSelect/cards",
+			"-04 - SubUI/DayChanceSelect: DayChanceSelect; DayChanceSelect.cardHideShowMan=04 - SubUI/DayChanceSelect/cards; DayChanceSelect.cardMan=04 - SubUI/DayChanceSelect/cards; DayChanceSelect.close_button=04 - SubUI/DayChanceSelect/Close",
+			"04 - SubUI/DayChanceSelect/Close: UIButtonMessage; UIButtonMessage.target=04 - SubUI/DayChanceSelect; UIButtonMessage.functionName=OnClose",
 			"04 - SubUI/DayChanceSelect/cards: UiShowHideManager; UiShowHideManager.moveObject=04 - SubUI/DayChanceSelect/cards",
-			"04 - SubUI/DayChanceSelect/cards/Card1/back: BoxCollider",
+			"04 - SubUI/DayChanceSelect/cards/Card1/back: BoxCollider, UIButtonMessage; UIButtonMessage.target=04 - SubUI/DayChanceSelect; UIButtonMessage.functionName=Select_Card1",
 			"04 - SubUI/DayChanceSelect/cards/Card1/front/icon: UISprite",
 			"04 - SubUI/DayChanceSelect/cards/Card1/front/in_icon: UISprite",
 			"04 - SubUI/DayChanceSelect/cards/Card1/front/label: UILabel",
-			"04 - SubUI/DayChanceSelect/cards/Card2/back: BoxCollider",
+			"04 - SubUI/DayChanceSelect/cards/Card2/back: BoxCollider, UIButtonMessage; UIButtonMessage.target=04 - SubUI/DayChanceSelect; UIButtonMessage.functionName=Select_Card2",
 			"04 - SubUI/DayChanceSelect/cards/Card2/front/icon: UISprite",
 			"04 - SubUI/DayChanceSelect/cards/Card2/front/in_icon: UISprite",
 			"04 - SubUI/DayChanceSelect/cards/Card2/front/label: UILabel",
-			"04 - SubUI/DayChanceSelect/cards/Card3/back: BoxCollider",
+			"04 - SubUI/DayChanceSelect/cards/Card3/back: BoxCollider, UIButtonMessage; UIButtonMessage.target=04 - SubUI/DayChanceSelect; UIButtonMessage.functionName=Select_Card3",
 			"04 - SubUI/DayChanceSelect/cards/Card3/front/icon: UISprite",
 			"04 - SubUI/DayChanceSelect/cards/Card3/front/in_icon: UISprite",
 			"04 - SubUI/DayChanceSelect/cards/Card3/front/label: UILabel",
+			// The away-match report DayChanceSelect.OnClose opens (found by name): three results and their rewards, and OK.
+			"-04 - SubUI/00 - ExpeditionResult: Expedition",
+			"04 - SubUI/00 - ExpeditionResult/Frame/LeagueExpedition/Label_Result: UILabel",
+			"04 - SubUI/00 - ExpeditionResult/Frame/LeagueExpedition/Label_Gold: UILabel",
+			"04 - SubUI/00 - ExpeditionResult/Frame/Invasion/Label_Result: UILabel",
+			"04 - SubUI/00 - ExpeditionResult/Frame/Invasion/Label_Gold: UILabel",
+			"04 - SubUI/00 - ExpeditionResult/Frame/Help/Label_Result: UILabel",
+			"04 - SubUI/00 - ExpeditionResult/Frame/Help/Label_Honor: UILabel",
+			"04 - SubUI/00 - ExpeditionResult/Frame/ok: UIButtonMessage; UIButtonMessage.target=04 - SubUI/00 - ExpeditionResult; UIButtonMessage.functionName=OnClick_Ok",
+			// The daily reward page (Main.Start opens it once a day; OnOpen claims the day's reward): the 28 days' slots, and close.
+			"-04 - SubUI/DailyRewardPage: DailyRewardPage; DailyRewardPage.DailyRewardSlots=[" + string.Join(", ", days) + "]",
+			"04 - SubUI/DailyRewardPage/close: UIButtonMessage; UIButtonMessage.target=04 - SubUI/DailyRewardPage; UIButtonMessage.functionName=OnClose",
+			// The PvP list (Main.Start opens it after the day's pages whenever the list was loaded anew): close.
+			"-04 - SubUI/PvpListPage: PvpListPage",
+			"04 - SubUI/PvpListPage/close: UIButtonMessage; UIButtonMessage.target=04 - SubUI/PvpListPage; UIButtonMessage.functionName=OnClose",
 			"-04 - SubUI/13 - DismissConfirm: DismissConfirm",
 			"-04 - SubUI/28 - TutorialReward: TutorialReward",
 			"-04 - SubUI/55 - ChallengeMode: ChallengeMode",
