@@ -54,7 +54,10 @@ namespace UnityEngine
 
 		internal static void LogException(Exception exception)
 		{
-			string at = exception.StackTrace == null ? "" : exception.StackTrace.Trim().Split('\n')[0].Trim();
+			// The first frame outside the framework says where in the game it happened.
+			string[] frames = exception.StackTrace == null ? new string[] { "" } : exception.StackTrace.Trim().Split('\n');
+			string at = Array.Find(frames, f => !f.Trim().StartsWith("at System.")) ?? frames[0];
+			at = at.Trim();
 			Write("Exception: ", exception.GetType().Name + ": " + exception.Message + " " + at);
 		}
 
