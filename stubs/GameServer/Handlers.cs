@@ -15,6 +15,8 @@ namespace GameServer
 		{
 			JsonObject f = a.F;
 			a.F["lastSeen"] = Now();
+			if (Opening(code, p, r, a) || Dungeon(code, p, r, a) || League(code, p, r, a) || Party(code, p, r, a) || Machine(code, p, r, a) || Economy(code, p, r, a) || Friend(code, p, r, a))
+				return true;
 			switch (code)
 			{
 			case 6:		// campaign save; clearing the last stage (Act7_12 = 84) at a difficulty opens the next one

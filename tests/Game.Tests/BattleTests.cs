@@ -16,41 +16,13 @@ public class BattleTests : IDisposable
 		Environment.SetEnvironmentVariable("GPG_LOCAL_ID", null);
 	}
 
-	static bool Until(Func<bool> done) { return LoginTests.Until(done, 6000); }
+	static bool Until(Func<bool> done) { return Play.Until(done); }
 
-	static bool Shown(string path)
-	{
-		GameObject go = Runner.Find(path);
-		return go != null && go.activeInHierarchy;
-	}
+	static bool Shown(string path) { return Play.Shown(path); }
 
-	static string Label(string path) { return Runner.Find(path).GetComponent<UILabel>().text; }
+	static string Label(string path) { return Play.Label(path); }
 
 	static BattleMain Battle { get { return SceneChangeManager.instance.battlemain; } }
-
-	// A new player, signed in as the title asks (the opening skipped), in the lobby with the starting swordsman.
-	void ToLobby()
-	{
-		string uid = Guid.NewGuid().ToString("N"), param = "{\"req\":800,\"NickName\":\"knight" + uid.Substring(0, 6) + "\",\"UID\":\"" + uid + "\"}";
-		Play.Server.Handle(param, GameServer.Server.Stamp(param));
-		account = Play.Server.Accounts.Find(a => a.Uid == uid);
-		Environment.SetEnvironmentVariable("GPG_LOCAL_ID", uid);
-		// As in a new process: the engine's prefabs are new, so ClGlobal puts its animation events in their clips again.
-		ClGlobal.initGameData = false;
-		Play.Boot();
-		Assert.True(Until(() => Shown("LogIn Root/GoogleLoginDesc/confirm")));
-		Runner.Click("LogIn Root/GoogleLoginDesc/confirm");
-		Assert.True(Until(() => PlayerData.instance.UID == uid));
-		Runner.Click("LogIn Root/Pages/lobby/main");
-		Assert.True(Until(() => Application.loadedLevelName == "Cutscene" || Application.loadedLevelName == "Main"));
-		if (Application.loadedLevelName == "Cutscene")
-		{
-			Assert.True(Until(() => Shown("CutsceneManager/skip")));
-			Runner.Frames(2);
-			Runner.Click("CutsceneManager/skip");
-		}
-		Assert.True(Until(() => Application.loadedLevelName == "Main" && PlayerData.instance.masterUnitDic.Count == 1 && PlayerData.instance.gold > 0));
-	}
 
 	// The stage's building, then the building menu's battle half: StageInfo asks the server for the stage's costs (188).
 	static void OpenStage(int act, int stage)
@@ -78,7 +50,7 @@ public class BattleTests : IDisposable
 	[Fact]
 	public void StageInfoShowsTheServersCostsAndStartSpendsTheKey()
 	{
-		ToLobby();
+		account = Play.ToLobby();
 		OpenStage(1, 1);
 		Assert.Equal("- 1", Label(Info + "/stageKey"));
 		Assert.Equal("+ 400", Label(Info + "/stageReward"));
@@ -91,7 +63,7 @@ public class BattleTests : IDisposable
 	[Fact]
 	public void BattleRunsUntilOneSideFalls()
 	{
-		ToLobby();
+		account = Play.ToLobby();
 		OpenStage(1, 1);
 		StartStage();
 		Assert.True(Until(() => Battle.BATTLESTATE == EBattleState.BS_COMBAT));
@@ -108,7 +80,7 @@ public class BattleTests : IDisposable
 	[Fact]
 	public void WinShowsTheServersRewardAndAddsTheGold()
 	{
-		ToLobby();
+		account = Play.ToLobby();
 		OpenStage(1, 1);
 		StartStage();
 		int gold = PlayerData.instance.gold;
@@ -122,7 +94,7 @@ public class BattleTests : IDisposable
 	[Fact]
 	public void LoseShowsTheLosePageAndTheServerKeepsTheResult()
 	{
-		ToLobby();
+		account = Play.ToLobby();
 		OpenStage(1, 2);
 		StartStage();
 		Fight();
@@ -135,7 +107,7 @@ public class BattleTests : IDisposable
 	[Fact]
 	public void BackInTheLobbyTheTopBarShowsTheNewGoldAndKey()
 	{
-		ToLobby();
+		account = Play.ToLobby();
 		OpenStage(1, 1);
 		StartStage();
 		Fight();
@@ -151,7 +123,7 @@ public class BattleTests : IDisposable
 	// A started fight against Act1_2 (three enemies), stopped before the first blow.
 	void Arena()
 	{
-		ToLobby();
+		account = Play.ToLobby();
 		OpenStage(1, 2);
 		StartStage();
 		Assert.True(Until(() => Battle.BATTLESTATE == EBattleState.BS_COMBAT));

@@ -4,6 +4,7 @@ using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using UnityEngine;
+using Xunit;
 
 static class Play
 {
@@ -33,5 +34,42 @@ static class Play
 		EngineHost.Reset();
 		Runner.Boot();
 		return dataDir;
+	}
+
+	public static bool Until(Func<bool> done) { return LoginTests.Until(done, 6000); }
+
+	public static bool Shown(string path)
+	{
+		GameObject go = Runner.Find(path);
+		return go != null && go.activeInHierarchy;
+	}
+
+	public static string Label(string path) { return Runner.Find(path).GetComponent<UILabel>().text; }
+
+	// A new player, signed in as the title asks (the opening skipped), in the lobby with the starting swordsman.
+	// The caller clears GPG_LOCAL_ID when done.
+	public static GameServer.Account ToLobby(string name = null)
+	{
+		string uid = Guid.NewGuid().ToString("N");
+		string param = "{\"req\":800,\"NickName\":\"" + (name ?? "knight" + uid.Substring(0, 6)) + "\",\"UID\":\"" + uid + "\"}";
+		Server.Handle(param, GameServer.Server.Stamp(param));
+		GameServer.Account account = Server.Accounts.Find(a => a.Uid == uid);
+		Environment.SetEnvironmentVariable("GPG_LOCAL_ID", uid);
+		// As in a new process: the engine's prefabs are new, so ClGlobal puts its animation events in their clips again.
+		ClGlobal.initGameData = false;
+		Boot();
+		Assert.True(Until(() => Shown("LogIn Root/GoogleLoginDesc/confirm")));
+		Runner.Click("LogIn Root/GoogleLoginDesc/confirm");
+		Assert.True(Until(() => PlayerData.instance.UID == uid));
+		Runner.Click("LogIn Root/Pages/lobby/main");
+		Assert.True(Until(() => Application.loadedLevelName == "Cutscene" || Application.loadedLevelName == "Main"));
+		if (Application.loadedLevelName == "Cutscene")
+		{
+			Assert.True(Until(() => Shown("CutsceneManager/skip")));
+			Runner.Frames(2);
+			Runner.Click("CutsceneManager/skip");
+		}
+		Assert.True(Until(() => Application.loadedLevelName == "Main" && PlayerData.instance.masterUnitDic.Count == 1 && PlayerData.instance.gold > 0));
+		return account;
 	}
 }

@@ -1,0 +1,17 @@
+// Stand-in for the game server (account, app and billing addresses): the requests of league, ranks, leaderboards, challenge mode (jobs 18-22).
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Text.Json.Nodes;
+
+namespace GameServer
+{
+	public partial class Server
+	{
+		/// <summary>This part's requests, as App: true when answered here.</summary>
+		bool League(int code, JsonObject p, JsonObject r, Account a)
+		{
+			return false;
+		}
+	}
+}

@@ -1,0 +1,17 @@
+// Stand-in for the game server (account, app and billing addresses): the requests of opening pages, notices and quests, tutorials, server messages (jobs 5, 7-9).
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Text.Json.Nodes;
+
+namespace GameServer
+{
+	public partial class Server
+	{
+		/// <summary>This part's requests, as App: true when answered here.</summary>
+		bool Opening(int code, JsonObject p, JsonObject r, Account a)
+		{
+			return false;
+		}
+	}
+}
