@@ -8,6 +8,35 @@ namespace GameServer
 {
 	public partial class Server
 	{
+		public const int SERVEROFF = 23;
+
+		/// <summary>The notice typed on the console ("off &lt;text&gt;"); while set, every request is answered ERC_SERVEROFF with it.</summary>
+		public string OffMessage;
+
+		/// <summary>A typed console line: "off &lt;message&gt;" closes the server with that message, "on" opens it again.</summary>
+		public string Command(string line)
+		{
+			string[] words = (line ?? string.Empty).Trim().Split(new[] { ' ' }, 2);
+			if (words[0] == "off" && words.Length > 1)
+				OffMessage = words[1];
+			else if (words[0] == "on")
+				OffMessage = null;
+			else
+				return "commands: off <message> | on";
+			return OffMessage == null ? "server open" : "server off: " + OffMessage;
+		}
+
+		/// <summary>True when the server is off: the reply is ERC_SERVEROFF with the message, which the client shows (MDNetwork.ProcessWebMessage).</summary>
+		bool Off(JsonObject r)
+		{
+			string message = OffMessage;
+			if (message == null)
+				return false;
+			r["R"] = SERVEROFF;
+			r["message"] = message;
+			return true;
+		}
+
 		/// <summary>This part's requests, as App: true when answered here.</summary>
 		bool Opening(int code, JsonObject p, JsonObject r, Account a)
 		{

@@ -15,6 +15,9 @@ namespace GameServer
 			Server server = new Server();
 			server.Start(port);
 			Console.WriteLine("game server on " + server.BaseUrl);
+			string line;
+			while ((line = Console.ReadLine()) != null)
+				Console.WriteLine(server.Command(line));
 			Thread.Sleep(Timeout.Infinite);
 		}
 	}

@@ -160,6 +160,8 @@ namespace GameServer
 
 		string Dispatch(int code, JsonObject p, JsonObject r, string cookie)
 		{
+			if (Off(r))
+				return null;
 			if (code == 1 || code == 2 || code == 3 || code == 4 || code == 211 || code == 800 || code == 801 || code == 802 || code == 182 || code == 183)
 				return AccountServer(code, p, r, cookie);
 			Account a = BySession(p, cookie);

@@ -25,7 +25,7 @@ public class BattleTests : IDisposable
 	static BattleMain Battle { get { return SceneChangeManager.instance.battlemain; } }
 
 	// The stage's building, then the building menu's battle half: StageInfo asks the server for the stage's costs (188).
-	static void OpenStage(int act, int stage)
+	internal static void OpenStage(int act, int stage)
 	{
 		Runner.Click("InGame Root/00 - Table/StageManager/act" + act + "/map" + act + "_" + stage);
 		Assert.True(Until(() => Shown("04 - SubUI/57 - BuildingInfoSlideMenu/root/Left")));

@@ -61,4 +61,24 @@ public class OpeningTests : IDisposable
 		Assert.True(Until(() => (opening |= Application.loadedLevelName == "Cutscene") || Application.loadedLevelName == "Main"));
 		Assert.False(opening);
 	}
+
+	[Fact]
+	public void AServerTurnedOffOnItsConsoleAnswersWithItsMessageUntilTurnedOn()
+	{
+		Play.ToLobby();
+		Assert.Equal("server off: Back at noon", Play.Server.Command("off Back at noon"));
+		try
+		{
+			// The stage page asks for its costs (188); the answer is ERC_SERVEROFF and the message runs on the ticker.
+			Runner.Click("InGame Root/00 - Table/StageManager/act1/map1_1");
+			Assert.True(Until(() => Shown("04 - SubUI/57 - BuildingInfoSlideMenu/root/Left")));
+			Runner.Click("04 - SubUI/57 - BuildingInfoSlideMenu/root/Left");
+			Assert.True(Until(() => PlayerData.instance.server_message.message_label.text == "Back at noon"));
+			Assert.True(Shown("PlayerData/server_message/message_label"));
+		}
+		finally { Play.Server.Command("on"); }
+		Runner.Click("04 - SubUI/07 - Stage Info/close");
+		BattleTests.OpenStage(1, 1);
+		Assert.True(Until(() => Label("04 - SubUI/07 - Stage Info/stageKey") == "- 1"));
+	}
 }
