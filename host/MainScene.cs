@@ -14,7 +14,7 @@ public static partial class Scenes
 			"00 - Localization: Localization",
 			"00 - Main Camera: Camera, CameraSmoothMove, Main_MainCamea",
 			"00 - UI Camera: Camera, UICamera",
-			"TutorialDB: TutorialDB",
+			"TutorialDB: TutorialDB; TutorialDB.listTutorialDB=" + TutorialSteps(),
 			"InGame Root: SceneInGame",
 			"InGame Root/00 - Table/DungeonManager: DungeonManager",
 			"InGame Root/00 - Table/MainTable: MainTable",
@@ -114,8 +114,8 @@ public static partial class Scenes
 			"-04 - SubUI/58 - LoadingBar",
 			// GameMain.Update runs the day and tax timers while the battle's pause page is hidden.
 			"-InGame Root/BattleProto03/BattleUI/Camera/Anchor/PausePage",
-			"Managers: TaxCollectManager, RewardWindow, TutorialManager",
-			"Managers/Notices: NoticeListManager, NoticeListManagerMain, LeagueNoticeBar",
+			"Managers: TaxCollectManager, RewardWindow",
+			"Managers/Notices: NoticeListManager, NoticeListManagerMain, LeagueNoticeBar" + NoticeIcons(),
 			"SceneChangeManager: SceneChangeManager; SceneChangeManager.Main_MainCamera=00 - Main Camera; SceneChangeManager.Main_UICamera=00 - UI Camera;"
 				+ " SceneChangeManager.Battle_ClCamera=InGame Root/BattleProto03/ClCamera; SceneChangeManager.Battle_UICamera=InGame Root/BattleProto03/BattleUI; SceneChangeManager.LoadingBattleEnd_ParantObj=InGame Root/LoadingforBattleEnd;"
 				+ " SceneChangeManager.LoadingforLocalBattle_ParantObj=InGame Root/LoadingforLocalBattle; SceneChangeManager.LoadingforPvPBattle_ParantObj=InGame Root/LoadingforPvPBattle;"

@@ -23,6 +23,7 @@ public class LobbyTests : IDisposable
 	{
 		string uid = Guid.NewGuid().ToString("N"), param = "{\"req\":800,\"NickName\":\"lord" + uid.Substring(0, 6) + "\",\"UID\":\"" + uid + "\"}";
 		Play.Server.Handle(param, GameServer.Server.Stamp(param));
+		Play.TutorialsDone(Account(uid));
 		return uid;
 	}
 

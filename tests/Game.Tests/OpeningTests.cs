@@ -1,5 +1,7 @@
 // Tests of the opening pages, notices and quests, tutorials and server messages (jobs 5, 7-9), as the player clicks.
 using System;
+using System.Linq;
+using System.Text.Json.Nodes;
 using UnityEngine;
 using Xunit;
 
@@ -37,6 +39,40 @@ public class OpeningTests : IDisposable
 		string uid = Guid.NewGuid().ToString("N"), param = "{\"req\":800,\"NickName\":\"page" + uid.Substring(0, 6) + "\",\"UID\":\"" + uid + "\"}";
 		Play.Server.Handle(param, GameServer.Server.Stamp(param));
 		return uid;
+	}
+
+	static GameServer.Account Account(string uid) { return Play.Server.Accounts.Find(a => a.Uid == uid); }
+
+	// Signed in and in the lobby, the opening skipped where it plays.
+	static string Lobby(string uid, string dir = null)
+	{
+		dir = SignIn(uid, dir);
+		Assert.True(Until(() => Application.loadedLevelName == "Cutscene" || Application.loadedLevelName == "Main"));
+		if (Application.loadedLevelName == "Cutscene")
+		{
+			Assert.True(Until(() => Shown("CutsceneManager/skip")));
+			Runner.Frames(2);
+			Runner.Click("CutsceneManager/skip");
+		}
+		Assert.True(Until(() => Application.loadedLevelName == "Main" && SceneChangeManager.instance != null && SceneChangeManager.instance.CurrentSceneID == SceneID.MainScene));
+		return dir;
+	}
+
+	const string Step = "05 - Tutorial/right/message", Ok = "05 - Tutorial/right/OkButton1", Reward = "04 - SubUI/28 - TutorialReward";
+
+	static int Saved(GameServer.Account a, int chain)
+	{
+		JsonArray done = a.F["Tutorial_doneIdx"] as JsonArray;
+		return done == null || done.Count <= chain ? -1 : (int)done[chain];
+	}
+
+	static void Next(int times)
+	{
+		for (int i = 0; i < times; i++)
+		{
+			Runner.Click(Ok);
+			Runner.Frames(2);
+		}
 	}
 
 	[Fact]
@@ -80,5 +116,102 @@ public class OpeningTests : IDisposable
 		Runner.Click("04 - SubUI/07 - Stage Info/close");
 		BattleTests.OpenStage(1, 1);
 		Assert.True(Until(() => Label("04 - SubUI/07 - Stage Info/stageKey") == "- 1"));
+	}
+
+	[Fact]
+	public void ANewPlayersLobbyTutorialLeadsToTheFirstBattleAndIsKeptDone()
+	{
+		string uid = NewAccount();
+		GameServer.Account a = Account(uid);
+		string dir = Lobby(uid);
+		Assert.True(Until(() => Shown(Step) && Label(Step) == "tutorial_Main1_1_0"));
+		Assert.True(PlayerData.instance.tutorialmode);
+
+		// Step 7's OK puts up the first quest (its notice is saved, 32) and its reward page over step 9.
+		Next(8);
+		Assert.Equal("tutorial_Main1_1_9", Label(Step));
+		Assert.True(Shown(Reward) && Shown("Managers/Notices/0/base_icon"));
+		Assert.Equal("quest_icon", Runner.Find("Managers/Notices/0/base_icon").GetComponent<UISprite>().spriteName);
+		Assert.True(Until(() => a.F["Stack_TutorialNotice"] is JsonArray stack && stack.Count == 1 && (int)stack[0] == (int)BaseNoticeID.Quest_1_1));
+		Runner.Click(Reward + "/ok");
+		Next(2);
+
+		// Steps 12 to 14 wait for the player's own clicks: the building, its battle half (the stage page), start.
+		Assert.Equal("tutorial_Main1_1_12", Label(Step));
+		Assert.False(Shown(Ok));
+		BattleTests.OpenStage(1, 1);
+		Assert.True(Until(() => Label(Step) == "tutorial_Main1_1_14"));
+		Runner.Click("04 - SubUI/07 - Stage Info/start");
+		Assert.Equal(SceneID.LoadingforLocalBattle, SceneChangeManager.instance.CurrentSceneID);
+		Assert.False(PlayerData.instance.tutorialmode);
+		Assert.True(Until(() => Saved(a, 0) == 15));
+
+		// The next start keeps it done.
+		Lobby(uid, dir);
+		Runner.Frames(10);
+		Assert.Equal(15, PlayerData.instance.tutorial_doneIdx[0]);
+		Assert.False(Shown(Step));
+	}
+
+	[Fact]
+	public void TheFirstQuestsNoticeIsShownAndItsRubiesArePaidOnStage12()
+	{
+		string uid = NewAccount();
+		GameServer.Account a = Account(uid);
+		a.F["currentStageidx"] = 11;
+		a.F["Tutorial_doneIdx"] = new JsonArray(15);
+		a.F["Stack_TutorialNotice"] = new JsonArray((int)BaseNoticeID.Quest_1_1);
+		string dir = Lobby(uid);
+
+		// The notice opens the quest's page (Main.OnQuest): seven rubies, not yet earned.
+		Assert.True(Until(() => Shown("Managers/Notices/0/base_icon")));
+		Runner.Click("Managers/Notices/0/base_icon");
+		Assert.True(Shown(Reward));
+		Assert.Equal("tutorial_quest_1_1_title", Label(Reward + "/title_label"));
+		Assert.Equal("7", Label(Reward + "/val_label"));
+		Runner.Click(Reward + "/ok");
+		Assert.False(Shown(Reward));
+		Assert.Equal(0, PlayerData.instance.cash);
+
+		// On stage 12 the quest is done: its notice goes (32) and its page, now complete, pays on OK (170).
+		a.F["currentStageidx"] = 12;
+		Lobby(uid, dir);
+		Assert.True(Until(() => Shown(Reward) && Label(Step) == "tutorial_Main1_2_0"));
+		Assert.False(Shown("Managers/Notices/0/base_icon"));
+		Assert.True(Until(() => a.F["Stack_TutorialNotice"] is JsonArray stack && stack.Count == 0));
+		Runner.Click(Reward + "/ok");
+		Assert.Equal(7, PlayerData.instance.cash);
+		Assert.True(Until(() => (int?)a.F["cash"] == 7));
+		Assert.True(Until(() => Label("01 - Menu/top_Manager/Cash/cash_val") == "7"));
+	}
+
+	[Fact]
+	public void TheQuestIsPaidOnceAndItsTutorialIsSavedAtItsEndAndNotPlayedAgain()
+	{
+		string uid = NewAccount();
+		GameServer.Account a = Account(uid);
+		a.F["currentStageidx"] = 12;
+		a.F["Tutorial_doneIdx"] = new JsonArray(15);
+		string dir = Lobby(uid);
+		Assert.True(Until(() => Shown(Reward) && Label(Step) == "tutorial_Main1_2_0"));
+
+		// The tutorial's OK pays; the reward page's OK after it only moves the tutorial on.
+		Next(1);
+		Assert.Equal(7, PlayerData.instance.cash);
+		Runner.Click(Reward + "/ok");
+		Assert.Equal("tutorial_Main1_2_2", Label(Step));
+		Assert.Equal(7, PlayerData.instance.cash);
+		Assert.Equal(-1, Saved(a, 1));
+
+		// Its last OK (step 4) opens the second party and saves the chain (30); the next start goes on after it.
+		Next(3);
+		Assert.False(PlayerData.instance.tutorialmode);
+		Assert.True(Until(() => Saved(a, 1) == 5 && (bool)((JsonArray)a.F["PartyslotCanUse"])[1]));
+		Lobby(uid, dir);
+		Runner.Frames(10);
+		Assert.False(Shown(Reward) || Shown(Step));
+		Assert.Equal(5, PlayerData.instance.tutorial_doneIdx[1]);
+		Assert.Equal(7, PlayerData.instance.cash);
+		Assert.Equal(7, (int)a.F["cash"]);
 	}
 }

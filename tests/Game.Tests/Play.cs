@@ -46,6 +46,12 @@ static class Play
 
 	public static string Label(string path) { return Runner.Find(path).GetComponent<UILabel>().text; }
 
+	// Every tutorial step behind the player (tutorial_doneIdx, 111 chains), so no tutorial holds the lobby (OpeningTests plays them).
+	public static void TutorialsDone(GameServer.Account account)
+	{
+		account.F["Tutorial_doneIdx"] = System.Text.Json.Nodes.JsonNode.Parse("[" + string.Join(",", System.Linq.Enumerable.Repeat(99, 111)) + "]");
+	}
+
 	// A new player, signed in as the title asks (the opening skipped), in the lobby with the starting swordsman.
 	// The caller clears GPG_LOCAL_ID when done.
 	public static GameServer.Account ToLobby(string name = null)
@@ -54,6 +60,7 @@ static class Play
 		string param = "{\"req\":800,\"NickName\":\"" + (name ?? "knight" + uid.Substring(0, 6)) + "\",\"UID\":\"" + uid + "\"}";
 		Server.Handle(param, GameServer.Server.Stamp(param));
 		GameServer.Account account = Server.Accounts.Find(a => a.Uid == uid);
+		TutorialsDone(account);
 		Environment.SetEnvironmentVariable("GPG_LOCAL_ID", uid);
 		// As in a new process: the engine's prefabs are new, so ClGlobal puts its animation events in their clips again.
 		ClGlobal.initGameData = false;
