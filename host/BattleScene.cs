@@ -43,32 +43,10 @@ public static partial class Scenes
 			combos += "; BattleUI." + team + "ClassComboDescMan=" + ui + "/" + team + "Combo";
 		}
 		// The stage page (StageUI opens it from the building menu): costs, the two parties, difficulty, start.
-		string si = "04 - SubUI/07 - Stage Info", enemy = "", force = "", names = "";
-		for (int i = 0; i < 5; i++)
-		{
-			foreach (string side in new[] { "/enemy/slot", "/mainforce/slot" })
-			{
-				lines.Add(si + side + i + "/frame/button: MinionSlot");
-				lines.Add(si + side + i + "/icon: UISprite");
-				lines.Add(si + side + i + "/level: UILabel");
-				lines.Add(si + side + i + "/rarity: UISprite");
-			}
-			lines.Add(si + "/mainforce/slot" + i + "/name: UILabel");
-			enemy += (i > 0 ? ", " : "") + si + "/enemy/slot" + i + "/frame/button";
-			force += (i > 0 ? ", " : "") + si + "/mainforce/slot" + i + "/frame/button";
-			names += (i > 0 ? ", " : "") + si + "/mainforce/slot" + i + "/name";
-		}
-		lines.Add("-" + si + ": StageInfo; StageInfo.battleDifficulty=" + si + "/difficulty; StageInfo.confirmpage=04 - SubUI/00 - Confirm; StageInfo.useconfirmpage=04 - SubUI/00 - UseConfirm"
-			+ "; StageInfo.warningpage=04 - SubUI/00 - Warning; StageInfo.StartButton=" + si + "/start; StageInfo.RestoreButton=" + si + "/restore; StageInfo.enemySloticon=[" + enemy + "]"
-			+ "; StageInfo.mainforceParty=" + si + "/mainforce; StageInfo.PlayerStat=" + si + "/playerstat; StageInfo.EnemyStat=" + si + "/enemystat"
-			+ "; StageInfo.GuardianStarIconList=" + Slots(lines, si + "/guardian/star", "icon", "UISprite", 5) + "; StageInfo.oppGuardianStarIconList=" + Slots(lines, si + "/oppguardian/star", "icon", "UISprite", 5));
-		lines.Add(si + "/mainforce: ReadySlotManager; ReadySlotManager.slot=[" + force + "]; ReadySlotManager.slotname=[" + names + "]");
-		lines.Add(si + "/playerstat: PartyStat");
-		lines.Add(si + "/enemystat: EnemyStat");
-		lines.Add(si + "/difficulty: Stageinfo_battleDifficulty");
-		lines.Add(si + "/start: UIButtonMessage; UIButtonMessage.target=" + si + "; UIButtonMessage.functionName=OnStart");
+		string si = "04 - SubUI/07 - Stage Info";
+		lines.Add("-" + si + ": StageInfo" + InfoPage(lines, si, "StageInfo", "Stageinfo_battleDifficulty") + "; StageInfo.RestoreButton=" + si + "/restore"
+			+ "; StageInfo.oppGuardianStarIconList=" + Slots(lines, si + "/oppguardian/star", "icon", "UISprite", 5));
 		lines.Add(si + "/restore: UIButtonMessage; UIButtonMessage.target=" + si + "; UIButtonMessage.functionName=OnRestore");
-		lines.Add(si + "/close: UIButtonMessage; UIButtonMessage.target=" + si + "; UIButtonMessage.functionName=OnClose");
 		lines.Add("04 - SubUI/57 - BuildingInfoSlideMenu/root/Left: UIButtonMessage; UIButtonMessage.target=04 - SubUI/57 - BuildingInfoSlideMenu; UIButtonMessage.functionName=OnClick_Left");
 		// The shared question and warning pages (SubUI's "00 - ..." pages, also found by name).
 		foreach (string page in new[] { "00 - Confirm: Confirm", "00 - UseConfirm: UseConfirm" })
@@ -158,6 +136,38 @@ public static partial class Scenes
 		return lines.ToArray();
 	}
 
+	// A stage or dungeon page's objects (five enemy and five party slots, stats, difficulty, start, close) and the
+	// inspector links the two pages share, as "; <type>.field=..." for the page's line.
+	static string InfoPage(List<string> lines, string si, string type, string difficulty)
+	{
+		string enemy = "", force = "", names = "";
+		for (int i = 0; i < 5; i++)
+		{
+			foreach (string side in new[] { "/enemy/slot", "/mainforce/slot" })
+			{
+				lines.Add(si + side + i + "/frame/button: MinionSlot");
+				lines.Add(si + side + i + "/icon: UISprite");
+				lines.Add(si + side + i + "/level: UILabel");
+				lines.Add(si + side + i + "/rarity: UISprite");
+			}
+			lines.Add(si + "/mainforce/slot" + i + "/name: UILabel");
+			enemy += (i > 0 ? ", " : "") + si + "/enemy/slot" + i + "/frame/button";
+			force += (i > 0 ? ", " : "") + si + "/mainforce/slot" + i + "/frame/button";
+			names += (i > 0 ? ", " : "") + si + "/mainforce/slot" + i + "/name";
+		}
+		lines.Add(si + "/mainforce: ReadySlotManager; ReadySlotManager.slot=[" + force + "]; ReadySlotManager.slotname=[" + names + "]");
+		lines.Add(si + "/playerstat: PartyStat");
+		lines.Add(si + "/enemystat: EnemyStat");
+		lines.Add(si + "/difficulty: " + difficulty);
+		lines.Add(si + "/start: UIButtonMessage; UIButtonMessage.target=" + si + "; UIButtonMessage.functionName=OnStart");
+		lines.Add(si + "/close: UIButtonMessage; UIButtonMessage.target=" + si + "; UIButtonMessage.functionName=OnClose");
+		string t = "; " + type + ".";
+		return t + "battleDifficulty=" + si + "/difficulty" + t + "confirmpage=04 - SubUI/00 - Confirm" + t + "useconfirmpage=04 - SubUI/00 - UseConfirm"
+			+ t + "warningpage=04 - SubUI/00 - Warning" + t + "StartButton=" + si + "/start" + t + "enemySloticon=[" + enemy + "]"
+			+ t + "mainforceParty=" + si + "/mainforce" + t + "PlayerStat=" + si + "/playerstat" + t + "EnemyStat=" + si + "/enemystat"
+			+ t + "GuardianStarIconList=" + Slots(lines, si + "/guardian/star", "icon", "UISprite", 5);
+	}
+
 	// n objects "<slot>i/<part>" holding the component, and the table's list value naming them.
 	static string Slots(List<string> lines, string slot, string part, string component, int n)
 	{
@@ -186,6 +196,38 @@ public static partial class Scenes
 		"Act1_11: C_Rebel_SWORDSMAN 11 28/26/24, C_Rebel_SWORDSMAN 11 28/26/24, C_Rebel_SWORDSMAN 11 28/26/24, C_Rebel_ARCHER 11 24/26/20, C_Rebel_ARCHER 11 24/26/20",
 		"Act1_12: C_Rebel_SWORDSMAN 12 30/28/26, C_Rebel_SWORDSMAN 12 30/28/26, C_Rebel_SWORDSMAN 12 30/28/26, C_Rebel_ARCHER 12 26/28/22, C_Rebel_ARCHER 12 26/28/22",
 	};
+
+	// Acts 2-7 and the seven dungeons (DungeonDB, PlayerData's inspector data): "act or dungeon: front rank, back rank", each
+	// act's own pair. They scale as Act 1's last stages do: stage n of the 84 (a dungeon: its act's last stage) has level n,
+	// three of the front rank at (2n+6)/(2n+4)/(2n+2) and two of the back rank at (2n+2)/(2n+4)/(2n-2).
+	static readonly string[] ActEnemies =
+	{
+		"2: C_Rebel_WARRIOR C_Rebel_DRILLSHOOTER",
+		"3: C_Rebel_DEFENDER C_Rebel_MAGE",
+		"4: C_Rebel_PALADIN C_Rebel_ARCSHOOTER",
+		"5: C_Rebel_KNIGHT C_Rebel_FIREMAGE",
+		"6: C_Rebel_BERSERKER C_Rebel_BLACKMAGE",
+		"7: C_Rebel_SUPPRESSOR C_Rebel_HAWKEYE",
+	};
+
+	// ActEnemies as StageEnemies lines: Act2_1 ... Act7_12, then Dungeon_1 ... Dungeon_7 (Dungeon_1 with Act 1's pair).
+	static List<string> Enemies()
+	{
+		List<string> lines = new List<string>(StageEnemies);
+		for (int act = 1; act <= 7; act++)
+		{
+			string[] pair = act == 1 ? new[] { "C_Rebel_SWORDSMAN", "C_Rebel_ARCHER" } : ActEnemies[act - 2].Substring(3).Split(' ');
+			for (int stage = act == 1 ? 12 : 1; stage <= 12; stage++)
+			{
+				int n = 12 * (act - 1) + stage;
+				string front = pair[0] + " " + n + " " + (2 * n + 6) + "/" + (2 * n + 4) + "/" + (2 * n + 2), back = pair[1] + " " + n + " " + (2 * n + 2) + "/" + (2 * n + 4) + "/" + (2 * n - 2);
+				string units = string.Join(", ", front, front, front, back, back);
+				if (act > 1) lines.Add("Act" + act + "_" + stage + ": " + units);
+				if (stage == 12) lines.Add("Dungeon_" + act + ": " + units);
+			}
+		}
+		return lines;
+	}
 
 	// The items (ItemDB, PlayerData's inspector data): "items: statistic base/step [range]"; a star adds a step.
 	static readonly string[] ItemStats =
@@ -218,12 +260,13 @@ public static partial class Scenes
 		return "[" + string.Join(", ", items) + "]";
 	}
 
-	// StageEnemies in the table's value form: a StageData a stage, with a blank background material.
-	static string Stages()
+	// Enemies() in the table's value form: a StageData a stage (or a dungeon, with prefix "Dungeon_"), with a blank background material.
+	static string Stages(string prefix = "Act")
 	{
 		List<string> stages = new List<string>();
-		foreach (string line in StageEnemies)
+		foreach (string line in Enemies())
 		{
+			if (!line.StartsWith(prefix)) continue;
 			List<string> units = new List<string>();
 			foreach (string unit in line.Substring(line.IndexOf(':') + 1).Split(','))
 			{

@@ -6,6 +6,25 @@ public static partial class Scenes
 {
 	static string[] DungeonTable()
 	{
-		return new string[0];
+		List<string> lines = new List<string>();
+		// The seven dungeons on the map, DungeonManager's children "Dungeon1".. (DungeonManager.LandDungeonClick's names), in a row east of the acts.
+		for (int d = 1; d <= 7; d++)
+			lines.Add(DungeonPath + d + ": DungeonUI, BoxCollider; DungeonUI.dungeon_idx=Dungeon_" + d + "; Transform.position=(" + (10 * d) + ", 0, 60)");
+		// The dungeon page (DungeonUI finds it by name): the stage page's parts, the act's name, background and art.
+		string di = "04 - SubUI/31 - Dungeon Info";
+		lines.Add("-" + di + ": DungeonInfo" + InfoPage(lines, di, "DungeonInfo", "Dungeoninfo_battleDifficulty"));
+		lines.Add(di + "/actbackground: MeshRenderer");
+		return lines.ToArray();
+	}
+
+	const string DungeonPath = "InGame Root/00 - Table/DungeonManager/Dungeon";
+
+	// DungeonManager's list of the dungeons, in order.
+	static string Dungeons()
+	{
+		List<string> paths = new List<string>();
+		for (int d = 1; d <= 7; d++)
+			paths.Add(DungeonPath + d);
+		return "[" + string.Join(", ", paths) + "]";
 	}
 }

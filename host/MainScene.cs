@@ -16,7 +16,7 @@ public static partial class Scenes
 			"00 - UI Camera: Camera, UICamera",
 			"TutorialDB: TutorialDB",
 			"InGame Root: SceneInGame",
-			"InGame Root/00 - Table/DungeonManager: DungeonManager",
+			"InGame Root/00 - Table/DungeonManager: DungeonManager; DungeonManager.dungeons=" + Dungeons(),
 			"InGame Root/00 - Table/MainTable: MainTable",
 			"InGame Root/00 - Table/UnitComaUIManager: UnitComaUIManager",
 			"InGame Root/00 - Table/StageStarPigManager: StageStarPigManager",
