@@ -29,7 +29,7 @@ public static partial class Scenes
 			lines.Add(man + ": UnitPortraitHPManager" + parts);
 			portraits += "; BattleUI." + team + "PortraitHPMan=" + man;
 		}
-		// The battle UI's formation panels: four a side.
+		// The battle UI's formation panels: four a side, each with a background and icon for up to six units.
 		string combos = "", win = ui + "/Camera/Anchor/WinPage", lose = ui + "/Camera/Anchor/LosePage";
 		foreach (string team in new[] { "team1", "team2" })
 		{
@@ -37,7 +37,8 @@ public static partial class Scenes
 			for (int i = 0; i < 4; i++)
 			{
 				paths.Add(ui + "/" + team + "Combo/combo" + i);
-				lines.Add(paths[i] + ": ClassComboDescUI");
+				lines.Add(paths[i] + ": ClassComboDescUI; ClassComboDescUI.unitbackgrounds=" + Slots(lines, paths[i] + "/unit", "background", "UISprite", 6)
+					+ "; ClassComboDescUI.uniticons=" + Slots(lines, paths[i] + "/unit", "icon", "UISprite", 6));
 			}
 			lines.Add(ui + "/" + team + "Combo: ClassComboDescManager; ClassComboDescManager.ListClassComboDescUI=[" + string.Join(", ", paths) + "]");
 			combos += "; BattleUI." + team + "ClassComboDescMan=" + ui + "/" + team + "Combo";

@@ -7,9 +7,10 @@ public static partial class Scenes
 	static string[] DungeonTable()
 	{
 		List<string> lines = new List<string>();
-		// The seven dungeons on the map, DungeonManager's children "Dungeon1".. (DungeonManager.LandDungeonClick's names), in a row east of the acts.
+		// The seven dungeons on the map, DungeonManager's children "Dungeon1".. (DungeonManager.LandDungeonClick's names), in a row
+		// inside the lobby camera's bounds (Main_MainCamea: x -20..15, z -50..13, 36 behind its target).
 		for (int d = 1; d <= 7; d++)
-			lines.Add(DungeonPath + d + ": DungeonUI, BoxCollider; DungeonUI.dungeon_idx=Dungeon_" + d + "; Transform.position=(" + (10 * d) + ", 0, 60)");
+			lines.Add(DungeonPath + d + ": DungeonUI, BoxCollider; DungeonUI.dungeon_idx=Dungeon_" + d + "; Transform.position=(" + (4 * d - 19) + ", 0, 40)");
 		// The dungeon page (DungeonUI finds it by name): the stage page's parts, the act's name, background and art.
 		string di = "04 - SubUI/31 - Dungeon Info";
 		lines.Add("-" + di + ": DungeonInfo" + InfoPage(lines, di, "DungeonInfo", "Dungeoninfo_battleDifficulty"));

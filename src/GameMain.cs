@@ -959,6 +959,7 @@ public class GameMain : MonoBehaviour
                 _banditTimerMan.Seconds = 300f;
 
                 RewardWindow.instance.Set(RewardType.Bandit, Localization.instance.Get("bandit_title_rewardwindow"));
+                if (bNetworkPlayerData) PlayerData.instance.BanditTime_Save_NET();	// the raid is kept (Save_NET, which also sends it, has no caller)
 
                 GameObject inGame = Singleton<SceneManager>.Instance.GetScene("InGame Root");
                 DungeonManager dungeonManager = inGame.transform.Find("00 - Table/DungeonManager").GetComponent<DungeonManager>();

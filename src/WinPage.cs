@@ -1388,6 +1388,7 @@ public class WinPage : MonoBehaviour, IpanelDepthManager
 				GameMain.instance._banditTimerMan._WhereBandit = DungeonID.Start;
 				PlayerData.instance.BanditOutbreak = false;
                 PlayerData.instance.BanditNoticeCheck = false;
+				if (GameMain.instance.bNetworkPlayerData) PlayerData.instance.BanditTime_Save_NET();
 			}
 		}
 		
@@ -1550,6 +1551,7 @@ public class WinPage : MonoBehaviour, IpanelDepthManager
 
                 PlayerData.instance.BanditOutbreak = false;
                 PlayerData.instance.BanditNoticeCheck = false;
+                if (GameMain.instance.bNetworkPlayerData) PlayerData.instance.BanditTime_Save_NET();
             }
         }
 

@@ -23,10 +23,35 @@ public class DungeonTests : IDisposable
 
 	static BattleMain Battle { get { return SceneChangeManager.instance.battlemain; } }
 
-	// A player who has reached the first dungeon (the index the tutorial of stage 12 opens), back in the lobby.
-	void ToDungeonLobby()
+	// A player who has reached the first dungeon (the index the tutorial of stage 12 opens), in the lobby.
+	void ToDungeonLobby(bool bandits = false)
 	{
-		account = Play.ToLobby(null, a => a.F["currentDungeonidx"] = 1);
+		account = Play.ToLobby(null, a => { a.F["currentDungeonidx"] = 1; a.F["BanditTutorialDone"] = bandits ? 1 : 0; });
+	}
+
+	// The day's pages Main.Start opens one after another (daily reward, chance card, away report, PvP list), each closed as the player does.
+	static void CloseDayPages()
+	{
+		foreach (string button in new[] { "DailyRewardPage/close", "DayChanceSelect/cards/Card1/back", "DayChanceSelect/Close", "00 - ExpeditionResult/Frame/ok", "PvpListPage/close" })
+		{
+			Assert.True(Until(() => Shown("04 - SubUI/" + button)));
+			Runner.Frames(30);	// a second's look, while the page's own request is answered
+			Runner.Click("04 - SubUI/" + button);
+		}
+	}
+
+	// The dungeon's building, then its page with the server's costs.
+	static void OpenDungeon()
+	{
+		Runner.Click("InGame Root/00 - Table/DungeonManager/Dungeon1");
+		Assert.True(Until(() => Shown(Info + "/start")));
+	}
+
+	static void StartDungeon()
+	{
+		Runner.Click(Info + "/start");
+		Assert.True(Until(() => Shown("04 - SubUI/00 - Confirm/yes")));
+		Runner.Click("04 - SubUI/00 - Confirm/yes");
 	}
 
 	// The fight's enemies fall at once (the player's one swordsman is no match for a dungeon), then the result page is up.
@@ -46,14 +71,11 @@ public class DungeonTests : IDisposable
 	public void ADungeonIsFoughtFromItsPageAndPaysTheServersReward()
 	{
 		ToDungeonLobby();
-		Runner.Click("InGame Root/00 - Table/DungeonManager/Dungeon1");
-		Assert.True(Until(() => Shown(Info + "/start")));
+		OpenDungeon();
 		Assert.Equal("- 3", Label(Info + "/stageKey"));
 		Assert.Equal("- 1000", Label(Info + "/stageCost"));
 		Assert.Equal("+ 2000", Label(Info + "/stageReward"));
-		Runner.Click(Info + "/start");
-		Assert.True(Until(() => Shown("04 - SubUI/00 - Confirm/yes")));
-		Runner.Click("04 - SubUI/00 - Confirm/yes");
+		StartDungeon();
 		Assert.True(Until(() => (int)account.F["key"] == 27 && (int)account.F["gold"] == 9000));
 		Rout();
 		Assert.Equal(5, Battle.team2Units.Count);
@@ -62,5 +84,35 @@ public class DungeonTests : IDisposable
 		Runner.Click(Shown(Win + "/OkButton") ? Win + "/OkButton" : Win + "/OkButton_retry/ok");
 		Assert.True(Until(() => SceneChangeManager.instance.CurrentSceneID == SceneID.MainScene));
 		Assert.True(Shown("InGame Root/00 - Table/DungeonManager/Dungeon1"));
+	}
+
+	[Fact]
+	public void ABanditRaidIsKeptShownOnTheMapAndFoughtWithoutAKey()
+	{
+		ToDungeonLobby(true);
+		CloseDayPages();
+		// The raid timer runs out again and again until its 30% chance strikes (GameMain.BanditTimerEvent).
+		Assert.True(Until(() =>
+		{
+			if (!PlayerData.instance.BanditOutbreak) GameMain.instance._banditTimerMan.Seconds = 0.01f;
+			return PlayerData.instance.BanditOutbreak;
+		}));
+		Assert.True(RewardWindow.instance.bshow);
+		Assert.True(Until(() => account.F["Bandit_Outbreak"] != null && (bool)account.F["Bandit_Outbreak"] && (int)account.F["Bandittime_Where"] == 1));
+		GameObject.Find("01 - Menu").SendMessage("OnBandit");
+		DungeonManager dungeons = GameObject.Find("InGame Root/00 - Table/DungeonManager").GetComponent<DungeonManager>();
+		Assert.Equal("Dungeon1", dungeons.currentDungeonObj.name);
+		Assert.True(Main_MainCamea.instance.doing_StartZoom);
+		Assert.Equal(new Vector3(-15.1f, 26.67303f, 4f), dungeons.target_Pos);
+		OpenDungeon();
+		Assert.Equal("", Label(Info + "/stageKey"));
+		int gold = PlayerData.instance.gold, key = PlayerData.instance.key;
+		StartDungeon();
+		Assert.True(Until(() => (int)account.F["gold"] == gold - 1000));
+		Assert.Equal(key, (int)account.F["key"]);
+		Rout();
+		Runner.Click(Shown(Win + "/OkButton") ? Win + "/OkButton" : Win + "/OkButton_retry/ok");
+		Assert.False(PlayerData.instance.BanditOutbreak);
+		Assert.True(Until(() => !(bool)account.F["Bandit_Outbreak"]));
 	}
 }
