@@ -89,7 +89,7 @@ public static partial class Scenes
 			"-04 - SubUI/DailyRewardPage: DailyRewardPage; DailyRewardPage.DailyRewardSlots=[" + string.Join(", ", days) + "]",
 			"04 - SubUI/DailyRewardPage/close: UIButtonMessage; UIButtonMessage.target=04 - SubUI/DailyRewardPage; UIButtonMessage.functionName=OnClose",
 			// The PvP list (Main.Start opens it after the day's pages whenever the list was loaded anew): close.
-			"-04 - SubUI/PvpListPage: PvpListPage",
+			"-04 - SubUI/PvpListPage: PvpListPage; PvpListPage.PVPListSlots=[04 - SubUI/PvpListPage/slot0, 04 - SubUI/PvpListPage/slot1, 04 - SubUI/PvpListPage/slot2, 04 - SubUI/PvpListPage/slot3, 04 - SubUI/PvpListPage/slot4]",
 			"04 - SubUI/PvpListPage/close: UIButtonMessage; UIButtonMessage.target=04 - SubUI/PvpListPage; UIButtonMessage.functionName=OnClose",
 			"-04 - SubUI/10 - AddItemResult: AddItemResult; AddItemResult.star_icon=[04 - SubUI/10 - AddItemResult/star0, 04 - SubUI/10 - AddItemResult/star1, 04 - SubUI/10 - AddItemResult/star2, 04 - SubUI/10 - AddItemResult/star3, 04 - SubUI/10 - AddItemResult/star4, 04 - SubUI/10 - AddItemResult/star5]",
 			"04 - SubUI/10 - AddItemResult/Transform_durability/max: UILabel",

@@ -740,7 +740,7 @@ public class GameMain : MonoBehaviour
                     if (bExamLeftNoticeClear)
                     {
                         // 문제가 없다면 호출
-                        if (pvpStartType == PvPStartType.PageShow)
+                        if (pvpStartType == PvPStartType.AutoStart)
                         {
                             bPvPStartCalled = true;
                             if (PlayerData.instance.SubUI == null)

@@ -138,6 +138,10 @@ public class PvPStart : MonoBehaviour , IpanelDepthManager
 		GameMain.instance.bPvPStartCalled = false;
 		PlayerData.instance.bLeague = true;
 		PlayerData.instance.bDungeon = false;
+		// Marked until the battle ends; a match left without an end counts as lost at the next load (Load_NotNormalQuit_PVP).
+		PlayerData.instance.PrevNotNormalQuit_PvP = true;
+		PlayerData.instance.PrevNotNormalQuit_PvP_OppName = GameMain.instance.oppName;
+		PlayerData.instance.Save_NotNormalQuit_PVP();
 		
 
 		PlayerData.instance.LeftTutorialNotice_Save();
