@@ -30,7 +30,7 @@ public static partial class Scenes
 			"Knight Root/Scene/day",
 			"Knight Root/Scene/night",
 			"01 - Menu: Main",
-			"01 - Menu/invenedit: UnitInvenEdit",
+			"01 - Menu/invenedit: UnitInvenEdit; UnitInvenEdit.InventoryMan=01 - Menu/invenedit/InventoryMan",
 			"01 - Menu/invenedit/showHideMan: UiShowHideManager; UiShowHideManager.moveObject=01 - Menu/invenedit",
 			// The top bar: each counter's label is the blank child its manager is linked to (e.g. Gold/gold_val).
 			"01 - Menu/top_Manager/Gold: GoldManager",

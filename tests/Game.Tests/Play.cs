@@ -47,13 +47,14 @@ static class Play
 	public static string Label(string path) { return Runner.Find(path).GetComponent<UILabel>().text; }
 
 	// A new player, signed in as the title asks (the opening skipped), in the lobby with the starting swordsman.
-	// The caller clears GPG_LOCAL_ID when done.
-	public static GameServer.Account ToLobby(string name = null)
+	// The caller clears GPG_LOCAL_ID when done; given, stored sets what the server keeps before the first load.
+	public static GameServer.Account ToLobby(string name = null, Action<GameServer.Account> stored = null)
 	{
 		string uid = Guid.NewGuid().ToString("N");
 		string param = "{\"req\":800,\"NickName\":\"" + (name ?? "knight" + uid.Substring(0, 6)) + "\",\"UID\":\"" + uid + "\"}";
 		Server.Handle(param, GameServer.Server.Stamp(param));
 		GameServer.Account account = Server.Accounts.Find(a => a.Uid == uid);
+		if (stored != null) stored(account);
 		Environment.SetEnvironmentVariable("GPG_LOCAL_ID", uid);
 		// As in a new process: the engine's prefabs are new, so ClGlobal puts its animation events in their clips again.
 		ClGlobal.initGameData = false;
