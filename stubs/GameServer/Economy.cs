@@ -11,7 +11,97 @@ namespace GameServer
 		/// <summary>This part's requests, as App: true when answered here.</summary>
 		bool Economy(int code, JsonObject p, JsonObject r, Account a)
 		{
+			JsonObject f = a.F;
+			switch (code)
+			{
+			case 206:
+			case 207:
+			case 362:	// the gold, key and honour shelves: StoreItemIDs with their price and what they give
+			{
+				int[][] shelf = code == 206 ? GoldPacks : code == 207 ? KeyPacks : HonorPacks;
+				r["ProductIDs"] = Ints(shelf.Length, i => shelf[i][0]);
+				r["ProductPrices"] = Ints(shelf.Length, i => shelf[i][1]);
+				r["ProductCharges"] = Ints(shelf.Length, i => shelf[i][2]);
+				r["ProductAddCharges"] = Ints(shelf.Length, i => 0);
+				r["ProductBuyTypes"] = Ints(shelf.Length, i => code == 362 ? 0 : 2);	// Buytype.CashItem: paid in rubies
+				r["ProductbSales"] = Ints(shelf.Length, i => 0);
+				return true;
+			}
+			case 180:
+			case 181:	// keys or gold bought with rubies
+			{
+				int[] pack = (code == 180 ? KeyPacks : GoldPacks).FirstOrDefault(x => x[0] == I(p["storeitemid"]));
+				if (pack == null)
+					r["R"] = NORECORD;
+				else if (I(f["cash"]) < pack[1])
+				{
+					r["R"] = NOTENOUGHCASH;
+					r["buytype"] = 2;
+				}
+				else
+				{
+					f["cash"] = I(f["cash"]) - pack[1];
+					f[code == 180 ? "key" : "gold"] = I(f[code == 180 ? "key" : "gold"]) + pack[2];
+				}
+				r["newKey"] = I(f["key"]);
+				r["newGold"] = I(f["gold"]);
+				r["newCash"] = I(f["cash"]);
+				return true;
+			}
+			case 363:	// an honour pack: recovery (3) restores every stage, repair (4) mends every item the player holds
+			{
+				int[] pack = HonorPacks.FirstOrDefault(x => x[0] == I(p["storeitemid"]));
+				if (pack == null || I(f["honor"]) < pack[1])
+					r["R"] = FALSE;
+				else
+				{
+					f["honor"] = I(f["honor"]) - pack[1];
+					if (pack[0] == 82)
+						f["recovertime"] = Rep(0, 85);
+					if (pack[0] == 83)
+						f["InventoryHaveDurability"] = Rep(100, Arr(f["InventoryHaveDurability"]).Count);	// CONSTANT.HONOR_ITEM_DURABILITY
+				}
+				r["newHonor"] = I(f["honor"]);
+				return true;
+			}
+			case 420:
+			case 421:	// coupons: a flag a kind (Store's coupon tables, CONSTANT.UNITY_COUPON_*), each kind once, its reward a server gift
+			{
+				JsonArray used = Coupons(f);
+				int kind = I(p["coupontype"]);
+				if (code == 421 && (kind < 0 || kind >= used.Count || I(used[kind]) == 1))
+					r["R"] = CHEATING;
+				else if (code == 421)
+				{
+					used[kind] = 1;
+					Gift(a, kind == 0 ? 6 : 8, 4, CouponRubies);	// Why_ServerGift PreOrder / GMGIFT, What_ServerGift.Ruby
+				}
+				r["CouponArray"] = used.DeepClone();
+				return true;
+			}
+			}
 			return false;
+		}
+
+		/// <summary>Store tables: {StoreItemID, price, amount}. Gold and keys cost rubies; honour packs cost honour (HonorStore's order: weapon, protection, recovery, repair).</summary>
+		static readonly int[][] GoldPacks = { new[] { 1, 10, 1000 }, new[] { 2, 30, 3000 }, new[] { 3, 50, 5000 }, new[] { 4, 100, 10000 }, new[] { 5, 300, 30000 } },
+			KeyPacks = { new[] { 20, 5, 5 }, new[] { 21, 10, 10 }, new[] { 22, 20, 20 }, new[] { 23, 50, 50 } },
+			HonorPacks = { new[] { 80, 300, 1 }, new[] { 81, 100, 1 }, new[] { 82, 100, 1 }, new[] { 83, 100, 1 } };
+
+		const int CouponRubies = 50;
+
+		static JsonArray Coupons(JsonObject f)
+		{
+			JsonArray used = List(f, "CouponArray");
+			while (used.Count < 9)
+				used.Add(0);
+			return used;
+		}
+
+		/// <summary>A gift into the player's mailbox (GetServerGifts 171).</summary>
+		static void Gift(Account a, int why, int what, int amount)
+		{
+			a.ServerGifts.Add(new JsonObject { ["index"] = ++a.GiftSeq, ["why_ID"] = why, ["what_ID"] = what, ["itemID"] = 0, ["itemStar"] = 0, ["charID"] = 0, ["rarity"] = 0, ["Amount"] = amount });
 		}
 	}
 }

@@ -350,10 +350,7 @@ namespace GameServer
 				}
 				return true;
 			}
-			case 206:
-			case 207:
-			case 362:
-			case 394:	// gold, key, honour and building stores: the client carries no product table for them, so the shelves are empty
+			case 394:	// the building store: the client carries no product table for it, so the shelf is empty
 			case 208:	// ruby packs as StoreManager's product ids name them (CashPack_1..6, rubies and price), bought for real money
 			{
 				int n = code == 208 ? Rubies.Length : 0;
@@ -386,17 +383,6 @@ namespace GameServer
 					r[modes[i]] = Away(a, i).DeepClone();
 					f["away" + i] = new JsonArray(0, 0);
 				}
-				return true;
-			}
-			case 421:	// a coupon the client has checked: each kind once per account
-			{
-				JsonArray used = List(f, "CouponArray");
-				int kind = I(p["coupontype"]);
-				if (used.Any(x => I(x) == kind))
-					r["R"] = CHEATING;
-				else
-					used.Add(kind);
-				r["CouponArray"] = used.DeepClone();
 				return true;
 			}
 			case 230:
