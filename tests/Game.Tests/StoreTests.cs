@@ -7,7 +7,8 @@ using Xunit;
 
 public class StoreTests : IDisposable
 {
-	const string Store = "04 - SubUI/29 - Store", Gifts = "04 - SubUI/31 - ServerGiftPage", Warning = "04 - SubUI/00 - Warning";
+	const string Store = "04 - SubUI/29 - Store", Gifts = "04 - SubUI/31 - ServerGiftPage", Warning = "04 - SubUI/00 - Warning",
+		Confirm = "04 - SubUI/29 - StoreConfirm";
 
 	public void Dispose()
 	{
@@ -24,6 +25,12 @@ public class StoreTests : IDisposable
 	static GameServer.Account Lobby()
 	{
 		GameServer.Account account = Play.ToLobby();
+		Settle();
+		return account;
+	}
+
+	static void Settle()
+	{
 		for (int round = 0; round < 6; round++)
 		{
 			Runner.Frames(30);
@@ -31,7 +38,6 @@ public class StoreTests : IDisposable
 				if (Shown(page))
 					Runner.Click(page);
 		}
-		return account;
 	}
 
 	static void Coupon(string code)
@@ -40,37 +46,81 @@ public class StoreTests : IDisposable
 		Runner.Click(Store + "/coupon/confirm");
 	}
 
+	// Job 35: the top bar's key button opens the store on its tab; 10 rubies buy 10 keys (180), the server answers the totals.
 	[Fact]
-	public void ACouponsRubiesArriveAsAGiftAndBuyGold()
+	public void KeysBoughtWithRubies()
+	{
+		GameServer.Account account = Lobby();
+		account.F["cash"] = 10;
+		PlayerData.instance.cash = 10;
+		Runner.Click("01 - Menu/top_Manager/Key/add");
+		Assert.True(Until(() => Label(Store + "/key/slot2/charge_label") == "+ 10"));
+		Assert.Equal("- 10", Label(Store + "/key/slot2/buyprice_label"));
+		int keys = PlayerData.instance.key;
+		Runner.Click(Store + "/key/slot2");
+		Runner.Click(Confirm + "/yes");
+		Assert.True(Until(() => PlayerData.instance.cash == 0));
+		Assert.Equal(keys + 10, PlayerData.instance.key);
+		Assert.Equal(keys + 10, (int)account.F["key"]);
+	}
+
+	// Without the rubies the store refuses before asking; a ruby pack goes to billing, which answers unpaid.
+	[Fact]
+	public void GoldWithoutRubiesIsRefusedAndARubyPackIsUnpaid()
 	{
 		GameServer.Account account = Lobby();
 		Runner.Click("01 - Menu/bottom/Store");
-		Assert.True(Until(() => Label(Store + "/gold/slot1/charge_label") == "+ 1000"));
+		Assert.True(Until(() => Label(Store + "/gold/slot1/buyprice_label") == "- 10"));
+		Runner.Click(Store + "/gold/slot1");
+		Assert.True(Shown(Warning));
+		Assert.Equal("waring_lesscash", Label(Warning + "/_title"));
+		Assert.False(Shown(Confirm));
+		Runner.Click(Warning + "/close");
+
+		Runner.Click(Store + "/cashtab");
+		Assert.True(Until(() => Label(Store + "/cash/slot1/buyprice_label") == "3000KRW"));
+		Runner.Click(Store + "/cash/slot1");
+		Runner.Click(Confirm + "/yes");
+		Assert.True(Until(() => Shown(Warning)));
+		Assert.Equal("CashbuyFail", Label(Warning + "/_title"));
+		Runner.Frames(30);
+		Assert.Equal(0, PlayerData.instance.cash);
+		Assert.Equal(0, (int)account.F["cash"]);
+	}
+
+	// Job 37: a code not in CONSTANT's tables, one that is (its reward becomes a server gift), then another code of the same kind.
+	[Fact]
+	public void ACouponCodeIsTakenOnceAKind()
+	{
+		GameServer.Account account = Lobby();
+		Runner.Click("01 - Menu/bottom/Store");
+		Assert.True(Until(() => Label(Store + "/gold/slot1/buyprice_label") == "- 10"));
 		Runner.Click(Store + "/coupontab");
 		Assert.True(Until(() => PlayerData.instance.m_CuponList.Count == 9));
-		Coupon("XXXX-XXXX-XXXX-0013");
-		Assert.True(Until(() => account.ServerGifts.Count == 1));
+		Coupon("ABCD-1234");
+		Assert.Equal("Store_Desc_coupon_Fail_NotExistCode", Label(Store + "/Desc_message"));
+		Coupon("xxxx-xxxx-xxxx-0013");
 		Assert.Equal("Store_Desc_coupon_Success", Label(Store + "/Desc_message"));
-		Runner.Click(Store + "/close");
 		Assert.True(Until(() => PlayerData.instance.ServerGiftList.Count == 1));
+		Assert.Equal(What_ServerGift.Ruby, PlayerData.instance.ServerGiftList[0].what_ID);
+		Coupon("XXXX-XXXX-XXXX-0014");
+		Assert.Equal("Store_Desc_coupon_Fail_AlreadyUseCode", Label(Store + "/Desc_message"));
+		Runner.Frames(30);
+		Assert.Single(account.ServerGifts);
+	}
+
+	// Job 44: the mailbox shows the gift; accepting it adds its rubies and the server drops it.
+	[Fact]
+	public void AGiftAcceptedAddsItsReward()
+	{
+		GameServer.Account account = Play.ToLobby();
+		account.ServerGifts.Add(JsonNode.Parse("{\"index\":7,\"why_ID\":8,\"what_ID\":4,\"itemID\":0,\"itemStar\":0,\"charID\":0,\"rarity\":0,\"Amount\":50}").AsObject());
+		Settle();
 		Runner.Click("01 - Menu/bottom/Gift");
-		Runner.Frames(5);
-		Assert.True(Until(() => Shown(Gifts + "/slot1/accept")));
+		Assert.True(Until(() => Shown(Gifts + "/slot1/accept") && Label(Gifts + "/slot1/base/label") == "+ 50"));
 		Runner.Click(Gifts + "/slot1/accept");
 		Assert.True(Until(() => (int?)account.F["cash"] == 50));
 		Assert.Empty(account.ServerGifts);
 		Assert.True(Until(() => Label("01 - Menu/top_Manager/Cash/cash_val") == "50"));
-
-		// 10 of the 50 rubies buy 1000 gold (181); the server answers the new totals.
-		Runner.Click(Gifts + "/close");
-		Runner.Click("01 - Menu/top_Manager/Gold/add");
-		Assert.True(Until(() => Shown(Store + "/gold/slot1/charge_label")));
-		int gold = PlayerData.instance.gold;
-		Runner.Click(Store + "/gold/slot1");
-		Assert.True(Shown("04 - SubUI/29 - StoreConfirm/yes"));
-		Runner.Click("04 - SubUI/29 - StoreConfirm/yes");
-		Assert.True(Until(() => PlayerData.instance.cash == 40));
-		Assert.Equal(gold + 1000, PlayerData.instance.gold);
-		Assert.Equal(gold + 1000, (int)account.F["gold"]);
 	}
 }
