@@ -213,7 +213,8 @@ public static partial class Scenes
 			string[] names = { "StatBase", "Stat1Star", "Stat2Star", "Stat3Star", "Stat4Star", "Stat5Star" };
 			for (int i = 0; i < 6; i++) stars += ", " + names[i] + "=" + (b + i * d).ToString(System.Globalization.CultureInfo.InvariantCulture);
 			foreach (string item in line.Substring(0, line.IndexOf(':')).Split(' '))
-				items.Add("{itemID=" + item + ", allUnit=true, StatEffected=" + w[0] + stars + (w.Length > 2 ? ", RangeAdd=" + w[2] : "") + "}");
+				foreach (string id in new[] { item, "h_" + item })	// the honour store's hidden twin (ItemID h_*) has the same stats
+					items.Add("{itemID=" + id + ", allUnit=true, StatEffected=" + w[0] + stars + (w.Length > 2 ? ", RangeAdd=" + w[2] : "") + "}");
 		}
 		return "[" + string.Join(", ", items) + "]";
 	}

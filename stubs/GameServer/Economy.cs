@@ -57,7 +57,12 @@ namespace GameServer
 				{
 					f["honor"] = I(f["honor"]) - pack[1];
 					if (pack[0] == 82)
+					{
 						f["recovertime"] = Rep(0, 85);
+						f["RestoreStage_Count"] = 0;
+						foreach (string k in "RestoreStage_ID RestoreStage_restore_seconds RestoreStage_deltaseconds".Split(' '))
+							f[k] = new JsonArray();
+					}
 					if (pack[0] == 83)
 						f["InventoryHaveDurability"] = Rep(100, Arr(f["InventoryHaveDurability"]).Count);	// CONSTANT.HONOR_ITEM_DURABILITY
 				}

@@ -8,7 +8,7 @@ using Xunit;
 public class StoreTests : IDisposable
 {
 	const string Store = "04 - SubUI/29 - Store", Gifts = "04 - SubUI/31 - ServerGiftPage", Warning = "04 - SubUI/00 - Warning",
-		Confirm = "04 - SubUI/29 - StoreConfirm";
+		Confirm = "04 - SubUI/29 - StoreConfirm", Honor = "04 - SubUI/29 - HonorStore";
 
 	public void Dispose()
 	{
@@ -122,5 +122,33 @@ public class StoreTests : IDisposable
 		Assert.True(Until(() => (int?)account.F["cash"] == 50));
 		Assert.Empty(account.ServerGifts);
 		Assert.True(Until(() => Label("01 - Menu/top_Manager/Cash/cash_val") == "50"));
+	}
+
+	// Job 36: the honour store's scrolls; without the honour, refused; with it, the recovery scroll (363) restores the stages.
+	[Fact]
+	public void HonourBuysTheRecoveryScroll()
+	{
+		GameServer.Account account = Lobby();
+		Runner.Click("01 - Menu/bottom/Store");
+		Assert.True(Until(() => Label(Store + "/gold/slot1/buyprice_label") == "- 10"));
+		Runner.Click(Store + "/honortab");
+		Runner.Click(Honor + "/BaseUI/Button_Scroll/Sprite_bg");
+		Transform scrolls = Runner.Find(Honor + "/ItemGroup/UI_GridForScroll").transform;
+		Assert.True(Until(() => scrolls.childCount == 2));
+		Transform recovery = scrolls.GetChild(1);
+		Assert.Equal("100", recovery.Find("Label_ItemCost").GetComponent<UILabel>().text);
+		recovery.SendMessage("OnClick");
+		Assert.True(Shown(Warning));
+		Assert.Equal("HonorPointWarninig", Label(Warning + "/_title"));
+		Runner.Click(Warning + "/close");
+
+		account.F["honor"] = 150;
+		PlayerData.instance.honor = 150;
+		account.F["RestoreStage_Count"] = 1;
+		recovery.SendMessage("OnClick");
+		Runner.Click("04 - SubUI/00 - Confirm/yes");
+		Assert.True(Until(() => Shown(Honor + "/Result")));
+		Assert.Equal(50, (int)account.F["honor"]);
+		Assert.Equal(0, (int)account.F["RestoreStage_Count"]);
 	}
 }
