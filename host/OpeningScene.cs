@@ -37,6 +37,7 @@ public static partial class Scenes
 		foreach (string layout in new[] { "empty", "left", "right" })
 		{
 			string at = Tutorial + "/" + layout;
+			lines.Add("-" + at);
 			lines.Add(at + "/OkButton1: BoxCollider, UIButtonMessage; UIButtonMessage.target=" + Tutorial + "; UIButtonMessage.functionName=OnOk");
 			lines.Add(at + "/OkButton2: UIAnchor");
 			lines.Add(at + "/effect_circle: UIAnchor");
@@ -48,6 +49,14 @@ public static partial class Scenes
 				lines.Add(at + "/" + label + ": UILabel");
 			lines.Add(at + "/BG: MeshRenderer");
 		}
+		// The battle's guardian tutorial (both GuardianManagers' ingameTutorial): five steps, each text a localization key,
+		// moved on by its next icon; on the last the player uses the guardian itself, through its icon's collider.
+		string ui = "InGame Root/BattleProto03/BattleUI", guide = ui + "/IngameTutorial";
+		lines.Add(guide + ": IngameTutorial; IngameTutorial.TutoStrKey=[tutorial_guardian_0, tutorial_guardian_1, tutorial_guardian_2, tutorial_guardian_3, tutorial_guardian_4];"
+			+ " IngameTutorial.iconCollider=" + ui + "/team1Guardian/icon_collider; IngameTutorial._message=" + guide + "/TutoObj/message");
+		lines.Add(guide + "/TutoObj/message: UILabel");
+		lines.Add(guide + "/NextIcon: BoxCollider, UIButtonMessage; UIButtonMessage.target=" + guide + "; UIButtonMessage.functionName=OnNext");
+		lines.Add(ui + "/team1Guardian/icon_collider: BoxCollider, UIButtonMessage; UIButtonMessage.target=" + ui + "/team1Guardian; UIButtonMessage.functionName=UseGuardian");
 		return lines.ToArray();
 	}
 

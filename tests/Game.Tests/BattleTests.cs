@@ -33,7 +33,7 @@ public class BattleTests : IDisposable
 		Assert.True(Until(() => Shown(Info + "/start")));
 	}
 
-	static void StartStage()
+	internal static void StartStage()
 	{
 		Runner.Click(Info + "/start");
 		Assert.True(Until(() => Shown("04 - SubUI/00 - Confirm/yes")));

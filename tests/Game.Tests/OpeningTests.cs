@@ -23,6 +23,7 @@ public class OpeningTests : IDisposable
 	{
 		Environment.SetEnvironmentVariable("GPG_LOCAL_ID", uid);
 		bool known = dir != null;
+		ClGlobal.initGameData = false;	// as in Play.ToLobby: a new process's prefabs get their animation events again
 		dir = Play.Boot(dir);
 		if (!known)
 		{
@@ -54,7 +55,8 @@ public class OpeningTests : IDisposable
 			Runner.Frames(2);
 			Runner.Click("CutsceneManager/skip");
 		}
-		Assert.True(Until(() => Application.loadedLevelName == "Main" && SceneChangeManager.instance != null && SceneChangeManager.instance.CurrentSceneID == SceneID.MainScene));
+		Assert.True(Until(() => Application.loadedLevelName == "Main" && SceneChangeManager.instance != null && SceneChangeManager.instance.CurrentSceneID == SceneID.MainScene
+			&& PlayerData.instance.masterUnitDic.Count == 1 && PlayerData.instance.gold > 0));
 		return dir;
 	}
 
@@ -213,5 +215,37 @@ public class OpeningTests : IDisposable
 		Assert.Equal(5, PlayerData.instance.tutorial_doneIdx[1]);
 		Assert.Equal(7, PlayerData.instance.cash);
 		Assert.Equal(7, (int)a.F["cash"]);
+	}
+
+	[Fact]
+	public void TheGuardianTutorialPausesTheBattleUntilThePlayerUsesTheGuardian()
+	{
+		string uid = NewAccount();
+		GameServer.Account a = Account(uid);
+		Play.TutorialsDone(a);
+		((JsonArray)a.F["Tutorial_doneIdx"])[108] = -1;
+		Lobby(uid);
+		BattleTests.OpenStage(1, 2);
+		BattleTests.StartStage();
+
+		// The party's guardian is ready: GuardianManager.Active_Wait pauses the fight for the tutorial's five steps.
+		const string Guide = "InGame Root/BattleProto03/BattleUI/IngameTutorial";
+		BattleMain battle = SceneChangeManager.instance.battlemain;
+		Assert.True(Until(() => Shown(Guide + "/NextIcon")));
+		Assert.Equal(EBattleState.BS_PAUSE, battle.BATTLESTATE);
+		for (int step = 0; step < 4; step++)
+		{
+			Assert.Equal("tutorial_guardian_" + step, Label(Guide + "/TutoObj/message"));
+			Runner.Click(Guide + "/NextIcon");
+		}
+		Assert.Equal("tutorial_guardian_4", Label(Guide + "/TutoObj/message"));
+		Assert.False(Shown(Guide + "/NextIcon"));
+		Assert.Equal(EBattleState.BS_PAUSE, battle.BATTLESTATE);
+
+		// The last step waits for the guardian's own icon; using it ends the tutorial (saved, 30) and the fight goes on.
+		Runner.Click("InGame Root/BattleProto03/BattleUI/team1Guardian/icon_collider");
+		Assert.Equal(EBattleState.BS_COMBAT, battle.BATTLESTATE);
+		Assert.False(Shown(Guide + "/TutoObj/message"));
+		Assert.True(Until(() => Saved(a, 108) == 5));
 	}
 }
