@@ -1,6 +1,5 @@
 // Tests of the opening pages, notices and quests, tutorials and server messages (jobs 5, 7-9), as the player clicks.
 using System;
-using System.Linq;
 using System.Text.Json.Nodes;
 using UnityEngine;
 using Xunit;
