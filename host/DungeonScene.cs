@@ -15,6 +15,18 @@ public static partial class Scenes
 		string di = "04 - SubUI/31 - Dungeon Info";
 		lines.Add("-" + di + ": DungeonInfo" + InfoPage(lines, di, "DungeonInfo", "Dungeoninfo_battleDifficulty"));
 		lines.Add(di + "/actbackground: MeshRenderer");
+		// The building menu's upgrade half, and the upgrade page (StageUI finds it by name): the stage's icon and name, this
+		// level and the next with their tax and bonus lines, the gold cost, upgrade and cancel.
+		lines.Add("04 - SubUI/57 - BuildingInfoSlideMenu/root/Right: UIButtonMessage; UIButtonMessage.target=04 - SubUI/57 - BuildingInfoSlideMenu; UIButtonMessage.functionName=OnClick_Right");
+		string up = "04 - SubUI/00 - BuildingUpgradePopup";
+		lines.Add("-" + up + ": BuildingUpgradePopup");
+		lines.Add(up + "/Title/Sprite_mainIcon: UISprite");
+		lines.Add(up + "/Title/Label_name: UILabel");
+		foreach (string label in new[] { "Label_Level", "Label_InfoText", "Label_NextLevel", "Label_InfoNextText", "Label_Cost" })
+			lines.Add(up + "/Middle/" + label + ": UILabel");
+		lines.Add(up + "/YesButton: UIButtonMessage; UIButtonMessage.target=" + up + "; UIButtonMessage.functionName=OnClick_Ok");
+		lines.Add(up + "/YesButton/label title: UILabel");
+		lines.Add(up + "/NoButton: UIButtonMessage; UIButtonMessage.target=" + up + "; UIButtonMessage.functionName=Onclick_Cancel");
 		return lines.ToArray();
 	}
 

@@ -281,8 +281,8 @@ namespace GameServer
 					r["trainingPrice" + i] = 2000 << (i - 1);
 				}
 				return true;
-			case 361:
-				f["honor"] = I(p["honor"]);
+			case 361:	// the honour the client shows, and what it gains (HonorManager adds it once its count-up ends)
+				f["honor"] = I(p["honor"]) + I(p["honordelta"]);
 				return true;
 			case 171:
 				ServerGifts(r, a);
@@ -292,16 +292,6 @@ namespace GameServer
 				int index = I(p["index"]);
 				if (a.ServerGifts.RemoveAll(g => I(g["index"]) == index) == 0)
 					r["R"] = NORECORD;
-				return true;
-			}
-			case 390:	// the building tables live only on a real server: the client gets empty ones
-			{
-				JsonObject config = new JsonObject();
-				foreach (string k in "buildtime buildcost key essense honor trainrate itemrate invasionrate starrate normalbuildtime normalbuildcost normaltaxrate".Split(' '))
-					config[k] = new JsonArray();
-				foreach (string k in "keytime enssensetime honortime itemtime".Split(' '))
-					config[k] = 0;
-				r["configvalues"] = config;
 				return true;
 			}
 			case 391:

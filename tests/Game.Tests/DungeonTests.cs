@@ -115,4 +115,36 @@ public class DungeonTests : IDisposable
 		Assert.False(PlayerData.instance.BanditOutbreak);
 		Assert.True(Until(() => !(bool)account.F["Bandit_Outbreak"]));
 	}
+
+	const string Menu = "04 - SubUI/57 - BuildingInfoSlideMenu/root", Upgrade = "04 - SubUI/00 - BuildingUpgradePopup";
+
+	static StageUI Building(int act, int stage)
+	{
+		return GameObject.Find("InGame Root/00 - Table/StageManager/act" + act + "/map" + act + "_" + stage).GetComponent<StageUI>();
+	}
+
+	[Fact]
+	public void ABuildingIsUpgradedForGoldAndLevelsUpWhenItsTimerEnds()
+	{
+		account = Play.ToLobby(null, a => a.F["currentStageidx"] = 9);
+		Runner.Click("InGame Root/00 - Table/StageManager/act1/map1_7");
+		Assert.True(Until(() => Shown(Menu + "/Right")));
+		Runner.Click(Menu + "/Right");
+		Assert.True(Until(() => Shown(Upgrade + "/YesButton")));
+		Assert.Equal("Lv1", Label(Upgrade + "/Middle/Label_Level"));
+		Assert.Equal("Lv2", Label(Upgrade + "/Middle/Label_NextLevel"));
+		Assert.Equal("500", Label(Upgrade + "/Middle/Label_Cost"));
+		int gold = PlayerData.instance.gold;
+		Runner.Click(Upgrade + "/YesButton");
+		Assert.True(Until(() => (int)account.F["gold"] == gold - 500 && PlayerData.instance.gold == gold - 500));
+		StageUI building = Building(1, 7);
+		Assert.True(Until(() => building.GS_BuildingUpgrade));
+		Assert.InRange(building.GS_BuildingConstructTimer, 55f, 60f);
+		building.GS_BuildingConstructTimer = 0.5f;	// the minute passes
+		Assert.True(Until(() => (int)account.F["buildinglevel"][6] == 2));
+		Assert.Equal(2, building.GS_BuildingLevel);
+		Assert.False(building.GS_BuildingUpgrade);
+		Runner.Frames(5);
+		Assert.Contains("Lv.2", Runner.Labels().Values);
+	}
 }
