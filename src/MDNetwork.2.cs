@@ -308,9 +308,10 @@ public partial class MDNetwork : Singleton<MDNetwork>
 			break;
 		case ESendCodes.ESC_ADDNEWUNIT:
 			break;
+		case ESendCodes.ESC_KEY_ADD:	// the harvest's and gifts' added keys: their reply had no case, so the count never showed
 		case ESendCodes.ESC_KEY_LOAD:
 		{
-			// The four key requests share one reply shape. The key count from the reply goes to
+			// The key requests share one reply shape. The key count from the reply goes to
 			// Key_LoadPass as a total, not a change.
 			int keys = this.JsonGetInt(dict, EKF_Key);
 			if (returnCode == EReturnCodes.ERC_SUCCESS)

@@ -147,4 +147,19 @@ public class DungeonTests : IDisposable
 		Runner.Frames(5);
 		Assert.Contains("Lv.2", Runner.Labels().Values);
 	}
+
+	[Fact]
+	public void TheKeyBuildingGivesItsLevelsKeysAndThenWaitsItsHour()
+	{
+		account = Play.ToLobby(null, a => { a.F["currentStageidx"] = 13; a.F["buildinglevel"][11] = 4; });
+		StageUI building = Building(1, 12);
+		GameObject harvest = CommonUtil.RecursiveFind(building.gameObject, "HarvestNormal");
+		Assert.True(Until(() => harvest.activeInHierarchy));
+		int key = PlayerData.instance.key;
+		Runner.Click(Runner.PathOf(harvest));
+		Assert.True(Until(() => (int)account.F["key"] == key + 3 && PlayerData.instance.key == key + 3));	// level 4: the config's third step
+		Assert.True(Until(() => account.F["harvesttime"][0].ToJsonString() != "0"));
+		Assert.False(harvest.activeInHierarchy);
+		Assert.InRange(building.GS_HavestSecond, 3590f, 3600f);
+	}
 }
