@@ -1,6 +1,7 @@
 // Tests of dungeons and the bandit raid, invasions and restores, buildings (jobs 15-17) from the lobby, as the player clicks,
 // and of the rules they rest on.
 using System;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -161,5 +162,55 @@ public class DungeonTests : IDisposable
 		Assert.True(Until(() => account.F["harvesttime"][0].ToJsonString() != "0"));
 		Assert.False(harvest.activeInHierarchy);
 		Assert.InRange(building.GS_HavestSecond, 3590f, 3600f);
+	}
+
+	// A player past stage 9 whose stage 7 lies in ruins (no HP left), on its restore question.
+	void ToRuinedLobby()
+	{
+		account = Play.ToLobby(null, a =>
+		{
+			a.F["currentStageidx"] = 9;
+			a.F["StageCount"] = 85;
+			a.F["StageCurrentHP"] = new System.Text.Json.Nodes.JsonArray(Enumerable.Range(0, 85).Select(i => (System.Text.Json.Nodes.JsonNode)(i == 7 ? 0 : 10)).ToArray());
+		});
+		Runner.Click("InGame Root/00 - Table/StageManager/act1/map1_7");
+		Assert.True(Until(() => Shown("04 - SubUI/00 - UseConfirm/yes")));
+	}
+
+	[Fact]
+	public void ARuinIsRestoredFor7000GoldOverTenMinutes()
+	{
+		ToRuinedLobby();
+		int gold = PlayerData.instance.gold;
+		Runner.Click("04 - SubUI/00 - UseConfirm/yes");
+		Assert.True(Until(() => (int)account.F["gold"] == gold - 7000 && account.F["recovertime"][7].ToJsonString() != "0"));
+		StageUI ruin = Building(1, 7);
+		Assert.True(ruin.doing_restore);
+		RestoreData timer = PlayerData.instance.RestoreStage_List.Find(r => r.stageID == StageID.Act1_7);
+		Assert.InRange(timer.GetRemainTime(), 590f, 600f);
+		// Ten minutes pass, one HP a minute (RestoreTimerManager).
+		Assert.True(Until(() =>
+		{
+			timer.Deltaseconds = 61f;
+			timer.SumRemainTime(60f);
+			return !PlayerData.instance.RestoreStage_List.Contains(timer);
+		}));
+		Runner.Frames(2);
+		Assert.True(PlayerData.instance.StageCurrentHP[7] > 0f);
+		Assert.True(ruin.restore && !ruin.doing_restore);
+	}
+
+	[Fact]
+	public void ARestoreIsRefusedWithoutTheGold()
+	{
+		ToRuinedLobby();
+		int gold = PlayerData.instance.gold = 6999, kept = (int)account.F["gold"];	// the rest spent
+		Runner.Click("04 - SubUI/00 - UseConfirm/yes");
+		Assert.True(Until(() => Shown("04 - SubUI/00 - Warning")));
+		Runner.Frames(10);
+		Assert.Equal(gold, PlayerData.instance.gold);
+		Assert.Equal(kept, (int)account.F["gold"]);
+		Assert.Equal("0", account.F["recovertime"][7].ToJsonString());
+		Assert.Empty(PlayerData.instance.RestoreStage_List);
 	}
 }
