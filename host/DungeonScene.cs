@@ -27,6 +27,20 @@ public static partial class Scenes
 		lines.Add(up + "/YesButton: UIButtonMessage; UIButtonMessage.target=" + up + "; UIButtonMessage.functionName=OnClick_Ok");
 		lines.Add(up + "/YesButton/label title: UILabel");
 		lines.Add(up + "/NoButton: UIButtonMessage; UIButtonMessage.target=" + up + "; UIButtonMessage.functionName=Onclick_Cancel");
+		// An invasion that the stage's defence beat off (StageManager.Set_Invasion finds it by name): the attacker's name.
+		lines.Add("-04 - SubUI/59 - AttackerDefendSlide: AttackerDefendSlide");
+		lines.Add("04 - SubUI/59 - AttackerDefendSlide/Label_attacker: UILabel");
+		// The invaders' list (Main.InvasionListOpen, from the war icon): four slots a page, up, down and close.
+		string il = "04 - SubUI/InvasionListPage", slots = "";
+		for (int i = 0; i < 4; i++)
+		{
+			lines.Add(il + "/slot" + i + ": InvasionListSlot");
+			slots += (i > 0 ? ", " : "") + il + "/slot" + i;
+		}
+		lines.Add("-" + il + ": InvasionListPage; InvasionListPage.InvasionListSlots=[" + slots + "]");
+		foreach (string button in new[] { "OnUp", "OnDown", "OnClose" })
+			lines.Add(il + "/" + button + ": UIButtonMessage; UIButtonMessage.target=" + il + "; UIButtonMessage.functionName=" + button);
+		lines.Add("01 - Menu/bottom/war/InvasionList: UIButtonMessage; UIButtonMessage.target=01 - Menu; UIButtonMessage.functionName=InvasionListOpen");
 		return lines.ToArray();
 	}
 

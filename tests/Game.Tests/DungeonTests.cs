@@ -213,4 +213,44 @@ public class DungeonTests : IDisposable
 		Assert.Equal("0", account.F["recovertime"][7].ToJsonString());
 		Assert.Empty(PlayerData.instance.RestoreStage_List);
 	}
+
+	[Fact]
+	public void AnInvaderTakesAStageThatIsDefendedAndCountedOnHisReport()
+	{
+		GameServer.Account raider = Play.ToLobby();
+		Assert.True(Until(() => raider.F["readyslot"] is System.Text.Json.Nodes.JsonArray units && units.Count == 1));	// his party, kept
+		account = Play.ToLobby(null, a => { a.F["currentStageidx"] = 9; a.F["Act1DungeonTutorialDone"] = 1; });
+		CloseDayPages();
+		Runner.Click("01 - Menu/bottom/war/InvasionList");
+		Assert.True(Until(() => Shown("04 - SubUI/InvasionListPage/slot0/name_label")));
+		// The invasion timer runs out again and again (InvasionTimerManager: an opponent loaded at 90 s, the attack at 0)
+		// until its chance strikes (StageManager.Set_Invasion).
+		Runner.Click("04 - SubUI/InvasionListPage/OnClose");
+		InvasionTimerManager timer = GameMain.instance.GetInvasionTimerManager();
+		Assert.True(Until(() =>
+		{
+			if (timer.Seconds > 3f) timer.Seconds = 3f;
+			return PlayerData.instance.InvasionStage_List.Count > 0;
+		}));
+		InvasionData invasion = PlayerData.instance.InvasionStage_List[0];
+		int stage = (int)invasion.stageID;
+		Assert.True(Until(() => (int)account.F["InvasionStage_Count"] == 1 && account.F["InvasionStage_ID"][0].ToJsonString() == stage.ToString()));
+		// A minute passes: the stage loses one HP of ten.
+		invasion.Deltaseconds = 61f;
+		Runner.Frames(2);
+		Assert.Equal(9f, PlayerData.instance.StageCurrentHP[stage]);
+		Assert.Contains("10%", Runner.Labels().Values);
+		// The defence: the building's menu, its battle half, the invader's party, and the fight.
+		Runner.Click("InGame Root/00 - Table/StageManager/act1/map1_" + stage);
+		Assert.True(Until(() => Shown(Menu + "/Left")));
+		Runner.Click(Menu + "/Left");
+		Assert.True(Until(() => Shown("04 - SubUI/07 - Stage Info/start")));
+		Runner.Click("04 - SubUI/07 - Stage Info/start");
+		Assert.True(Until(() => Shown("04 - SubUI/00 - Confirm/yes")));
+		Runner.Click("04 - SubUI/00 - Confirm/yes");
+		Assert.True(Until(() => Battle != null && Battle.BATTLESTATE == EBattleState.BS_COMBAT));
+		Assert.True(PlayerData.instance.bDefend);
+		Rout();
+		Assert.True(Until(() => raider.F["away1"] != null && raider.F["away1"].ToJsonString() == "[0,1]"));
+	}
 }
