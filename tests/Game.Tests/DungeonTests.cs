@@ -1,6 +1,7 @@
 // Tests of dungeons and the bandit raid, invasions and restores, buildings (jobs 15-17) from the lobby, as the player clicks,
 // and of the rules they rest on.
 using System;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -114,5 +115,142 @@ public class DungeonTests : IDisposable
 		Runner.Click(Shown(Win + "/OkButton") ? Win + "/OkButton" : Win + "/OkButton_retry/ok");
 		Assert.False(PlayerData.instance.BanditOutbreak);
 		Assert.True(Until(() => !(bool)account.F["Bandit_Outbreak"]));
+	}
+
+	const string Menu = "04 - SubUI/57 - BuildingInfoSlideMenu/root", Upgrade = "04 - SubUI/00 - BuildingUpgradePopup";
+
+	static StageUI Building(int act, int stage)
+	{
+		return GameObject.Find("InGame Root/00 - Table/StageManager/act" + act + "/map" + act + "_" + stage).GetComponent<StageUI>();
+	}
+
+	[Fact]
+	public void ABuildingIsUpgradedForGoldAndLevelsUpWhenItsTimerEnds()
+	{
+		account = Play.ToLobby(null, a => a.F["currentStageidx"] = 9);
+		Runner.Click("InGame Root/00 - Table/StageManager/act1/map1_7");
+		Assert.True(Until(() => Shown(Menu + "/Right")));
+		Runner.Click(Menu + "/Right");
+		Assert.True(Until(() => Shown(Upgrade + "/YesButton")));
+		Assert.Equal("Lv1", Label(Upgrade + "/Middle/Label_Level"));
+		Assert.Equal("Lv2", Label(Upgrade + "/Middle/Label_NextLevel"));
+		Assert.Equal("500", Label(Upgrade + "/Middle/Label_Cost"));
+		int gold = PlayerData.instance.gold;
+		Runner.Click(Upgrade + "/YesButton");
+		Assert.True(Until(() => (int)account.F["gold"] == gold - 500 && PlayerData.instance.gold == gold - 500));
+		StageUI building = Building(1, 7);
+		Assert.True(Until(() => building.GS_BuildingUpgrade));
+		Assert.InRange(building.GS_BuildingConstructTimer, 55f, 60f);
+		building.GS_BuildingConstructTimer = 0.5f;	// the minute passes
+		Assert.True(Until(() => (int)account.F["buildinglevel"][6] == 2));
+		Assert.Equal(2, building.GS_BuildingLevel);
+		Assert.False(building.GS_BuildingUpgrade);
+		Runner.Frames(5);
+		Assert.Contains("Lv.2", Runner.Labels().Values);
+	}
+
+	[Fact]
+	public void TheKeyBuildingGivesItsLevelsKeysAndThenWaitsItsHour()
+	{
+		account = Play.ToLobby(null, a => { a.F["currentStageidx"] = 13; a.F["buildinglevel"][11] = 4; });
+		StageUI building = Building(1, 12);
+		GameObject harvest = CommonUtil.RecursiveFind(building.gameObject, "HarvestNormal");
+		Assert.True(Until(() => harvest.activeInHierarchy));
+		int key = PlayerData.instance.key;
+		Runner.Click(Runner.PathOf(harvest));
+		Assert.True(Until(() => (int)account.F["key"] == key + 3 && PlayerData.instance.key == key + 3));	// level 4: the config's third step
+		Assert.True(Until(() => account.F["harvesttime"][0].ToJsonString() != "0"));
+		Assert.False(harvest.activeInHierarchy);
+		Assert.InRange(building.GS_HavestSecond, 3590f, 3600f);
+	}
+
+	// A player past stage 9 whose stage 7 lies in ruins (no HP left), on its restore question.
+	void ToRuinedLobby()
+	{
+		account = Play.ToLobby(null, a =>
+		{
+			a.F["currentStageidx"] = 9;
+			a.F["StageCount"] = 85;
+			a.F["StageCurrentHP"] = new System.Text.Json.Nodes.JsonArray(Enumerable.Range(0, 85).Select(i => (System.Text.Json.Nodes.JsonNode)(i == 7 ? 0 : 10)).ToArray());
+		});
+		Runner.Click("InGame Root/00 - Table/StageManager/act1/map1_7");
+		Assert.True(Until(() => Shown("04 - SubUI/00 - UseConfirm/yes")));
+	}
+
+	[Fact]
+	public void ARuinIsRestoredFor7000GoldOverTenMinutes()
+	{
+		ToRuinedLobby();
+		int gold = PlayerData.instance.gold;
+		Runner.Click("04 - SubUI/00 - UseConfirm/yes");
+		Assert.True(Until(() => (int)account.F["gold"] == gold - 7000 && account.F["recovertime"][7].ToJsonString() != "0"));
+		StageUI ruin = Building(1, 7);
+		Assert.True(ruin.doing_restore);
+		RestoreData timer = PlayerData.instance.RestoreStage_List.Find(r => r.stageID == StageID.Act1_7);
+		Assert.InRange(timer.GetRemainTime(), 590f, 600f);
+		// Ten minutes pass, one HP a minute (RestoreTimerManager).
+		Assert.True(Until(() =>
+		{
+			timer.Deltaseconds = 61f;
+			timer.SumRemainTime(60f);
+			return !PlayerData.instance.RestoreStage_List.Contains(timer);
+		}));
+		Runner.Frames(2);
+		Assert.True(PlayerData.instance.StageCurrentHP[7] > 0f);
+		Assert.True(ruin.restore && !ruin.doing_restore);
+	}
+
+	[Fact]
+	public void ARestoreIsRefusedWithoutTheGold()
+	{
+		ToRuinedLobby();
+		int gold = PlayerData.instance.gold = 6999, kept = (int)account.F["gold"];	// the rest spent
+		Runner.Click("04 - SubUI/00 - UseConfirm/yes");
+		Assert.True(Until(() => Shown("04 - SubUI/00 - Warning")));
+		Runner.Frames(10);
+		Assert.Equal(gold, PlayerData.instance.gold);
+		Assert.Equal(kept, (int)account.F["gold"]);
+		Assert.Equal("0", account.F["recovertime"][7].ToJsonString());
+		Assert.Empty(PlayerData.instance.RestoreStage_List);
+	}
+
+	[Fact]
+	public void AnInvaderTakesAStageThatIsDefendedAndCountedOnHisReport()
+	{
+		GameServer.Account raider = Play.ToLobby();
+		Assert.True(Until(() => raider.F["readyslot"] is System.Text.Json.Nodes.JsonArray units && units.Count == 1));	// his party, kept
+		account = Play.ToLobby(null, a => { a.F["currentStageidx"] = 9; a.F["Act1DungeonTutorialDone"] = 1; });
+		CloseDayPages();
+		Runner.Click("01 - Menu/bottom/war/InvasionList");
+		Assert.True(Until(() => Shown("04 - SubUI/InvasionListPage/slot0/name_label")));
+		// The invasion timer runs out again and again (InvasionTimerManager: an opponent loaded at 90 s, the attack at 0)
+		// until its chance strikes (StageManager.Set_Invasion).
+		Runner.Click("04 - SubUI/InvasionListPage/OnClose");
+		InvasionTimerManager timer = GameMain.instance.GetInvasionTimerManager();
+		Assert.True(Until(() =>
+		{
+			if (timer.Seconds > 3f) timer.Seconds = 3f;
+			return PlayerData.instance.InvasionStage_List.Count > 0;
+		}));
+		InvasionData invasion = PlayerData.instance.InvasionStage_List[0];
+		int stage = (int)invasion.stageID;
+		Assert.True(Until(() => (int)account.F["InvasionStage_Count"] == 1 && account.F["InvasionStage_ID"][0].ToJsonString() == stage.ToString()));
+		// A minute passes: the stage loses one HP of ten.
+		invasion.Deltaseconds = 61f;
+		Runner.Frames(2);
+		Assert.Equal(9f, PlayerData.instance.StageCurrentHP[stage]);
+		Assert.Contains("10%", Runner.Labels().Values);
+		// The defence: the building's menu, its battle half, the invader's party, and the fight.
+		Runner.Click("InGame Root/00 - Table/StageManager/act1/map1_" + stage);
+		Assert.True(Until(() => Shown(Menu + "/Left")));
+		Runner.Click(Menu + "/Left");
+		Assert.True(Until(() => Shown("04 - SubUI/07 - Stage Info/start")));
+		Runner.Click("04 - SubUI/07 - Stage Info/start");
+		Assert.True(Until(() => Shown("04 - SubUI/00 - Confirm/yes")));
+		Runner.Click("04 - SubUI/00 - Confirm/yes");
+		Assert.True(Until(() => Battle != null && Battle.BATTLESTATE == EBattleState.BS_COMBAT));
+		Assert.True(PlayerData.instance.bDefend);
+		Rout();
+		Assert.True(Until(() => raider.F["away1"] != null && raider.F["away1"].ToJsonString() == "[0,1]"));
 	}
 }
