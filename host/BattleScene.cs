@@ -153,7 +153,7 @@ public static partial class Scenes
 			"InGame Root/LoadingforBattleEnd/SkillMan/m_kPSkillSlot/text_level: UILabel",
 			"-InGame Root/LoadingforLocalBattle: LoadingManforLocalBattle; LoadingManforLocalBattle.tipMan=InGame Root/LoadingforLocalBattle/tip" + slots,
 			"InGame Root/LoadingforLocalBattle/tip: TipManager, TipDB; TipDB.list_TipDB=[tip_1]",
-			"-InGame Root/LoadingforPvPBattle: LoadingManforBattle",
+			"-InGame Root/LoadingforPvPBattle: LoadingManforBattle" + PvpLoadingSlots(lines),
 		});
 		return lines.ToArray();
 	}

@@ -44,6 +44,37 @@ public static partial class Scenes
 		lines.Add(lose + "/ok: UIButtonMessage; UIButtonMessage.target=" + lose + "; UIButtonMessage.functionName=OnOk");
 		lines.Add("01 - Menu/EloChange: EloChangeUIManager");
 		lines.Add("-01 - Menu/bottom/LeagueResult: PVPResultUIManager");
+		// The rank pages Main.Check_MyCurrentRank opens (found by name): the first ranking, or the change with the previous
+		// ranking beside the current one; each five rows above and below the player's own.
+		string first = sub + "/51 - RankChange_first", change = sub + "/51 - RankChange", up = sub + "/LeagueTierUpPage";
+		lines.Add("-" + first + ": RankChangeFirstPageManager; RankChangeFirstPageManager.CurrentMan=" + first + "/current");
+		lines.Add(first + "/close: UIButtonMessage; UIButtonMessage.target=" + first + "; UIButtonMessage.functionName=OnClose");
+		lines.Add("-" + change + ": RankChangePageManager; RankChangePageManager.PrevMan=" + change + "/prev; RankChangePageManager.CurrentMan=" + change + "/current");
+		lines.Add(change + "/close: UIButtonMessage; UIButtonMessage.target=" + change + "; UIButtonMessage.functionName=OnClose");
+		foreach (string man in new[] { first + "/current: RankChange_FirstUIManager", change + "/prev: RankChange_PrevUIManager", change + "/current: RankChange_CurrentUIManager" })
+		{
+			string at = man.Substring(0, man.IndexOf(':')), type = man.Substring(man.IndexOf(':') + 2);
+			lines.Add(at + ": " + type + "; " + type + ".UpSlotList=" + Slots(lines, at + "/up", "slot", "RankChangeUISlot", 5) + "; " + type + ".DownSlotList=" + Slots(lines, at + "/down", "slot", "RankChangeUISlot", 5));
+		}
+		// The tier-up page: the league items owned, those that may be added (a tap asks to confirm), the confirmation.
+		lines.Add("-" + up + ": LeagueTierUpPage; LeagueTierUpPage.leagueItemConfirmPage=" + up + "/confirm; LeagueTierUpPage.HaveLeagueItemSlots=" + Slots(lines, up + "/have", "item", "LeagueItemSlot_ShowTooltip", 5)
+			+ "; LeagueTierUpPage.NotHaveLeagueItemSlots=" + Slots(lines, up + "/add", "item", "LeagueItemSlot_TryAdd", 5));
+		lines.Add("-" + up + "/confirm: LeagueTierUpItemConfirm; LeagueTierUpItemConfirm.leagueTierUpPage=" + up);
+		lines.Add(up + "/confirm/yes: UIButtonMessage; UIButtonMessage.target=" + up + "/confirm; UIButtonMessage.functionName=Yes_Confirm");
+		lines.Add(up + "/confirm/no: UIButtonMessage; UIButtonMessage.target=" + up + "/confirm; UIButtonMessage.functionName=No_Confirm");
 		return lines.ToArray();
+	}
+
+	// The league loading panel's links: six unit slots a side (icon, level, rarity) and five guardian stars a side.
+	static string PvpLoadingSlots(List<string> lines)
+	{
+		string at = "InGame Root/LoadingforPvPBattle", links = "";
+		foreach (string side in new[] { "1", "2" })
+		{
+			links += "; LoadingManforBattle.part" + side + "GuardianStarIconList=" + Slots(lines, at + "/guardian" + side + "/star", "icon", "UISprite", 5);
+			foreach (string part in new[] { "icon", "lev", "rarity" })
+				links += "; LoadingManforBattle.party" + side + "_" + part + "=" + Slots(lines, at + "/party" + side + "/slot", part, part == "lev" ? "UILabel" : "UISprite", 6);
+		}
+		return links;
 	}
 }

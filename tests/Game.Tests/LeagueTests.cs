@@ -20,22 +20,35 @@ public class LeagueTests : IDisposable
 
 	static string Label(string path) { return Play.Label(path); }
 
-	// A league player and a rival (another device's account, its swordsman's attack set by attack) at a rating of their own,
-	// so the rival heads the player's list of opponents.
+	// A league player and two rivals at a rating of their own: one from another device, with its swordsman (his attack set
+	// by attack), who heads the player's list of opponents, and one a point away who has never played.
 	static GameServer.Account Rivals(int attack, out GameServer.Account rival)
 	{
 		double elo = 1200 + new System.Random().Next(100000);
-		rival = Play.ToLobby(null, a => a.F["elo"] = elo);
-		Environment.SetEnvironmentVariable("GPG_LOCAL_ID", null);
+		GameServer.Account made = rival = Play.ToLobby(null, a => a.F["elo"] = elo);
+		Assert.True(Until(() => made.F["readyslotATK"] is JsonArray));
 		rival.F["readyslotATK"] = new JsonArray(attack);
+		string param = "{\"req\":800,\"NickName\":\"far" + elo + "\",\"UID\":\"far" + elo + "\"}";
+		Play.Server.Handle(param, GameServer.Server.Stamp(param));
+		Play.Server.Accounts.Find(a => a.Uid == "far" + elo).F["elo"] = elo + 1;
 		return Play.ToLobby(null, a => { a.F["elo"] = elo; a.F["LeagueTutorialDone"] = 1; });
 	}
 
-	// The league timer run down to the rival's loading (the four minutes before it are skipped), then the match.
+	// The league timer run down to the rival's loading (the four minutes before it are skipped); the day's pages, the first
+	// ranking and the list are closed as they come, as the player does, for the match waits for them.
 	static void Match()
 	{
+		string[] closes = { "04 - SubUI/DailyRewardPage/close", "04 - SubUI/DayChanceSelect/cards/Card1/back", "04 - SubUI/DayChanceSelect/Close",
+			"04 - SubUI/00 - ExpeditionResult/Frame/ok", "04 - SubUI/51 - RankChange_first/close", List + "/close" };
 		GameMain.instance.GetPVPManager().Seconds = 51f;
-		Assert.True(Until(() => SceneChangeManager.instance.CurrentSceneID == SceneID.BattleScene || SceneChangeManager.instance.CurrentSceneID == SceneID.LoadingforPvPBattle));
+		for (int i = 0; i < 300 && SceneChangeManager.instance.CurrentSceneID == SceneID.MainScene; i++)
+		{
+			Runner.Frames(15);
+			foreach (string close in closes)
+				if (Shown(close))
+					Runner.Click(close);
+		}
+		Assert.NotEqual(SceneID.MainScene, SceneChangeManager.instance.CurrentSceneID);
 		Assert.True(PlayerData.instance.bLeague);
 	}
 
