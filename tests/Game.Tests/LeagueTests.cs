@@ -20,14 +20,18 @@ public class LeagueTests : IDisposable
 
 	static string Label(string path) { return Play.Label(path); }
 
-	// A league player and two rivals at a rating of their own: one from another device, with its swordsman (his attack set
-	// by attack), who heads the player's list of opponents, and one a point away who has never played.
-	static GameServer.Account Rivals(int attack, out GameServer.Account rival)
+	// A league player and two rivals at a rating of their own: one from another device, with its swordsman (unarmed, or a
+	// veteran of level 40), who heads the player's list of opponents, and one a point away who has never played.
+	static GameServer.Account Rivals(bool strong, out GameServer.Account rival)
 	{
 		double elo = 1200 + new System.Random().Next(100000);
 		GameServer.Account made = rival = Play.ToLobby(null, a => a.F["elo"] = elo);
-		Assert.True(Until(() => made.F["readyslotATK"] is JsonArray));
-		rival.F["readyslotATK"] = new JsonArray(attack);
+		Assert.True(Until(() => made.F["readyslotATK"] is JsonArray && made.UnitInv.Count > 0));
+		if (strong)
+			foreach (string k in new[] { "readyslotlev", "readyslotVITAL", "readyslotATK", "readyslotDEF" })
+				rival.F[k] = new JsonArray(k == "readyslotlev" ? 40 : 400);
+		else
+			rival.UnitInv.Clear();
 		string param = "{\"req\":800,\"NickName\":\"far" + elo + "\",\"UID\":\"far" + elo + "\"}";
 		Play.Server.Handle(param, GameServer.Server.Stamp(param));
 		Play.Server.Accounts.Find(a => a.Uid == "far" + elo).F["elo"] = elo + 1;
@@ -55,7 +59,7 @@ public class LeagueTests : IDisposable
 	[Fact]
 	public void LeagueInfoShowsTheRecordAndTheListsRefreshTicketIsRefusedWithoutRubies()
 	{
-		GameServer.Account rival, me = Rivals(1, out rival);
+		GameServer.Account rival, me = Rivals(false, out rival);
 		Runner.Click("01 - Menu/PvPTimer");
 		Assert.True(Until(() => Shown("04 - SubUI/LeagueInfo/close")));
 		Assert.Equal(me.Name, Label("04 - SubUI/LeagueInfo/name_label"));
@@ -84,11 +88,34 @@ public class LeagueTests : IDisposable
 	[Fact]
 	public void ALeagueMatchIsWonAgainstAnotherPlayersPartyAndTheRatingRises()
 	{
-		GameServer.Account rival, me = Rivals(0, out rival);
+		GameServer.Account rival, me = Rivals(false, out rival);
 		Match();
 		Assert.True(Until(() => Shown(Anchor + "/WinPage")));
 		Assert.True(Until(() => (int?)me.F["wins"] == 1));
 		Assert.True((double)me.F["elo"] > (double)rival.F["elo"]);
 		Assert.Equal(1, (int)me.F["winStreak"]);
+	}
+
+	[Fact]
+	public void ALostMatchShowsTheLosePageAndTheRatingFalls()
+	{
+		GameServer.Account rival, me = Rivals(true, out rival);
+		Match();
+		Assert.True(Until(() => Shown(Anchor + "/PvpLosePage")));
+		Assert.True(Until(() => (int?)me.F["loses"] == 1));
+		Assert.True((double)me.F["elo"] < (double)rival.F["elo"]);
+		Assert.Equal(0, (int)me.F["winStreak"]);
+	}
+
+	[Fact]
+	public void AMatchLeftWithoutAnEndCountsAsLostAtTheNextLoad()
+	{
+		GameServer.Account rival, me = Rivals(false, out rival);
+		Match();
+		Play.Boot(Environment.GetEnvironmentVariable("GAME_DATA_DIR"));
+		Assert.True(Until(() => PlayerData.instance != null && PlayerData.instance.UID == me.Uid));
+		Runner.Click("LogIn Root/Pages/lobby/main");
+		Assert.True(Until(() => (int?)me.F["loses"] == 1));
+		Assert.Null(me.F["wins"]);
 	}
 }
