@@ -20,29 +20,46 @@ public class LeagueTests : IDisposable
 
 	static string Label(string path) { return Play.Label(path); }
 
-	// A league player and a rival (another device's account, its swordsman's attack set by attack) at a rating of their own,
-	// so the rival heads the player's list of opponents.
-	static GameServer.Account Rivals(int attack, out GameServer.Account rival)
+	// A league player and two rivals at a rating of their own: one from another device, with its swordsman (unarmed, or a
+	// veteran of level 40), who heads the player's list of opponents, and one a point away who has never played.
+	static GameServer.Account Rivals(bool strong, out GameServer.Account rival)
 	{
 		double elo = 1200 + new System.Random().Next(100000);
-		rival = Play.ToLobby(null, a => a.F["elo"] = elo);
-		Environment.SetEnvironmentVariable("GPG_LOCAL_ID", null);
-		rival.F["readyslotATK"] = new JsonArray(attack);
+		GameServer.Account made = rival = Play.ToLobby(null, a => a.F["elo"] = elo);
+		Assert.True(Until(() => made.F["readyslotATK"] is JsonArray && made.UnitInv.Count > 0));
+		if (strong)
+			foreach (string k in new[] { "readyslotlev", "readyslotVITAL", "readyslotATK", "readyslotDEF" })
+				rival.F[k] = new JsonArray(k == "readyslotlev" ? 40 : 400);
+		else
+			rival.UnitInv.Clear();
+		string param = "{\"req\":800,\"NickName\":\"far" + elo + "\",\"UID\":\"far" + elo + "\"}";
+		Play.Server.Handle(param, GameServer.Server.Stamp(param));
+		Play.Server.Accounts.Find(a => a.Uid == "far" + elo).F["elo"] = elo + 1;
 		return Play.ToLobby(null, a => { a.F["elo"] = elo; a.F["LeagueTutorialDone"] = 1; });
 	}
 
-	// The league timer run down to the rival's loading (the four minutes before it are skipped), then the match.
+	// The league timer run down to the rival's loading (the four minutes before it are skipped); the day's pages, the first
+	// ranking and the list are closed as they come, as the player does, for the match waits for them.
 	static void Match()
 	{
+		string[] closes = { "04 - SubUI/DailyRewardPage/close", "04 - SubUI/DayChanceSelect/cards/Card1/back", "04 - SubUI/DayChanceSelect/Close",
+			"04 - SubUI/00 - ExpeditionResult/Frame/ok", "04 - SubUI/51 - RankChange_first/close", List + "/close" };
 		GameMain.instance.GetPVPManager().Seconds = 51f;
-		Assert.True(Until(() => SceneChangeManager.instance.CurrentSceneID == SceneID.BattleScene || SceneChangeManager.instance.CurrentSceneID == SceneID.LoadingforPvPBattle));
+		for (int i = 0; i < 300 && SceneChangeManager.instance.CurrentSceneID == SceneID.MainScene; i++)
+		{
+			Runner.Frames(15);
+			foreach (string close in closes)
+				if (Shown(close))
+					Runner.Click(close);
+		}
+		Assert.NotEqual(SceneID.MainScene, SceneChangeManager.instance.CurrentSceneID);
 		Assert.True(PlayerData.instance.bLeague);
 	}
 
 	[Fact]
 	public void LeagueInfoShowsTheRecordAndTheListsRefreshTicketIsRefusedWithoutRubies()
 	{
-		GameServer.Account rival, me = Rivals(1, out rival);
+		GameServer.Account rival, me = Rivals(false, out rival);
 		Runner.Click("01 - Menu/PvPTimer");
 		Assert.True(Until(() => Shown("04 - SubUI/LeagueInfo/close")));
 		Assert.Equal(me.Name, Label("04 - SubUI/LeagueInfo/name_label"));
@@ -71,11 +88,34 @@ public class LeagueTests : IDisposable
 	[Fact]
 	public void ALeagueMatchIsWonAgainstAnotherPlayersPartyAndTheRatingRises()
 	{
-		GameServer.Account rival, me = Rivals(0, out rival);
+		GameServer.Account rival, me = Rivals(false, out rival);
 		Match();
 		Assert.True(Until(() => Shown(Anchor + "/WinPage")));
 		Assert.True(Until(() => (int?)me.F["wins"] == 1));
 		Assert.True((double)me.F["elo"] > (double)rival.F["elo"]);
 		Assert.Equal(1, (int)me.F["winStreak"]);
+	}
+
+	[Fact]
+	public void ALostMatchShowsTheLosePageAndTheRatingFalls()
+	{
+		GameServer.Account rival, me = Rivals(true, out rival);
+		Match();
+		Assert.True(Until(() => Shown(Anchor + "/PvpLosePage")));
+		Assert.True(Until(() => (int?)me.F["loses"] == 1));
+		Assert.True((double)me.F["elo"] < (double)rival.F["elo"]);
+		Assert.Equal(0, (int)me.F["winStreak"]);
+	}
+
+	[Fact]
+	public void AMatchLeftWithoutAnEndCountsAsLostAtTheNextLoad()
+	{
+		GameServer.Account rival, me = Rivals(false, out rival);
+		Match();
+		Play.Boot(Environment.GetEnvironmentVariable("GAME_DATA_DIR"));
+		Assert.True(Until(() => PlayerData.instance != null && PlayerData.instance.UID == me.Uid));
+		Runner.Click("LogIn Root/Pages/lobby/main");
+		Assert.True(Until(() => (int?)me.F["loses"] == 1));
+		Assert.Null(me.F["wins"]);
 	}
 }
