@@ -6,6 +6,71 @@ public static partial class Scenes
 {
 	static string[] PartyTable()
 	{
-		return new string[0];
+		List<string> lines = new List<string>();
+		string ui = "Knight Root/UI", list = ui + "/BottomLeft/List", edit = "04 - SubUI/03 - Party Edit", ready = "", have = "", names = "";
+		// The lobby's party slots: a button under each state icon (Main.PartyEditOpen reads the party from its grandparent's name).
+		foreach (string slot in new[] { "MainSlot", "Sub1Slot", "Sub2Slot", "Sub3Slot", "Sub4Slot" })
+			lines.Add("01 - Menu/bottom/List/01 - Knightage/00 - PartySlot/" + slot + "/01 - Stateicon/button: BoxCollider, UIButtonMessage; UIButtonMessage.target=01 - Menu; UIButtonMessage.functionName=PartyEditOpen");
+		// The chat window Main.PartyEditOpen closes (it keeps itself across scenes; no chat server needed to start).
+		string chat = "ChatSystem/ChatWindow";
+		lines.AddRange(new[] { "ChatSystem: ChatSystem", chat + "/MiniChatWindow", chat + "/Text List: UITextList", chat + "/Text List/UISlicedSpriteFront", chat + "/Text List/LabelTextArea: UILabel",
+			chat + "/SubmitBtn/LabelText: UILabel", chat + "/InputChannel: UIInput", chat + "/InputChannel/UILabel: UILabel", chat + "/ChannelMoving/InputText/UILabel: UILabel" });
+		// The party's five places (MinionSlot finds its icon, level and rarity beside its frame) and the reserve's page of five.
+		for (int i = 0; i < 5; i++)
+		{
+			foreach (string at in new[] { list + "/slot" + i, edit + "/HaveSlot/slot" + i })
+			{
+				lines.Add(at + "/frame/button: MinionSlot, BoxCollider, UISprite; MinionSlot.slottype=" + (at.StartsWith(list) ? "MainSlot" : "HaveSlot"));
+				lines.Add(at + "/icon: UISprite");
+				lines.Add(at + "/level: UILabel");
+				lines.Add(at + "/rarity: UISprite");
+			}
+			lines.Add(list + "/slot" + i + "/name: UILabel");
+			ready += (i > 0 ? ", " : "") + list + "/slot" + i + "/frame/button";
+			have += (i > 0 ? ", " : "") + edit + "/HaveSlot/slot" + i + "/frame/button";
+			names += (i > 0 ? ", " : "") + list + "/slot" + i + "/name";
+		}
+		lines.Add(list + ": ReadySlotManager; ReadySlotManager.slot=[" + ready + "]; ReadySlotManager.slotname=[" + names + "]");
+		lines.Add(ui + "/partystat: PartyStat");
+		lines.Add(ui + "/Reorganize: UIButtonMessage; UIButtonMessage.target=" + ui + "; UIButtonMessage.functionName=OnReorganize");
+		lines.Add(ui + "/Leftbotton: UISprite, UIButtonMessage; UIButtonMessage.target=" + ui + "; UIButtonMessage.functionName=OnLeftParty");
+		lines.Add(ui + "/Rightbotton: UISprite, UIButtonMessage; UIButtonMessage.target=" + ui + "; UIButtonMessage.functionName=OnRightParty");
+		lines.Add(ui + "/close: UIButtonMessage; UIButtonMessage.target=Knight Root; UIButtonMessage.functionName=OnClose");
+		// The work pages PartyAct opens, each asking through the shared use-confirm page.
+		foreach (string page in new[] { "SelectExplorer", "SelectTraining", "SelectStudy" })
+			lines.Add("-" + ui + "/" + page + ": " + page);
+		// The party editor: the reserve, recommend, dismiss, done.
+		lines.Add("-" + edit + ": PartyEdit, BoxCollider; PartyEdit.readySlot=" + list + "; PartyEdit.haveSlot=" + edit + "/HaveSlot; PartyEdit.backblock=" + edit);
+		lines.Add(edit + "/HaveSlot: HaveSlotManager; HaveSlotManager.slot=[" + have + "]");
+		lines.Add(edit + "/recommend: UIButtonMessage; UIButtonMessage.target=" + edit + "; UIButtonMessage.functionName=RecommendSort");
+		lines.Add(edit + "/dismiss: UIButtonMessage; UIButtonMessage.target=" + edit + "; UIButtonMessage.functionName=ReadyDimiss");
+		lines.Add(edit + "/done: UIButtonMessage; UIButtonMessage.target=" + edit + "; UIButtonMessage.functionName=ReorganizeDone");
+		// The work result (NoticeListManager finds it by name): a page a work, a row a unit, and close.
+		string done = "04 - SubUI/22 - WorkDoneManager";
+		lines.Add("-" + done + ": WorkDoneManager; WorkDoneManager.Explorer=" + done + "/Explorer; WorkDoneManager.Study=" + done + "/Study; WorkDoneManager.Training=" + done + "/Training");
+		lines.AddRange(new[] { done + "/Base_Alpha", done + "/00 - BackBlock", done + "/CloseButton: UIButtonMessage; UIButtonMessage.target=" + done + "; UIButtonMessage.functionName=OnClose",
+			done + "/Explorer/illust", done + "/Explorer/DayChance", done + "/Explorer/message: UILabel", done + "/Explorer/title/title: UILabel", done + "/Explorer/RewordBoxManager: RewordBoxManager" });
+		foreach (string work in new[] { "Study", "Training" })
+		{
+			lines.Add(done + "/" + work + "/DayChance");
+			for (int i = 1; i <= 5; i++)
+				foreach (string part in new[] { "icon: UISprite", "name: UILabel", "lev: UILabel", "levelUP: UILabel", "exp_bar/exp: UISprite", "exp_bar/exp_add: UISprite", "exp_val: UILabel",
+					"max_icon: UISprite", "new add_ratio: UILabel", "new add_icon: UISprite", "result_ratio: UILabel" })
+					lines.Add(done + "/" + work + "/Unit" + i + "/" + part);
+		}
+		// The level-up page: a point to vitality, attack or defence, then confirm.
+		string up = "04 - SubUI/LevelupUnit";
+		lines.Add("-" + up + ": LevelupUnit");
+		foreach (string button in new[] { "AddVital", "AddATK", "AddDEF", "Confirm", "OnClose" })
+			lines.Add(up + "/" + button + ": UIButtonMessage; UIButtonMessage.target=" + up + "; UIButtonMessage.functionName=" + button);
+		return lines.ToArray();
+	}
+
+	// PartyAct's inspector links to this part's objects (its line stands in MainScene.cs).
+	static string PartyActLinks()
+	{
+		string ui = "Knight Root/UI";
+		return "; PartyAct.RedaySlotMan=" + ui + "/BottomLeft/List; PartyAct.partystat=" + ui + "/partystat; PartyAct.partyedit=04 - SubUI/03 - Party Edit; PartyAct.Reorganize_Button=" + ui + "/Reorganize"
+			+ "; PartyAct.selectExplorerPage=" + ui + "/SelectExplorer; PartyAct.selectTrainingPage=" + ui + "/SelectTraining; PartyAct.selectStudyPage=" + ui + "/SelectStudy";
 	}
 }

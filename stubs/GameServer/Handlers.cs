@@ -118,7 +118,7 @@ namespace GameServer
 				return true;
 			case 301:
 			{
-				JsonArray open = Arr(f["PartyslotCanUse"]);
+				JsonArray open = Arr(f["party_lock"]);
 				int slot = open.ToList().FindIndex(x => x == null || x.GetValueKind() != System.Text.Json.JsonValueKind.True);
 				if (slot < 0 || I(f["cash"]) < SlotPrice(f))
 					r["R"] = NOTENOUGHCASH;
@@ -458,7 +458,7 @@ namespace GameServer
 
 		static int SlotPrice(JsonObject f)
 		{
-			return 10 * Math.Max(1, Arr(f["PartyslotCanUse"]).Count(x => x != null && x.GetValueKind() == System.Text.Json.JsonValueKind.True));
+			return 10 * Math.Max(1, Arr(f["party_lock"]).Count(x => x != null && x.GetValueKind() == System.Text.Json.JsonValueKind.True));
 		}
 
 		static int DungeonGold(int d)

@@ -307,6 +307,7 @@ namespace GameServer
 				f[k] = Rep(0, 5);
 			foreach (string k in "PartyslotCanUse PartyslotbMain party_lock".Split(' '))
 				f[k] = Rep(false, 5);
+			f["party_lock"][0] = true;	// bought party slots (Main.CheckPartySlotLock): the first is the player's from the start
 			f["party_name"] = Rep(string.Empty, 5);
 			f["party_talk"] = Rep(string.Empty, 5);
 			f["WholeIdxs"] = new JsonArray(new JsonArray(), new JsonArray(), new JsonArray(), new JsonArray(), new JsonArray());

@@ -46,14 +46,15 @@ static class Play
 
 	public static string Label(string path) { return Runner.Find(path).GetComponent<UILabel>().text; }
 
-	// A new player, signed in as the title asks (the opening skipped), in the lobby with the starting swordsman.
+	// A new player (with the progress given), signed in as the title asks (the opening skipped), in the lobby with the starting swordsman.
 	// The caller clears GPG_LOCAL_ID when done.
-	public static GameServer.Account ToLobby(string name = null)
+	public static GameServer.Account ToLobby(string name = null, Action<GameServer.Account> progress = null)
 	{
 		string uid = Guid.NewGuid().ToString("N");
 		string param = "{\"req\":800,\"NickName\":\"" + (name ?? "knight" + uid.Substring(0, 6)) + "\",\"UID\":\"" + uid + "\"}";
 		Server.Handle(param, GameServer.Server.Stamp(param));
 		GameServer.Account account = Server.Accounts.Find(a => a.Uid == uid);
+		if (progress != null) progress(account);	// what the player has done before this start
 		Environment.SetEnvironmentVariable("GPG_LOCAL_ID", uid);
 		// As in a new process: the engine's prefabs are new, so ClGlobal puts its animation events in their clips again.
 		ClGlobal.initGameData = false;

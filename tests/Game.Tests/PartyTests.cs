@@ -1,0 +1,101 @@
+// Tests of the away report, parties and their work, party edit, unit info, level-up, exams and the unit creator (jobs 23-28, 51).
+using System;
+using UnityEngine;
+using Xunit;
+
+public class PartyTests : IDisposable
+{
+	const string Act = "Knight Root/UI", Slots = "01 - Menu/bottom/List/01 - Knightage/00 - PartySlot/";
+
+	GameServer.Account account;
+
+	public void Dispose()
+	{
+		Environment.SetEnvironmentVariable("GPG_LOCAL_ID", null);
+	}
+
+	static bool Until(Func<bool> done) { return Play.Until(done); }
+
+	static bool Shown(string path) { return Play.Shown(path); }
+
+	static string Label(string path) { return Play.Label(path); }
+
+	// Main.Start's pages of the day, closed as the player does: the daily reward, the chance cards (the first one picked),
+	// the away report they lead to, the PvP list.
+	static void CloseDayPages()
+	{
+		string sub = "04 - SubUI/";
+		for (int i = 0; i < 20; i++)
+		{
+			Runner.Frames(30);
+			if (Shown(sub + "DailyRewardPage/close")) Runner.Click(sub + "DailyRewardPage/close");
+			else if (Shown(sub + "DayChanceSelect/Close")) Runner.Click(sub + "DayChanceSelect/Close");
+			else if (Shown(sub + "DayChanceSelect/cards/Card1/back")) Runner.Click(sub + "DayChanceSelect/cards/Card1/back");
+			else if (Shown(sub + "00 - ExpeditionResult/Frame/ok")) Runner.Click(sub + "00 - ExpeditionResult/Frame/ok");
+			else if (Shown(sub + "PvpListPage/close")) Runner.Click(sub + "PvpListPage/close");
+			else if (i > 3) return;
+		}
+	}
+
+	// A player past the work tutorials (stage 10, where Main.Start shows the study button too).
+	static GameServer.Account Player()
+	{
+		return Play.ToLobby(null, a =>
+		{
+			a.F["currentStageidx"] = 10;
+			foreach (string done in new[] { "TraningTutorialDone", "StudyTutorialDone", "ExplorTutorialDone" }) a.F[done] = 1;
+		});
+	}
+
+	static void OpenParty(string slot)
+	{
+		CloseDayPages();
+		Runner.Click(Slots + slot + "/01 - Stateicon/button");
+	}
+
+	static void Yes(string page)
+	{
+		Assert.True(Until(() => Shown("04 - SubUI/" + page + "/yes")));
+		Runner.Click("04 - SubUI/" + page + "/yes");
+	}
+
+	// Job 24: the first party trains (level 1: 2000 gold, 30 seconds); when the time is up the result shows each unit's experience,
+	// and the unit's new experience is saved.
+	[Fact]
+	public void TrainingIsPaidSavedAndItsResultComesWhenTheTimeIsUp()
+	{
+		account = Player();
+		OpenParty("MainSlot");
+		Assert.True(Until(() => Shown(Act + "/TopLeft/Button - Training")));
+		Runner.Click(Act + "/TopLeft/Button - Training");
+		Yes("00 - UseConfirm");
+		Assert.True(Until(() => (int?)account.F["gold"] == 13000 && (long?)account.F["traning"][0] > 0 && (int?)account.F["WorkData_State"][0] == (int)PartyState.Training));
+		Assert.Equal("Lv1", Label(Act + "/BottomLeft/List/slot0/level"));
+		string done = "04 - SubUI/22 - WorkDoneManager/Training/Unit1/exp_val";
+		Assert.True(Until(() => Shown(done)));
+		int xp = int.Parse(Label(done).Trim('+', ' ', 'X', 'P'));
+		Assert.True(xp > 0);
+		Assert.True(Until(() => (int)(double)account.F["readyslotexp"][0] == xp));
+		Runner.Click("04 - SubUI/22 - WorkDoneManager/CloseButton");
+		Assert.False(Shown(done));
+	}
+
+	// Job 24: the second party's slot is sold for rubies (Main.CheckPartySlotLock); without them the server refuses and the warning shows.
+	[Fact]
+	public void ALockedPartySlotIsBoughtWithRubiesOrRefused()
+	{
+		account = Player();
+		OpenParty("Sub1Slot");
+		Yes("00 - UseConfirm");
+		Assert.True(Until(() => Shown("04 - SubUI/00 - Warning/close")));
+		Assert.False((bool)account.F["party_lock"][1]);
+		Runner.Click("04 - SubUI/00 - Warning/close");
+		account.F["cash"] = 25;
+		OpenParty("Sub1Slot");
+		Yes("00 - UseConfirm");
+		Assert.True(Until(() => PlayerData.instance.PartySlotLock[1]));
+		Assert.Equal(15, (int)account.F["cash"]);
+		OpenParty("Sub1Slot");
+		Assert.True(Until(() => Shown(Act + "/party_name") && PlayerData.instance.partyActMode));
+	}
+}
