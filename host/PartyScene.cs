@@ -44,6 +44,8 @@ public static partial class Scenes
 		lines.Add(edit + "/HaveSlot: HaveSlotManager; HaveSlotManager.slot=[" + have + "]");
 		lines.Add(edit + "/recommend: UIButtonMessage; UIButtonMessage.target=" + edit + "; UIButtonMessage.functionName=RecommendSort");
 		lines.Add(edit + "/dismiss: UIButtonMessage; UIButtonMessage.target=" + edit + "; UIButtonMessage.functionName=ReadyDimiss");
+		lines.Add("04 - SubUI/13 - DismissConfirm/yes: UIButtonMessage; UIButtonMessage.target=04 - SubUI/13 - DismissConfirm; UIButtonMessage.functionName=YES");
+		lines.Add("04 - SubUI/13 - DismissConfirm/no: UIButtonMessage; UIButtonMessage.target=04 - SubUI/13 - DismissConfirm; UIButtonMessage.functionName=NO");
 		lines.Add(edit + "/done: UIButtonMessage; UIButtonMessage.target=" + edit + "; UIButtonMessage.functionName=ReorganizeDone");
 		// The work result (NoticeListManager finds it by name): a page a work, a row a unit, and close.
 		string done = "04 - SubUI/22 - WorkDoneManager";
@@ -63,6 +65,20 @@ public static partial class Scenes
 		lines.Add("-" + up + ": LevelupUnit");
 		foreach (string button in new[] { "AddVital", "AddATK", "AddDEF", "Confirm", "OnClose" })
 			lines.Add(up + "/" + button + ": UIButtonMessage; UIButtonMessage.target=" + up + "; UIButtonMessage.functionName=" + button);
+		// The debug unit creator (shown at showPos by ShowCreateMenu): a class, a tier and a specialisation box, then create; the
+		// new unit's page.
+		string cc = "01 - Menu/CharacterCreate", res = "04 - SubUI/AddUnitResult";
+		lines.Add(cc + ": CharacterCreate; CharacterCreate.resultpage=" + res);
+		lines.Add(cc + "/showPos; Transform.position=(0, 0, 0)");
+		lines.Add(cc + "/hidePos; Transform.position=(0, -1000, 0)");
+		foreach (string box in new[] { "archer", "defender", "elementalist", "goliath", "knight", "mage", "rogue", "spearman", "swordsman", "tierOne", "tierTwo", "tierThree", "classOne", "classTwo", "classThree", "classFour" })
+			lines.Add(cc + "/" + box + "_Chk: UICheckbox; UICheckbox.eventReceiver=" + cc + "; UICheckbox.functionName=" + char.ToUpper(box[0]) + box.Substring(1) + "_Chk");
+		foreach (string label in new[] { "classOne", "classTwo", "classThree", "classFour" })
+			lines.Add(cc + "/" + label + "_Lbl: UILabel");
+		lines.Add(cc + "/create: UIButtonMessage; UIButtonMessage.target=" + cc + "; UIButtonMessage.functionName=Create_Btn");
+		lines.Add("01 - Menu/bottom/CharacterCreate: UIButtonMessage; UIButtonMessage.target=" + cc + "; UIButtonMessage.functionName=ShowCreateMenu");
+		lines.Add("-" + res + ": AddUnitResult");
+		lines.Add(res + "/close: UIButtonMessage; UIButtonMessage.target=" + res + "; UIButtonMessage.functionName=OnClose");
 		return lines.ToArray();
 	}
 

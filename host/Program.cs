@@ -7,7 +7,7 @@ using System.Threading;
 
 public static class Program
 {
-	static readonly string Help = "commands: click <path> | type <path> <text> | frames N | list | find <text> | quit";
+	static readonly string Help = "commands: click <path> | drag <path> > <path> | type <path> <text> | frames N | list | find <text> | quit";
 
 	public static int Main(string[] args)
 	{
@@ -52,6 +52,9 @@ public static class Program
 					return false;
 				case "click":
 					Runner.Click(rest);
+					break;
+				case "drag":
+					Runner.Drag(rest.Substring(0, rest.IndexOf(" > ")), rest.Substring(rest.IndexOf(" > ") + 3));
 					break;
 				case "type":
 					// The path may hold spaces: it is the longest start of the line that names an object

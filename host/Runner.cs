@@ -64,6 +64,16 @@ public static class Runner
 		Target(path).SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
 	}
 
+	// A touch pressed on one object, dragged, and let go over another (NGUI's OnPress, OnDrag, last hit, OnPress).
+	public static void Drag(string from, string to)
+	{
+		GameObject a = Target(from), b = Target(to);
+		a.SendMessage("OnPress", true, SendMessageOptions.DontRequireReceiver);
+		a.SendMessage("OnDrag", new Vector2(1f, 1f), SendMessageOptions.DontRequireReceiver);
+		UICamera.lastHit = new RaycastHit { collider = b.GetComponent<Collider>() };
+		a.SendMessage("OnPress", false, SendMessageOptions.DontRequireReceiver);
+	}
+
 	public static void Type(string path, string text)
 	{
 		GameObject go = Target(path);

@@ -511,6 +511,8 @@ public class ChatSystem : MonoBehaviour, IpanelDepthManager
 		{
 			Socket handler = (Socket)AR.AsyncState;
 			int recieve = handler.EndReceive(AR);
+			// 0 bytes: the server closed the connection; reading again would complete at once, without end.
+			if (recieve == 0) return;
 			
 			byte[] recbuf = new byte[recieve];
 			Array.Copy(recievebuffer, recbuf, recieve);

@@ -508,7 +508,7 @@ public class MinionSlot : MonoBehaviour {
 	/// <summary>
 	/// Maps a ready-slot index to its squad, five slots each: 0-4 is squad 1 and 20-24 is squad 5.
 	/// Returns false only when the squad has one unit or fewer and is flagged as a main squad. An
-	/// index outside 0-24 leaves tmpPartygroup null.
+	/// index outside 0-24 (a reserve place) returns true.
 	/// </summary>
 	public bool Check_Set_Unit( int index ) {
 		int		partyindex = -1;
@@ -543,7 +543,8 @@ public class MinionSlot : MonoBehaviour {
 			}
 		}
 
-		if( tmpPartygroup.COUNT > 1 ) {
+		// A reserve place (index -1) belongs to no squad: its unit may always leave.
+		if( tmpPartygroup == null || tmpPartygroup.COUNT > 1 ) {
 			return true;
 		}
 		else {

@@ -51,6 +51,7 @@ public class PartyTests : IDisposable
 	{
 		CloseDayPages();
 		Runner.Click(Slots + slot + "/01 - Stateicon/button");
+		Runner.Frames(2);
 	}
 
 	static void Yes(string page)
@@ -97,5 +98,59 @@ public class PartyTests : IDisposable
 		Assert.Equal(15, (int)account.F["cash"]);
 		OpenParty("Sub1Slot");
 		Assert.True(Until(() => Shown(Act + "/party_name") && PlayerData.instance.partyActMode));
+	}
+
+	const string Creator = "01 - Menu/CharacterCreate";
+
+	// The debug creator's swordsman (class, tier one and its one specialisation are the panel's defaults but the last).
+	static void CreateSwordsman()
+	{
+		CloseDayPages();
+		Runner.Click("01 - Menu/bottom/CharacterCreate");
+		Runner.Click(Creator + "/classOne_Chk");
+		Runner.Click(Creator + "/create");
+		Assert.True(Until(() => Shown("04 - SubUI/AddUnitResult/close")));
+		Runner.Click("04 - SubUI/AddUnitResult/close");
+	}
+
+	// Job 51: the unit goes into the first party's free place and the server keeps it (8, 18).
+	[Fact]
+	public void TheDebugCreatorAddsAUnitToTheParty()
+	{
+		account = Player();
+		CreateSwordsman();
+		Assert.Equal(2, PlayerData.instance.masterUnitDic.Count);
+		Assert.True(Until(() => (int?)account.F["readyslotCount"] == 2 && (int?)account.F["WholeUnitIdx"] == 1));
+		Assert.Equal(1, (int)account.F["readyslotWholeidx"][1]);
+		Assert.Equal((int)EUnitID.C_SWORDSMAN, (int)account.F["readyslot"][1]);
+	}
+
+	// Job 25: a unit dragged from the party to the reserve is kept when the party page closes (18, 20) and the next start shows it
+	// there; dismissed from the reserve, it is gone.
+	[Fact]
+	public void PartyEditMovesAUnitToTheReserveAndDismissesIt()
+	{
+		account = Player();
+		CreateSwordsman();
+		OpenParty("MainSlot");
+		Assert.True(Until(() => Shown(Act + "/Reorganize")));
+		Runner.Click(Act + "/Reorganize");
+		Assert.True(Until(() => Shown("04 - SubUI/03 - Party Edit/HaveSlot/slot0/frame/button")));
+		Runner.Frames(2);
+		Runner.Drag(Act + "/BottomLeft/List/slot1/frame/button", "04 - SubUI/03 - Party Edit/HaveSlot/slot0/frame/button");
+		Runner.Click(Act + "/close");
+		Assert.True(Until(() => (int?)account.F["haveslotCount"] == 1 && (int?)account.F["readyslotCount"] == 1));
+
+		Play.SignIn(account.Uid);
+		Assert.True(Until(() => PlayerData.instance.masterUnitDic.Count == 2 && PlayerData.instance._PartyManager.GetPartyByID(EPartyID.PID_BENCH).COUNT == 1));
+
+		OpenParty("MainSlot");
+		Runner.Click(Act + "/Reorganize");
+		Runner.Frames(2);
+		Runner.Click("04 - SubUI/03 - Party Edit/dismiss");
+		Runner.Click("04 - SubUI/03 - Party Edit/HaveSlot/slot0/frame/button");
+		Yes("13 - DismissConfirm");
+		Assert.True(Until(() => (int?)account.F["haveslotCount"] == 0));
+		Assert.Single(PlayerData.instance.masterUnitDic);
 	}
 }

@@ -55,6 +55,14 @@ static class Play
 		Server.Handle(param, GameServer.Server.Stamp(param));
 		GameServer.Account account = Server.Accounts.Find(a => a.Uid == uid);
 		if (progress != null) progress(account);	// what the player has done before this start
+		SignIn(uid);
+		Assert.True(Until(() => PlayerData.instance.masterUnitDic.Count == 1 && PlayerData.instance.gold > 0));
+		return account;
+	}
+
+	// The account's player starts the game on a new device and signs in (the opening skipped) to the lobby.
+	public static void SignIn(string uid)
+	{
 		Environment.SetEnvironmentVariable("GPG_LOCAL_ID", uid);
 		// As in a new process: the engine's prefabs are new, so ClGlobal puts its animation events in their clips again.
 		ClGlobal.initGameData = false;
@@ -70,7 +78,6 @@ static class Play
 			Runner.Frames(2);
 			Runner.Click("CutsceneManager/skip");
 		}
-		Assert.True(Until(() => Application.loadedLevelName == "Main" && PlayerData.instance.masterUnitDic.Count == 1 && PlayerData.instance.gold > 0));
-		return account;
+		Assert.True(Until(() => Application.loadedLevelName == "Main"));
 	}
 }
