@@ -1,5 +1,6 @@
 // Tests of the away report, parties and their work, party edit, unit info, level-up, exams and the unit creator (jobs 23-28, 51).
 using System;
+using System.Text.Json.Nodes;
 using UnityEngine;
 using Xunit;
 
@@ -35,6 +36,32 @@ public class PartyTests : IDisposable
 			else if (Shown(sub + "PvpListPage/close")) Runner.Click(sub + "PvpListPage/close");
 			else if (i > 3) return;
 		}
+	}
+
+	// Job 23: other players' battles against this one while away (380: league 2 won, invasion 1 won, 3 helps) come with the day's
+	// chance card (381); OK pays 1000 gold a won battle and a point of honour a help.
+	[Fact]
+	public void TheAwayReportPaysTheBattlesWonWhileAway()
+	{
+		account = Play.ToLobby(null, a => { a.F["away0"] = new JsonArray(2, 1); a.F["away1"] = new JsonArray(1, 0); a.F["away2"] = new JsonArray(3, 0); });
+		string sub = "04 - SubUI/", report = sub + "00 - ExpeditionResult/Frame/";
+		Assert.True(Until(() => Shown(sub + "DailyRewardPage/close")));
+		Runner.Frames(30);
+		Runner.Click(sub + "DailyRewardPage/close");
+		Assert.True(Until(() => Shown(sub + "DayChanceSelect/cards/Card1/back")));
+		Runner.Click(sub + "DayChanceSelect/cards/Card1/back");
+		Assert.True(Until(() => Shown(sub + "DayChanceSelect/Close")));
+		Runner.Click(sub + "DayChanceSelect/Close");
+		Assert.True(Until(() => Shown(report + "ok") && Label(report + "Help/Label_Honor") == "3"));
+		Assert.Equal("2Win", Label(report + "LeagueExpedition/Label_Result"));
+		Assert.Equal("2000", Label(report + "LeagueExpedition/Label_Gold"));
+		Assert.Equal("1000", Label(report + "Invasion/Label_Gold"));
+		Runner.Frames(30);
+		int gold = PlayerData.instance.gold;
+		Runner.Click(report + "ok");
+		Assert.Equal(gold + 3000, PlayerData.instance.gold);
+		Assert.True(Until(() => (int?)account.F["gold"] == gold + 3000 && (int?)account.F["honor"] == 3));
+		Assert.Equal(0, (int)account.F["away0"][0]);
 	}
 
 	// A player past the work tutorials (stage 10, where Main.Start shows the study button too).
