@@ -52,16 +52,24 @@ static class Play
 		account.F["Tutorial_doneIdx"] = System.Text.Json.Nodes.JsonNode.Parse("[" + string.Join(",", System.Linq.Enumerable.Repeat(99, 111)) + "]");
 	}
 
-	// A new player, signed in as the title asks (the opening skipped), in the lobby with the starting swordsman.
-	// The caller clears GPG_LOCAL_ID when done; setup may change the new account before the game loads it.
-	public static GameServer.Account ToLobby(string name = null, Action<GameServer.Account> setup = null)
+	// A new player (with the progress given), signed in as the title asks (the opening skipped), in the lobby with the starting swordsman.
+	// The caller clears GPG_LOCAL_ID when done.
+	public static GameServer.Account ToLobby(string name = null, Action<GameServer.Account> progress = null)
 	{
 		string uid = Guid.NewGuid().ToString("N");
 		string param = "{\"req\":800,\"NickName\":\"" + (name ?? "knight" + uid.Substring(0, 6)) + "\",\"UID\":\"" + uid + "\"}";
 		Server.Handle(param, GameServer.Server.Stamp(param));
 		GameServer.Account account = Server.Accounts.Find(a => a.Uid == uid);
 		TutorialsDone(account);
-		if (setup != null) setup(account);
+		if (progress != null) progress(account);	// what the player has done before this start
+		SignIn(uid);
+		Assert.True(Until(() => PlayerData.instance.masterUnitDic.Count == 1 && PlayerData.instance.gold > 0));
+		return account;
+	}
+
+	// The account's player starts the game on a new device and signs in (the opening skipped) to the lobby.
+	public static void SignIn(string uid)
+	{
 		Environment.SetEnvironmentVariable("GPG_LOCAL_ID", uid);
 		// As in a new process: the engine's prefabs are new, so ClGlobal puts its animation events in their clips again.
 		ClGlobal.initGameData = false;
@@ -77,7 +85,6 @@ static class Play
 			Runner.Frames(2);
 			Runner.Click("CutsceneManager/skip");
 		}
-		Assert.True(Until(() => Application.loadedLevelName == "Main" && PlayerData.instance.masterUnitDic.Count == 1 && PlayerData.instance.gold > 0));
-		return account;
+		Assert.True(Until(() => Application.loadedLevelName == "Main"));
 	}
 }

@@ -1,0 +1,183 @@
+// Tests of the away report, parties and their work, party edit, unit info, level-up, exams and the unit creator (jobs 23-28, 51).
+using System;
+using System.Text.Json.Nodes;
+using UnityEngine;
+using Xunit;
+
+public class PartyTests : IDisposable
+{
+	const string Act = "Knight Root/UI", Slots = "01 - Menu/bottom/List/01 - Knightage/00 - PartySlot/";
+
+	GameServer.Account account;
+
+	public void Dispose()
+	{
+		Environment.SetEnvironmentVariable("GPG_LOCAL_ID", null);
+	}
+
+	static bool Until(Func<bool> done) { return Play.Until(done); }
+
+	static bool Shown(string path) { return Play.Shown(path); }
+
+	static string Label(string path) { return Play.Label(path); }
+
+	// Main.Start's pages of the day, closed as the player does: the daily reward, the chance cards (the first one picked),
+	// the away report they lead to, the PvP list.
+	static void CloseDayPages()
+	{
+		string sub = "04 - SubUI/";
+		for (int i = 0; i < 20; i++)
+		{
+			Runner.Frames(30);
+			if (Shown(sub + "DailyRewardPage/close")) Runner.Click(sub + "DailyRewardPage/close");
+			else if (Shown(sub + "DayChanceSelect/Close")) Runner.Click(sub + "DayChanceSelect/Close");
+			else if (Shown(sub + "DayChanceSelect/cards/Card1/back")) Runner.Click(sub + "DayChanceSelect/cards/Card1/back");
+			else if (Shown(sub + "00 - ExpeditionResult/Frame/ok")) Runner.Click(sub + "00 - ExpeditionResult/Frame/ok");
+			else if (Shown(sub + "PvpListPage/close")) Runner.Click(sub + "PvpListPage/close");
+			else if (i > 3) return;
+		}
+	}
+
+	// Job 23: other players' battles against this one while away (380: league 2 won, invasion 1 won, 3 helps) come with the day's
+	// chance card (381); OK pays 1000 gold a won battle and a point of honour a help.
+	[Fact]
+	public void TheAwayReportPaysTheBattlesWonWhileAway()
+	{
+		account = Play.ToLobby(null, a => { a.F["away0"] = new JsonArray(2, 1); a.F["away1"] = new JsonArray(1, 0); a.F["away2"] = new JsonArray(3, 0); });
+		string sub = "04 - SubUI/", report = sub + "00 - ExpeditionResult/Frame/";
+		Assert.True(Until(() => Shown(sub + "DailyRewardPage/close")));
+		Runner.Frames(30);
+		Runner.Click(sub + "DailyRewardPage/close");
+		Assert.True(Until(() => Shown(sub + "DayChanceSelect/cards/Card1/back")));
+		Runner.Click(sub + "DayChanceSelect/cards/Card1/back");
+		Assert.True(Until(() => Shown(sub + "DayChanceSelect/Close")));
+		Runner.Click(sub + "DayChanceSelect/Close");
+		Assert.True(Until(() => Shown(report + "ok") && Label(report + "Help/Label_Honor") == "3"));
+		Assert.Equal("2Win", Label(report + "LeagueExpedition/Label_Result"));
+		Assert.Equal("2000", Label(report + "LeagueExpedition/Label_Gold"));
+		Assert.Equal("1000", Label(report + "Invasion/Label_Gold"));
+		Runner.Frames(30);
+		int gold = PlayerData.instance.gold;
+		Runner.Click(report + "ok");
+		Assert.Equal(gold + 3000, PlayerData.instance.gold);
+		Assert.True(Until(() => (int?)account.F["gold"] == gold + 3000 && (int?)account.F["honor"] == 3));
+		Assert.Equal(0, (int)account.F["away0"][0]);
+	}
+
+	// A player past the work tutorials (stage 10, where Main.Start shows the study button too).
+	static GameServer.Account Player()
+	{
+		return Play.ToLobby(null, a =>
+		{
+			a.F["currentStageidx"] = 10;
+			foreach (string done in new[] { "TraningTutorialDone", "StudyTutorialDone", "ExplorTutorialDone" }) a.F[done] = 1;
+		});
+	}
+
+	static void OpenParty(string slot)
+	{
+		CloseDayPages();
+		Runner.Click(Slots + slot + "/01 - Stateicon/button");
+		Runner.Frames(2);
+	}
+
+	static void Yes(string page)
+	{
+		Assert.True(Until(() => Shown("04 - SubUI/" + page + "/yes")));
+		Runner.Click("04 - SubUI/" + page + "/yes");
+	}
+
+	// Job 24: the first party trains (level 1: 2000 gold, 30 seconds); when the time is up the result shows each unit's experience,
+	// and the unit's new experience is saved.
+	[Fact]
+	public void TrainingIsPaidSavedAndItsResultComesWhenTheTimeIsUp()
+	{
+		account = Player();
+		OpenParty("MainSlot");
+		Assert.True(Until(() => Shown(Act + "/TopLeft/Button - Training")));
+		Runner.Click(Act + "/TopLeft/Button - Training");
+		Yes("00 - UseConfirm");
+		Assert.True(Until(() => (int?)account.F["gold"] == 13000 && (long?)account.F["traning"][0] > 0 && (int?)account.F["WorkData_State"][0] == (int)PartyState.Training));
+		Assert.Equal("Lv1", Label(Act + "/BottomLeft/List/slot0/level"));
+		string done = "04 - SubUI/22 - WorkDoneManager/Training/Unit1/exp_val";
+		Assert.True(Until(() => Shown(done)));
+		int xp = int.Parse(Label(done).Trim('+', ' ', 'X', 'P'));
+		Assert.True(xp > 0);
+		Assert.True(Until(() => (int)(double)account.F["readyslotexp"][0] == xp));
+		Runner.Click("04 - SubUI/22 - WorkDoneManager/CloseButton");
+		Assert.False(Shown(done));
+	}
+
+	// Job 24: the second party's slot is sold for rubies (Main.CheckPartySlotLock); without them the server refuses and the warning shows.
+	[Fact]
+	public void ALockedPartySlotIsBoughtWithRubiesOrRefused()
+	{
+		account = Player();
+		OpenParty("Sub1Slot");
+		Yes("00 - UseConfirm");
+		Assert.True(Until(() => Shown("04 - SubUI/00 - Warning/close")));
+		Assert.False((bool)account.F["party_lock"][1]);
+		Runner.Click("04 - SubUI/00 - Warning/close");
+		account.F["cash"] = 25;
+		OpenParty("Sub1Slot");
+		Yes("00 - UseConfirm");
+		Assert.True(Until(() => PlayerData.instance.PartySlotLock[1]));
+		Assert.Equal(15, (int)account.F["cash"]);
+		OpenParty("Sub1Slot");
+		Assert.True(Until(() => Shown(Act + "/party_name") && PlayerData.instance.partyActMode));
+	}
+
+	const string Creator = "01 - Menu/CharacterCreate";
+
+	// The debug creator's swordsman (class, tier one and its one specialisation are the panel's defaults but the last).
+	static void CreateSwordsman()
+	{
+		CloseDayPages();
+		Runner.Click("01 - Menu/bottom/CharacterCreate");
+		Runner.Click(Creator + "/classOne_Chk");
+		Runner.Click(Creator + "/create");
+		Assert.True(Until(() => Shown("04 - SubUI/AddUnitResult/close")));
+		Runner.Click("04 - SubUI/AddUnitResult/close");
+	}
+
+	// Job 51: the unit goes into the first party's free place and the server keeps it (8, 18).
+	[Fact]
+	public void TheDebugCreatorAddsAUnitToTheParty()
+	{
+		account = Player();
+		CreateSwordsman();
+		Assert.Equal(2, PlayerData.instance.masterUnitDic.Count);
+		Assert.True(Until(() => (int?)account.F["readyslotCount"] == 2 && (int?)account.F["WholeUnitIdx"] == 1));
+		Assert.Equal(1, (int)account.F["readyslotWholeidx"][1]);
+		Assert.Equal((int)EUnitID.C_SWORDSMAN, (int)account.F["readyslot"][1]);
+	}
+
+	// Job 25: a unit dragged from the party to the reserve is kept when the party page closes (18, 20) and the next start shows it
+	// there; dismissed from the reserve, it is gone.
+	[Fact]
+	public void PartyEditMovesAUnitToTheReserveAndDismissesIt()
+	{
+		account = Player();
+		CreateSwordsman();
+		OpenParty("MainSlot");
+		Assert.True(Until(() => Shown(Act + "/Reorganize")));
+		Runner.Click(Act + "/Reorganize");
+		Assert.True(Until(() => Shown("04 - SubUI/03 - Party Edit/HaveSlot/slot0/frame/button")));
+		Runner.Frames(2);
+		Runner.Drag(Act + "/BottomLeft/List/slot1/frame/button", "04 - SubUI/03 - Party Edit/HaveSlot/slot0/frame/button");
+		Runner.Click(Act + "/close");
+		Assert.True(Until(() => (int?)account.F["haveslotCount"] == 1 && (int?)account.F["readyslotCount"] == 1));
+
+		Play.SignIn(account.Uid);
+		Assert.True(Until(() => PlayerData.instance.masterUnitDic.Count == 2 && PlayerData.instance._PartyManager.GetPartyByID(EPartyID.PID_BENCH).COUNT == 1));
+
+		OpenParty("MainSlot");
+		Runner.Click(Act + "/Reorganize");
+		Runner.Frames(2);
+		Runner.Click("04 - SubUI/03 - Party Edit/dismiss");
+		Runner.Click("04 - SubUI/03 - Party Edit/HaveSlot/slot0/frame/button");
+		Yes("13 - DismissConfirm");
+		Assert.True(Until(() => (int?)account.F["haveslotCount"] == 0));
+		Assert.Single(PlayerData.instance.masterUnitDic);
+	}
+}
