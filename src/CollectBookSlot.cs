@@ -16,7 +16,7 @@ public class CollectBookSlot : MonoBehaviour
     public void OnSet(UnitID _unitID, bool _isCollected)
     {
         this.unitID = _unitID;
-        this.isCollected = true;
+        this.isCollected = _isCollected;
         Rebuild();
     }
 

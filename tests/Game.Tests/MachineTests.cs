@@ -86,4 +86,58 @@ public class MachineTests : IDisposable
 		Assert.Equal(1, PlayerData.instance.Have_inventory.m_iPageNum);
 		Assert.Equal(1, (int)account.F["InventorySlotCount"]);
 	}
+
+	[Fact]
+	public void RecruitingChargesTheServersPriceAndKeepsAUnitOfThePlace()
+	{
+		const string Su = "04 - SubUI/SearchUnit", Place = "04 - SubUI/SearchUnitPlace";
+		GameServer.Account account = Lobby();
+		int gold = PlayerData.instance.gold, units = PlayerData.instance.masterUnitDic.Count;
+		Runner.Click("01 - Menu/bottom/Search");
+		Assert.True(Until(() => Shown(Su + "/SelectMode/NormalSearch") && Label(Su + "/SelectMode/NormalSearch/serachprice_label") == "1000"));
+
+		// No honour: SearchUnit.Try_Buy offers only close for the honour search.
+		Runner.Click(Su + "/SelectMode/HonorNormalSearch");
+		Assert.False(Shown(Su + "/SearchCloseObj"));
+		Assert.True(Shown(Su + "/CloseObj"));
+
+		Runner.Click(Su + "/SelectMode/NormalSearch");
+		Runner.Click(Su + "/SearchCloseObj");
+		Assert.True(Until(() => Shown(Place + "/Kingdom/icon")));
+		Runner.Frames(2);
+		Runner.Click(Place + "/Kingdom/icon");
+		Runner.Click("04 - SubUI/Confirm_Place/yes");
+		// The unit found goes to the reserve: added (8) and saved (20); the search is paid on the server too.
+		Assert.True(Until(() => PlayerData.instance.masterUnitDic.Count == units + 1 && (int?)account.F["haveslotCount"] == 1));
+		Assert.Equal(gold - 1000, PlayerData.instance.gold);
+		Assert.Equal(gold - 1000, (int)account.F["gold"]);
+		// A normal search in the kingdom finds a Common swordsman, archer or mage, which the client keeps as its militia
+		// (M_SWORDSMAN ... M_MAGE, CharactorUI's Common rule).
+		int found = (int)account.F["lastSearch"]["unitID"];
+		Assert.Contains(found, new[] { 130, 131, 132 });
+		Assert.Equal(found, (int)account.F["haveslot"][0]);
+		Assert.Equal(0, (int)account.F["lastSearch"]["rarity"]);
+	}
+
+	[Fact]
+	public void CollectionBookShowsTheClassesUnitsCollected()
+	{
+		const string Book = "04 - SubUI/AchivementPage/CollectBook";
+		Lobby();
+		// The same device started again: the units saved on the server load, and PlayerData.CheckCollection records each.
+		Play.Boot(Environment.GetEnvironmentVariable("GAME_DATA_DIR"));
+		Assert.True(Until(() => PlayerData.instance != null && PlayerData.instance.UID == Environment.GetEnvironmentVariable("GPG_LOCAL_ID")));
+		Runner.Click("LogIn Root/Pages/lobby/main");
+		Assert.True(Until(() => Application.loadedLevelName == "Main" && Shown("01 - Menu/bottom/Achivement")));
+		Runner.Frames(30);
+		Runner.Click("01 - Menu/bottom/Achivement");
+		Runner.Click("04 - SubUI/AchivementPage/collectbook");
+		Assert.True(Shown(Book));
+		// The starting swordsman is collected; the destroyer is not.
+		Assert.Equal(1f, Runner.Find(Book + "/slot0/unit_icon").GetComponent<UISprite>().alpha);
+		Assert.Equal(0.2f, Runner.Find(Book + "/slot1/unit_icon").GetComponent<UISprite>().alpha);
+		Runner.Click(Book + "/Archer");
+		Assert.Equal(UnitID.archer, Runner.Find(Book + "/slot0").GetComponent<CollectBookSlot>().unitID);
+		Assert.Equal(0.2f, Runner.Find(Book + "/slot0/unit_icon").GetComponent<UISprite>().alpha);
+	}
 }
