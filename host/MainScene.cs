@@ -14,7 +14,7 @@ public static partial class Scenes
 			"00 - Localization: Localization",
 			"00 - Main Camera: Camera, CameraSmoothMove, Main_MainCamea",
 			"00 - UI Camera: Camera, UICamera",
-			"TutorialDB: TutorialDB",
+			"TutorialDB: TutorialDB; TutorialDB.listTutorialDB=[{type=Event_5, data=[{index=0, type=Event_5, message_key=tutorial_event_5_0}, {index=1, type=Event_5, message_key=tutorial_event_5_1}, {index=2, type=Event_5, message_key=tutorial_event_5_2}]}]",
 			"InGame Root: SceneInGame",
 			"InGame Root/00 - Table/DungeonManager: DungeonManager",
 			"InGame Root/00 - Table/MainTable: MainTable",

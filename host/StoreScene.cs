@@ -56,6 +56,13 @@ public static partial class Scenes
 		lines.Add("-" + gifts + ": ServerGiftPage; ServerGiftPage.Slots=[" + string.Join(", ", giftSlots) + "]; ServerGiftPage.UpButton=" + gifts + "/up; ServerGiftPage.DownButton=" + gifts + "/down; ServerGiftPage.Close_Obj=" + gifts + "/close");
 		foreach (string button in "up=OnUp down=OnDown close=OnClose".Split(' '))
 			lines.Add(Button(gifts + "/" + button.Split('=')[0], gifts, button.Split('=')[1]));
+		// The tax is collected from its ready button; the bailout page (found by name) when gold falls under 1000.
+		lines.Add(Button("Managers/Active", "Managers", "CollectTax"));
+		lines.Add("-04 - SubUI/30 - FinancialTrouble: FinancialTrouble");
+		lines.Add(Button("04 - SubUI/30 - FinancialTrouble/ok", "04 - SubUI/30 - FinancialTrouble", "OnOk"));
+		// The time event's icons (EventPromotion shows the one named after the hour's event), each opening its info.
+		foreach (string icon in "none essence training starfall".Split(' '))
+			lines.Add(Button("01 - Menu/top_Manager/EventPromotion/" + icon, "01 - Menu/top_Manager/EventPromotion", "OnClick_IconInfo"));
 		// The top bar's add buttons open the store on their tab.
 		lines.Add(Button("01 - Menu/top_Manager/Gold/add", "01 - Menu/top_Manager/Gold", "AddGold_Button"));
 		lines.Add(Button("01 - Menu/top_Manager/Key/add", "01 - Menu/top_Manager/Key", "Addkey_Button"));

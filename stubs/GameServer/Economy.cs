@@ -84,8 +84,49 @@ namespace GameServer
 				r["CouponArray"] = used.DeepClone();
 				return true;
 			}
+			case 424:	// the login present (GameMain.TimeEventPromotionUpdate's hours): keys as a server gift, once a day
+			{
+				DateTime now = Clock();
+				bool weekend = now.DayOfWeek == DayOfWeek.Saturday || now.DayOfWeek == DayOfWeek.Sunday;
+				int keys = weekend ? (now.Hour == 11 ? 50 : 0) : (now.Hour == 12 || now.Hour == 19 ? 30 : 0);
+				if (keys == 0 || S(f["presentDate"]) == Today())
+					r["R"] = NORECORD;
+				else
+				{
+					f["presentDate"] = Today();
+					Gift(a, 1, 2, keys);	// Why_ServerGift.DayEvent, What_ServerGift.Key
+				}
+				return true;
+			}
+			case 39:	// the gold load: a settled day (both zero) opens the next day's ledger, the player's tax less the units' salary
+				if (I(f["today_tax_addgold"]) == 0 && I(f["today_salary_subgold"]) == 0)
+				{
+					f["today_tax_addgold"] = DayTax(f);
+					f["today_salary_subgold"] = Salary(f);
+				}
+				return false;
 			}
 			return false;
+		}
+
+		/// <summary>StageManager.CheckEarnTax: StageDB.Get_tax's 1000 a stage, a tenth, plus half, halved (75) for every stage won.</summary>
+		static int DayTax(JsonObject f)
+		{
+			return 75 * Math.Max(0, I(f["currentStageidx"]) - 1);
+		}
+
+		/// <summary>CharactorUI.Get_Salary summed over the ready and bench units: stat points over 10 at 150, character points at 60, times 0.035.</summary>
+		static int Salary(JsonObject f)
+		{
+			int sum = 0;
+			foreach (string s in new[] { "readyslot", "haveslot" })
+				for (int i = 0; i < Arr(f[s + "VITAL"]).Count; i++)
+				{
+					Func<string, double> v = k => D(Arr(f[s + k]).ElementAtOrDefault(i));
+					int points = (int)(v("VITAL") - 10 + v("ATK") - 10 + v("DEF") - 10) + (int)(v("HP_ADD") + v("ATK_ADD") + v("DEF_ADD")) + (int)v("AddPoint");
+					sum += (int)((points * 150 + ((int)v("Intelligence") + (int)v("Physical") + (int)v("Courage")) * 60) * 0.035);
+				}
+			return sum;
 		}
 
 		/// <summary>Store tables: {StoreItemID, price, amount}. Gold and keys cost rubies; honour packs cost honour (HonorStore's order: weapon, protection, recovery, repair).</summary>

@@ -66,7 +66,7 @@ namespace GameServer
 				int[] values = { set.Year, set.Month, set.Day, set.Hour, set.Minute, set.Second };
 				for (int i = 0; i < 6; i++)
 					r["currentChanceCard_settime_" + parts[i]] = f["currentChanceCard_settime_" + parts[i]] == null ? values[i] : I(f["currentChanceCard_settime_" + parts[i]]);
-				r["NowReal_date"] = DateTime.Now.ToString("yyyyMMddHHmmss");
+				r["NowReal_date"] = Clock().ToString("yyyyMMddHHmmss");
 				r["canrecive_daily_stemp"] = S(f["dailyDate"]) == Today() ? 0 : 1;
 				r["daily_stemp"] = I(f["dailyStamp"]);
 				r["lastLeagueReward"] = new JsonArray();

@@ -378,7 +378,7 @@ namespace GameServer
 		};
 
 		/// <summary>Codes whose reply needs a server table the client does not carry: answered "no record", which the client skips.</summary>
-		static readonly HashSet<int> NoData = new HashSet<int> { 175, 178, 179, 198, 203, 209, 220, 221, 231, 302, 303, 350, 351, 352, 395, 400, 401, 424 };
+		static readonly HashSet<int> NoData = new HashSet<int> { 175, 178, 179, 198, 203, 209, 220, 221, 231, 302, 303, 350, 351, 352, 395, 400, 401 };
 
 		static string Slots(string s)
 		{
@@ -466,9 +466,12 @@ namespace GameServer
 			return DateTimeOffset.UtcNow.ToUnixTimeSeconds();
 		}
 
+		/// <summary>The server's clock for its days and time windows (a test may set another).</summary>
+		public static Func<DateTime> Clock = () => DateTime.Now;
+
 		static string Today()
 		{
-			return DateTime.Now.ToString("yyyyMMdd");
+			return Clock().ToString("yyyyMMdd");
 		}
 
 		/// <summary>Day-bound counters start again on a new calendar day.</summary>

@@ -8,6 +8,8 @@ using Xunit;
 
 static class Play
 {
+	// The server's clock in tests: nine today, outside the login present's hours (a test moving it puts it back).
+	public static readonly Func<DateTime> Morning = () => DateTime.Today.AddHours(9);
 	public static readonly GameServer.Server Server = StartServer();
 
 	// Starts the server before any use of Play (without it, only a read of Server would, and Boot would not).
@@ -23,6 +25,7 @@ static class Play
 		server.BaseUrl = "http://127.0.0.1:" + port;
 		server.Start(port);
 		Environment.SetEnvironmentVariable("GAME_SERVER_URL", server.BaseUrl);
+		GameServer.Server.Clock = Morning;
 		return server;
 	}
 
@@ -54,6 +57,13 @@ static class Play
 		string param = "{\"req\":800,\"NickName\":\"" + (name ?? "knight" + uid.Substring(0, 6)) + "\",\"UID\":\"" + uid + "\"}";
 		Server.Handle(param, GameServer.Server.Stamp(param));
 		GameServer.Account account = Server.Accounts.Find(a => a.Uid == uid);
+		SignIn(uid);
+		return account;
+	}
+
+	// The player of that id on a new device, signed in and in the lobby.
+	public static void SignIn(string uid)
+	{
 		Environment.SetEnvironmentVariable("GPG_LOCAL_ID", uid);
 		// As in a new process: the engine's prefabs are new, so ClGlobal puts its animation events in their clips again.
 		ClGlobal.initGameData = false;
@@ -70,6 +80,5 @@ static class Play
 			Runner.Click("CutsceneManager/skip");
 		}
 		Assert.True(Until(() => Application.loadedLevelName == "Main" && PlayerData.instance.masterUnitDic.Count == 1 && PlayerData.instance.gold > 0));
-		return account;
 	}
 }

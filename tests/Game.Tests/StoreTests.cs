@@ -13,6 +13,7 @@ public class StoreTests : IDisposable
 	public void Dispose()
 	{
 		Environment.SetEnvironmentVariable("GPG_LOCAL_ID", null);
+		GameServer.Server.Clock = Play.Morning;
 	}
 
 	static bool Until(Func<bool> done) { return Play.Until(done); }
@@ -34,7 +35,7 @@ public class StoreTests : IDisposable
 		for (int round = 0; round < 6; round++)
 		{
 			Runner.Frames(30);
-			foreach (string page in new[] { "04 - SubUI/DailyRewardPage/close", "04 - SubUI/DayChanceSelect/cards/Card1/back", "04 - SubUI/DayChanceSelect/Close", "04 - SubUI/00 - ExpeditionResult/Frame/ok", "04 - SubUI/PvpListPage/close" })
+			foreach (string page in new[] { "04 - SubUI/DailyRewardPage/close", "04 - SubUI/DayChanceSelect/cards/Card1/back", "04 - SubUI/DayChanceSelect/Close", "04 - SubUI/00 - ExpeditionResult/Frame/ok", "04 - SubUI/PvpListPage/close", "04 - SubUI/10 - AddItemResult/close" })
 				if (Shown(page))
 					Runner.Click(page);
 		}
@@ -150,5 +151,127 @@ public class StoreTests : IDisposable
 		Assert.True(Until(() => Shown(Honor + "/Result")));
 		Assert.Equal(50, (int)account.F["honor"]);
 		Assert.Equal(0, (int)account.F["RestoreStage_Count"]);
+	}
+
+	// Job 38: the tax's button shows only when its six hours are up; collecting pays the tax and starts the time again (166).
+	[Fact]
+	public void TaxIsCollectedWhenItsTimeIsUp()
+	{
+		GameServer.Account account = Lobby();
+		PlayerData.instance.TaxTutorialDone = true;
+		GameMain.instance._collectTaxTimeMan.Seconds = 21000;
+		Runner.Frames(5);
+		Assert.False(Shown("Managers/Active"));
+		GameMain.instance._collectTaxTimeMan.Seconds = 21599.9f;
+		Runner.Frames(5);
+		Assert.True(Shown("Managers/Active"));
+		int gold = PlayerData.instance.gold, tax = PlayerData.instance.collect_tax_gold;
+		Runner.Click("Managers/Active");
+		Assert.True(Until(() => (int?)account.F["gold"] == gold + tax));
+		Assert.True(D(account.F["CollectTax_Time"]) < 1);
+		Assert.Equal(gold + tax, PlayerData.instance.gold);
+	}
+
+	// Job 39: the day timer's report pays the day's tax less the units' salary (the server's ledger from the load, 39);
+	// under 1000 gold the bailout page pays 10000, until the day's count (tutorial_doneIdx[7]) reaches 2.
+	[Fact]
+	public void TheDaysReportPaysTaxLessSalary()
+	{
+		GameServer.Account account = Lobby();
+		PlayerData.instance.TaxTutorialDone = true;
+		PlayerData.instance.StoreTutorialDone = true;
+		PlayerData.instance.today_tax_addgold = 100;
+		PlayerData.instance.today_salary_subgold = 600;
+		PlayerData.instance.gold = 1200;
+		PlayerData.instance.tutorial_doneIdx[7] = 1;	// the day's last bailout
+		GameMain.instance._daytimeMan.Seconds = 299.9f;
+		Runner.Frames(5);
+		Runner.Click("01 - Menu/top_Manager/daytimer");
+		Runner.Frames(2);
+		Assert.True(Shown("01 - Menu/top_Manager/daytimer/miniReport"));
+		Assert.True(Until(() => Shown("04 - SubUI/30 - FinancialTrouble")));
+		Assert.Equal(1200 + 100 - 600 + 10000, PlayerData.instance.gold);
+		Assert.Equal(2, PlayerData.instance.tutorial_doneIdx[7]);
+		Assert.True(Until(() => (int?)account.F["gold"] == 10700));
+		Assert.Equal(0, (int)account.F["today_salary_subgold"]);
+		Runner.Click("04 - SubUI/30 - FinancialTrouble/ok");
+		PlayerData.instance.gold = 500;
+		Runner.Frames(30);
+		Assert.False(Shown("04 - SubUI/30 - FinancialTrouble"));
+	}
+
+	// Job 40: below the maximum a key comes back after KeyTimeManager's 180 seconds (12), not before.
+	[Fact]
+	public void AKeyComesBackAfterThreeMinutes()
+	{
+		GameServer.Account account = Lobby();
+		PlayerData.instance.TaxTutorialDone = true;
+		account.F["key"] = 28;
+		PlayerData.instance.key = 28;
+		GameMain.instance._keytimeMan.Seconds = 170;
+		Runner.Frames(30);
+		Assert.Equal(28, PlayerData.instance.key);
+		GameMain.instance._keytimeMan.Seconds = 179.9f;
+		Assert.True(Until(() => PlayerData.instance.key == 29));
+		Assert.Equal(29, (int)account.F["key"]);
+		Assert.True(Until(() => Label("01 - Menu/top_Manager/Key/key_val").StartsWith("x 29/")));
+	}
+
+	static double D(JsonNode n) { return n == null ? 0 : n.GetValue<double>(); }
+
+	// Job 42: the first day's reward on the first visit; the same day again gives nothing; the server's next day gives day 2's.
+	[Fact]
+	public void TheNextDayGivesDayTwosReward()
+	{
+		GameServer.Account account = Lobby();
+		Assert.Equal(1, (int)account.F["dailyStamp"]);
+		Play.SignIn(account.Uid);
+		Settle();
+		Assert.Equal(1, (int)account.F["dailyStamp"]);
+		GameServer.Server.Clock = () => Play.Morning().AddDays(1);
+		Play.SignIn(account.Uid);
+		Assert.True(Until(() => Shown("04 - SubUI/DailyRewardPage/close")));
+		Assert.Equal(1, PlayerData.instance.daily_stemp);
+		Assert.True(Until(() => (int?)account.F["dailyStamp"] == 2));
+	}
+
+	// Job 43: a card chosen is kept (38); the same day brings no second choice, the next day does.
+	[Fact]
+	public void TheNextDayBringsANewChanceCard()
+	{
+		GameServer.Account account = Lobby();
+		Assert.True(PlayerData.instance.bSelect_todayChance);
+		Assert.True(Until(() => (int?)account.F["bSelect_todayChance"] == 1));
+		Play.SignIn(account.Uid);
+		Runner.Frames(90);
+		Assert.False(Shown("04 - SubUI/DayChanceSelect"));
+		GameServer.Server.Clock = () => Play.Morning().AddDays(1);
+		Play.SignIn(account.Uid);
+		Settle();
+		Assert.Equal(Play.Morning().AddDays(1).ToString("yyyyMMdd"), (string)account.F["lastReal_date"]);
+		Assert.True(PlayerData.instance.bSelect_todayChance);
+		Assert.True(Until(() => (int?)account.F["currentChanceCard"] == (int)PlayerData.instance.currentChanceCard));
+	}
+
+	// Job 45: in the login present's hour the load's check (424) puts the keys in the mailbox, once a day; the top bar's
+	// event icon tells of the hour's event.
+	[Fact]
+	public void TheLoginPresentArrivesOnceADay()
+	{
+		DateTime today = Play.Morning().Date, lunch = today.AddHours(today.DayOfWeek == DayOfWeek.Saturday || today.DayOfWeek == DayOfWeek.Sunday ? 11.5 : 12.5);
+		GameServer.Server.Clock = () => lunch;
+		GameServer.Account account = Lobby();
+		Assert.True(Until(() => PlayerData.instance.ServerGiftList.Exists(g => g.what_ID == What_ServerGift.Key && g.why_ID == Why_ServerGift.DayEvent)));
+		Play.SignIn(account.Uid);
+		Runner.Frames(90);
+		Assert.Single(account.ServerGifts);
+
+		Transform icons = Runner.Find("01 - Menu/top_Manager/EventPromotion").transform;
+		Transform shown = null;
+		foreach (Transform icon in icons)
+			if (icon.gameObject.activeSelf) shown = icon;
+		Runner.Click(Runner.PathOf(shown.gameObject));
+		Assert.True(Shown(Warning));
+		Assert.Equal("EventPromotion_" + shown.name, Label(Warning + "/_message"));
 	}
 }
