@@ -124,13 +124,25 @@ public static partial class Scenes
 	}
 
 	// PlayerData's achievement list (the inspector's AchivementDB, kept from Title): one entry an AchivementID, None first as
-	// PlayerData.Load_Achivement's "Count - 1" expects. The milestone goals and rewards are design data that does not ship,
-	// so each entry has none; the server's per-achievement reward flags still load.
+	// PlayerData.Load_Achivement's "Count - 1" expects. The milestone goals and rewards are design data that does not ship;
+	// in their plainest form each has one milestone a reward flag the server keeps (ten for Diversity, four for Warlord,
+	// Diplomatic and ExpertKnitage, five for the rest, none for None), goals 1, 10, 100 ..., rewards key, gold, ruby,
+	// essence in turn.
 	static string Achievements()
 	{
 		List<string> items = new List<string>();
 		foreach (string id in Enum.GetNames(typeof(AchivementID)))
-			items.Add("{achivementID=" + id + ", milestone_value=[], milestone_reward_types=[], milestone_reward_valus=[]}");
+		{
+			int n = id == "None" ? 0 : id == "Diversity" ? 10 : id == "Warlord" || id == "Diplomatic" || id == "ExpertKnitage" ? 4 : 5;
+			List<string> goals = new List<string>(), types = new List<string>(), values = new List<string>();
+			for (int i = 0, goal = 1; i < n; i++, goal *= 10)
+			{
+				goals.Add(goal.ToString());
+				types.Add(new[] { "Key", "Gold", "Cash", "Essence" }[i % 4]);
+				values.Add(new[] { "10", "5000", "10", "500" }[i % 4]);
+			}
+			items.Add("{achivementID=" + id + ", milestone_value=[" + string.Join(", ", goals) + "], milestone_reward_types=[" + string.Join(", ", types) + "], milestone_reward_valus=[" + string.Join(", ", values) + "]}");
+		}
 		return "[" + string.Join(", ", items) + "]";
 	}
 

@@ -63,6 +63,30 @@ public static partial class Scenes
 		// The time event's icons (EventPromotion shows the one named after the hour's event), each opening its info.
 		foreach (string icon in "none essence training starfall".Split(' '))
 			lines.Add(Button("01 - Menu/top_Manager/EventPromotion/" + icon, "01 - Menu/top_Manager/EventPromotion", "OnClick_IconInfo"));
+		// The achievements (Main.AchivementOpen): the doing and done tabs, each a list of five rows whose ready button claims the row's reward.
+		const string achieve = "04 - SubUI/14 - AchivementPage";
+		lines.Add("-" + achieve + ": AchivementPage; AchivementPage.DoingList=" + achieve + "/doing; AchivementPage.DoneList=" + achieve + "/done; AchivementPage.doing_tab=" + achieve + "/doingtab; AchivementPage.done_tab=" + achieve + "/donetab");
+		foreach (string button in "doingtab=OnDoingTab donetab=OnDoneTab close=OnClose".Split(' '))
+			lines.Add(Button(achieve + "/" + button.Split('=')[0], achieve, button.Split('=')[1], "UISprite, "));
+		foreach (string list in new[] { "doing", "done" })
+		{
+			string at = achieve + "/" + list, fields = "";
+			foreach (string row in "Backs=back:UISprite Names=name:UILabel Descs=desc:UILabel CurValues=cur:UILabel MaxValues=max:UILabel RewardTypes=rewardtype:UISprite RewardValues=rewardvalue:UILabel ValueBars=bar:UISprite ValueBarBacks=barback:UISprite RewardReadyRewards=ready:UIButtonMessage RewardDons=done:UILabel".Split(' '))
+			{
+				string field = row.Split('=')[0], part = row.Split('=')[1].Split(':')[0];
+				List<string> parts = new List<string>();
+				for (int i = 1; i <= 5; i++)
+				{
+					parts.Add(at + "/row" + i + "/" + part);
+					lines.Add(part == "ready" ? Button(at + "/row" + i + "/ready", at, "Try_Reward" + i) : at + "/row" + i + "/" + part + ": " + row.Split(':')[1]);
+				}
+				fields += "; AchivementUIManager." + field + "=[" + string.Join(", ", parts) + "]";
+			}
+			lines.Add(at + ": AchivementUIManager; AchivementUIManager.donelist=" + (list == "done") + fields);
+			lines.Add(Button(at + "/up", at, "PageUP"));
+			lines.Add(Button(at + "/down", at, "PageDown"));
+		}
+		lines.Add("Managers/AchivementRewardWindow: AchivementRewardWindow");
 		// The top bar's add buttons open the store on their tab.
 		lines.Add(Button("01 - Menu/top_Manager/Gold/add", "01 - Menu/top_Manager/Gold", "AddGold_Button"));
 		lines.Add(Button("01 - Menu/top_Manager/Key/add", "01 - Menu/top_Manager/Key", "Addkey_Button"));

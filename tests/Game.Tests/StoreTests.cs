@@ -8,7 +8,8 @@ using Xunit;
 public class StoreTests : IDisposable
 {
 	const string Store = "04 - SubUI/29 - Store", Gifts = "04 - SubUI/31 - ServerGiftPage", Warning = "04 - SubUI/00 - Warning",
-		Confirm = "04 - SubUI/29 - StoreConfirm", Honor = "04 - SubUI/29 - HonorStore";
+		Confirm = "04 - SubUI/29 - StoreConfirm", Honor = "04 - SubUI/29 - HonorStore",
+		Achieve = "04 - SubUI/14 - AchivementPage";
 
 	public void Dispose()
 	{
@@ -250,7 +251,7 @@ public class StoreTests : IDisposable
 		Settle();
 		Assert.Equal(Play.Morning().AddDays(1).ToString("yyyyMMdd"), (string)account.F["lastReal_date"]);
 		Assert.True(PlayerData.instance.bSelect_todayChance);
-		Assert.True(Until(() => (int?)account.F["currentChanceCard"] == (int)PlayerData.instance.currentChanceCard));
+		Assert.True(Until(() => (int?)account.F["bSelect_todayChance"] == 1 && (int?)account.F["currentChanceCard_settime_Day"] == Play.Morning().AddDays(1).Day));
 	}
 
 	// Job 45: in the login present's hour the load's check (424) puts the keys in the mailbox, once a day; the top bar's
@@ -273,5 +274,35 @@ public class StoreTests : IDisposable
 		Runner.Click(Runner.PathOf(shown.gameObject));
 		Assert.True(Shown(Warning));
 		Assert.Equal("EventPromotion_" + shown.name, Label(Warning + "/_message"));
+	}
+
+	// Job 41: keys bought reach ManOfAction's first goal; the badge lights, the doing tab's row claims its 10 keys, and the
+	// server keeps the key total and the claimed flag.
+	[Fact]
+	public void AnAchievementReachedGivesItsReward()
+	{
+		GameServer.Account account = Lobby();
+		account.F["cash"] = 5;
+		PlayerData.instance.cash = 5;
+		Runner.Click("01 - Menu/top_Manager/Key/add");
+		Assert.True(Until(() => Label(Store + "/key/slot1/charge_label") == "+ 5"));
+		int keys = PlayerData.instance.key;
+		Runner.Click(Store + "/key/slot1");
+		Runner.Click(Confirm + "/yes");
+		Assert.True(Until(() => PlayerData.instance.key == keys + 5));
+		Main main = Runner.Find("01 - Menu").GetComponent<Main>();
+		Assert.Equal(1f, main.Achivebutton.notice_icon.alpha);
+		Runner.Click(Store + "/close");
+
+		Runner.Click("01 - Menu/bottom/Achivement");
+		string row = null;
+		for (int i = 1; i <= 5 && row == null; i++)
+			if (Label(Achieve + "/doing/row" + i + "/name") == "ManOfAction I")
+				row = Achieve + "/doing/row" + i;
+		Assert.NotNull(row);
+		Runner.Click(row + "/ready");
+		Assert.Equal(keys + 15, PlayerData.instance.key);
+		Assert.True(Until(() => (int?)account.F["key"] == keys + 15));
+		Assert.True(Until(() => (bool?)account.F["ManOfAction_isrewards"][0] == true));
 	}
 }
