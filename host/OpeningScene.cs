@@ -78,7 +78,7 @@ public static partial class Scenes
 	// with the first quest's reward; TutorialManager.OnOk ends it on 5).
 	static string TutorialSteps()
 	{
-		return "[" + Steps(TutorialType.Main1_1, 15, 12) + ", " + Steps(TutorialType.Main1_2, 5, 5) + "]";
+		return "[" + Steps(TutorialType.Main1_1, 15, 12) + ", " + Steps(TutorialType.Main1_2, 5, 5) + ", " + Steps(TutorialType.Event_5, 3, 3) + "]";
 	}
 
 	static string Steps(TutorialType type, int count, int waiting)

@@ -8,6 +8,8 @@ using Xunit;
 
 static class Play
 {
+	// The server's clock in tests: nine today, outside the login present's hours (a test moving it puts it back).
+	public static readonly Func<DateTime> Morning = () => DateTime.Today.AddHours(9);
 	public static readonly GameServer.Server Server = StartServer();
 
 	// Starts the server before any use of Play (without it, only a read of Server would, and Boot would not).
@@ -23,6 +25,7 @@ static class Play
 		server.BaseUrl = "http://127.0.0.1:" + port;
 		server.Start(port);
 		Environment.SetEnvironmentVariable("GAME_SERVER_URL", server.BaseUrl);
+		GameServer.Server.Clock = Morning;
 		return server;
 	}
 
