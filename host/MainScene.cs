@@ -40,7 +40,7 @@ public static partial class Scenes
 			"01 - Menu/top_Manager/medal: HonorManager",
 			"01 - Menu/top_Manager/medal/val_label: UILabel",
 			"01 - Menu/top_Manager/daytimer: DaytimerManager",
-			"01 - Menu/top_Manager/GooglePlay",
+			"01 - Menu/top_Manager/GooglePlay: GooglePlayAnim",
 			"01 - Menu/top_Manager/EventPromotion: EventPromotion",
 			"-01 - Menu/top_Manager/ScrollDefend",
 			"01 - Menu/bottom/utility_background",
@@ -117,7 +117,7 @@ public static partial class Scenes
 			"Managers: TaxCollectManager, RewardWindow, TutorialManager",
 			"Managers/Notices: NoticeListManager, NoticeListManagerMain, LeagueNoticeBar",
 			"SceneChangeManager: SceneChangeManager; SceneChangeManager.Main_MainCamera=00 - Main Camera; SceneChangeManager.Main_UICamera=00 - UI Camera;"
-				+ " SceneChangeManager.Battle_ClCamera=InGame Root/BattleProto03/ClCamera; SceneChangeManager.Battle_UICamera=InGame Root/BattleProto03/BattleUI; SceneChangeManager.LoadingBattleEnd_ParantObj=InGame Root/LoadingforBattleEnd;"
+				+ " SceneChangeManager.Battle_ClCamera=InGame Root/BattleProto03/ClCamera; SceneChangeManager.Battle_UICamera=InGame Root/BattleProto03/BattleUI/Camera; SceneChangeManager.LoadingBattleEnd_ParantObj=InGame Root/LoadingforBattleEnd;"
 				+ " SceneChangeManager.LoadingforLocalBattle_ParantObj=InGame Root/LoadingforLocalBattle; SceneChangeManager.LoadingforPvPBattle_ParantObj=InGame Root/LoadingforPvPBattle;"
 				+ " SceneChangeManager.Light_Default_Obj=InGame Root/BattleProto03/combat_lighting_set_default",
 		});

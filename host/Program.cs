@@ -7,7 +7,7 @@ using System.Threading;
 
 public static class Program
 {
-	static readonly string Help = "commands: click <path> | type <path> <text> | frames N | list | find <text> | quit";
+	static readonly string Help = "commands: click <path> | type <path> <text> | key <KeyCode, e.g. Escape (Back)> | clipboard <text> | frames N | list | find <text> | quit";
 
 	public static int Main(string[] args)
 	{
@@ -60,6 +60,12 @@ public static class Program
 					for (int i = cut; i > 0 && i < rest.Length; i = rest.LastIndexOf(' ', i - 1))
 						if (Runner.Find(rest.Substring(0, i)) != null) { cut = i; break; }
 					Runner.Type(rest.Substring(0, cut), cut < rest.Length ? rest.Substring(cut + 1) : "");
+					break;
+				case "key":
+					UnityEngine.Input.Press((UnityEngine.KeyCode)Enum.Parse(typeof(UnityEngine.KeyCode), rest));
+					break;
+				case "clipboard":
+					UnityEngine.AndroidJavaObject.Clipboard = rest;
 					break;
 				case "frames":
 					Runner.Frames(int.Parse(rest), true);

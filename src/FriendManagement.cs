@@ -14,6 +14,7 @@ public class FriendManagement : MonoBehaviour,IpanelDepthManager
 	public FriendSearch SearchInfo;
 	public FriendGiftList GiftList;
 	public FriendInviteList InviteList;
+	public InviteCode InviteCodePage;
 
 	public UISprite info_Tab;
 	public UISprite search_Tab;
@@ -145,6 +146,7 @@ public class FriendManagement : MonoBehaviour,IpanelDepthManager
 		SearchInfo.OnOpen();
 		GiftList.OnClose();
 		InviteList.OnClose();
+		InviteCodePage.OnClose();
 
 		NoticeClose();
 
@@ -173,6 +175,7 @@ public class FriendManagement : MonoBehaviour,IpanelDepthManager
 			SearchInfo.OnClose();
 			GiftList.OnClose();
 			InviteList.OnClose();
+			InviteCodePage.OnClose();
 
 			info_Tab.color = TabColor_ON;
 			search_Tab.color = TabColor_OFF;
@@ -201,6 +204,7 @@ public class FriendManagement : MonoBehaviour,IpanelDepthManager
 			SearchInfo.OnClose();
 			GiftList.OnClose();
 			InviteList.OnClose();
+			InviteCodePage.OnClose();
 			
 			info_Tab.color = TabColor_ON;
 			search_Tab.color = TabColor_OFF;
@@ -223,6 +227,7 @@ public class FriendManagement : MonoBehaviour,IpanelDepthManager
 			SearchInfo.OnOpen();
 			GiftList.OnClose();
 			InviteList.OnClose();
+			InviteCodePage.OnClose();
 			
 			info_Tab.color = TabColor_OFF;
 			search_Tab.color = TabColor_ON;
@@ -245,6 +250,7 @@ public class FriendManagement : MonoBehaviour,IpanelDepthManager
 			
 			InviteList.gameObject.SetActiveRecursively(true);
 			InviteList.OnOpen();
+			InviteCodePage.OnClose();
 			
 			info_Tab.color = TabColor_OFF;
 			search_Tab.color = TabColor_OFF;
@@ -268,6 +274,7 @@ public class FriendManagement : MonoBehaviour,IpanelDepthManager
 			GiftList.gameObject.SetActiveRecursively(true);
 			GiftList.OnOpen();
 			InviteList.OnClose();
+			InviteCodePage.OnClose();
 			
 			info_Tab.color = TabColor_OFF;
 			search_Tab.color = TabColor_OFF;
@@ -278,6 +285,17 @@ public class FriendManagement : MonoBehaviour,IpanelDepthManager
 
 	public void OnInviteCode()
 	{
+		// The invite-code tab opens the InviteCode page in place of the other tabs.
+		if( CanSwitchTab() )
+		{
+			CurrentInfo.OnClose();
+			SearchInfo.OnClose();
+			GiftList.OnClose();
+			InviteList.OnClose();
+
+			InviteCodePage.gameObject.SetActiveRecursively(true);
+			InviteCodePage.OnOpen();
+		}
 	}
 	
 	public void CurrentFriendList_Change()
@@ -302,6 +320,7 @@ public class FriendManagement : MonoBehaviour,IpanelDepthManager
 		GiftList.OnClose();
 		InviteList.OnClose();
 		NoticeClose();
+		InviteCodePage.OnClose();
 		
 		PlayerData.instance.FriendManagermode = false;
 		gameObject.SetActiveRecursively(false);

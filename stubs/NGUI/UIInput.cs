@@ -1,9 +1,11 @@
-// Replacement for NGUI: UIInput, a text field; its text is shown on its label.
+// Replacement for NGUI: UIInput, a text field; its text is shown on its label, and a submit hands it to its receiver.
 using UnityEngine;
 
 public class UIInput : MonoBehaviour
 {
 	public UILabel label;
+	public GameObject eventReceiver;
+	public string functionName = "OnSubmit";
 
 	string mText = "";
 
@@ -21,5 +23,11 @@ public class UIInput : MonoBehaviour
 	void Awake()
 	{
 		if (label == null) label = GetComponentInChildren<UILabel>();
+	}
+
+	/// <summary>A submit (Enter; the start's "type") sends the text to the receiver's function.</summary>
+	void OnSubmit()
+	{
+		if (eventReceiver != null && eventReceiver != gameObject) eventReceiver.SendMessage(functionName, mText, SendMessageOptions.DontRequireReceiver);
 	}
 }

@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine: Input (no device: nothing pressed), GUI drawing calls, particles and Android classes (absent here).
+// Stand-in for the Unity engine: Input (no touch device: only a key the start presses), GUI drawing calls, particles and Android classes (absent here, but for the clipboard plug-in).
 using System;
 
 namespace UnityEngine
@@ -18,7 +18,13 @@ namespace UnityEngine
 	public static class Input
 	{
 		public static bool GetKey(KeyCode key) { return false; }
-		public static bool GetKeyDown(KeyCode key) { return false; }
+		static KeyCode s_Pressed;
+		static int s_PressedFrame = -1;
+
+		/// <summary>A device key (Back is Escape) pressed: GetKeyDown sees it during the next frame only.</summary>
+		public static void Press(KeyCode key) { s_Pressed = key; s_PressedFrame = EngineHost.FrameCount + 1; }
+
+		public static bool GetKeyDown(KeyCode key) { return key == s_Pressed && EngineHost.FrameCount == s_PressedFrame; }
 		public static float GetAxis(string axisName) { return 0f; }
 		public static bool GetMouseButton(int button) { return false; }
 		public static bool GetMouseButtonDown(int button) { return false; }
@@ -100,8 +106,21 @@ namespace UnityEngine
 
 	public class AndroidJavaObject : IDisposable
 	{
-		public AndroidJavaObject(string className, params object[] args) { throw new NotSupportedException("No Android runtime: " + className); }
-		public void Call(string methodName, params object[] args) {}
+		/// <summary>The device's clipboard text (the clipboard plug-in's one state).</summary>
+		public static string Clipboard = "";
+
+		// Only the clipboard plug-in exists: it answers on the "ClipBoardTool" object, as the plug-in's UnitySendMessage does.
+		public AndroidJavaObject(string className, params object[] args)
+		{
+			if (className != "com.tool.clipboard.ClipBoardTool") throw new NotSupportedException("No Android runtime: " + className);
+		}
+
+		public void Call(string methodName, params object[] args)
+		{
+			if (methodName == "CallCopy") Clipboard = (string)args[0];
+			GameObject tool = GameObject.Find("ClipBoardTool");
+			if (tool != null) tool.SendMessage(methodName == "CallCopy" ? "CopyDONE" : "PasteDONE", Clipboard, SendMessageOptions.DontRequireReceiver);
+		}
 		public T Call<T>(string methodName, params object[] args) { return default(T); }
 		public void Dispose() {}
 	}

@@ -132,7 +132,10 @@ namespace UnityEngine
 			EngineHost.QuitRequested = true;
 		}
 
-		public static void OpenURL(string url) { Console.Out.WriteLine("OpenURL: " + url); }
+		/// <summary>The addresses the game asked the device to open, in order.</summary>
+		public static readonly List<string> OpenedURLs = new List<string>();
+
+		public static void OpenURL(string url) { OpenedURLs.Add(url); Console.Out.WriteLine("OpenURL: " + url); }
 
 		public static RuntimePlatform platform
 		{
