@@ -12,7 +12,7 @@ public static partial class Scenes
 		lines.Add("-" + store + ": Store; Store.goldbuymode=" + store + "/gold; Store.keybuymode=" + store + "/key; Store.cashbuymode=" + store + "/cash; Store.couponmode=" + store + "/coupon"
 			+ "; Store.goldtab=" + store + "/goldtab; Store.keytab=" + store + "/keytab; Store.cashtab=" + store + "/cashtab; Store.coupontab=" + store + "/coupontab; Store.m_HonorStore=" + honor);
 		foreach (string tab in "goldtab=OnGoldTab keytab=OnKeyTab cashtab=OnCashTab coupontab=OnCouponTab honortab=OnHonorShotTab close=OnClose".Split(' '))
-			lines.Add(Button(store + "/" + tab.Split('=')[0], store, tab.Split('=')[1], "UISprite, "));
+			lines.Add(Button(store + "/" + tab.Split('=')[0], store, tab.Split('=')[1], "UISprite, UIButtonMessage"));
 		foreach (string page in "gold:5 key:4 cash:6".Split(' '))
 		{
 			string at = store + "/" + page.Split(':')[0];
@@ -33,8 +33,8 @@ public static partial class Scenes
 		// The honour store (HonorStore finds its parts by name): honour, the weapon and scroll tabs, their grids, the bought item's page, close.
 		lines.Add("-" + honor + ": HonorStore");
 		lines.Add(honor + "/BaseUI/Label_HonorPoint: UILabel");
-		lines.Add(Button(honor + "/BaseUI/Button_Weapon/Sprite_bg", honor, "OnClickButton", "UISprite, "));
-		lines.Add(Button(honor + "/BaseUI/Button_Scroll/Sprite_bg", honor, "OnClickButton", "UISprite, "));
+		lines.Add(Button(honor + "/BaseUI/Button_Weapon/Sprite_bg", honor, "OnClickButton", "UISprite, UIButtonMessage"));
+		lines.Add(Button(honor + "/BaseUI/Button_Scroll/Sprite_bg", honor, "OnClickButton", "UISprite, UIButtonMessage"));
 		lines.Add(Button(honor + "/BaseUI/close", honor, "OnCloseClick"));
 		lines.Add(honor + "/ItemGroup/UI_GridForWeapon: UIGrid");
 		lines.Add(honor + "/ItemGroup/UI_GridForScroll: UIGrid");
@@ -67,7 +67,7 @@ public static partial class Scenes
 		const string achieve = "04 - SubUI/14 - AchivementPage";
 		lines.Add("-" + achieve + ": AchivementPage; AchivementPage.DoingList=" + achieve + "/doing; AchivementPage.DoneList=" + achieve + "/done; AchivementPage.doing_tab=" + achieve + "/doingtab; AchivementPage.done_tab=" + achieve + "/donetab");
 		foreach (string button in "doingtab=OnDoingTab donetab=OnDoneTab close=OnClose".Split(' '))
-			lines.Add(Button(achieve + "/" + button.Split('=')[0], achieve, button.Split('=')[1], "UISprite, "));
+			lines.Add(Button(achieve + "/" + button.Split('=')[0], achieve, button.Split('=')[1], "UISprite, UIButtonMessage"));
 		foreach (string list in new[] { "doing", "done" })
 		{
 			string at = achieve + "/" + list, fields = "";
@@ -92,10 +92,5 @@ public static partial class Scenes
 		lines.Add(Button("01 - Menu/top_Manager/Key/add", "01 - Menu/top_Manager/Key", "Addkey_Button"));
 		lines.Add(Button("01 - Menu/top_Manager/Cash/add", "01 - Menu/top_Manager/Cash", "AddCash_Button"));
 		return lines.ToArray();
-	}
-
-	static string Button(string path, string target, string function, string more = "")
-	{
-		return path + ": " + more + "UIButtonMessage; UIButtonMessage.target=" + target + "; UIButtonMessage.functionName=" + function;
 	}
 }
