@@ -57,7 +57,7 @@ public static partial class Scenes
 		foreach (string button in "up=OnUp down=OnDown close=OnClose".Split(' '))
 			lines.Add(Button(gifts + "/" + button.Split('=')[0], gifts, button.Split('=')[1]));
 		// The tax is collected from its ready button; the bailout page (found by name) when gold falls under 1000.
-		lines.Add(Button("Managers/Active", "Managers", "CollectTax"));
+		lines.Add("-" + Button("Managers/Active", "Managers", "CollectTax"));
 		lines.Add("-04 - SubUI/30 - FinancialTrouble: FinancialTrouble");
 		lines.Add(Button("04 - SubUI/30 - FinancialTrouble/ok", "04 - SubUI/30 - FinancialTrouble", "OnOk"));
 		// The time event's icons (EventPromotion shows the one named after the hour's event), each opening its info.
