@@ -42,10 +42,31 @@ public class StoreTests : IDisposable
 		}
 	}
 
+	// The store from the lobby's icon, on its gold tab once the server's shelf is in.
+	static void OpenStore()
+	{
+		Runner.Click("01 - Menu/bottom/Store");
+		Assert.True(Until(() => Label(Store + "/gold/slot1/buyprice_label") == "- 10"));
+	}
+
 	static void Coupon(string code)
 	{
 		Runner.Type(Store + "/coupon/code", code);
 		Runner.Click(Store + "/coupon/confirm");
+	}
+
+	// The player holds the rubies; the top bar's key button opens the store on its tab, the slot's keys are bought. The keys before.
+	static int BuyKeys(GameServer.Account account, int slot, int rubies)
+	{
+		account.F["cash"] = rubies;
+		PlayerData.instance.cash = rubies;
+		Runner.Click("01 - Menu/top_Manager/Key/add");
+		Assert.True(Until(() => Label(Store + "/key/slot" + slot + "/charge_label") == "+ " + rubies));
+		int keys = PlayerData.instance.key;
+		Runner.Click(Store + "/key/slot" + slot);
+		Runner.Click(Confirm + "/yes");
+		Assert.True(Until(() => PlayerData.instance.key == keys + rubies));
+		return keys;
 	}
 
 	// Job 35: the top bar's key button opens the store on its tab; 10 rubies buy 10 keys (180), the server answers the totals.
@@ -53,16 +74,9 @@ public class StoreTests : IDisposable
 	public void KeysBoughtWithRubies()
 	{
 		GameServer.Account account = Lobby();
-		account.F["cash"] = 10;
-		PlayerData.instance.cash = 10;
-		Runner.Click("01 - Menu/top_Manager/Key/add");
-		Assert.True(Until(() => Label(Store + "/key/slot2/charge_label") == "+ 10"));
+		int keys = BuyKeys(account, 2, 10);
 		Assert.Equal("- 10", Label(Store + "/key/slot2/buyprice_label"));
-		int keys = PlayerData.instance.key;
-		Runner.Click(Store + "/key/slot2");
-		Runner.Click(Confirm + "/yes");
-		Assert.True(Until(() => PlayerData.instance.cash == 0));
-		Assert.Equal(keys + 10, PlayerData.instance.key);
+		Assert.Equal(0, PlayerData.instance.cash);
 		Assert.Equal(keys + 10, (int)account.F["key"]);
 	}
 
@@ -71,8 +85,7 @@ public class StoreTests : IDisposable
 	public void GoldWithoutRubiesIsRefusedAndARubyPackIsUnpaid()
 	{
 		GameServer.Account account = Lobby();
-		Runner.Click("01 - Menu/bottom/Store");
-		Assert.True(Until(() => Label(Store + "/gold/slot1/buyprice_label") == "- 10"));
+		OpenStore();
 		Runner.Click(Store + "/gold/slot1");
 		Assert.True(Shown(Warning));
 		Assert.Equal("waring_lesscash", Label(Warning + "/_title"));
@@ -95,8 +108,7 @@ public class StoreTests : IDisposable
 	public void ACouponCodeIsTakenOnceAKind()
 	{
 		GameServer.Account account = Lobby();
-		Runner.Click("01 - Menu/bottom/Store");
-		Assert.True(Until(() => Label(Store + "/gold/slot1/buyprice_label") == "- 10"));
+		OpenStore();
 		Runner.Click(Store + "/coupontab");
 		Assert.True(Until(() => PlayerData.instance.m_CuponList.Count == 9));
 		Coupon("ABCD-1234");
@@ -131,8 +143,7 @@ public class StoreTests : IDisposable
 	public void HonourBuysTheRecoveryScroll()
 	{
 		GameServer.Account account = Lobby();
-		Runner.Click("01 - Menu/bottom/Store");
-		Assert.True(Until(() => Label(Store + "/gold/slot1/buyprice_label") == "- 10"));
+		OpenStore();
 		Runner.Click(Store + "/honortab");
 		Runner.Click(Honor + "/BaseUI/Button_Scroll/Sprite_bg");
 		Transform scrolls = Runner.Find(Honor + "/ItemGroup/UI_GridForScroll").transform;
@@ -282,14 +293,7 @@ public class StoreTests : IDisposable
 	public void AnAchievementReachedGivesItsReward()
 	{
 		GameServer.Account account = Lobby();
-		account.F["cash"] = 5;
-		PlayerData.instance.cash = 5;
-		Runner.Click("01 - Menu/top_Manager/Key/add");
-		Assert.True(Until(() => Label(Store + "/key/slot1/charge_label") == "+ 5"));
-		int keys = PlayerData.instance.key;
-		Runner.Click(Store + "/key/slot1");
-		Runner.Click(Confirm + "/yes");
-		Assert.True(Until(() => PlayerData.instance.key == keys + 5));
+		int keys = BuyKeys(account, 1, 5);
 		Main main = Runner.Find("01 - Menu").GetComponent<Main>();
 		Assert.Equal(1f, main.Achivebutton.notice_icon.alpha);
 		Runner.Click(Store + "/close");
