@@ -162,6 +162,7 @@ public class StoreTests : IDisposable
 		Runner.Click("04 - SubUI/00 - Confirm/yes");
 		Assert.True(Until(() => Shown(Honor + "/Result")));
 		Assert.Equal(50, (int)account.F["honor"]);
+		Assert.True(Until(() => PlayerData.instance.honor == 50 && Label("01 - Menu/top_Manager/medal/val_label") == "50"));
 		Assert.Equal(0, (int)account.F["RestoreStage_Count"]);
 	}
 
