@@ -79,7 +79,7 @@ namespace GameServer
 				else if (code == 421)
 				{
 					used[kind] = 1;
-					Gift(a, kind == 0 ? 6 : 8, 4, CouponRubies);	// Why_ServerGift PreOrder / GMGIFT, What_ServerGift.Ruby
+					MailGift(a, kind == 0 ? 6 : 8, 4, CouponRubies);	// Why_ServerGift PreOrder / GMGIFT, What_ServerGift.Ruby
 				}
 				r["CouponArray"] = used.DeepClone();
 				return true;
@@ -94,7 +94,7 @@ namespace GameServer
 				else
 				{
 					f["presentDate"] = Today();
-					Gift(a, 1, 2, keys);	// Why_ServerGift.DayEvent, What_ServerGift.Key
+					MailGift(a, 1, 2, keys);	// Why_ServerGift.DayEvent, What_ServerGift.Key
 				}
 				return true;
 			}
@@ -102,7 +102,7 @@ namespace GameServer
 				if (I(f["today_tax_addgold"]) == 0 && I(f["today_salary_subgold"]) == 0)
 				{
 					f["today_tax_addgold"] = DayTax(f);
-					f["today_salary_subgold"] = Salary(f);
+					f["today_salary_subgold"] = DaySalary(f);
 				}
 				return false;
 			}
@@ -116,7 +116,7 @@ namespace GameServer
 		}
 
 		/// <summary>CharactorUI.Get_Salary summed over the ready and bench units: stat points over 10 at 150, character points at 60, times 0.035.</summary>
-		static int Salary(JsonObject f)
+		static int DaySalary(JsonObject f)
 		{
 			int sum = 0;
 			foreach (string s in new[] { "readyslot", "haveslot" })
@@ -145,7 +145,7 @@ namespace GameServer
 		}
 
 		/// <summary>A gift into the player's mailbox (GetServerGifts 171).</summary>
-		static void Gift(Account a, int why, int what, int amount)
+		static void MailGift(Account a, int why, int what, int amount)
 		{
 			a.ServerGifts.Add(new JsonObject { ["index"] = ++a.GiftSeq, ["why_ID"] = why, ["what_ID"] = what, ["itemID"] = 0, ["itemStar"] = 0, ["charID"] = 0, ["rarity"] = 0, ["Amount"] = amount });
 		}
