@@ -193,7 +193,6 @@ public class ChatSystem : MonoBehaviour, IpanelDepthManager
 		label_channelText.text = iChannel.ToString();
 		
 		go_mChannelMoving.gameObject.SetActive(false);
-		socketReady = false;
 	}
 	
 	int GetRandomChatRoomJoinSeed()
@@ -219,7 +218,6 @@ public class ChatSystem : MonoBehaviour, IpanelDepthManager
 		
 		setupSocket(CONSTANT.HOST, dPort);
 
-		socketReady = false;
 	}
 	
 	public void OnConnectEx(int iPort)

@@ -32,7 +32,7 @@ namespace ChatServer
 				listeners.Add(listener);
 				Channels.Add(channel);
 				clients[channel] = new List<NetworkStream>();
-				Accept(listener, channel);
+				_ = Task.Run(() => Accept(listener, channel));	// off the caller's synchronization context
 			}
 		}
 
@@ -46,7 +46,7 @@ namespace ChatServer
 						stream.Dispose();
 		}
 
-		async void Accept(TcpListener listener, int channel)
+		async Task Accept(TcpListener listener, int channel)
 		{
 			while (true)
 			{
