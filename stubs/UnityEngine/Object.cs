@@ -65,7 +65,8 @@ namespace UnityEngine
 			GameObject go = target as GameObject;
 			Component c = target as Component;
 			if (c != null) go = c.gameObject;
-			if (go != null) go.transform.root.gameObject.m_KeepOnLoad = true;
+			// As the engine: a root object is kept with its children; on a child object it does nothing.
+			if (go != null && go.transform.parent == null) go.m_KeepOnLoad = true;
 		}
 
 		public static Object FindObjectOfType(Type type)
