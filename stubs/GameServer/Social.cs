@@ -263,10 +263,10 @@ namespace GameServer
 			r["leagueItems"] = new JsonArray(Enumerable.Range(1, 5).Select(i => (JsonNode)I(f["league" + i])).ToArray());
 		}
 
-		/// <summary>League opponents (213) or invaders (214): the other players nearest in rating.</summary>
+		/// <summary>League opponents (213) or invaders (214, only players with a party to send): the other players nearest in rating.</summary>
 		void PlayerList(JsonObject r, Account a, bool pvp)
 		{
-			List<Account> list = Accounts.Where(x => x != a).OrderBy(x => Math.Abs(D(x.F["elo"]) - D(a.F["elo"]))).Take(10).ToList();
+			List<Account> list = Accounts.Where(x => x != a && (pvp || Arr(x.F["readyslot"]).Count > 0)).OrderBy(x => Math.Abs(D(x.F["elo"]) - D(a.F["elo"]))).Take(10).ToList();
 			string pre = pvp ? "pvp" : "invasion";
 			r[pvp ? "pvpsCount" : "invasionCount"] = list.Count;
 			r[pre + "Names"] = new JsonArray(list.Select(x => (JsonNode)x.Name).ToArray());

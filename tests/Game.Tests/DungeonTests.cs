@@ -30,15 +30,22 @@ public class DungeonTests : IDisposable
 		account = Play.ToLobby(null, a => { a.F["currentDungeonidx"] = 1; a.F["BanditTutorialDone"] = bandits ? 1 : 0; });
 	}
 
-	// The day's pages Main.Start opens one after another (daily reward, chance card, away report, PvP list), each closed as the player does.
+	// The day's pages Main.Start opens one after another (daily reward, chance card, away report, PvP list, as the day
+	// and the server's lists have them), each closed once as the player does, until none comes for five seconds.
 	static void CloseDayPages()
 	{
-		foreach (string button in new[] { "DailyRewardPage/close", "DayChanceSelect/cards/Card1/back", "DayChanceSelect/Close", "00 - ExpeditionResult/Frame/ok", "PvpListPage/close" })
+		string[] buttons = { "DailyRewardPage/close", "DayChanceSelect/cards/Card1/back", "DayChanceSelect/Close", "00 - ExpeditionResult/Frame/ok", "PvpListPage/close" };
+		int calm = 0, next = 0;
+		Assert.True(Until(() =>
 		{
-			Assert.True(Until(() => Shown("04 - SubUI/" + button)));
+			int up = Array.FindIndex(buttons, next, b => Shown("04 - SubUI/" + b));
+			if (up < 0) return ++calm > 150;
 			Runner.Frames(30);	// a second's look, while the page's own request is answered
-			Runner.Click("04 - SubUI/" + button);
-		}
+			Runner.Click("04 - SubUI/" + buttons[up]);
+			next = up + 1;
+			calm = 0;
+			return false;
+		}));
 	}
 
 	// The dungeon's building, then its page with the server's costs.
@@ -217,8 +224,8 @@ public class DungeonTests : IDisposable
 	[Fact]
 	public void AnInvaderTakesAStageThatIsDefendedAndCountedOnHisReport()
 	{
-		GameServer.Account raider = Play.ToLobby();
-		Assert.True(Until(() => raider.F["readyslot"] is System.Text.Json.Nodes.JsonArray units && units.Count == 1));	// his party, kept
+		GameServer.Account other = Play.ToLobby();
+		Assert.True(Until(() => other.F["readyslot"] is System.Text.Json.Nodes.JsonArray units && units.Count == 1));	// a player with a party, at least
 		account = Play.ToLobby(null, a => { a.F["currentStageidx"] = 9; a.F["Act1DungeonTutorialDone"] = 1; });
 		CloseDayPages();
 		Runner.Click("01 - Menu/bottom/war/InvasionList");
@@ -234,6 +241,8 @@ public class DungeonTests : IDisposable
 		}));
 		InvasionData invasion = PlayerData.instance.InvasionStage_List[0];
 		int stage = (int)invasion.stageID;
+		GameServer.Account raider = Play.Server.Accounts.Find(x => x.Name == invasion.AttackerName);
+		int lost = raider.F["away1"] == null ? 0 : (int)raider.F["away1"][1];
 		Assert.True(Until(() => (int)account.F["InvasionStage_Count"] == 1 && account.F["InvasionStage_ID"][0].ToJsonString() == stage.ToString()));
 		// A minute passes: the stage loses one HP of ten.
 		invasion.Deltaseconds = 61f;
@@ -251,6 +260,6 @@ public class DungeonTests : IDisposable
 		Assert.True(Until(() => Battle != null && Battle.BATTLESTATE == EBattleState.BS_COMBAT));
 		Assert.True(PlayerData.instance.bDefend);
 		Rout();
-		Assert.True(Until(() => raider.F["away1"] != null && raider.F["away1"].ToJsonString() == "[0,1]"));
+		Assert.True(Until(() => raider.F["away1"] != null && (int)raider.F["away1"][1] == lost + 1));	// his invasion lost
 	}
 }
