@@ -4,6 +4,7 @@ using System;
 using System.Linq;
 using UnityEngine;
 using Xunit;
+using static Play;
 
 public class DungeonTests : IDisposable
 {
@@ -15,12 +16,6 @@ public class DungeonTests : IDisposable
 	{
 		Environment.SetEnvironmentVariable("GPG_LOCAL_ID", null);
 	}
-
-	static bool Until(Func<bool> done) { return Play.Until(done); }
-
-	static bool Shown(string path) { return Play.Shown(path); }
-
-	static string Label(string path) { return Play.Label(path); }
 
 	static BattleMain Battle { get { return SceneChangeManager.instance.battlemain; } }
 
@@ -261,5 +256,22 @@ public class DungeonTests : IDisposable
 		Assert.True(PlayerData.instance.bDefend);
 		Rout();
 		Assert.True(Until(() => raider.F["away1"] != null && (int)raider.F["away1"][1] == lost + 1));	// his invasion lost
+	}
+
+	[Fact]
+	public void APaladinsAuraShieldsTheAlliesAroundHim()
+	{
+		account = Play.ToLobby(null, a => a.F["currentStageidx"] = 38);
+		Runner.Click("InGame Root/00 - Table/StageManager/act4/map4_1");
+		Assert.True(Until(() => Shown(Menu + "/Left")));
+		Runner.Click(Menu + "/Left");
+		Assert.True(Until(() => Shown("04 - SubUI/07 - Stage Info/start")));
+		Runner.Click("04 - SubUI/07 - Stage Info/start");
+		Assert.True(Until(() => Shown("04 - SubUI/00 - Confirm/yes")));
+		Runner.Click("04 - SubUI/00 - Confirm/yes");
+		Assert.True(Until(() => Battle != null && Battle.BATTLESTATE == EBattleState.BS_COMBAT));
+		BaseUnit archer = Battle.team2Units.Find(u => u.unitID == EUnitID.C_Rebel_ARCSHOOTER);
+		// The trigger sphere on the paladin's aura child: the archers inside it get his shield (ShieldAura_Skill.OnTriggerEnter).
+		Assert.True(Until(() => archer.GetComponentInChildren<ShieldAura_Buff>() != null || archer.buffsApplied.Exists(b => b is ShieldAura_Buff)));
 	}
 }
