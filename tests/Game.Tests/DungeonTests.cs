@@ -244,6 +244,9 @@ public class DungeonTests : IDisposable
 		Runner.Frames(2);
 		Assert.Equal(9f, PlayerData.instance.StageCurrentHP[stage]);
 		Assert.Contains("10%", Runner.Labels().Values);
+		// The lobby's invasion notice (Main.OnInvasion) takes the camera to the invaded stage.
+		GameObject.Find("01 - Menu").SendMessage("OnInvasion");
+		Assert.Same(Building(1, stage).gameObject, Singleton<StageManager>.Instance.currentStageObj);
 		// The defence: the building's menu, its battle half, the invader's party, and the fight.
 		Runner.Click("InGame Root/00 - Table/StageManager/act1/map1_" + stage);
 		Assert.True(Until(() => Shown(Menu + "/Left")));
