@@ -126,6 +126,19 @@ public class DungeonTests : IDisposable
 		return GameObject.Find("InGame Root/00 - Table/StageManager/act" + act + "/map" + act + "_" + stage).GetComponent<StageUI>();
 	}
 
+	// A building's menu, its battle half, the stage page's start and yes, until the fight is on.
+	static void FightFrom(int act, int stage)
+	{
+		Runner.Click("InGame Root/00 - Table/StageManager/act" + act + "/map" + act + "_" + stage);
+		Assert.True(Until(() => Shown(Menu + "/Left")));
+		Runner.Click(Menu + "/Left");
+		Assert.True(Until(() => Shown("04 - SubUI/07 - Stage Info/start")));
+		Runner.Click("04 - SubUI/07 - Stage Info/start");
+		Assert.True(Until(() => Shown("04 - SubUI/00 - Confirm/yes")));
+		Runner.Click("04 - SubUI/00 - Confirm/yes");
+		Assert.True(Until(() => Battle != null && Battle.BATTLESTATE == EBattleState.BS_COMBAT));
+	}
+
 	[Fact]
 	public void ABuildingIsUpgradedForGoldAndLevelsUpWhenItsTimerEnds()
 	{
@@ -248,14 +261,7 @@ public class DungeonTests : IDisposable
 		GameObject.Find("01 - Menu").SendMessage("OnInvasion");
 		Assert.Same(Building(1, stage).gameObject, Singleton<StageManager>.Instance.currentStageObj);
 		// The defence: the building's menu, its battle half, the invader's party, and the fight.
-		Runner.Click("InGame Root/00 - Table/StageManager/act1/map1_" + stage);
-		Assert.True(Until(() => Shown(Menu + "/Left")));
-		Runner.Click(Menu + "/Left");
-		Assert.True(Until(() => Shown("04 - SubUI/07 - Stage Info/start")));
-		Runner.Click("04 - SubUI/07 - Stage Info/start");
-		Assert.True(Until(() => Shown("04 - SubUI/00 - Confirm/yes")));
-		Runner.Click("04 - SubUI/00 - Confirm/yes");
-		Assert.True(Until(() => Battle != null && Battle.BATTLESTATE == EBattleState.BS_COMBAT));
+		FightFrom(1, stage);
 		Assert.True(PlayerData.instance.bDefend);
 		Rout();
 		Assert.True(Until(() => raider.F["away1"] != null && (int)raider.F["away1"][1] == lost + 1));	// his invasion lost
@@ -265,14 +271,7 @@ public class DungeonTests : IDisposable
 	public void APaladinsAuraShieldsTheAlliesAroundHim()
 	{
 		account = Play.ToLobby(null, a => a.F["currentStageidx"] = 38);
-		Runner.Click("InGame Root/00 - Table/StageManager/act4/map4_1");
-		Assert.True(Until(() => Shown(Menu + "/Left")));
-		Runner.Click(Menu + "/Left");
-		Assert.True(Until(() => Shown("04 - SubUI/07 - Stage Info/start")));
-		Runner.Click("04 - SubUI/07 - Stage Info/start");
-		Assert.True(Until(() => Shown("04 - SubUI/00 - Confirm/yes")));
-		Runner.Click("04 - SubUI/00 - Confirm/yes");
-		Assert.True(Until(() => Battle != null && Battle.BATTLESTATE == EBattleState.BS_COMBAT));
+		FightFrom(4, 1);
 		BaseUnit archer = Battle.team2Units.Find(u => u.unitID == EUnitID.C_Rebel_ARCSHOOTER);
 		// The trigger sphere on the paladin's aura child: the archers inside it get his shield (ShieldAura_Skill.OnTriggerEnter).
 		Assert.True(Until(() => archer.GetComponentInChildren<ShieldAura_Buff>() != null || archer.buffsApplied.Exists(b => b is ShieldAura_Buff)));
