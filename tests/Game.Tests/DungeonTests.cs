@@ -4,6 +4,7 @@ using System;
 using System.Linq;
 using UnityEngine;
 using Xunit;
+using static Play;
 
 public class DungeonTests : IDisposable
 {
@@ -16,12 +17,6 @@ public class DungeonTests : IDisposable
 		Environment.SetEnvironmentVariable("GPG_LOCAL_ID", null);
 	}
 
-	static bool Until(Func<bool> done) { return Play.Until(done); }
-
-	static bool Shown(string path) { return Play.Shown(path); }
-
-	static string Label(string path) { return Play.Label(path); }
-
 	static BattleMain Battle { get { return SceneChangeManager.instance.battlemain; } }
 
 	// A player who has reached the first dungeon (the index the tutorial of stage 12 opens), in the lobby.
@@ -30,15 +25,22 @@ public class DungeonTests : IDisposable
 		account = Play.ToLobby(null, a => { a.F["currentDungeonidx"] = 1; a.F["BanditTutorialDone"] = bandits ? 1 : 0; });
 	}
 
-	// The day's pages Main.Start opens one after another (daily reward, chance card, away report, PvP list), each closed as the player does.
+	// The day's pages Main.Start opens one after another (daily reward, chance card, away report, PvP list, as the day
+	// and the server's lists have them), each closed once as the player does, until none comes for five seconds.
 	static void CloseDayPages()
 	{
-		foreach (string button in new[] { "DailyRewardPage/close", "DayChanceSelect/cards/Card1/back", "DayChanceSelect/Close", "00 - ExpeditionResult/Frame/ok", "PvpListPage/close" })
+		string[] buttons = { "DailyRewardPage/close", "DayChanceSelect/cards/Card1/back", "DayChanceSelect/Close", "00 - ExpeditionResult/Frame/ok", "PvpListPage/close" };
+		int calm = 0, next = 0;
+		Assert.True(Until(() =>
 		{
-			Assert.True(Until(() => Shown("04 - SubUI/" + button)));
+			int up = Array.FindIndex(buttons, next, b => Shown("04 - SubUI/" + b));
+			if (up < 0) return ++calm > 150;
 			Runner.Frames(30);	// a second's look, while the page's own request is answered
-			Runner.Click("04 - SubUI/" + button);
-		}
+			Runner.Click("04 - SubUI/" + buttons[up]);
+			next = up + 1;
+			calm = 0;
+			return false;
+		}));
 	}
 
 	// The dungeon's building, then its page with the server's costs.
@@ -122,6 +124,19 @@ public class DungeonTests : IDisposable
 	static StageUI Building(int act, int stage)
 	{
 		return GameObject.Find("InGame Root/00 - Table/StageManager/act" + act + "/map" + act + "_" + stage).GetComponent<StageUI>();
+	}
+
+	// A building's menu, its battle half, the stage page's start and yes, until the fight is on.
+	static void FightFrom(int act, int stage)
+	{
+		Runner.Click("InGame Root/00 - Table/StageManager/act" + act + "/map" + act + "_" + stage);
+		Assert.True(Until(() => Shown(Menu + "/Left")));
+		Runner.Click(Menu + "/Left");
+		Assert.True(Until(() => Shown("04 - SubUI/07 - Stage Info/start")));
+		Runner.Click("04 - SubUI/07 - Stage Info/start");
+		Assert.True(Until(() => Shown("04 - SubUI/00 - Confirm/yes")));
+		Runner.Click("04 - SubUI/00 - Confirm/yes");
+		Assert.True(Until(() => Battle != null && Battle.BATTLESTATE == EBattleState.BS_COMBAT));
 	}
 
 	[Fact]
@@ -217,8 +232,8 @@ public class DungeonTests : IDisposable
 	[Fact]
 	public void AnInvaderTakesAStageThatIsDefendedAndCountedOnHisReport()
 	{
-		GameServer.Account raider = Play.ToLobby();
-		Assert.True(Until(() => raider.F["readyslot"] is System.Text.Json.Nodes.JsonArray units && units.Count == 1));	// his party, kept
+		GameServer.Account other = Play.ToLobby();
+		Assert.True(Until(() => other.F["readyslot"] is System.Text.Json.Nodes.JsonArray units && units.Count == 1));	// a player with a party, at least
 		account = Play.ToLobby(null, a => { a.F["currentStageidx"] = 9; a.F["Act1DungeonTutorialDone"] = 1; });
 		CloseDayPages();
 		Runner.Click("01 - Menu/bottom/war/InvasionList");
@@ -234,23 +249,31 @@ public class DungeonTests : IDisposable
 		}));
 		InvasionData invasion = PlayerData.instance.InvasionStage_List[0];
 		int stage = (int)invasion.stageID;
+		GameServer.Account raider = Play.Server.Accounts.Find(x => x.Name == invasion.AttackerName);
+		int lost = raider.F["away1"] == null ? 0 : (int)raider.F["away1"][1];
 		Assert.True(Until(() => (int)account.F["InvasionStage_Count"] == 1 && account.F["InvasionStage_ID"][0].ToJsonString() == stage.ToString()));
 		// A minute passes: the stage loses one HP of ten.
 		invasion.Deltaseconds = 61f;
 		Runner.Frames(2);
 		Assert.Equal(9f, PlayerData.instance.StageCurrentHP[stage]);
 		Assert.Contains("10%", Runner.Labels().Values);
+		// The lobby's invasion notice (Main.OnInvasion) takes the camera to the invaded stage.
+		GameObject.Find("01 - Menu").SendMessage("OnInvasion");
+		Assert.Same(Building(1, stage).gameObject, Singleton<StageManager>.Instance.currentStageObj);
 		// The defence: the building's menu, its battle half, the invader's party, and the fight.
-		Runner.Click("InGame Root/00 - Table/StageManager/act1/map1_" + stage);
-		Assert.True(Until(() => Shown(Menu + "/Left")));
-		Runner.Click(Menu + "/Left");
-		Assert.True(Until(() => Shown("04 - SubUI/07 - Stage Info/start")));
-		Runner.Click("04 - SubUI/07 - Stage Info/start");
-		Assert.True(Until(() => Shown("04 - SubUI/00 - Confirm/yes")));
-		Runner.Click("04 - SubUI/00 - Confirm/yes");
-		Assert.True(Until(() => Battle != null && Battle.BATTLESTATE == EBattleState.BS_COMBAT));
+		FightFrom(1, stage);
 		Assert.True(PlayerData.instance.bDefend);
 		Rout();
-		Assert.True(Until(() => raider.F["away1"] != null && raider.F["away1"].ToJsonString() == "[0,1]"));
+		Assert.True(Until(() => raider.F["away1"] != null && (int)raider.F["away1"][1] == lost + 1));	// his invasion lost
+	}
+
+	[Fact]
+	public void APaladinsAuraShieldsTheAlliesAroundHim()
+	{
+		account = Play.ToLobby(null, a => a.F["currentStageidx"] = 38);
+		FightFrom(4, 1);
+		BaseUnit archer = Battle.team2Units.Find(u => u.unitID == EUnitID.C_Rebel_ARCSHOOTER);
+		// The trigger sphere on the paladin's aura child: the archers inside it get his shield (ShieldAura_Skill.OnTriggerEnter).
+		Assert.True(Until(() => archer.GetComponentInChildren<ShieldAura_Buff>() != null || archer.buffsApplied.Exists(b => b is ShieldAura_Buff)));
 	}
 }
