@@ -65,6 +65,21 @@ public static partial class Scenes
 		lines.Add("-" + up + ": LevelupUnit");
 		foreach (string button in new[] { "AddVital", "AddATK", "AddDEF", "Confirm", "OnClose" })
 			lines.Add(up + "/" + button + ": UIButtonMessage; UIButtonMessage.target=" + up + "; UIButtonMessage.functionName=" + button);
+		// The unit's page (Main.unitinfo_page, opened from a party place): stat points, their rollback for rubies (a designer's
+		// price: 10), equipment and the power skill.
+		string info = "04 - SubUI/UnitInfoPage";
+		lines.Add("-" + info + ": UnitInfoPage; UnitInfoPage.Rollback_cost=10; UnitInfoPage.m_kItemEquip=" + info + "/Equip; UnitInfoPage.m_kPSkillUpgrade=" + info + "/PowerSkillUp"
+			+ "; UnitInfoPage._SetUnit_ATKSPEED=" + info + "/atkspeed/value; UnitInfoPage._SetUnit_MOVESPEED=" + info + "/movespeed/value");
+		lines.Add(info + "/atkspeed/value: UILabel");	// rows Rebuild hides for a unit of the player's own
+		lines.Add(info + "/movespeed/value: UILabel");
+		foreach (string button in new[] { "_SetUnit_Vital_ADD: AddVital", "_SetUnit_ATK_ADD: AddATK", "_SetUnit_DEF_ADD: AddDEF", "AddOptionObj/ok: ADD_Comfirm", "AddOptionObj/cancel: ADD_Cancel",
+			"RoolBackButton: OnRollback", "IventoryEditButton: OnEquip", "Unit_SkillinvenMan/m_kPSkillSlot: PowerSkillUpgrade", "close: OnClose" })
+			lines.Add(info + "/" + button.Substring(0, button.IndexOf(':')) + ": UISprite, BoxCollider, UIButtonMessage; UIButtonMessage.target=" + info + "; UIButtonMessage.functionName=" + button.Substring(button.IndexOf(':') + 2));
+		lines.Add(info + "/Unit_SkillinvenMan/m_kPSkillSlot/icon: UISprite");
+		lines.Add(info + "/Unit_SkillinvenMan/m_kPSkillSlot/text_level: UILabel");
+		lines.Add("-" + info + "/Equip: ItemEquip");
+		lines.Add(info + "/Equip/UnitTable: EquipTable");
+		lines.Add("-" + info + "/PowerSkillUp: PowerSkillUp");
 		// The debug unit creator (shown at showPos by ShowCreateMenu): a class, a tier and a specialisation box, then create; the
 		// new unit's page.
 		string cc = "01 - Menu/CharacterCreate", res = "04 - SubUI/AddUnitResult";

@@ -11,6 +11,13 @@ namespace GameServer
 		/// <summary>This part's requests, as App: true when answered here.</summary>
 		bool Party(int code, JsonObject p, JsonObject r, Account a)
 		{
+			switch (code)
+			{
+			case 400:	// power-skill costs: a level's upgrade (to level 2 ... 12 of PowerSkill.json) costs 1000 gold a level; no base skill experience
+				r["LevelupCostArray"] = Ints(11, i => 1000 * (i + 1));
+				r["BaseSkillXpTable"] = new JsonArray();
+				return true;
+			}
 			return false;
 		}
 	}

@@ -76,9 +76,12 @@ public class PartyTests : IDisposable
 
 	static void OpenParty(string slot)
 	{
-		CloseDayPages();
-		Runner.Click(Slots + slot + "/01 - Stateicon/button");
-		Runner.Frames(2);
+		for (int i = 0; i < 3 && !PlayerData.instance.partyActMode; i++)
+		{
+			CloseDayPages();
+			Runner.Click(Slots + slot + "/01 - Stateicon/button");
+			Runner.Frames(2);
+		}
 	}
 
 	static void Yes(string page)
@@ -179,5 +182,29 @@ public class PartyTests : IDisposable
 		Yes("13 - DismissConfirm");
 		Assert.True(Until(() => (int?)account.F["haveslotCount"] == 0));
 		Assert.Single(PlayerData.instance.masterUnitDic);
+	}
+
+	// Job 26: a unit's two stat points (as after a level-up) go to vitality and attack and are kept (18); the rollback takes
+	// 10 rubies, clears the added stats and gives the points back (level 1, common: none).
+	[Fact]
+	public void StatPointsAreSpentAndRolledBackForRubies()
+	{
+		account = Player();
+		Assert.True(Until(() => account.F["readyslotAddPoint"] != null));
+		account.F["readyslotAddPoint"][0] = 2;
+		account.F["cash"] = 10;
+		Play.SignIn(account.Uid);
+		OpenParty("MainSlot");
+		string info = "04 - SubUI/UnitInfoPage/";
+		Runner.Click(Act + "/BottomLeft/List/slot0/frame/button");
+		Assert.True(Until(() => Shown(info + "_SetUnit_Vital_ADD")));
+		int vital = (int)PlayerData.instance.masterUnitDic[0].VITAL_ADD, atk = (int)PlayerData.instance.masterUnitDic[0].ATK_ADD;
+		Runner.Click(info + "_SetUnit_Vital_ADD");
+		Runner.Click(info + "_SetUnit_ATK_ADD");
+		Runner.Click(info + "AddOptionObj/ok");
+		Assert.True(Until(() => (int?)account.F["readyslotHP_ADD"][0] == vital + 1 && (int?)account.F["readyslotATK_ADD"][0] == atk + 1 && (int?)account.F["readyslotAddPoint"][0] == 0));
+		Runner.Click(info + "RoolBackButton");
+		Yes("00 - UseConfirm");
+		Assert.True(Until(() => (int?)account.F["readyslotHP_ADD"][0] == 0 && (int?)account.F["readyslotATK_ADD"][0] == 0 && (int?)account.F["cash"] == 0));
 	}
 }
