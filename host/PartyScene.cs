@@ -63,8 +63,8 @@ public static partial class Scenes
 		// The level-up page: a point to vitality, attack or defence, then confirm.
 		string up = "04 - SubUI/LevelupUnit";
 		lines.Add("-" + up + ": LevelupUnit");
-		foreach (string button in new[] { "AddVital", "AddATK", "AddDEF", "Confirm", "OnClose" })
-			lines.Add(up + "/" + button + ": UIButtonMessage; UIButtonMessage.target=" + up + "; UIButtonMessage.functionName=" + button);
+		foreach (string button in new[] { "vitial_add: AddVital", "atk_add: AddATK", "def_add: AddDEF", "AddOptionObj/ok: ADD_Comfirm", "AddOptionObj/cancel: ADD_Cancel", "confirm: Confirm" })
+			lines.Add(up + "/" + button.Substring(0, button.IndexOf(':')) + ": UISprite, BoxCollider, UIButtonMessage; UIButtonMessage.target=" + up + "; UIButtonMessage.functionName=" + button.Substring(button.IndexOf(':') + 2));
 		// The unit's page (Main.unitinfo_page, opened from a party place): stat points, their rollback for rubies (a designer's
 		// price: 10), equipment and the power skill.
 		string info = "04 - SubUI/UnitInfoPage";

@@ -207,4 +207,27 @@ public class PartyTests : IDisposable
 		Yes("00 - UseConfirm");
 		Assert.True(Until(() => (int?)account.F["readyslotHP_ADD"][0] == 0 && (int?)account.F["readyslotATK_ADD"][0] == 0 && (int?)account.F["cash"] == 0));
 	}
+
+	// Job 27: a training result that lifts the unit to level 2 opens the level-up page when the result closes; its point goes to
+	// vitality and confirm keeps the unit (18).
+	[Fact]
+	public void ALevelUpFromWorkSpendsItsPoint()
+	{
+		account = Player();
+		Assert.True(Until(() => account.F["readyslotexp"] != null));
+		account.F["readyslotexp"][0] = 49;	// one short of level 2 (CharactorUI's level table)
+		Play.SignIn(account.Uid);
+		OpenParty("MainSlot");
+		Runner.Click(Act + "/TopLeft/Button - Training");
+		Yes("00 - UseConfirm");
+		Assert.True(Until(() => Shown("04 - SubUI/22 - WorkDoneManager/CloseButton")));
+		int vital = (int)PlayerData.instance.masterUnitDic[0].VITAL_ADD;
+		Runner.Click("04 - SubUI/22 - WorkDoneManager/CloseButton");
+		string up = "04 - SubUI/LevelupUnit/";
+		Assert.True(Until(() => Shown(up + "vitial_add")));
+		Runner.Click(up + "vitial_add");
+		Runner.Click(up + "confirm");
+		Assert.False(Shown(up + "confirm"));
+		Assert.True(Until(() => (int?)account.F["readyslotlev"][0] == 2 && (int?)account.F["readyslotHP_ADD"][0] == vital + 1 && (int?)account.F["readyslotAddPoint"][0] == 0));
+	}
 }
