@@ -15,12 +15,6 @@ public class PartyTests : IDisposable
 		Environment.SetEnvironmentVariable("GPG_LOCAL_ID", null);
 	}
 
-	static bool Until(Func<bool> done) { return Play.Until(done); }
-
-	static bool Shown(string path) { return Play.Shown(path); }
-
-	static string Label(string path) { return Play.Label(path); }
-
 	// Main.Start's pages of the day, closed as the player does: the daily reward, the chance cards (the first one picked),
 	// the away report they lead to, the PvP list.
 	static void CloseDayPages()
@@ -29,11 +23,11 @@ public class PartyTests : IDisposable
 		for (int i = 0; i < 20; i++)
 		{
 			Runner.Frames(30);
-			if (Shown(sub + "DailyRewardPage/close")) Runner.Click(sub + "DailyRewardPage/close");
-			else if (Shown(sub + "DayChanceSelect/Close")) Runner.Click(sub + "DayChanceSelect/Close");
-			else if (Shown(sub + "DayChanceSelect/cards/Card1/back")) Runner.Click(sub + "DayChanceSelect/cards/Card1/back");
-			else if (Shown(sub + "00 - ExpeditionResult/Frame/ok")) Runner.Click(sub + "00 - ExpeditionResult/Frame/ok");
-			else if (Shown(sub + "PvpListPage/close")) Runner.Click(sub + "PvpListPage/close");
+			if (Play.Shown(sub + "DailyRewardPage/close")) Runner.Click(sub + "DailyRewardPage/close");
+			else if (Play.Shown(sub + "DayChanceSelect/Close")) Runner.Click(sub + "DayChanceSelect/Close");
+			else if (Play.Shown(sub + "DayChanceSelect/cards/Card1/back")) Runner.Click(sub + "DayChanceSelect/cards/Card1/back");
+			else if (Play.Shown(sub + "00 - ExpeditionResult/Frame/ok")) Runner.Click(sub + "00 - ExpeditionResult/Frame/ok");
+			else if (Play.Shown(sub + "PvpListPage/close")) Runner.Click(sub + "PvpListPage/close");
 			else if (i > 3) return;
 		}
 	}
@@ -45,22 +39,22 @@ public class PartyTests : IDisposable
 	{
 		account = Play.ToLobby(null, a => { a.F["away0"] = new JsonArray(2, 1); a.F["away1"] = new JsonArray(1, 0); a.F["away2"] = new JsonArray(3, 0); });
 		string sub = "04 - SubUI/", report = sub + "00 - ExpeditionResult/Frame/";
-		Assert.True(Until(() => Shown(sub + "DailyRewardPage/close")));
+		Assert.True(Play.Until(() => Play.Shown(sub + "DailyRewardPage/close")));
 		Runner.Frames(30);
 		Runner.Click(sub + "DailyRewardPage/close");
-		Assert.True(Until(() => Shown(sub + "DayChanceSelect/cards/Card1/back")));
+		Assert.True(Play.Until(() => Play.Shown(sub + "DayChanceSelect/cards/Card1/back")));
 		Runner.Click(sub + "DayChanceSelect/cards/Card1/back");
-		Assert.True(Until(() => Shown(sub + "DayChanceSelect/Close")));
+		Assert.True(Play.Until(() => Play.Shown(sub + "DayChanceSelect/Close")));
 		Runner.Click(sub + "DayChanceSelect/Close");
-		Assert.True(Until(() => Shown(report + "ok") && Label(report + "Help/Label_Honor") == "3"));
-		Assert.Equal("2Win", Label(report + "LeagueExpedition/Label_Result"));
-		Assert.Equal("2000", Label(report + "LeagueExpedition/Label_Gold"));
-		Assert.Equal("1000", Label(report + "Invasion/Label_Gold"));
+		Assert.True(Play.Until(() => Play.Shown(report + "ok") && Play.Label(report + "Help/Label_Honor") == "3"));
+		Assert.Equal("2Win", Play.Label(report + "LeagueExpedition/Label_Result"));
+		Assert.Equal("2000", Play.Label(report + "LeagueExpedition/Label_Gold"));
+		Assert.Equal("1000", Play.Label(report + "Invasion/Label_Gold"));
 		Runner.Frames(30);
 		int gold = PlayerData.instance.gold;
 		Runner.Click(report + "ok");
 		Assert.Equal(gold + 3000, PlayerData.instance.gold);
-		Assert.True(Until(() => (int?)account.F["gold"] == gold + 3000 && (int?)account.F["honor"] == 3));
+		Assert.True(Play.Until(() => (int?)account.F["gold"] == gold + 3000 && (int?)account.F["honor"] == 3));
 		Assert.Equal(0, (int)account.F["away0"][0]);
 	}
 
@@ -86,7 +80,7 @@ public class PartyTests : IDisposable
 
 	static void Yes(string page)
 	{
-		Assert.True(Until(() => Shown("04 - SubUI/" + page + "/yes")));
+		Assert.True(Play.Until(() => Play.Shown("04 - SubUI/" + page + "/yes")));
 		Runner.Click("04 - SubUI/" + page + "/yes");
 	}
 
@@ -97,18 +91,18 @@ public class PartyTests : IDisposable
 	{
 		account = Player();
 		OpenParty("MainSlot");
-		Assert.True(Until(() => Shown(Act + "/TopLeft/Button - Training")));
+		Assert.True(Play.Until(() => Play.Shown(Act + "/TopLeft/Button - Training")));
 		Runner.Click(Act + "/TopLeft/Button - Training");
 		Yes("00 - UseConfirm");
-		Assert.True(Until(() => (int?)account.F["gold"] == 13000 && (long?)account.F["traning"][0] > 0 && (int?)account.F["WorkData_State"][0] == (int)PartyState.Training));
-		Assert.Equal("Lv1", Label(Act + "/BottomLeft/List/slot0/level"));
+		Assert.True(Play.Until(() => (int?)account.F["gold"] == 13000 && (long?)account.F["traning"][0] > 0 && (int?)account.F["WorkData_State"][0] == (int)PartyState.Training));
+		Assert.Equal("Lv1", Play.Label(Act + "/BottomLeft/List/slot0/level"));
 		string done = "04 - SubUI/22 - WorkDoneManager/Training/Unit1/exp_val";
-		Assert.True(Until(() => Shown(done)));
-		int xp = int.Parse(Label(done).Trim('+', ' ', 'X', 'P'));
+		Assert.True(Play.Until(() => Play.Shown(done)));
+		int xp = int.Parse(Play.Label(done).Trim('+', ' ', 'X', 'P'));
 		Assert.True(xp > 0);
-		Assert.True(Until(() => (int)(double)account.F["readyslotexp"][0] == xp));
+		Assert.True(Play.Until(() => (int)(double)account.F["readyslotexp"][0] == xp));
 		Runner.Click("04 - SubUI/22 - WorkDoneManager/CloseButton");
-		Assert.False(Shown(done));
+		Assert.False(Play.Shown(done));
 	}
 
 	// Job 24: the second party's slot is sold for rubies (Main.CheckPartySlotLock); without them the server refuses and the warning shows.
@@ -118,16 +112,16 @@ public class PartyTests : IDisposable
 		account = Player();
 		OpenParty("Sub1Slot");
 		Yes("00 - UseConfirm");
-		Assert.True(Until(() => Shown("04 - SubUI/00 - Warning/close")));
+		Assert.True(Play.Until(() => Play.Shown("04 - SubUI/00 - Warning/close")));
 		Assert.False((bool)account.F["party_lock"][1]);
 		Runner.Click("04 - SubUI/00 - Warning/close");
 		account.F["cash"] = 25;
 		OpenParty("Sub1Slot");
 		Yes("00 - UseConfirm");
-		Assert.True(Until(() => PlayerData.instance.PartySlotLock[1]));
+		Assert.True(Play.Until(() => PlayerData.instance.PartySlotLock[1]));
 		Assert.Equal(15, (int)account.F["cash"]);
 		OpenParty("Sub1Slot");
-		Assert.True(Until(() => Shown(Act + "/party_name") && PlayerData.instance.partyActMode));
+		Assert.True(Play.Until(() => Play.Shown(Act + "/party_name") && PlayerData.instance.partyActMode));
 	}
 
 	const string Creator = "01 - Menu/CharacterCreate";
@@ -139,7 +133,7 @@ public class PartyTests : IDisposable
 		Runner.Click("01 - Menu/bottom/CharacterCreate");
 		Runner.Click(Creator + "/classOne_Chk");
 		Runner.Click(Creator + "/create");
-		Assert.True(Until(() => Shown("04 - SubUI/AddUnitResult/close")));
+		Assert.True(Play.Until(() => Play.Shown("04 - SubUI/AddUnitResult/close")));
 		Runner.Click("04 - SubUI/AddUnitResult/close");
 	}
 
@@ -150,7 +144,7 @@ public class PartyTests : IDisposable
 		account = Player();
 		CreateSwordsman();
 		Assert.Equal(2, PlayerData.instance.masterUnitDic.Count);
-		Assert.True(Until(() => (int?)account.F["readyslotCount"] == 2 && (int?)account.F["WholeUnitIdx"] == 1));
+		Assert.True(Play.Until(() => (int?)account.F["readyslotCount"] == 2 && (int?)account.F["WholeUnitIdx"] == 1));
 		Assert.Equal(1, (int)account.F["readyslotWholeidx"][1]);
 		Assert.Equal((int)EUnitID.C_SWORDSMAN, (int)account.F["readyslot"][1]);
 	}
@@ -163,16 +157,16 @@ public class PartyTests : IDisposable
 		account = Player();
 		CreateSwordsman();
 		OpenParty("MainSlot");
-		Assert.True(Until(() => Shown(Act + "/Reorganize")));
+		Assert.True(Play.Until(() => Play.Shown(Act + "/Reorganize")));
 		Runner.Click(Act + "/Reorganize");
-		Assert.True(Until(() => Shown("04 - SubUI/03 - Party Edit/HaveSlot/slot0/frame/button")));
+		Assert.True(Play.Until(() => Play.Shown("04 - SubUI/03 - Party Edit/HaveSlot/slot0/frame/button")));
 		Runner.Frames(2);
 		Runner.Drag(Act + "/BottomLeft/List/slot1/frame/button", "04 - SubUI/03 - Party Edit/HaveSlot/slot0/frame/button");
 		Runner.Click(Act + "/close");
-		Assert.True(Until(() => (int?)account.F["haveslotCount"] == 1 && (int?)account.F["readyslotCount"] == 1));
+		Assert.True(Play.Until(() => (int?)account.F["haveslotCount"] == 1 && (int?)account.F["readyslotCount"] == 1));
 
 		Play.SignIn(account.Uid);
-		Assert.True(Until(() => PlayerData.instance.masterUnitDic.Count == 2 && PlayerData.instance._PartyManager.GetPartyByID(EPartyID.PID_BENCH).COUNT == 1));
+		Assert.True(Play.Until(() => PlayerData.instance.masterUnitDic.Count == 2 && PlayerData.instance._PartyManager.GetPartyByID(EPartyID.PID_BENCH).COUNT == 1));
 
 		OpenParty("MainSlot");
 		Runner.Click(Act + "/Reorganize");
@@ -180,7 +174,7 @@ public class PartyTests : IDisposable
 		Runner.Click("04 - SubUI/03 - Party Edit/dismiss");
 		Runner.Click("04 - SubUI/03 - Party Edit/HaveSlot/slot0/frame/button");
 		Yes("13 - DismissConfirm");
-		Assert.True(Until(() => (int?)account.F["haveslotCount"] == 0));
+		Assert.True(Play.Until(() => (int?)account.F["haveslotCount"] == 0));
 		Assert.Single(PlayerData.instance.masterUnitDic);
 	}
 
@@ -190,22 +184,22 @@ public class PartyTests : IDisposable
 	public void StatPointsAreSpentAndRolledBackForRubies()
 	{
 		account = Player();
-		Assert.True(Until(() => account.F["readyslotAddPoint"] != null));
+		Assert.True(Play.Until(() => account.F["readyslotAddPoint"] != null));
 		account.F["readyslotAddPoint"][0] = 2;
 		account.F["cash"] = 10;
 		Play.SignIn(account.Uid);
 		OpenParty("MainSlot");
 		string info = "04 - SubUI/UnitInfoPage/";
 		Runner.Click(Act + "/BottomLeft/List/slot0/frame/button");
-		Assert.True(Until(() => Shown(info + "_SetUnit_Vital_ADD")));
+		Assert.True(Play.Until(() => Play.Shown(info + "_SetUnit_Vital_ADD")));
 		int vital = (int)PlayerData.instance.masterUnitDic[0].VITAL_ADD, atk = (int)PlayerData.instance.masterUnitDic[0].ATK_ADD;
 		Runner.Click(info + "_SetUnit_Vital_ADD");
 		Runner.Click(info + "_SetUnit_ATK_ADD");
 		Runner.Click(info + "AddOptionObj/ok");
-		Assert.True(Until(() => (int?)account.F["readyslotHP_ADD"][0] == vital + 1 && (int?)account.F["readyslotATK_ADD"][0] == atk + 1 && (int?)account.F["readyslotAddPoint"][0] == 0));
+		Assert.True(Play.Until(() => (int?)account.F["readyslotHP_ADD"][0] == vital + 1 && (int?)account.F["readyslotATK_ADD"][0] == atk + 1 && (int?)account.F["readyslotAddPoint"][0] == 0));
 		Runner.Click(info + "RoolBackButton");
 		Yes("00 - UseConfirm");
-		Assert.True(Until(() => (int?)account.F["readyslotHP_ADD"][0] == 0 && (int?)account.F["readyslotATK_ADD"][0] == 0 && (int?)account.F["cash"] == 0));
+		Assert.True(Play.Until(() => (int?)account.F["readyslotHP_ADD"][0] == 0 && (int?)account.F["readyslotATK_ADD"][0] == 0 && (int?)account.F["cash"] == 0));
 	}
 
 	// Job 27: a training result that lifts the unit to level 2 opens the level-up page when the result closes; its point goes to
@@ -214,20 +208,20 @@ public class PartyTests : IDisposable
 	public void ALevelUpFromWorkSpendsItsPoint()
 	{
 		account = Player();
-		Assert.True(Until(() => account.F["readyslotexp"] != null));
+		Assert.True(Play.Until(() => account.F["readyslotexp"] != null));
 		account.F["readyslotexp"][0] = 49;	// one short of level 2 (CharactorUI's level table)
 		Play.SignIn(account.Uid);
 		OpenParty("MainSlot");
 		Runner.Click(Act + "/TopLeft/Button - Training");
 		Yes("00 - UseConfirm");
-		Assert.True(Until(() => Shown("04 - SubUI/22 - WorkDoneManager/CloseButton")));
+		Assert.True(Play.Until(() => Play.Shown("04 - SubUI/22 - WorkDoneManager/CloseButton")));
 		int vital = (int)PlayerData.instance.masterUnitDic[0].VITAL_ADD;
 		Runner.Click("04 - SubUI/22 - WorkDoneManager/CloseButton");
 		string up = "04 - SubUI/LevelupUnit/";
-		Assert.True(Until(() => Shown(up + "vitial_add")));
+		Assert.True(Play.Until(() => Play.Shown(up + "vitial_add")));
 		Runner.Click(up + "vitial_add");
 		Runner.Click(up + "confirm");
-		Assert.False(Shown(up + "confirm"));
-		Assert.True(Until(() => (int?)account.F["readyslotlev"][0] == 2 && (int?)account.F["readyslotHP_ADD"][0] == vital + 1 && (int?)account.F["readyslotAddPoint"][0] == 0));
+		Assert.False(Play.Shown(up + "confirm"));
+		Assert.True(Play.Until(() => (int?)account.F["readyslotlev"][0] == 2 && (int?)account.F["readyslotHP_ADD"][0] == vital + 1 && (int?)account.F["readyslotAddPoint"][0] == 0));
 	}
 }
