@@ -224,4 +224,25 @@ public class PartyTests : IDisposable
 		Assert.False(Play.Shown(up + "confirm"));
 		Assert.True(Play.Until(() => (int?)account.F["readyslotlev"][0] == 2 && (int?)account.F["readyslotHP_ADD"][0] == vital + 1 && (int?)account.F["readyslotAddPoint"][0] == 0));
 	}
+
+	// Job 24's rule (WorkDoneManager.Set_Training): the experience a training gives doubles with each work level, so level 3
+	// gives four times level 1 (the day's card and time bonuses multiply both alike).
+	[Fact]
+	public void ATrainingsExperienceGrowsWithItsLevel()
+	{
+		account = Player();
+		CloseDayPages();
+		WorkDoneManager done = Runner.Find("04 - SubUI/22 - WorkDoneManager").GetComponent<WorkDoneManager>();
+		int[] xp = new int[2];
+		for (int i = 0; i < 2; i++)
+		{
+			done.gameObject.SetActiveRecursively(true);
+			done.OnOpen();
+			done.Set(1 + 2 * i, 0, PartyState.Training, 1f, new System.Collections.Generic.List<int> { 0 });
+			xp[i] = int.Parse(Play.Label("04 - SubUI/22 - WorkDoneManager/Training/Unit1/exp_val").Trim('+', ' ', 'X', 'P'));
+			done.OnClose();
+		}
+		Assert.True(xp[0] > 0);
+		Assert.InRange(xp[1], 4 * xp[0], 4 * xp[0] + 3);
+	}
 }
