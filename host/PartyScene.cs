@@ -80,6 +80,31 @@ public static partial class Scenes
 		lines.Add("-" + info + "/Equip: ItemEquip");
 		lines.Add(info + "/Equip/UnitTable: EquipTable");
 		lines.Add("-" + info + "/PowerSkillUp: PowerSkillUp");
+		// The promotion exam (Main.exam_page, the lobby's exam button; UnitExam's back key names its pages): the units that may sit
+		// it, the ways to try, the confirm, the results.
+		string exam = "04 - SubUI/UnitExam", choice = exam + "/02 - UnitMan", slots = "";
+		for (int i = 0; i < 4; i++)
+			slots += (i > 0 ? ", " : "") + choice + "/slot" + i;
+		lines.Add("-" + exam + ": UnitExam; UnitExam.ExamUnitChoice=" + choice + "; UnitExam.ExamUnitChoice_Component=" + choice + "; UnitExam.Fail=" + exam + "/05 - Fail; UnitExam.Success=" + exam + "/05 - Success"
+			+ "; UnitExam._careerChoicPage=" + exam + "/17 - CareersChoice");
+		lines.Add(choice + ": ExamUnitManger; ExamUnitManger.confirmPage=" + exam + "/03 - Confirm; ExamUnitManger.ExamUnitSlots=[" + slots + "]");
+		foreach (string slot in slots.Split(", "))
+			lines.Add(slot + ": ExamUnitSlot, BoxCollider");
+		foreach (string button in new[] { "TryExamButtom: OnTryExam", "SmallTalismanButtom: OnTrySmallTalismanExam", "BigTalismanButtom: OnTrySmallBigTalismanExam" })
+			lines.Add(choice + "/" + button.Substring(0, button.IndexOf(':')) + ": UIButtonMessage; UIButtonMessage.target=" + choice + "; UIButtonMessage.functionName=" + button.Substring(button.IndexOf(':') + 2));
+		lines.Add(choice + "/ParagonExamButtom/icon: UISprite");
+		lines.Add("-" + exam + "/03 - Confirm: ExamConfirm");
+		lines.Add(exam + "/03 - Confirm/yes: UIButtonMessage; UIButtonMessage.target=" + exam + "/03 - Confirm; UIButtonMessage.functionName=OnYes");
+		lines.Add(exam + "/03 - Confirm/no: UIButtonMessage; UIButtonMessage.target=" + exam + "/03 - Confirm; UIButtonMessage.functionName=OnNo");
+		foreach (string result in new[] { "05 - Success: OnCareersChoice", "05 - Fail: OnClose" })
+		{
+			string page = exam + "/" + result.Substring(0, result.IndexOf(':'));
+			foreach (string part in new[] { "unitIcon: UISprite", "unitLevel: UILabel", "unitName: UILabel", "unitBaseRatio: UILabel", "unitAddRatio: UILabel", "unitRatioDesc: UILabel" })
+				lines.Add(page + "/" + part);
+			lines.Add(page + "/ok: UIButtonMessage; UIButtonMessage.target=" + exam + "; UIButtonMessage.functionName=" + result.Substring(result.IndexOf(':') + 2));
+		}
+		lines.Add("-" + exam + "/17 - CareersChoice: CareersChoice");
+		lines.Add("01 - Menu/bottom/Exam: UIButtonMessage; UIButtonMessage.target=01 - Menu; UIButtonMessage.functionName=OnExam");
 		// The debug unit creator (shown at showPos by ShowCreateMenu): a class, a tier and a specialisation box, then create; the
 		// new unit's page.
 		string cc = "01 - Menu/CharacterCreate", res = "04 - SubUI/AddUnitResult";
@@ -95,6 +120,13 @@ public static partial class Scenes
 		lines.Add("-" + res + ": AddUnitResult");
 		lines.Add(res + "/close: UIButtonMessage; UIButtonMessage.target=" + res + "; UIButtonMessage.functionName=OnClose");
 		return lines.ToArray();
+	}
+
+	// PlayerData's class tree (the inspector's CareersDB, design data that does not ship), in its plainest form: the swordsman
+	// may sit the exam from level 10 for 1000 gold and rise to a warrior or a destroyer.
+	static string Careers()
+	{
+		return "[{unitID=swordsman, availableCareers=[warrior, destroyer], availableLevels=[10, 10], ExamPriceType=[gameGold, gameGold], ExamPrice=[1000, 1000]}]";
 	}
 
 	// PartyAct's inspector links to this part's objects (its line stands in MainScene.cs).

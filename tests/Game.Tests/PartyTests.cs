@@ -68,6 +68,14 @@ public class PartyTests : IDisposable
 		});
 	}
 
+	// The account changed as the player's progress would have it once the lobby has saved, then a new start.
+	void Restart(Action<JsonObject> progress)
+	{
+		CloseDayPages();
+		progress(account.F);
+		Play.SignIn(account.Uid);
+	}
+
 	static void OpenParty(string slot)
 	{
 		for (int i = 0; i < 3 && !PlayerData.instance.partyActMode; i++)
@@ -184,10 +192,7 @@ public class PartyTests : IDisposable
 	public void StatPointsAreSpentAndRolledBackForRubies()
 	{
 		account = Player();
-		Assert.True(Play.Until(() => account.F["readyslotAddPoint"] != null));
-		account.F["readyslotAddPoint"][0] = 2;
-		account.F["cash"] = 10;
-		Play.SignIn(account.Uid);
+		Restart(f => { f["readyslotAddPoint"][0] = 2; f["cash"] = 10; });
 		OpenParty("MainSlot");
 		string info = "04 - SubUI/UnitInfoPage/";
 		Runner.Click(Act + "/BottomLeft/List/slot0/frame/button");
@@ -208,9 +213,7 @@ public class PartyTests : IDisposable
 	public void ALevelUpFromWorkSpendsItsPoint()
 	{
 		account = Player();
-		Assert.True(Play.Until(() => account.F["readyslotexp"] != null));
-		account.F["readyslotexp"][0] = 49;	// one short of level 2 (CharactorUI's level table)
-		Play.SignIn(account.Uid);
+		Restart(f => f["readyslotexp"][0] = 49);	// one short of level 2 (CharactorUI's level table)
 		OpenParty("MainSlot");
 		Runner.Click(Act + "/TopLeft/Button - Training");
 		Yes("00 - UseConfirm");
@@ -244,5 +247,30 @@ public class PartyTests : IDisposable
 		}
 		Assert.True(xp[0] > 0);
 		Assert.InRange(xp[1], 4 * xp[0], 4 * xp[0] + 3);
+	}
+
+	// Job 28: a level-10 swordsman sits the exam with the small talisman (twice the 1000 gold price): it passes when the roll is
+	// within its chance (UnitExam.ActSmallTalismanExam: its own rates and the talisman's 10%) and the server keeps the pass (217);
+	// with its added rate at -1 no roll is within, and the failure page shows.
+	[Fact]
+	public void AnExamPassesOrFailsByItsRoll()
+	{
+		account = Player();
+		string exam = "04 - SubUI/UnitExam/", choice = exam + "02 - UnitMan/";
+		foreach (int add in new[] { -1, 1 })
+		{
+			Restart(f => { f["readyslotlev"][0] = 10; f["readyslotexp"][0] = 1112; f["readyslotExam_ADD"][0] = add; });	// level 10 (CharactorUI's level table)
+			CloseDayPages();
+			int gold = PlayerData.instance.gold;
+			Runner.Click("01 - Menu/bottom/Exam");
+			Assert.True(Play.Until(() => Play.Shown(choice + "slot0")));
+			Runner.Click(choice + "slot0");
+			Runner.Click(choice + "SmallTalismanButtom");
+			Assert.True(Play.Until(() => Play.Shown(exam + "03 - Confirm/yes")));
+			Runner.Click(exam + "03 - Confirm/yes");
+			Assert.Equal(add > 0, Play.Shown(exam + "05 - Success/ok"));
+			Assert.Equal(add < 0, Play.Shown(exam + "05 - Fail/ok"));
+			Assert.True(Play.Until(() => (int?)account.F["gold"] == gold - 2000 && (int?)account.F["wholeidx"] == (add > 0 ? 0 : -1)));
+		}
 	}
 }
