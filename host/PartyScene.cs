@@ -11,10 +11,6 @@ public static partial class Scenes
 		// The lobby's party slots: a button under each state icon (Main.PartyEditOpen reads the party from its grandparent's name).
 		foreach (string slot in new[] { "MainSlot", "Sub1Slot", "Sub2Slot", "Sub3Slot", "Sub4Slot" })
 			lines.Add("01 - Menu/bottom/List/01 - Knightage/00 - PartySlot/" + slot + "/01 - Stateicon/button: BoxCollider, UIButtonMessage; UIButtonMessage.target=01 - Menu; UIButtonMessage.functionName=PartyEditOpen");
-		// The chat window Main.PartyEditOpen closes (it keeps itself across scenes; no chat server needed to start).
-		string chat = "ChatSystem/ChatWindow";
-		lines.AddRange(new[] { "ChatSystem: ChatSystem", chat + "/MiniChatWindow", chat + "/Text List: UITextList", chat + "/Text List/UISlicedSpriteFront", chat + "/Text List/LabelTextArea: UILabel",
-			chat + "/SubmitBtn/LabelText: UILabel", chat + "/InputChannel: UIInput", chat + "/InputChannel/UILabel: UILabel", chat + "/ChannelMoving/InputText/UILabel: UILabel" });
 		// The party's five places (MinionSlot finds its icon, level and rarity beside its frame) and the reserve's page of five.
 		for (int i = 0; i < 5; i++)
 		{
@@ -63,8 +59,48 @@ public static partial class Scenes
 		// The level-up page: a point to vitality, attack or defence, then confirm.
 		string up = "04 - SubUI/LevelupUnit";
 		lines.Add("-" + up + ": LevelupUnit");
-		foreach (string button in new[] { "AddVital", "AddATK", "AddDEF", "Confirm", "OnClose" })
-			lines.Add(up + "/" + button + ": UIButtonMessage; UIButtonMessage.target=" + up + "; UIButtonMessage.functionName=" + button);
+		foreach (string button in new[] { "vitial_add: AddVital", "atk_add: AddATK", "def_add: AddDEF", "AddOptionObj/ok: ADD_Comfirm", "AddOptionObj/cancel: ADD_Cancel", "confirm: Confirm" })
+			lines.Add(up + "/" + button.Substring(0, button.IndexOf(':')) + ": UISprite, BoxCollider, UIButtonMessage; UIButtonMessage.target=" + up + "; UIButtonMessage.functionName=" + button.Substring(button.IndexOf(':') + 2));
+		// The unit's page (Main.unitinfo_page, opened from a party place): stat points, their rollback for rubies (a designer's
+		// price: 10), equipment and the power skill.
+		string info = "04 - SubUI/UnitInfoPage";
+		lines.Add("-" + info + ": UnitInfoPage; UnitInfoPage.Rollback_cost=10; UnitInfoPage.m_kItemEquip=" + info + "/Equip; UnitInfoPage.m_kPSkillUpgrade=" + info + "/PowerSkillUp"
+			+ "; UnitInfoPage._SetUnit_ATKSPEED=" + info + "/atkspeed/value; UnitInfoPage._SetUnit_MOVESPEED=" + info + "/movespeed/value");
+		lines.Add(info + "/atkspeed/value: UILabel");	// rows Rebuild hides for a unit of the player's own
+		lines.Add(info + "/movespeed/value: UILabel");
+		foreach (string button in new[] { "_SetUnit_Vital_ADD: AddVital", "_SetUnit_ATK_ADD: AddATK", "_SetUnit_DEF_ADD: AddDEF", "AddOptionObj/ok: ADD_Comfirm", "AddOptionObj/cancel: ADD_Cancel",
+			"RoolBackButton: OnRollback", "IventoryEditButton: OnEquip", "Unit_SkillinvenMan/m_kPSkillSlot: PowerSkillUpgrade", "close: OnClose" })
+			lines.Add(info + "/" + button.Substring(0, button.IndexOf(':')) + ": UISprite, BoxCollider, UIButtonMessage; UIButtonMessage.target=" + info + "; UIButtonMessage.functionName=" + button.Substring(button.IndexOf(':') + 2));
+		lines.Add(info + "/Unit_SkillinvenMan/m_kPSkillSlot/icon: UISprite");
+		lines.Add(info + "/Unit_SkillinvenMan/m_kPSkillSlot/text_level: UILabel");
+		lines.Add("-" + info + "/Equip: ItemEquip");
+		lines.Add(info + "/Equip/UnitTable: EquipTable");
+		lines.Add("-" + info + "/PowerSkillUp: PowerSkillUp");
+		// The promotion exam (Main.exam_page, the lobby's exam button; UnitExam's back key names its pages): the units that may sit
+		// it, the ways to try, the confirm, the results.
+		string exam = "04 - SubUI/UnitExam", choice = exam + "/02 - UnitMan", slots = "";
+		for (int i = 0; i < 4; i++)
+			slots += (i > 0 ? ", " : "") + choice + "/slot" + i;
+		lines.Add("-" + exam + ": UnitExam; UnitExam.ExamUnitChoice=" + choice + "; UnitExam.ExamUnitChoice_Component=" + choice + "; UnitExam.Fail=" + exam + "/05 - Fail; UnitExam.Success=" + exam + "/05 - Success"
+			+ "; UnitExam._careerChoicPage=" + exam + "/17 - CareersChoice");
+		lines.Add(choice + ": ExamUnitManger; ExamUnitManger.confirmPage=" + exam + "/03 - Confirm; ExamUnitManger.ExamUnitSlots=[" + slots + "]");
+		foreach (string slot in slots.Split(", "))
+			lines.Add(slot + ": ExamUnitSlot, BoxCollider");
+		foreach (string button in new[] { "TryExamButtom: OnTryExam", "SmallTalismanButtom: OnTrySmallTalismanExam", "BigTalismanButtom: OnTrySmallBigTalismanExam" })
+			lines.Add(choice + "/" + button.Substring(0, button.IndexOf(':')) + ": UIButtonMessage; UIButtonMessage.target=" + choice + "; UIButtonMessage.functionName=" + button.Substring(button.IndexOf(':') + 2));
+		lines.Add(choice + "/ParagonExamButtom/icon: UISprite");
+		lines.Add("-" + exam + "/03 - Confirm: ExamConfirm");
+		lines.Add(exam + "/03 - Confirm/yes: UIButtonMessage; UIButtonMessage.target=" + exam + "/03 - Confirm; UIButtonMessage.functionName=OnYes");
+		lines.Add(exam + "/03 - Confirm/no: UIButtonMessage; UIButtonMessage.target=" + exam + "/03 - Confirm; UIButtonMessage.functionName=OnNo");
+		foreach (string result in new[] { "05 - Success: OnCareersChoice", "05 - Fail: OnClose" })
+		{
+			string page = exam + "/" + result.Substring(0, result.IndexOf(':'));
+			foreach (string part in new[] { "unitIcon: UISprite", "unitLevel: UILabel", "unitName: UILabel", "unitBaseRatio: UILabel", "unitAddRatio: UILabel", "unitRatioDesc: UILabel" })
+				lines.Add(page + "/" + part);
+			lines.Add(page + "/ok: UIButtonMessage; UIButtonMessage.target=" + exam + "; UIButtonMessage.functionName=" + result.Substring(result.IndexOf(':') + 2));
+		}
+		lines.Add("-" + exam + "/17 - CareersChoice: CareersChoice");
+		lines.Add("01 - Menu/bottom/Exam: UIButtonMessage; UIButtonMessage.target=01 - Menu; UIButtonMessage.functionName=OnExam");
 		// The debug unit creator (shown at showPos by ShowCreateMenu): a class, a tier and a specialisation box, then create; the
 		// new unit's page.
 		string cc = "01 - Menu/CharacterCreate", res = "04 - SubUI/AddUnitResult";
@@ -80,6 +116,13 @@ public static partial class Scenes
 		lines.Add("-" + res + ": AddUnitResult");
 		lines.Add(res + "/close: UIButtonMessage; UIButtonMessage.target=" + res + "; UIButtonMessage.functionName=OnClose");
 		return lines.ToArray();
+	}
+
+	// PlayerData's class tree (the inspector's CareersDB, design data that does not ship), in its plainest form: the swordsman
+	// may sit the exam from level 10 for 1000 gold and rise to a warrior or a destroyer.
+	static string Careers()
+	{
+		return "[{unitID=swordsman, availableCareers=[warrior, destroyer], availableLevels=[10, 10], ExamPriceType=[gameGold, gameGold], ExamPrice=[1000, 1000]}]";
 	}
 
 	// PartyAct's inspector links to this part's objects (its line stands in MainScene.cs).

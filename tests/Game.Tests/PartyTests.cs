@@ -15,12 +15,6 @@ public class PartyTests : IDisposable
 		Environment.SetEnvironmentVariable("GPG_LOCAL_ID", null);
 	}
 
-	static bool Until(Func<bool> done) { return Play.Until(done); }
-
-	static bool Shown(string path) { return Play.Shown(path); }
-
-	static string Label(string path) { return Play.Label(path); }
-
 	// Main.Start's pages of the day, closed as the player does: the daily reward, the chance cards (the first one picked),
 	// the away report they lead to, the PvP list.
 	static void CloseDayPages()
@@ -29,11 +23,11 @@ public class PartyTests : IDisposable
 		for (int i = 0; i < 20; i++)
 		{
 			Runner.Frames(30);
-			if (Shown(sub + "DailyRewardPage/close")) Runner.Click(sub + "DailyRewardPage/close");
-			else if (Shown(sub + "DayChanceSelect/Close")) Runner.Click(sub + "DayChanceSelect/Close");
-			else if (Shown(sub + "DayChanceSelect/cards/Card1/back")) Runner.Click(sub + "DayChanceSelect/cards/Card1/back");
-			else if (Shown(sub + "00 - ExpeditionResult/Frame/ok")) Runner.Click(sub + "00 - ExpeditionResult/Frame/ok");
-			else if (Shown(sub + "PvpListPage/close")) Runner.Click(sub + "PvpListPage/close");
+			if (Play.Shown(sub + "DailyRewardPage/close")) Runner.Click(sub + "DailyRewardPage/close");
+			else if (Play.Shown(sub + "DayChanceSelect/Close")) Runner.Click(sub + "DayChanceSelect/Close");
+			else if (Play.Shown(sub + "DayChanceSelect/cards/Card1/back")) Runner.Click(sub + "DayChanceSelect/cards/Card1/back");
+			else if (Play.Shown(sub + "00 - ExpeditionResult/Frame/ok")) Runner.Click(sub + "00 - ExpeditionResult/Frame/ok");
+			else if (Play.Shown(sub + "PvpListPage/close")) Runner.Click(sub + "PvpListPage/close");
 			else if (i > 3) return;
 		}
 	}
@@ -45,22 +39,22 @@ public class PartyTests : IDisposable
 	{
 		account = Play.ToLobby(null, a => { a.F["away0"] = new JsonArray(2, 1); a.F["away1"] = new JsonArray(1, 0); a.F["away2"] = new JsonArray(3, 0); });
 		string sub = "04 - SubUI/", report = sub + "00 - ExpeditionResult/Frame/";
-		Assert.True(Until(() => Shown(sub + "DailyRewardPage/close")));
+		Assert.True(Play.Until(() => Play.Shown(sub + "DailyRewardPage/close")));
 		Runner.Frames(30);
 		Runner.Click(sub + "DailyRewardPage/close");
-		Assert.True(Until(() => Shown(sub + "DayChanceSelect/cards/Card1/back")));
+		Assert.True(Play.Until(() => Play.Shown(sub + "DayChanceSelect/cards/Card1/back")));
 		Runner.Click(sub + "DayChanceSelect/cards/Card1/back");
-		Assert.True(Until(() => Shown(sub + "DayChanceSelect/Close")));
+		Assert.True(Play.Until(() => Play.Shown(sub + "DayChanceSelect/Close")));
 		Runner.Click(sub + "DayChanceSelect/Close");
-		Assert.True(Until(() => Shown(report + "ok") && Label(report + "Help/Label_Honor") == "3"));
-		Assert.Equal("2Win", Label(report + "LeagueExpedition/Label_Result"));
-		Assert.Equal("2000", Label(report + "LeagueExpedition/Label_Gold"));
-		Assert.Equal("1000", Label(report + "Invasion/Label_Gold"));
+		Assert.True(Play.Until(() => Play.Shown(report + "ok") && Play.Label(report + "Help/Label_Honor") == "3"));
+		Assert.Equal("2Win", Play.Label(report + "LeagueExpedition/Label_Result"));
+		Assert.Equal("2000", Play.Label(report + "LeagueExpedition/Label_Gold"));
+		Assert.Equal("1000", Play.Label(report + "Invasion/Label_Gold"));
 		Runner.Frames(30);
 		int gold = PlayerData.instance.gold;
 		Runner.Click(report + "ok");
 		Assert.Equal(gold + 3000, PlayerData.instance.gold);
-		Assert.True(Until(() => (int?)account.F["gold"] == gold + 3000 && (int?)account.F["honor"] == 3));
+		Assert.True(Play.Until(() => (int?)account.F["gold"] == gold + 3000 && (int?)account.F["honor"] == 3));
 		Assert.Equal(0, (int)account.F["away0"][0]);
 	}
 
@@ -74,16 +68,27 @@ public class PartyTests : IDisposable
 		});
 	}
 
-	static void OpenParty(string slot)
+	// The account changed as the player's progress would have it once the lobby has saved, then a new start.
+	void Restart(Action<JsonObject> progress)
 	{
 		CloseDayPages();
-		Runner.Click(Slots + slot + "/01 - Stateicon/button");
-		Runner.Frames(2);
+		progress(account.F);
+		Play.SignIn(account.Uid);
+	}
+
+	static void OpenParty(string slot)
+	{
+		for (int i = 0; i < 3 && !PlayerData.instance.partyActMode; i++)
+		{
+			CloseDayPages();
+			Runner.Click(Slots + slot + "/01 - Stateicon/button");
+			Runner.Frames(2);
+		}
 	}
 
 	static void Yes(string page)
 	{
-		Assert.True(Until(() => Shown("04 - SubUI/" + page + "/yes")));
+		Assert.True(Play.Until(() => Play.Shown("04 - SubUI/" + page + "/yes")));
 		Runner.Click("04 - SubUI/" + page + "/yes");
 	}
 
@@ -94,18 +99,18 @@ public class PartyTests : IDisposable
 	{
 		account = Player();
 		OpenParty("MainSlot");
-		Assert.True(Until(() => Shown(Act + "/TopLeft/Button - Training")));
+		Assert.True(Play.Until(() => Play.Shown(Act + "/TopLeft/Button - Training")));
 		Runner.Click(Act + "/TopLeft/Button - Training");
 		Yes("00 - UseConfirm");
-		Assert.True(Until(() => (int?)account.F["gold"] == 13000 && (long?)account.F["traning"][0] > 0 && (int?)account.F["WorkData_State"][0] == (int)PartyState.Training));
-		Assert.Equal("Lv1", Label(Act + "/BottomLeft/List/slot0/level"));
+		Assert.True(Play.Until(() => (int?)account.F["gold"] == 13000 && (long?)account.F["traning"][0] > 0 && (int?)account.F["WorkData_State"][0] == (int)PartyState.Training));
+		Assert.Equal("Lv1", Play.Label(Act + "/BottomLeft/List/slot0/level"));
 		string done = "04 - SubUI/22 - WorkDoneManager/Training/Unit1/exp_val";
-		Assert.True(Until(() => Shown(done)));
-		int xp = int.Parse(Label(done).Trim('+', ' ', 'X', 'P'));
+		Assert.True(Play.Until(() => Play.Shown(done)));
+		int xp = int.Parse(Play.Label(done).Trim('+', ' ', 'X', 'P'));
 		Assert.True(xp > 0);
-		Assert.True(Until(() => (int)(double)account.F["readyslotexp"][0] == xp));
+		Assert.True(Play.Until(() => (int)(double)account.F["readyslotexp"][0] == xp));
 		Runner.Click("04 - SubUI/22 - WorkDoneManager/CloseButton");
-		Assert.False(Shown(done));
+		Assert.False(Play.Shown(done));
 	}
 
 	// Job 24: the second party's slot is sold for rubies (Main.CheckPartySlotLock); without them the server refuses and the warning shows.
@@ -115,16 +120,16 @@ public class PartyTests : IDisposable
 		account = Player();
 		OpenParty("Sub1Slot");
 		Yes("00 - UseConfirm");
-		Assert.True(Until(() => Shown("04 - SubUI/00 - Warning/close")));
+		Assert.True(Play.Until(() => Play.Shown("04 - SubUI/00 - Warning/close")));
 		Assert.False((bool)account.F["party_lock"][1]);
 		Runner.Click("04 - SubUI/00 - Warning/close");
 		account.F["cash"] = 25;
 		OpenParty("Sub1Slot");
 		Yes("00 - UseConfirm");
-		Assert.True(Until(() => PlayerData.instance.PartySlotLock[1]));
+		Assert.True(Play.Until(() => PlayerData.instance.PartySlotLock[1]));
 		Assert.Equal(15, (int)account.F["cash"]);
 		OpenParty("Sub1Slot");
-		Assert.True(Until(() => Shown(Act + "/party_name") && PlayerData.instance.partyActMode));
+		Assert.True(Play.Until(() => Play.Shown(Act + "/party_name") && PlayerData.instance.partyActMode));
 	}
 
 	const string Creator = "01 - Menu/CharacterCreate";
@@ -136,7 +141,7 @@ public class PartyTests : IDisposable
 		Runner.Click("01 - Menu/bottom/CharacterCreate");
 		Runner.Click(Creator + "/classOne_Chk");
 		Runner.Click(Creator + "/create");
-		Assert.True(Until(() => Shown("04 - SubUI/AddUnitResult/close")));
+		Assert.True(Play.Until(() => Play.Shown("04 - SubUI/AddUnitResult/close")));
 		Runner.Click("04 - SubUI/AddUnitResult/close");
 	}
 
@@ -147,7 +152,7 @@ public class PartyTests : IDisposable
 		account = Player();
 		CreateSwordsman();
 		Assert.Equal(2, PlayerData.instance.masterUnitDic.Count);
-		Assert.True(Until(() => (int?)account.F["readyslotCount"] == 2 && (int?)account.F["WholeUnitIdx"] == 1));
+		Assert.True(Play.Until(() => (int?)account.F["readyslotCount"] == 2 && (int?)account.F["WholeUnitIdx"] == 1));
 		Assert.Equal(1, (int)account.F["readyslotWholeidx"][1]);
 		Assert.Equal((int)EUnitID.C_SWORDSMAN, (int)account.F["readyslot"][1]);
 	}
@@ -160,16 +165,16 @@ public class PartyTests : IDisposable
 		account = Player();
 		CreateSwordsman();
 		OpenParty("MainSlot");
-		Assert.True(Until(() => Shown(Act + "/Reorganize")));
+		Assert.True(Play.Until(() => Play.Shown(Act + "/Reorganize")));
 		Runner.Click(Act + "/Reorganize");
-		Assert.True(Until(() => Shown("04 - SubUI/03 - Party Edit/HaveSlot/slot0/frame/button")));
+		Assert.True(Play.Until(() => Play.Shown("04 - SubUI/03 - Party Edit/HaveSlot/slot0/frame/button")));
 		Runner.Frames(2);
 		Runner.Drag(Act + "/BottomLeft/List/slot1/frame/button", "04 - SubUI/03 - Party Edit/HaveSlot/slot0/frame/button");
 		Runner.Click(Act + "/close");
-		Assert.True(Until(() => (int?)account.F["haveslotCount"] == 1 && (int?)account.F["readyslotCount"] == 1));
+		Assert.True(Play.Until(() => (int?)account.F["haveslotCount"] == 1 && (int?)account.F["readyslotCount"] == 1));
 
 		Play.SignIn(account.Uid);
-		Assert.True(Until(() => PlayerData.instance.masterUnitDic.Count == 2 && PlayerData.instance._PartyManager.GetPartyByID(EPartyID.PID_BENCH).COUNT == 1));
+		Assert.True(Play.Until(() => PlayerData.instance.masterUnitDic.Count == 2 && PlayerData.instance._PartyManager.GetPartyByID(EPartyID.PID_BENCH).COUNT == 1));
 
 		OpenParty("MainSlot");
 		Runner.Click(Act + "/Reorganize");
@@ -177,7 +182,95 @@ public class PartyTests : IDisposable
 		Runner.Click("04 - SubUI/03 - Party Edit/dismiss");
 		Runner.Click("04 - SubUI/03 - Party Edit/HaveSlot/slot0/frame/button");
 		Yes("13 - DismissConfirm");
-		Assert.True(Until(() => (int?)account.F["haveslotCount"] == 0));
+		Assert.True(Play.Until(() => (int?)account.F["haveslotCount"] == 0));
 		Assert.Single(PlayerData.instance.masterUnitDic);
+	}
+
+	// Job 26: a unit's two stat points (as after a level-up) go to vitality and attack and are kept (18); the rollback takes
+	// 10 rubies, clears the added stats and gives the points back (level 1, common: none).
+	[Fact]
+	public void StatPointsAreSpentAndRolledBackForRubies()
+	{
+		account = Player();
+		Restart(f => { f["readyslotAddPoint"][0] = 2; f["cash"] = 10; });
+		OpenParty("MainSlot");
+		string info = "04 - SubUI/UnitInfoPage/";
+		Runner.Click(Act + "/BottomLeft/List/slot0/frame/button");
+		Assert.True(Play.Until(() => Play.Shown(info + "_SetUnit_Vital_ADD")));
+		int vital = (int)PlayerData.instance.masterUnitDic[0].VITAL_ADD, atk = (int)PlayerData.instance.masterUnitDic[0].ATK_ADD;
+		Runner.Click(info + "_SetUnit_Vital_ADD");
+		Runner.Click(info + "_SetUnit_ATK_ADD");
+		Runner.Click(info + "AddOptionObj/ok");
+		Assert.True(Play.Until(() => (int?)account.F["readyslotHP_ADD"][0] == vital + 1 && (int?)account.F["readyslotATK_ADD"][0] == atk + 1 && (int?)account.F["readyslotAddPoint"][0] == 0));
+		Runner.Click(info + "RoolBackButton");
+		Yes("00 - UseConfirm");
+		Assert.True(Play.Until(() => (int?)account.F["readyslotHP_ADD"][0] == 0 && (int?)account.F["readyslotATK_ADD"][0] == 0 && (int?)account.F["cash"] == 0));
+	}
+
+	// Job 27: a training result that lifts the unit to level 2 opens the level-up page when the result closes; its point goes to
+	// vitality and confirm keeps the unit (18).
+	[Fact]
+	public void ALevelUpFromWorkSpendsItsPoint()
+	{
+		account = Player();
+		Restart(f => f["readyslotexp"][0] = 49);	// one short of level 2 (CharactorUI's level table)
+		OpenParty("MainSlot");
+		Runner.Click(Act + "/TopLeft/Button - Training");
+		Yes("00 - UseConfirm");
+		Assert.True(Play.Until(() => Play.Shown("04 - SubUI/22 - WorkDoneManager/CloseButton")));
+		int vital = (int)PlayerData.instance.masterUnitDic[0].VITAL_ADD;
+		Runner.Click("04 - SubUI/22 - WorkDoneManager/CloseButton");
+		string up = "04 - SubUI/LevelupUnit/";
+		Assert.True(Play.Until(() => Play.Shown(up + "vitial_add")));
+		Runner.Click(up + "vitial_add");
+		Runner.Click(up + "confirm");
+		Assert.False(Play.Shown(up + "confirm"));
+		Assert.True(Play.Until(() => (int?)account.F["readyslotlev"][0] == 2 && (int?)account.F["readyslotHP_ADD"][0] == vital + 1 && (int?)account.F["readyslotAddPoint"][0] == 0));
+	}
+
+	// Job 24's rule (WorkDoneManager.Set_Training): the experience a training gives doubles with each work level, so level 3
+	// gives four times level 1 (the day's card and time bonuses multiply both alike).
+	[Fact]
+	public void ATrainingsExperienceGrowsWithItsLevel()
+	{
+		account = Player();
+		CloseDayPages();
+		WorkDoneManager done = Runner.Find("04 - SubUI/22 - WorkDoneManager").GetComponent<WorkDoneManager>();
+		int[] xp = new int[2];
+		for (int i = 0; i < 2; i++)
+		{
+			done.gameObject.SetActiveRecursively(true);
+			done.OnOpen();
+			done.Set(1 + 2 * i, 0, PartyState.Training, 1f, new System.Collections.Generic.List<int> { 0 });
+			xp[i] = int.Parse(Play.Label("04 - SubUI/22 - WorkDoneManager/Training/Unit1/exp_val").Trim('+', ' ', 'X', 'P'));
+			done.OnClose();
+		}
+		Assert.True(xp[0] > 0);
+		Assert.InRange(xp[1], 4 * xp[0], 4 * xp[0] + 3);
+	}
+
+	// Job 28: a level-10 swordsman sits the exam with the small talisman (twice the 1000 gold price): it passes when the roll is
+	// within its chance (UnitExam.ActSmallTalismanExam: its own rates and the talisman's 10%) and the server keeps the pass (217);
+	// with its added rate at -1 no roll is within, and the failure page shows.
+	[Fact]
+	public void AnExamPassesOrFailsByItsRoll()
+	{
+		account = Player();
+		string exam = "04 - SubUI/UnitExam/", choice = exam + "02 - UnitMan/";
+		foreach (int add in new[] { -1, 1 })
+		{
+			Restart(f => { f["readyslotlev"][0] = 10; f["readyslotexp"][0] = 1112; f["readyslotExam_ADD"][0] = add; });	// level 10 (CharactorUI's level table)
+			CloseDayPages();
+			int gold = PlayerData.instance.gold;
+			Runner.Click("01 - Menu/bottom/Exam");
+			Assert.True(Play.Until(() => Play.Shown(choice + "slot0")));
+			Runner.Click(choice + "slot0");
+			Runner.Click(choice + "SmallTalismanButtom");
+			Assert.True(Play.Until(() => Play.Shown(exam + "03 - Confirm/yes")));
+			Runner.Click(exam + "03 - Confirm/yes");
+			Assert.Equal(add > 0, Play.Shown(exam + "05 - Success/ok"));
+			Assert.Equal(add < 0, Play.Shown(exam + "05 - Fail/ok"));
+			Assert.True(Play.Until(() => (int?)account.F["gold"] == gold - 2000 && (int?)account.F["wholeidx"] == (add > 0 ? 0 : -1)));
+		}
 	}
 }
