@@ -22,6 +22,7 @@ public static partial class Scenes
 		foreach (string button in new[] { "remove=ReadyRemove", "RemoveObj=OnRemove", "addpage=AddPageOpen", "m_kConfirm/yes=AddPageConfirm", "m_kConfirm/no=AddPageClose", "m_goMixIconButton=OnClick_ItemMix", "m_goCloseButton=CheckInventory" })
 			lines.Add(inv + "/" + button.Split('=')[0] + ": UIButtonMessage; UIButtonMessage.target=" + inv + "; UIButtonMessage.functionName=" + button.Split('=')[1]);
 		Recruiting(lines);
+		MachinePage(lines);
 		// The collection book, from the achievement page: eleven unit slots, a tab a class (up, down, each class), close.
 		string book = "04 - SubUI/AchivementPage/CollectBook", slots = "";
 		lines.Add("-04 - SubUI/AchivementPage: AchivementPage");
@@ -105,6 +106,59 @@ public static partial class Scenes
 		lines.Add(pack2 + "/Find Elite");
 		lines.Add(pack2 + "/Find Hero");
 		lines.Add(Button(pack2 + "/close", pack2, "OnClose"));
+	}
+
+	// The machine (Main.OnMachine, behind the curtain): its mixer (whose clip holds at its end, as Machine waits for its fifth
+	// second) and essence props, the three modes, the unit list (five slots a page), the essence to use (typed, as the
+	// input's receiver Set_XP_Input), start and the question, and the result page with what MachineResult fills.
+	static void MachinePage(List<string> lines)
+	{
+		string m = "04 - SubUI/machin_page", units = "";
+		lines.Add(Button("01 - Menu/bottom/Machine", "01 - Menu", "OnMachine"));
+		lines.Add(m + "/MixxerObj: Animation; Animation.wrapMode=ClampForever");
+		lines.Add(m + "/MixxerObj/mixer1/mixer2");
+		lines.Add(m + "/_essence: Animation");
+		// The camera's way in (Machine.Wait_Show_Center), towards the machine.
+		string[] way = { "FirstCameraPos", "MidCameraPos1", "MidCameraPos2", "EndCameraPos" };
+		for (int i = 0; i < way.Length; i++)
+			lines.Add(m + "/" + way[i] + "; Transform.position=(100, 100, " + (80 + 5 * i) + ")");
+		lines.Add(m + "/m_MachineStarPig: MachineStarPig");
+		for (int i = 1; i <= 3; i++)
+		{
+			lines.Add(m + "/m_MachineStarPig/Charactor_" + i + "/Label_level: UILabel");
+			lines.Add(m + "/m_MachineStarPig/Charactor_" + i + "/Label_city: UILabel");
+			lines.Add(m + "/m_MachineStarPig/Charactor_" + i + ": Item_MachineStarPig");
+		}
+		lines.Add(m + "/LevelScreen: UiShowHideManager; UiShowHideManager.moveObject=" + m + "/LevelScreen");
+		lines.Add(Button(m + "/ModeSelect/EXP", m, "OnEXP"));
+		lines.Add(Button(m + "/ModeSelect/Mix", m, "OnMix"));
+		lines.Add(Button(m + "/ModeSelect/StarReinforce/icon", m, "OnStarMode", "UISprite, BoxCollider, UIButtonMessage"));
+		lines.Add(m + "/ModeSelect/StarReinforce/icon_Deco: UISprite");
+		for (int i = 0; i < 5; i++)
+		{
+			lines.Add(m + "/02 - UnitMan/slot" + i + ": MachineUnitSlot, BoxCollider");
+			units += (i > 0 ? ", " : "") + m + "/02 - UnitMan/slot" + i;
+		}
+		lines.Add(m + "/02 - UnitMan: MachineUnitManger; MachineUnitManger.Slots=[" + units + "]");
+		lines.Add(m + "/EssenceMan: EssenceMachine");
+		lines.Add(m + "/EssenceMan/_Slider: UtilitiesSlider; UtilitiesSlider.target_ReciveEvent=" + m + "/EssenceMan");
+		lines.Add(m + "/selectXPessenceInput: UIInput_addLabel; UIInput_addLabel.eventReceiver=" + m + "; UIInput_addLabel.functionName=Set_XP_Input");
+		lines.Add(Button(m + "/ActiveButton", m, "OnActive"));
+		lines.Add(Button(m + "/close", m, "OnClose"));
+		string r = "04 - SubUI/MachineResult";
+		lines.Add("-" + r + ": MachineResult");
+		foreach (string part in new[] { "message", "char name", "level val_prev", "level val", "exp val", "salary/val", "00 - Vital/val", "01 - ATK/val", "02 - DEF/val", "addPoint" })
+			lines.Add(r + "/Success_levelup/" + part + ": UILabel");
+		foreach (string part in new[] { "message", "char name", "level val", "exp val" })
+			lines.Add(r + "/Success_not_levelup/" + part + ": UILabel");
+		foreach (string page in new[] { "Success_levelup", "Success_not_levelup" })
+		{
+			lines.Add(r + "/" + page + "/unit icon: UISprite");
+			lines.Add(r + "/" + page + "/exp bar/exp");
+		}
+		foreach (string stat in new[] { "00 - Vital", "01 - ATK", "02 - DEF" })
+			lines.Add(r + "/Success_levelup/" + stat + "/add");
+		lines.Add(Button(r + "/close", r, "OnClose"));
 	}
 
 	// What ItemSlot finds beside itself: the icon, six stars and the stack count; its durability labels (a linked child).

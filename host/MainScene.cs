@@ -19,7 +19,7 @@ public static partial class Scenes
 			"InGame Root/00 - Table/DungeonManager: DungeonManager",
 			"InGame Root/00 - Table/MainTable: MainTable",
 			"InGame Root/00 - Table/UnitComaUIManager: UnitComaUIManager",
-			"InGame Root/00 - Table/StageStarPigManager: StageStarPigManager",
+			"InGame Root/00 - Table/StageManager/StarPigManager: StageStarPigManager",
 			// The party page wakes before SceneKnight hides it (Main.Start asks it for its buttons).
 			"Knight Root/UI: PartyAct",
 			"Knight Root/UI/TopLeft/Button - Main: UISprite",
@@ -59,7 +59,7 @@ public static partial class Scenes
 			"01 - Menu/bottom/List/01 - Knightage/00 - PartySlot/Sub3Slot/01 - Stateicon: PartyStateSlot",
 			"01 - Menu/bottom/List/01 - Knightage/00 - PartySlot/Sub4Slot/01 - Stateicon: PartyStateSlot",
 			"04 - SubUI",
-			"-04 - SubUI/machin_page: Machine",
+			"-04 - SubUI/machin_page: Machine; Machine.LevelScreen=04 - SubUI/machin_page/LevelScreen; Machine.Camera_movementSpline=null; Machine.LookAt_movementSpline=null",
 			// The day's chance cards (Main.Start opens them once a day): three cards, each a back and a front.
 			"-04 - SubUI/DayChanceSelect: DayChanceSelect; DayChanceSelect.cardHideShowMan=04 - SubUI/DayChanceSelect/cards; DayChanceSelect.cardMan=04 - SubUI/DayChanceSelect/cards; DayChanceSelect.close_button=04 - SubUI/DayChanceSelect/Close",
 			"04 - SubUI/DayChanceSelect/Close: UIButtonMessage; UIButtonMessage.target=04 - SubUI/DayChanceSelect; UIButtonMessage.functionName=OnClose",

@@ -4,6 +4,9 @@ using UnityEngine;
 public class UIInput : MonoBehaviour
 {
 	public UILabel label;
+	// Who hears a submitted text, and with which function (NGUI's inspector settings).
+	public GameObject eventReceiver;
+	public string functionName = "OnSubmit";
 
 	string mText = "";
 
@@ -16,6 +19,12 @@ public class UIInput : MonoBehaviour
 			if (label == null) label = GetComponentInChildren<UILabel>();
 			if (label != null) label.text = value;
 		}
+	}
+
+	void OnSubmit()
+	{
+		if (eventReceiver != null && eventReceiver != gameObject)
+			eventReceiver.SendMessage(functionName, mText, SendMessageOptions.DontRequireReceiver);
 	}
 
 	void Awake()

@@ -189,7 +189,7 @@ namespace UnityEngine
 				}
 				else
 				{
-					s.m_Time = cur;
+					s.m_Time = cur < 0f && mode != WrapMode.Loop ? 0f : cur;	// played backwards, a clip stops (or holds) at its start
 					if (cur <= 0f && mode != WrapMode.Loop && mode != WrapMode.ClampForever) Halt(s);
 				}
 			}

@@ -20,7 +20,8 @@ public class MachineTests : IDisposable
 
 	static string Label(string path) { return Play.Label(path); }
 
-	// The lobby of a player who has had today's login reward and chance card (so Main.Start opens neither), settled.
+	// The lobby of a player who has had today's login reward and chance card (so Main.Start opens neither), settled: the
+	// gold and the starting swordsman saved.
 	static GameServer.Account Lobby(Action<GameServer.Account> stored = null)
 	{
 		GameServer.Account account = Play.ToLobby(null, a =>
@@ -32,8 +33,18 @@ public class MachineTests : IDisposable
 		Runner.Frames(30);
 		if (Shown("04 - SubUI/PvpListPage/close"))
 			Runner.Click("04 - SubUI/PvpListPage/close");
-		Assert.True(Until(() => (int?)account.F["gold"] == PlayerData.instance.gold));
+		Assert.True(Until(() => (int?)account.F["gold"] == PlayerData.instance.gold && (int?)account.F["readyslotCount"] == 1));
 		return account;
+	}
+
+	// The same device started again, to the lobby: what the server keeps loads anew.
+	static void Again()
+	{
+		Play.Boot(Environment.GetEnvironmentVariable("GAME_DATA_DIR"));
+		Assert.True(Until(() => PlayerData.instance != null && PlayerData.instance.UID == Environment.GetEnvironmentVariable("GPG_LOCAL_ID")));
+		Runner.Click("LogIn Root/Pages/lobby/main");
+		Assert.True(Until(() => Application.loadedLevelName == "Main" && Shown("01 - Menu/bottom/Achivement")));
+		Runner.Frames(30);
 	}
 
 	// Items the server keeps for the player: id, star (ItemID, ItemStar).
@@ -124,12 +135,8 @@ public class MachineTests : IDisposable
 	{
 		const string Book = "04 - SubUI/AchivementPage/CollectBook";
 		Lobby();
-		// The same device started again: the units saved on the server load, and PlayerData.CheckCollection records each.
-		Play.Boot(Environment.GetEnvironmentVariable("GAME_DATA_DIR"));
-		Assert.True(Until(() => PlayerData.instance != null && PlayerData.instance.UID == Environment.GetEnvironmentVariable("GPG_LOCAL_ID")));
-		Runner.Click("LogIn Root/Pages/lobby/main");
-		Assert.True(Until(() => Application.loadedLevelName == "Main" && Shown("01 - Menu/bottom/Achivement")));
-		Runner.Frames(30);
+		// Started again: the units saved on the server load, and PlayerData.CheckCollection records each.
+		Again();
 		Runner.Click("01 - Menu/bottom/Achivement");
 		Runner.Click("04 - SubUI/AchivementPage/collectbook");
 		Assert.True(Shown(Book));
@@ -139,5 +146,33 @@ public class MachineTests : IDisposable
 		Runner.Click(Book + "/Archer");
 		Assert.Equal(UnitID.archer, Runner.Find(Book + "/slot0").GetComponent<CollectBookSlot>().unitID);
 		Assert.Equal(0.2f, Runner.Find(Book + "/slot0/unit_icon").GetComponent<UISprite>().alpha);
+	}
+
+	[Fact]
+	public void MachineTurnsTheEssenceTypedIntoTheUnitsExperience()
+	{
+		const string M = "04 - SubUI/machin_page", Result = "04 - SubUI/MachineResult";
+		GameServer.Account account = Lobby();
+		account.F["current_essence"] = 500;
+		Again();
+		Runner.Click("01 - Menu/bottom/Machine");
+		Assert.True(Until(() => Shown(M + "/ModeSelect/EXP")));
+		Runner.Click(M + "/ModeSelect/EXP");
+		Assert.True(Until(() => Shown(M + "/02 - UnitMan/slot0")));
+		Runner.Click(M + "/02 - UnitMan/slot0");
+		CharactorUI unit = Runner.Find(M + "/02 - UnitMan/slot0").GetComponent<MachineUnitSlot>().UnitUI;
+		Runner.Type(M + "/selectXPessenceInput", "200");
+		Runner.Frames(2);
+		Runner.Click(M + "/ActiveButton");
+		Runner.Click("04 - SubUI/00 - Confirm/yes");
+		// After the machine's run, the server's usable essence (202) becomes experience on the result page.
+		Assert.True(Until(() => Shown(Result + "/close")));
+		int added = int.Parse(Label(Result + "/Success_levelup/exp val").Trim('+', 'X', 'P'));
+		Assert.Equal(added, (int)unit.exp);
+		Assert.Equal(CharactorUI.CalcLevel(added), unit.lev);
+		Runner.Click(Result + "/close");
+		Assert.True(Until(() => (int?)account.F["readyslotexp"][0] == added));
+		Assert.Equal(300, PlayerData.instance.current_Essence);
+		Assert.True(Until(() => (int?)account.F["current_essence"] == 300));
 	}
 }
