@@ -52,11 +52,11 @@ namespace GameServer
 			case 28:	// essence: the client sends the change
 				f["current_essence"] = Math.Max(0, I(f["current_essence"]) + I(p["amount"]));
 				return true;
-			case 202:	// machine: spends what the player has of the essence asked for, one experience point an essence
-				r["current_essence"] = I(f["current_essence"]);
-				r["canuse_essence"] = Math.Max(0, Math.Min(I(p["usewant_essence"]), I(f["current_essence"])));
-				r["machine_essence_ratio"] = 1;
+			case 202:	// machine: spends what the player has of the essence asked for, one experience point an essence; a mix spends none
 				r["mixMode"] = p["mixMode"] != null && p["mixMode"].GetValueKind() == System.Text.Json.JsonValueKind.True;
+				r["current_essence"] = I(f["current_essence"]);
+				r["canuse_essence"] = Math.Max(0, (bool)r["mixMode"] ? I(p["usewant_essence"]) : Math.Min(I(p["usewant_essence"]), I(f["current_essence"])));
+				r["machine_essence_ratio"] = 1;
 				return true;
 			case 37:	// dates: today from the server clock, the rest as the client saved it
 			{

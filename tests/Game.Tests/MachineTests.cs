@@ -47,6 +47,13 @@ public class MachineTests : IDisposable
 		Runner.Frames(30);
 	}
 
+	// The experience the machine's result page shows as added ("+N XP"), on its level-up page or the other.
+	static int Added()
+	{
+		string page = Shown("04 - SubUI/MachineResult/Success_levelup") ? "Success_levelup" : "Success_not_levelup";
+		return int.Parse(Label("04 - SubUI/MachineResult/" + page + "/exp val").Trim('+', 'X', 'P'));
+	}
+
 	// Items the server keeps for the player: id, star (ItemID, ItemStar).
 	static Action<GameServer.Account> Items(params int[] idStar)
 	{
@@ -167,12 +174,46 @@ public class MachineTests : IDisposable
 		Runner.Click("04 - SubUI/00 - Confirm/yes");
 		// After the machine's run, the server's usable essence (202) becomes experience on the result page.
 		Assert.True(Until(() => Shown(Result + "/close")));
-		int added = int.Parse(Label(Result + "/Success_levelup/exp val").Trim('+', 'X', 'P'));
+		int added = Added();
 		Assert.Equal(added, (int)unit.exp);
 		Assert.Equal(CharactorUI.CalcLevel(added), unit.lev);
 		Runner.Click(Result + "/close");
 		Assert.True(Until(() => (int?)account.F["readyslotexp"][0] == added));
 		Assert.Equal(300, PlayerData.instance.current_Essence);
 		Assert.True(Until(() => (int?)account.F["current_essence"] == 300));
+	}
+
+	[Fact]
+	public void MachineMixesTheSecondUnitsExperienceIntoTheFirst()
+	{
+		const string M = "04 - SubUI/machin_page", Result = "04 - SubUI/MachineResult";
+		GameServer.Account account = Lobby();
+		// A second swordsman in the party, kept as the first with 400 experience; the first of Standard build (Physical 3).
+		foreach (string key in new System.Collections.Generic.List<string>(((System.Collections.Generic.IDictionary<string, JsonNode>)account.F).Keys))
+			if (key.StartsWith("readyslot") && account.F[key] is JsonArray list)
+				list.Add(list[0].DeepClone());
+		account.F["readyslotCount"] = 2;
+		account.F["readyslotWholeidx"][1] = 1;
+		account.F["readyslotidx"][1] = 1;
+		account.F["readyslotexp"][1] = 400;
+		account.F["readyslotPhysical"][0] = 3;
+		account.F["WholeUnitIdx"] = 2;
+		Again();
+		Runner.Click("01 - Menu/bottom/Machine");
+		Assert.True(Until(() => Shown(M + "/ModeSelect/Mix")));
+		Runner.Click(M + "/ModeSelect/Mix");
+		Assert.True(Until(() => Shown(M + "/02 - UnitMan/slot1")));
+		CharactorUI first = Runner.Find(M + "/02 - UnitMan/slot0").GetComponent<MachineUnitSlot>().UnitUI;
+		Runner.Click(M + "/02 - UnitMan/slot0");
+		Runner.Click(M + "/02 - UnitMan/slot1");
+		Runner.Frames(2);
+		Runner.Click(M + "/ActiveButton");
+		// Machine.Set_Unit2_Mix: 30 and half the second unit's experience, by the first's build.
+		Assert.Equal("230 XP", Label("04 - SubUI/00 - Confirm/_title"));
+		Runner.Click("04 - SubUI/00 - Confirm/yes");
+		Assert.True(Until(() => Shown(Result + "/close")));
+		Assert.Equal(Added(), (int)first.exp);
+		Runner.Click(Result + "/close");
+		Assert.True(Until(() => (int?)account.F["readyslotCount"] == 1 && (int?)account.F["readyslotexp"][0] == (int)first.exp));
 	}
 }
