@@ -23,6 +23,7 @@ public static partial class Scenes
 			lines.Add(inv + "/" + button.Split('=')[0] + ": UIButtonMessage; UIButtonMessage.target=" + inv + "; UIButtonMessage.functionName=" + button.Split('=')[1]);
 		Recruiting(lines);
 		MachinePage(lines);
+		StarPig(lines);
 		// The collection book, from the achievement page: eleven unit slots, a tab a class (up, down, each class), close.
 		string book = "04 - SubUI/AchivementPage/CollectBook", slots = "";
 		lines.Add("-04 - SubUI/AchivementPage: AchivementPage");
@@ -159,6 +160,21 @@ public static partial class Scenes
 		foreach (string stat in new[] { "00 - Vital", "01 - ATK", "02 - DEF" })
 			lines.Add(r + "/Success_levelup/" + stat + "/add");
 		lines.Add(Button(r + "/close", r, "OnClose"));
+	}
+
+	// The first act's star pig on the map (StageStarPigManager's "Stage1"): the pig (clicked, its stars) with two places it
+	// wanders to, the five places a star falls on ("star1" and a number, each a button), and the pig's popup.
+	static void StarPig(List<string> lines)
+	{
+		string stage = "InGame Root/00 - Table/StageManager/StarPigManager/Stage1", pop = "04 - SubUI/56 - StarPigInfoPopup";
+		lines.Add(Button(stage + "/StarPig", stage + "/StarPig", "OnClickStarPigInfoPopup", "StarPig, AIstarPig, NavMeshAgent, Animation, BoxCollider, UIButtonMessage"));
+		for (int i = 0; i < 2; i++)
+			lines.Add(stage + "/PigRandomPos/pos" + i + ": MeshRenderer; Transform.position=(" + (3 * i - 3) + ", 0, 3)");
+		for (int j = 0; j < 5; j++)
+			lines.Add(stage + "/star1" + j + ": StarItemForStarPig, UIButtonMessage, BoxCollider; Transform.position=(" + (j - 2) + ", 0, 2)");
+		foreach (string part in new[] { "TopFrameForPigInfo", "MidFrameForPigInfo/Label_starValue: UILabel", "MidFrameForStarFall", "Label_starValueDesc: UILabel" })
+			lines.Add(pop + "/" + part);
+		lines.Add(Button(pop + "/close", pop, "Onclick_Cancel"));
 	}
 
 	// What ItemSlot finds beside itself: the icon, six stars and the stack count; its durability labels (a linked child).

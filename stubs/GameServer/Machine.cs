@@ -85,6 +85,15 @@ namespace GameServer
 				}
 				return true;
 			}
+			case 410:	// the acts' star pigs [alive, stars]: one lives in each act the player has reached, with the stars it was given (411), until used (412)
+			{
+				JsonArray pigs = List(f, "starpiginfo");
+				int acts = Math.Min(7, (Math.Max(1, I(f["currentStageidx"])) - 1) / 12 + 1);
+				while (pigs.Count < acts)
+					pigs.Add(new JsonArray(1, 0));
+				r["starpiginfo"] = pigs.DeepClone();
+				return true;
+			}
 			case 175:	// the unit the client made of the draw, kept as the account's last find
 				f["lastSearch"] = new JsonObject { ["place"] = I(p["kingdom"]), ["buytype"] = I(p["buytype"]), ["price"] = I(p["price"]), ["unitID"] = I(p["unitID"]), ["rarity"] = I(p["rarity"]) };
 				return true;

@@ -223,10 +223,17 @@ namespace UnityEngine
 
 		public bool hasPath { get { return m_HasPath; } }
 
+		public float speed = 3.5f;
+
+		// No navigation mesh: the agent goes straight, a frame's way each time it is given its destination (its
+		// callers give it every frame), and has no path left once it stands there.
 		public bool SetDestination(Vector3 target)
 		{
 			m_Destination = target;
-			m_HasPath = true;
+			Vector3 way = target - transform.position;
+			float step = speed * Time.deltaTime;
+			m_HasPath = way.magnitude > step;
+			transform.position = m_HasPath ? transform.position + way * (step / way.magnitude) : target;
 			return true;
 		}
 	}

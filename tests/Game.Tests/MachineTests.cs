@@ -216,4 +216,30 @@ public class MachineTests : IDisposable
 		Runner.Click(Result + "/close");
 		Assert.True(Until(() => (int?)account.F["readyslotCount"] == 1 && (int?)account.F["readyslotexp"][0] == (int)first.exp));
 	}
+
+	[Fact]
+	public void AStarFallsNearTheActsPigWhichRunsToItWhenClicked()
+	{
+		const string Stage = "InGame Root/00 - Table/StageManager/StarPigManager/Stage1";
+		GameServer.Account account = Lobby();
+		Assert.True(Shown(Stage + "/StarPig"));
+		// Main.Update's star fall, every 174 seconds, with StageStarPigManager's chance (15 in 100).
+		StageStarPigManager stars = Runner.Find("01 - Menu").GetComponent<Main>().m_StageStarPigManager;
+		GameObject star = null;
+		for (int i = 0; i < 200 && star == null; i++)
+		{
+			stars.CalcuStarFallProbability();
+			for (int j = 0; j < 5 && star == null; j++)
+				if (Shown(Stage + "/star1" + j)) star = Runner.Find(Stage + "/star1" + j);
+		}
+		Assert.NotNull(star);
+		Assert.Equal("StarPigStarFall", Label("04 - SubUI/56 - StarPigInfoPopup/Label_starValueDesc"));
+		Runner.Click("04 - SubUI/56 - StarPigInfoPopup/close");
+		Runner.Click(Runner.PathOf(star));
+		// The pig runs there, gains the star (411) and shows one star.
+		Assert.True(Until(() => !star.activeSelf));
+		Assert.True(Until(() => account.F["starpiginfo"][0].ToJsonString() == "[1,1]"));
+		Runner.Click(Stage + "/StarPig");
+		Assert.Equal("X 1", Label("04 - SubUI/56 - StarPigInfoPopup/MidFrameForPigInfo/Label_starValue"));
+	}
 }
