@@ -24,6 +24,12 @@ public static partial class Scenes
 		Recruiting(lines);
 		MachinePage(lines);
 		StarPig(lines);
+		// Guardians (StageInfo.OnGuardian): the guardian page with left, right, select and close.
+		string g = "04 - SubUI/GuardianManagement";
+		lines.Add("-" + g + ": GuardianManagement");
+		foreach (string button in new[] { "left=OnLeft", "right=OnRight", "SelectObj=OnSelect", "close=OnClose" })
+			lines.Add(Button(g + "/" + button.Split('=')[0], g, button.Split('=')[1]));
+		lines.Add(Button("04 - SubUI/07 - Stage Info/guardian", "04 - SubUI/07 - Stage Info", "OnGuardian"));
 		// The collection book, from the achievement page: eleven unit slots, a tab a class (up, down, each class), close.
 		string book = "04 - SubUI/AchivementPage/CollectBook", slots = "";
 		lines.Add("-04 - SubUI/AchivementPage: AchivementPage");

@@ -242,4 +242,24 @@ public class MachineTests : IDisposable
 		Runner.Click(Stage + "/StarPig");
 		Assert.Equal("X 1", Label("04 - SubUI/56 - StarPigInfoPopup/MidFrameForPigInfo/Label_starValue"));
 	}
+
+	[Fact]
+	public void StageInfoChoosesTheNextGuardianForTheParty()
+	{
+		const string Info = "04 - SubUI/07 - Stage Info", G = "04 - SubUI/GuardianManagement";
+		// The first guardian tutorial done: GuardianManagement.OnRight reaches the guardians after Miss White.
+		GameServer.Account account = Lobby(a => a.F["Guardian_1_TutorialDone"] = 1);
+		Runner.Click("InGame Root/00 - Table/StageManager/act1/map1_1");
+		Assert.True(Until(() => Shown("04 - SubUI/57 - BuildingInfoSlideMenu/root/Left")));
+		Runner.Click("04 - SubUI/57 - BuildingInfoSlideMenu/root/Left");
+		Assert.True(Until(() => Shown(Info + "/guardian")));
+		Runner.Click(Info + "/guardian");
+		Assert.Equal("misswhite_Guardian", Label(G + "/Name"));
+		Assert.False(Shown(G + "/SelectObj"));
+		Runner.Click(G + "/right");
+		Assert.Equal("parvati_Guardian", Label(G + "/Name"));
+		Runner.Click(G + "/SelectObj");
+		Assert.Equal(GuardianID.parvati, PlayerData.instance.PartyslotGuardian[0]);
+		Assert.True(Until(() => (int?)account.F["party_guardian"][0] == (int)GuardianID.parvati));
+	}
 }
