@@ -15,12 +15,12 @@ public static partial class Scenes
 			ItemParts(lines, inv + "/InventoryMan/slot" + i);
 		lines.Add(inv + "/InventoryMan/text_slotnum: UILabel");
 		lines.Add(inv + "/InventoryMan/m_kStarPig/text_num: UILabel");
-		lines.Add(inv + "/InventoryMan/up: UIButtonMessage; UIButtonMessage.target=" + inv + "/InventoryMan; UIButtonMessage.functionName=pageUP");
-		lines.Add(inv + "/InventoryMan/down: UIButtonMessage; UIButtonMessage.target=" + inv + "/InventoryMan; UIButtonMessage.functionName=pageDown");
+		lines.Add(Button(inv + "/InventoryMan/up", inv + "/InventoryMan", "pageUP"));
+		lines.Add(Button(inv + "/InventoryMan/down", inv + "/InventoryMan", "pageDown"));
 		lines.Add(inv + "/m_kSlotInfo/RequiredSpaceFrame/text_count: UILabel");
 		lines.Add(inv + "/m_kSlotInfo/CoinFrame/label_selltext: UILabel");
 		foreach (string button in new[] { "remove=ReadyRemove", "RemoveObj=OnRemove", "addpage=AddPageOpen", "m_kConfirm/yes=AddPageConfirm", "m_kConfirm/no=AddPageClose", "m_goMixIconButton=OnClick_ItemMix", "m_goCloseButton=CheckInventory" })
-			lines.Add(inv + "/" + button.Split('=')[0] + ": UIButtonMessage; UIButtonMessage.target=" + inv + "; UIButtonMessage.functionName=" + button.Split('=')[1]);
+			lines.Add(Button(inv + "/" + button.Split('=')[0], inv, button.Split('=')[1]));
 		Recruiting(lines);
 		MachinePage(lines);
 		StarPig(lines);
@@ -30,10 +30,12 @@ public static partial class Scenes
 		foreach (string button in new[] { "left=OnLeft", "right=OnRight", "SelectObj=OnSelect", "close=OnClose" })
 			lines.Add(Button(g + "/" + button.Split('=')[0], g, button.Split('=')[1]));
 		lines.Add(Button("04 - SubUI/07 - Stage Info/guardian", "04 - SubUI/07 - Stage Info", "OnGuardian"));
-		// The collection book, from the achievement page: eleven unit slots, a tab a class (up, down, each class), close.
+		// The collection book, from the achievement page (and its close): eleven unit slots, a tab a class (up, down, each
+		// class), close.
 		string book = "04 - SubUI/AchivementPage/CollectBook", slots = "";
 		lines.Add("-04 - SubUI/AchivementPage: AchivementPage");
 		lines.Add(Button("04 - SubUI/AchivementPage/collectbook", "04 - SubUI/AchivementPage", "OnCollectBookPage"));
+		lines.Add(Button("04 - SubUI/AchivementPage/close", "04 - SubUI/AchivementPage", "OnClose"));
 		for (int i = 0; i < 11; i++)
 		{
 			lines.Add(book + "/slot" + i + ": CollectBookSlot");

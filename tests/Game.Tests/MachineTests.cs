@@ -47,6 +47,15 @@ public class MachineTests : IDisposable
 		Runner.Frames(30);
 	}
 
+	// The machine opened from the lobby in a mode, its unit list up.
+	static void MachineMode(string mode)
+	{
+		Runner.Click("01 - Menu/bottom/Machine");
+		Assert.True(Until(() => Shown("04 - SubUI/machin_page/ModeSelect/" + mode)));
+		Runner.Click("04 - SubUI/machin_page/ModeSelect/" + mode);
+		Assert.True(Until(() => Shown("04 - SubUI/machin_page/02 - UnitMan/slot0")));
+	}
+
 	// The experience the machine's result page shows as added ("+N XP"), on its level-up page or the other.
 	static int Added()
 	{
@@ -162,10 +171,7 @@ public class MachineTests : IDisposable
 		GameServer.Account account = Lobby();
 		account.F["current_essence"] = 500;
 		Again();
-		Runner.Click("01 - Menu/bottom/Machine");
-		Assert.True(Until(() => Shown(M + "/ModeSelect/EXP")));
-		Runner.Click(M + "/ModeSelect/EXP");
-		Assert.True(Until(() => Shown(M + "/02 - UnitMan/slot0")));
+		MachineMode("EXP");
 		Runner.Click(M + "/02 - UnitMan/slot0");
 		CharactorUI unit = Runner.Find(M + "/02 - UnitMan/slot0").GetComponent<MachineUnitSlot>().UnitUI;
 		Runner.Type(M + "/selectXPessenceInput", "200");
@@ -199,10 +205,8 @@ public class MachineTests : IDisposable
 		account.F["readyslotPhysical"][0] = 3;
 		account.F["WholeUnitIdx"] = 2;
 		Again();
-		Runner.Click("01 - Menu/bottom/Machine");
-		Assert.True(Until(() => Shown(M + "/ModeSelect/Mix")));
-		Runner.Click(M + "/ModeSelect/Mix");
-		Assert.True(Until(() => Shown(M + "/02 - UnitMan/slot1")));
+		MachineMode("Mix");
+		Assert.True(Shown(M + "/02 - UnitMan/slot1"));
 		CharactorUI first = Runner.Find(M + "/02 - UnitMan/slot0").GetComponent<MachineUnitSlot>().UnitUI;
 		Runner.Click(M + "/02 - UnitMan/slot0");
 		Runner.Click(M + "/02 - UnitMan/slot1");
