@@ -24,11 +24,21 @@ public static partial class Scenes
 		Recruiting(lines);
 		MachinePage(lines);
 		StarPig(lines);
-		// Guardians (StageInfo.OnGuardian): the guardian page with left, right, select and close.
-		string g = "04 - SubUI/GuardianManagement";
+		// Guardians (StageInfo.OnGuardian): the guardian page with left, right, select and close, and experience from items
+		// (the item mode: six item slots, each with its six stars, and confirm).
+		string g = "04 - SubUI/GuardianManagement", items = "";
 		lines.Add("-" + g + ": GuardianManagement");
-		foreach (string button in new[] { "left=OnLeft", "right=OnRight", "SelectObj=OnSelect", "close=OnClose" })
+		foreach (string button in new[] { "left=OnLeft", "right=OnRight", "SelectObj=OnSelect", "close=OnClose", "ModeSelectObj/item=OnItemMode" })
 			lines.Add(Button(g + "/" + button.Split('=')[0], g, button.Split('=')[1]));
+		for (int i = 0; i < 6; i++)
+		{
+			string slot = g + "/ItemMode/ItemMan/slot" + i;
+			lines.Add(slot + ": GuardianItemSlot, BoxCollider; GuardianItemSlot.star_icon=" + Slots(lines, slot + "/star", "icon", "UISprite", 6));
+			items += (i > 0 ? ", " : "") + slot;
+		}
+		lines.Add(g + "/ItemMode: GuardianItemMode");
+		lines.Add(g + "/ItemMode/ItemMan: GuardianItemManager; GuardianItemManager.slot=[" + items + "]");
+		lines.Add(Button(g + "/ItemMode/confirm", g + "/ItemMode", "OnConfirm"));
 		lines.Add(Button("04 - SubUI/07 - Stage Info/guardian", "04 - SubUI/07 - Stage Info", "OnGuardian"));
 		// The collection book, from the achievement page (and its close): eleven unit slots, a tab a class (up, down, each
 		// class), close.

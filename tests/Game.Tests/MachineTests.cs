@@ -248,11 +248,15 @@ public class MachineTests : IDisposable
 	}
 
 	[Fact]
-	public void StageInfoChoosesTheNextGuardianForTheParty()
+	public void StageInfoChoosesTheNextGuardianForThePartyAndFeedsIt()
 	{
 		const string Info = "04 - SubUI/07 - Stage Info", G = "04 - SubUI/GuardianManagement";
 		// The first guardian tutorial done: GuardianManagement.OnRight reaches the guardians after Miss White.
-		GameServer.Account account = Lobby(a => a.F["Guardian_1_TutorialDone"] = 1);
+		GameServer.Account account = Lobby(a =>
+		{
+			a.F["Guardian_1_TutorialDone"] = 1;
+			Items(2, 1)(a);
+		});
 		Runner.Click("InGame Root/00 - Table/StageManager/act1/map1_1");
 		Assert.True(Until(() => Shown("04 - SubUI/57 - BuildingInfoSlideMenu/root/Left")));
 		Runner.Click("04 - SubUI/57 - BuildingInfoSlideMenu/root/Left");
@@ -265,5 +269,13 @@ public class MachineTests : IDisposable
 		Runner.Click(G + "/SelectObj");
 		Assert.Equal(GuardianID.parvati, PlayerData.instance.PartyslotGuardian[0]);
 		Assert.True(Until(() => (int?)account.F["party_guardian"][0] == (int)GuardianID.parvati));
+
+		// Experience from an item (GuardianUI.Clac_ItemToExp: 4 for a one-star sword), the item spent.
+		Runner.Click(G + "/ModeSelectObj/item");
+		Runner.Click(G + "/ItemMode/ItemMan/slot0");
+		Runner.Click(G + "/ItemMode/confirm");
+		Assert.Equal(4f, PlayerData.instance.Guardian_exp[(int)GuardianID.parvati]);
+		Assert.Empty(PlayerData.instance.Have_inventory.item);
+		Assert.True(Until(() => (int?)account.F["GuardianEXP"][(int)GuardianID.parvati] == 4 && account.F["InventoryHaveID"].AsArray().Count == 0));
 	}
 }
