@@ -178,6 +178,16 @@ public static partial class Scenes
 		foreach (string stat in new[] { "00 - Vital", "01 - ATK", "02 - DEF" })
 			lines.Add(r + "/Success_levelup/" + stat + "/add");
 		lines.Add(Button(r + "/close", r, "OnClose"));
+		// The star mode's result (MachineResultForStarMode): the unit's rarity before and after, and its stat points.
+		string star = "04 - SubUI/MachineResultForStarMode", up = star + "/Success_levelup/";
+		lines.Add("-" + star + ": MachineResultForStarMode");
+		foreach (string part in new[] { "unit icon", "Sprite_curRarity", "Sprite_nextRarity" })
+			lines.Add(up + part + ": UISprite");
+		foreach (string part in new[] { "addPoint", "salary/val", "00 - Vital/val", "01 - ATK/val", "02 - DEF/val" })
+			lines.Add(up + part + ": UILabel");
+		foreach (string stat in new[] { "00 - Vital", "01 - ATK", "02 - DEF" })
+			lines.Add(up + stat + "/add");
+		lines.Add(Button(star + "/close", star, "OnClose"));
 	}
 
 	// The first act's star pig on the map (StageStarPigManager's "Stage1"): the pig (clicked, its stars) with two places it

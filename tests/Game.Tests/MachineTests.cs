@@ -47,6 +47,21 @@ public class MachineTests : IDisposable
 		Runner.Frames(30);
 	}
 
+	// A second unit the server keeps in the first party, as the first (EUnitID, experience, level).
+	static void SecondUnit(GameServer.Account account, int unit, int exp, int level)
+	{
+		foreach (string key in new System.Collections.Generic.List<string>(((System.Collections.Generic.IDictionary<string, JsonNode>)account.F).Keys))
+			if (key.StartsWith("readyslot") && account.F[key] is JsonArray list)
+				list.Add(list[0].DeepClone());
+		account.F["readyslotCount"] = 2;
+		account.F["readyslotWholeidx"][1] = 1;
+		account.F["readyslotidx"][1] = 1;
+		account.F["readyslot"][1] = unit;
+		account.F["readyslotexp"][1] = exp;
+		account.F["readyslotlev"][1] = level;
+		account.F["WholeUnitIdx"] = 2;
+	}
+
 	// The machine opened from the lobby in a mode, its unit list up.
 	static void MachineMode(string mode)
 	{
@@ -194,16 +209,9 @@ public class MachineTests : IDisposable
 	{
 		const string M = "04 - SubUI/machin_page", Result = "04 - SubUI/MachineResult";
 		GameServer.Account account = Lobby();
-		// A second swordsman in the party, kept as the first with 400 experience; the first of Standard build (Physical 3).
-		foreach (string key in new System.Collections.Generic.List<string>(((System.Collections.Generic.IDictionary<string, JsonNode>)account.F).Keys))
-			if (key.StartsWith("readyslot") && account.F[key] is JsonArray list)
-				list.Add(list[0].DeepClone());
-		account.F["readyslotCount"] = 2;
-		account.F["readyslotWholeidx"][1] = 1;
-		account.F["readyslotidx"][1] = 1;
-		account.F["readyslotexp"][1] = 400;
+		// A second swordsman in the party with 400 experience; the first of Standard build (Physical 3).
+		SecondUnit(account, 1, 400, 1);
 		account.F["readyslotPhysical"][0] = 3;
-		account.F["WholeUnitIdx"] = 2;
 		Again();
 		MachineMode("Mix");
 		Assert.True(Shown(M + "/02 - UnitMan/slot1"));
@@ -277,5 +285,32 @@ public class MachineTests : IDisposable
 		Assert.Equal(4f, PlayerData.instance.Guardian_exp[(int)GuardianID.parvati]);
 		Assert.Empty(PlayerData.instance.Have_inventory.item);
 		Assert.True(Until(() => (int?)account.F["GuardianEXP"][(int)GuardianID.parvati] == 4 && account.F["InventoryHaveID"].AsArray().Count == 0));
+	}
+
+	[Fact]
+	public void MachinesStarModeRaisesTheRarityWithALevel30MilitiaAndAFullPig()
+	{
+		const string M = "04 - SubUI/machin_page";
+		GameServer.Account account = Lobby();
+		// A level 30 militia swordsman (M_SWORDSMAN, Common) beside the swordsman, and the first act's pig with its 100 stars.
+		SecondUnit(account, 130, (int)CharactorUI.CalcMaxEXP(29) + 1, 30);
+		account.F["readyslotrarity"][1] = 0;
+		account.F["starpiginfo"] = new JsonArray(new JsonArray(1, 100));
+		Again();
+		MachineMode("StarReinforce/icon");
+		CharactorUI hero = Runner.Find(M + "/02 - UnitMan/slot0").GetComponent<MachineUnitSlot>().UnitUI;
+		Rarity rarity = hero.rarity;
+		Runner.Click(M + "/02 - UnitMan/slot0");
+		Runner.Click(M + "/02 - UnitMan/slot1");
+		Assert.True(Until(() => Shown(M + "/m_MachineStarPig/Charactor_1")));
+		Runner.Click(M + "/m_MachineStarPig/Charactor_1");
+		Assert.True(Until(() => Shown(M + "/ActiveButton")));
+		Runner.Click(M + "/ActiveButton");
+		Runner.Click("04 - SubUI/00 - Confirm/yes");
+		Assert.True(Until(() => Shown("04 - SubUI/MachineResultForStarMode/close")));
+		Assert.Equal(rarity + 1, hero.rarity);
+		// The militia is gone, the pig used (412) and the unit's new rarity kept.
+		Assert.True(Until(() => (int?)account.F["readyslotCount"] == 1 && account.F["starpiginfo"][0].ToJsonString() == "[0,0]"));
+		Assert.True(Until(() => (int?)account.F["readyslotrarity"][0] == (int)rarity + 1));
 	}
 }
