@@ -34,11 +34,10 @@ public static partial class Scenes
 		}
 		lines.Add(list + "/refresh: UIButtonMessage; UIButtonMessage.target=" + list + "; UIButtonMessage.functionName=OnBuyLeagueRefreshTicket");
 		lines.Add("01 - Menu/bottom/PvpList: UIButtonMessage; UIButtonMessage.target=01 - Menu; UIButtonMessage.functionName=PVPListOpen");
-		// The match: the start page (GameMain opens it by name), the curtain, the loss page and the rating change.
+		// The match: the start page (GameMain opens it by name), the loss page and the rating change.
 		lines.Add("-" + start + ": PvPStart");
 		lines.Add(start + "/yes: UIButtonMessage; UIButtonMessage.target=" + start + "; UIButtonMessage.functionName=Yes_Confirm");
 		lines.Add(start + "/no: UIButtonMessage; UIButtonMessage.target=" + start + "; UIButtonMessage.functionName=No_Confirm");
-		lines.Add(sub + "/MagicCurtain: MagicCurtain");
 		string anchor = "InGame Root/BattleProto03/BattleUI/Camera/Anchor", lose = anchor + "/PvpLosePage";
 		lines.Add("-" + lose + ": PvPLosePage");
 		lines.Add(lose + "/ok: UIButtonMessage; UIButtonMessage.target=" + lose + "; UIButtonMessage.functionName=OnOk");

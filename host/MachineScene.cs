@@ -15,17 +15,35 @@ public static partial class Scenes
 			ItemParts(lines, inv + "/InventoryMan/slot" + i);
 		lines.Add(inv + "/InventoryMan/text_slotnum: UILabel");
 		lines.Add(inv + "/InventoryMan/m_kStarPig/text_num: UILabel");
-		lines.Add(inv + "/InventoryMan/up: UIButtonMessage; UIButtonMessage.target=" + inv + "/InventoryMan; UIButtonMessage.functionName=pageUP");
-		lines.Add(inv + "/InventoryMan/down: UIButtonMessage; UIButtonMessage.target=" + inv + "/InventoryMan; UIButtonMessage.functionName=pageDown");
+		lines.Add(Button(inv + "/InventoryMan/up", inv + "/InventoryMan", "pageUP"));
+		lines.Add(Button(inv + "/InventoryMan/down", inv + "/InventoryMan", "pageDown"));
 		lines.Add(inv + "/m_kSlotInfo/RequiredSpaceFrame/text_count: UILabel");
 		lines.Add(inv + "/m_kSlotInfo/CoinFrame/label_selltext: UILabel");
 		foreach (string button in new[] { "remove=ReadyRemove", "RemoveObj=OnRemove", "addpage=AddPageOpen", "m_kConfirm/yes=AddPageConfirm", "m_kConfirm/no=AddPageClose", "m_goMixIconButton=OnClick_ItemMix", "m_goCloseButton=CheckInventory" })
-			lines.Add(inv + "/" + button.Split('=')[0] + ": UIButtonMessage; UIButtonMessage.target=" + inv + "; UIButtonMessage.functionName=" + button.Split('=')[1]);
+			lines.Add(Button(inv + "/" + button.Split('=')[0], inv, button.Split('=')[1]));
 		Recruiting(lines);
-		// The collection book, from the achievement page: eleven unit slots, a tab a class (up, down, each class), close.
-		string book = "04 - SubUI/AchivementPage/CollectBook", slots = "";
-		lines.Add("-04 - SubUI/AchivementPage: AchivementPage");
-		lines.Add(Button("04 - SubUI/AchivementPage/collectbook", "04 - SubUI/AchivementPage", "OnCollectBookPage"));
+		MachinePage(lines);
+		StarPig(lines);
+		// Guardians (StageInfo.OnGuardian): the guardian page with left, right, select and close, and experience from items
+		// (the item mode: six item slots, each with its six stars, and confirm).
+		string g = "04 - SubUI/GuardianManagement", items = "";
+		lines.Add("-" + g + ": GuardianManagement");
+		foreach (string button in new[] { "left=OnLeft", "right=OnRight", "SelectObj=OnSelect", "close=OnClose", "ModeSelectObj/item=OnItemMode" })
+			lines.Add(Button(g + "/" + button.Split('=')[0], g, button.Split('=')[1]));
+		for (int i = 0; i < 6; i++)
+		{
+			string slot = g + "/ItemMode/ItemMan/slot" + i;
+			lines.Add(slot + ": GuardianItemSlot, BoxCollider; GuardianItemSlot.star_icon=" + Slots(lines, slot + "/star", "icon", "UISprite", 6));
+			items += (i > 0 ? ", " : "") + slot;
+		}
+		lines.Add(g + "/ItemMode: GuardianItemMode");
+		lines.Add(g + "/ItemMode/ItemMan: GuardianItemManager; GuardianItemManager.slot=[" + items + "]");
+		lines.Add(Button(g + "/ItemMode/confirm", g + "/ItemMode", "OnConfirm"));
+		lines.Add(Button("04 - SubUI/07 - Stage Info/guardian", "04 - SubUI/07 - Stage Info", "OnGuardian"));
+		// The collection book, from the achievement page (and its close): eleven unit slots, a tab a class (up, down, each
+		// class), close.
+		string book = "04 - SubUI/14 - AchivementPage/CollectBook", slots = "";
+		lines.Add(Button("04 - SubUI/14 - AchivementPage/collectbook", "04 - SubUI/14 - AchivementPage", "OnCollectBookPage"));
 		for (int i = 0; i < 11; i++)
 		{
 			lines.Add(book + "/slot" + i + ": CollectBookSlot");
@@ -53,17 +71,6 @@ public static partial class Scenes
 		lines.Add(curtain + ": MagicCurtain; MagicCurtain.Left=" + curtain + "/Left; MagicCurtain.Right=" + curtain + "/Right");
 		lines.Add(curtain + "/Left: UiShowHideManager; UiShowHideManager.moveObject=" + curtain + "/Left");
 		lines.Add(curtain + "/Right: UiShowHideManager; UiShowHideManager.moveObject=" + curtain + "/Right");
-		// The chat window the recruiting and machine pages close (ChatSystem.instance): what ChatSystem.InitUI finds in it.
-		string chat = "Managers/Chat/ChatWindow";
-		lines.Add("Managers/Chat: ChatSystem");
-		lines.Add(chat + "/Text List: UITextList");
-		lines.Add(chat + "/Text List/UISlicedSpriteFront");
-		lines.Add(chat + "/Text List/LabelTextArea: UILabel");
-		lines.Add(chat + "/SubmitBtn/LabelText: UILabel");
-		lines.Add(chat + "/InputChannel: UIInput");
-		lines.Add(chat + "/InputChannel/UILabel: UILabel");
-		lines.Add(chat + "/ChannelMoving/InputText/UILabel: UILabel");
-		lines.Add("-04 - SubUI/ExitPopup");
 		lines.Add("00 - Main Camera/Plane");
 		string su = "04 - SubUI/SearchUnit", packs = "";
 		foreach (string pack in new[] { "NormalSearch gameGold", "NormalMoreSearch gameGold", "RareSearch CashItem", "RareMoreSearch CashItem", "HonorNormalSearch HonorPoint", "HonorMoreSearch HonorPoint" })
@@ -105,6 +112,84 @@ public static partial class Scenes
 		lines.Add(pack2 + "/Find Elite");
 		lines.Add(pack2 + "/Find Hero");
 		lines.Add(Button(pack2 + "/close", pack2, "OnClose"));
+	}
+
+	// The machine (Main.OnMachine, behind the curtain): its mixer (whose clip holds at its end, as Machine waits for its fifth
+	// second) and essence props, the three modes, the unit list (five slots a page), the essence to use (typed, as the
+	// input's receiver Set_XP_Input), start and the question, and the result page with what MachineResult fills.
+	static void MachinePage(List<string> lines)
+	{
+		string m = "04 - SubUI/machin_page", units = "";
+		lines.Add(Button("01 - Menu/bottom/Machine", "01 - Menu", "OnMachine"));
+		lines.Add(m + "/MixxerObj: Animation; Animation.wrapMode=ClampForever");
+		lines.Add(m + "/MixxerObj/mixer1/mixer2");
+		lines.Add(m + "/_essence: Animation");
+		// The camera's way in (Machine.Wait_Show_Center), towards the machine.
+		string[] way = { "FirstCameraPos", "MidCameraPos1", "MidCameraPos2", "EndCameraPos" };
+		for (int i = 0; i < way.Length; i++)
+			lines.Add(m + "/" + way[i] + "; Transform.position=(100, 100, " + (80 + 5 * i) + ")");
+		lines.Add(m + "/m_MachineStarPig: MachineStarPig");
+		for (int i = 1; i <= 3; i++)
+		{
+			lines.Add(m + "/m_MachineStarPig/Charactor_" + i + "/Label_level: UILabel");
+			lines.Add(m + "/m_MachineStarPig/Charactor_" + i + "/Label_city: UILabel");
+			lines.Add(m + "/m_MachineStarPig/Charactor_" + i + ": Item_MachineStarPig");
+		}
+		lines.Add(m + "/LevelScreen: UiShowHideManager; UiShowHideManager.moveObject=" + m + "/LevelScreen");
+		lines.Add(Button(m + "/ModeSelect/EXP", m, "OnEXP"));
+		lines.Add(Button(m + "/ModeSelect/Mix", m, "OnMix"));
+		lines.Add(Button(m + "/ModeSelect/StarReinforce/icon", m, "OnStarMode", "UISprite, BoxCollider, UIButtonMessage"));
+		lines.Add(m + "/ModeSelect/StarReinforce/icon_Deco: UISprite");
+		for (int i = 0; i < 5; i++)
+		{
+			lines.Add(m + "/02 - UnitMan/slot" + i + ": MachineUnitSlot, BoxCollider");
+			units += (i > 0 ? ", " : "") + m + "/02 - UnitMan/slot" + i;
+		}
+		lines.Add(m + "/02 - UnitMan: MachineUnitManger; MachineUnitManger.Slots=[" + units + "]");
+		lines.Add(m + "/EssenceMan: EssenceMachine");
+		lines.Add(m + "/EssenceMan/_Slider: UtilitiesSlider; UtilitiesSlider.target_ReciveEvent=" + m + "/EssenceMan");
+		lines.Add(m + "/selectXPessenceInput: UIInput_addLabel; UIInput_addLabel.eventReceiver=" + m + "; UIInput_addLabel.functionName=Set_XP_Input");
+		lines.Add(Button(m + "/ActiveButton", m, "OnActive"));
+		lines.Add(Button(m + "/close", m, "OnClose"));
+		string r = "04 - SubUI/MachineResult";
+		lines.Add("-" + r + ": MachineResult");
+		foreach (string part in new[] { "message", "char name", "level val_prev", "level val", "exp val", "salary/val", "00 - Vital/val", "01 - ATK/val", "02 - DEF/val", "addPoint" })
+			lines.Add(r + "/Success_levelup/" + part + ": UILabel");
+		foreach (string part in new[] { "message", "char name", "level val", "exp val" })
+			lines.Add(r + "/Success_not_levelup/" + part + ": UILabel");
+		foreach (string page in new[] { "Success_levelup", "Success_not_levelup" })
+		{
+			lines.Add(r + "/" + page + "/unit icon: UISprite");
+			lines.Add(r + "/" + page + "/exp bar/exp");
+		}
+		foreach (string stat in new[] { "00 - Vital", "01 - ATK", "02 - DEF" })
+			lines.Add(r + "/Success_levelup/" + stat + "/add");
+		lines.Add(Button(r + "/close", r, "OnClose"));
+		// The star mode's result (MachineResultForStarMode): the unit's rarity before and after, and its stat points.
+		string star = "04 - SubUI/MachineResultForStarMode", up = star + "/Success_levelup/";
+		lines.Add("-" + star + ": MachineResultForStarMode");
+		foreach (string part in new[] { "unit icon", "Sprite_curRarity", "Sprite_nextRarity" })
+			lines.Add(up + part + ": UISprite");
+		foreach (string part in new[] { "addPoint", "salary/val", "00 - Vital/val", "01 - ATK/val", "02 - DEF/val" })
+			lines.Add(up + part + ": UILabel");
+		foreach (string stat in new[] { "00 - Vital", "01 - ATK", "02 - DEF" })
+			lines.Add(up + stat + "/add");
+		lines.Add(Button(star + "/close", star, "OnClose"));
+	}
+
+	// The first act's star pig on the map (StageStarPigManager's "Stage1"): the pig (clicked, its stars) with two places it
+	// wanders to, the five places a star falls on ("star1" and a number, each a button), and the pig's popup.
+	static void StarPig(List<string> lines)
+	{
+		string stage = "InGame Root/00 - Table/StageManager/StarPigManager/Stage1", pop = "04 - SubUI/56 - StarPigInfoPopup";
+		lines.Add(Button(stage + "/StarPig", stage + "/StarPig", "OnClickStarPigInfoPopup", "StarPig, AIstarPig, NavMeshAgent, Animation, BoxCollider, UIButtonMessage"));
+		for (int i = 0; i < 2; i++)
+			lines.Add(stage + "/PigRandomPos/pos" + i + ": MeshRenderer; Transform.position=(" + (3 * i - 3) + ", 0, 3)");
+		for (int j = 0; j < 5; j++)
+			lines.Add(stage + "/star1" + j + ": StarItemForStarPig, UIButtonMessage, BoxCollider; Transform.position=(" + (j - 2) + ", 0, 2)");
+		foreach (string part in new[] { "TopFrameForPigInfo", "MidFrameForPigInfo/Label_starValue: UILabel", "MidFrameForStarFall", "Label_starValueDesc: UILabel" })
+			lines.Add(pop + "/" + part);
+		lines.Add(Button(pop + "/close", pop, "Onclick_Cancel"));
 	}
 
 	// What ItemSlot finds beside itself: the icon, six stars and the stack count; its durability labels (a linked child).

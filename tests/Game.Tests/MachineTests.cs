@@ -20,7 +20,8 @@ public class MachineTests : IDisposable
 
 	static string Label(string path) { return Play.Label(path); }
 
-	// The lobby of a player who has had today's login reward and chance card (so Main.Start opens neither), settled.
+	// The lobby of a player who has had today's login reward and chance card (so Main.Start opens neither), settled: the
+	// gold and the starting swordsman saved.
 	static GameServer.Account Lobby(Action<GameServer.Account> stored = null)
 	{
 		GameServer.Account account = Play.ToLobby(null, a =>
@@ -32,8 +33,49 @@ public class MachineTests : IDisposable
 		Runner.Frames(30);
 		if (Shown("04 - SubUI/PvpListPage/close"))
 			Runner.Click("04 - SubUI/PvpListPage/close");
-		Assert.True(Until(() => (int?)account.F["gold"] == PlayerData.instance.gold));
+		Assert.True(Until(() => (int?)account.F["gold"] == PlayerData.instance.gold && (int?)account.F["readyslotCount"] == 1));
 		return account;
+	}
+
+	// The same device started again, to the lobby: what the server keeps loads anew.
+	static void Again()
+	{
+		Play.Boot(Environment.GetEnvironmentVariable("GAME_DATA_DIR"));
+		Assert.True(Until(() => PlayerData.instance != null && PlayerData.instance.UID == Environment.GetEnvironmentVariable("GPG_LOCAL_ID")));
+		Runner.Click("LogIn Root/Pages/lobby/main");
+		Assert.True(Until(() => Application.loadedLevelName == "Main" && Shown("01 - Menu/bottom/Achivement")));
+		Runner.Frames(30);
+	}
+
+	// A second unit the server keeps in the first party, as the first (EUnitID, experience, level).
+	static void SecondUnit(GameServer.Account account, int unit, int exp, int level)
+	{
+		foreach (string key in new System.Collections.Generic.List<string>(((System.Collections.Generic.IDictionary<string, JsonNode>)account.F).Keys))
+			if (key.StartsWith("readyslot") && account.F[key] is JsonArray list)
+				list.Add(list[0].DeepClone());
+		account.F["readyslotCount"] = 2;
+		account.F["readyslotWholeidx"][1] = 1;
+		account.F["readyslotidx"][1] = 1;
+		account.F["readyslot"][1] = unit;
+		account.F["readyslotexp"][1] = exp;
+		account.F["readyslotlev"][1] = level;
+		account.F["WholeUnitIdx"] = 2;
+	}
+
+	// The machine opened from the lobby in a mode, its unit list up.
+	static void MachineMode(string mode)
+	{
+		Runner.Click("01 - Menu/bottom/Machine");
+		Assert.True(Until(() => Shown("04 - SubUI/machin_page/ModeSelect/" + mode)));
+		Runner.Click("04 - SubUI/machin_page/ModeSelect/" + mode);
+		Assert.True(Until(() => Shown("04 - SubUI/machin_page/02 - UnitMan/slot0")));
+	}
+
+	// The experience the machine's result page shows as added ("+N XP"), on its level-up page or the other.
+	static int Added()
+	{
+		string page = Shown("04 - SubUI/MachineResult/Success_levelup") ? "Success_levelup" : "Success_not_levelup";
+		return int.Parse(Label("04 - SubUI/MachineResult/" + page + "/exp val").Trim('+', 'X', 'P'));
 	}
 
 	// Items the server keeps for the player: id, star (ItemID, ItemStar).
@@ -122,16 +164,12 @@ public class MachineTests : IDisposable
 	[Fact]
 	public void CollectionBookShowsTheClassesUnitsCollected()
 	{
-		const string Book = "04 - SubUI/AchivementPage/CollectBook";
+		const string Book = "04 - SubUI/14 - AchivementPage/CollectBook";
 		Lobby();
-		// The same device started again: the units saved on the server load, and PlayerData.CheckCollection records each.
-		Play.Boot(Environment.GetEnvironmentVariable("GAME_DATA_DIR"));
-		Assert.True(Until(() => PlayerData.instance != null && PlayerData.instance.UID == Environment.GetEnvironmentVariable("GPG_LOCAL_ID")));
-		Runner.Click("LogIn Root/Pages/lobby/main");
-		Assert.True(Until(() => Application.loadedLevelName == "Main" && Shown("01 - Menu/bottom/Achivement")));
-		Runner.Frames(30);
+		// Started again: the units saved on the server load, and PlayerData.CheckCollection records each.
+		Again();
 		Runner.Click("01 - Menu/bottom/Achivement");
-		Runner.Click("04 - SubUI/AchivementPage/collectbook");
+		Runner.Click("04 - SubUI/14 - AchivementPage/collectbook");
 		Assert.True(Shown(Book));
 		// The starting swordsman is collected; the destroyer is not.
 		Assert.Equal(1f, Runner.Find(Book + "/slot0/unit_icon").GetComponent<UISprite>().alpha);
@@ -139,5 +177,140 @@ public class MachineTests : IDisposable
 		Runner.Click(Book + "/Archer");
 		Assert.Equal(UnitID.archer, Runner.Find(Book + "/slot0").GetComponent<CollectBookSlot>().unitID);
 		Assert.Equal(0.2f, Runner.Find(Book + "/slot0/unit_icon").GetComponent<UISprite>().alpha);
+	}
+
+	[Fact]
+	public void MachineTurnsTheEssenceTypedIntoTheUnitsExperience()
+	{
+		const string M = "04 - SubUI/machin_page", Result = "04 - SubUI/MachineResult";
+		GameServer.Account account = Lobby();
+		account.F["current_essence"] = 500;
+		Again();
+		MachineMode("EXP");
+		Runner.Click(M + "/02 - UnitMan/slot0");
+		CharactorUI unit = Runner.Find(M + "/02 - UnitMan/slot0").GetComponent<MachineUnitSlot>().UnitUI;
+		Runner.Type(M + "/selectXPessenceInput", "200");
+		Runner.Frames(2);
+		Runner.Click(M + "/ActiveButton");
+		Runner.Click("04 - SubUI/00 - Confirm/yes");
+		// After the machine's run, the server's usable essence (202) becomes experience on the result page.
+		Assert.True(Until(() => Shown(Result + "/close")));
+		int added = Added();
+		Assert.Equal(added, (int)unit.exp);
+		Assert.Equal(CharactorUI.CalcLevel(added), unit.lev);
+		Runner.Click(Result + "/close");
+		Assert.True(Until(() => (int?)account.F["readyslotexp"][0] == added));
+		Assert.Equal(300, PlayerData.instance.current_Essence);
+		Assert.True(Until(() => (int?)account.F["current_essence"] == 300));
+	}
+
+	[Fact]
+	public void MachineMixesTheSecondUnitsExperienceIntoTheFirst()
+	{
+		const string M = "04 - SubUI/machin_page", Result = "04 - SubUI/MachineResult";
+		GameServer.Account account = Lobby();
+		// A second swordsman in the party with 400 experience; the first of Standard build (Physical 3).
+		SecondUnit(account, 1, 400, 1);
+		account.F["readyslotPhysical"][0] = 3;
+		Again();
+		MachineMode("Mix");
+		Assert.True(Shown(M + "/02 - UnitMan/slot1"));
+		CharactorUI first = Runner.Find(M + "/02 - UnitMan/slot0").GetComponent<MachineUnitSlot>().UnitUI;
+		Runner.Click(M + "/02 - UnitMan/slot0");
+		Runner.Click(M + "/02 - UnitMan/slot1");
+		Runner.Frames(2);
+		Runner.Click(M + "/ActiveButton");
+		// Machine.Set_Unit2_Mix: 30 and half the second unit's experience, by the first's build.
+		Assert.Equal("230 XP", Label("04 - SubUI/00 - Confirm/_title"));
+		Runner.Click("04 - SubUI/00 - Confirm/yes");
+		Assert.True(Until(() => Shown(Result + "/close")));
+		Assert.Equal(Added(), (int)first.exp);
+		Runner.Click(Result + "/close");
+		Assert.True(Until(() => (int?)account.F["readyslotCount"] == 1 && (int?)account.F["readyslotexp"][0] == (int)first.exp));
+	}
+
+	[Fact]
+	public void AStarFallsNearTheActsPigWhichRunsToItWhenClicked()
+	{
+		const string Stage = "InGame Root/00 - Table/StageManager/StarPigManager/Stage1";
+		GameServer.Account account = Lobby();
+		Assert.True(Shown(Stage + "/StarPig"));
+		// Main.Update's star fall, every 174 seconds, with StageStarPigManager's chance (15 in 100).
+		StageStarPigManager stars = Runner.Find("01 - Menu").GetComponent<Main>().m_StageStarPigManager;
+		GameObject star = null;
+		for (int i = 0; i < 200 && star == null; i++)
+		{
+			stars.CalcuStarFallProbability();
+			for (int j = 0; j < 5 && star == null; j++)
+				if (Shown(Stage + "/star1" + j)) star = Runner.Find(Stage + "/star1" + j);
+		}
+		Assert.NotNull(star);
+		Assert.Equal("StarPigStarFall", Label("04 - SubUI/56 - StarPigInfoPopup/Label_starValueDesc"));
+		Runner.Click("04 - SubUI/56 - StarPigInfoPopup/close");
+		Runner.Click(Runner.PathOf(star));
+		// The pig runs there, gains the star (411) and shows one star.
+		Assert.True(Until(() => !star.activeSelf));
+		Assert.True(Until(() => account.F["starpiginfo"][0].ToJsonString() == "[1,1]"));
+		Runner.Click(Stage + "/StarPig");
+		Assert.Equal("X 1", Label("04 - SubUI/56 - StarPigInfoPopup/MidFrameForPigInfo/Label_starValue"));
+	}
+
+	[Fact]
+	public void StageInfoChoosesTheNextGuardianForThePartyAndFeedsIt()
+	{
+		const string Info = "04 - SubUI/07 - Stage Info", G = "04 - SubUI/GuardianManagement";
+		// The first guardian tutorial done: GuardianManagement.OnRight reaches the guardians after Miss White.
+		GameServer.Account account = Lobby(a =>
+		{
+			a.F["Guardian_1_TutorialDone"] = 1;
+			Items(2, 1)(a);
+		});
+		Runner.Click("InGame Root/00 - Table/StageManager/act1/map1_1");
+		Assert.True(Until(() => Shown("04 - SubUI/57 - BuildingInfoSlideMenu/root/Left")));
+		Runner.Click("04 - SubUI/57 - BuildingInfoSlideMenu/root/Left");
+		Assert.True(Until(() => Shown(Info + "/guardian")));
+		Runner.Click(Info + "/guardian");
+		Assert.Equal("misswhite_Guardian", Label(G + "/Name"));
+		Assert.False(Shown(G + "/SelectObj"));
+		Runner.Click(G + "/right");
+		Assert.Equal("parvati_Guardian", Label(G + "/Name"));
+		Runner.Click(G + "/SelectObj");
+		Assert.Equal(GuardianID.parvati, PlayerData.instance.PartyslotGuardian[0]);
+		Assert.True(Until(() => (int?)account.F["party_guardian"][0] == (int)GuardianID.parvati));
+
+		// Experience from an item (GuardianUI.Clac_ItemToExp: 4 for a one-star sword), the item spent.
+		Runner.Click(G + "/ModeSelectObj/item");
+		Runner.Click(G + "/ItemMode/ItemMan/slot0");
+		Runner.Click(G + "/ItemMode/confirm");
+		Assert.Equal(4f, PlayerData.instance.Guardian_exp[(int)GuardianID.parvati]);
+		Assert.Empty(PlayerData.instance.Have_inventory.item);
+		Assert.True(Until(() => (int?)account.F["GuardianEXP"][(int)GuardianID.parvati] == 4 && account.F["InventoryHaveID"].AsArray().Count == 0));
+	}
+
+	[Fact]
+	public void MachinesStarModeRaisesTheRarityWithALevel30MilitiaAndAFullPig()
+	{
+		const string M = "04 - SubUI/machin_page";
+		GameServer.Account account = Lobby();
+		// A level 30 militia swordsman (M_SWORDSMAN, Common) beside the swordsman, and the first act's pig with its 100 stars.
+		SecondUnit(account, 130, (int)CharactorUI.CalcMaxEXP(29) + 1, 30);
+		account.F["readyslotrarity"][1] = 0;
+		account.F["starpiginfo"] = new JsonArray(new JsonArray(1, 100));
+		Again();
+		MachineMode("StarReinforce/icon");
+		CharactorUI hero = Runner.Find(M + "/02 - UnitMan/slot0").GetComponent<MachineUnitSlot>().UnitUI;
+		Rarity rarity = hero.rarity;
+		Runner.Click(M + "/02 - UnitMan/slot0");
+		Runner.Click(M + "/02 - UnitMan/slot1");
+		Assert.True(Until(() => Shown(M + "/m_MachineStarPig/Charactor_1")));
+		Runner.Click(M + "/m_MachineStarPig/Charactor_1");
+		Assert.True(Until(() => Shown(M + "/ActiveButton")));
+		Runner.Click(M + "/ActiveButton");
+		Runner.Click("04 - SubUI/00 - Confirm/yes");
+		Assert.True(Until(() => Shown("04 - SubUI/MachineResultForStarMode/close")));
+		Assert.Equal(rarity + 1, hero.rarity);
+		// The militia is gone, the pig used (412) and the unit's new rarity kept.
+		Assert.True(Until(() => (int?)account.F["readyslotCount"] == 1 && account.F["starpiginfo"][0].ToJsonString() == "[0,0]"));
+		Assert.True(Until(() => (int?)account.F["readyslotrarity"][0] == (int)rarity + 1));
 	}
 }
