@@ -4,7 +4,6 @@ using UnityEngine;
 public class UIInput : MonoBehaviour
 {
 	public UILabel label;
-	// Who hears a submitted text, and with which function (NGUI's inspector settings).
 	public GameObject eventReceiver;
 	public string functionName = "OnSubmit";
 
@@ -19,12 +18,6 @@ public class UIInput : MonoBehaviour
 			if (label == null) label = GetComponentInChildren<UILabel>();
 			if (label != null) label.text = value;
 		}
-	}
-
-	void OnSubmit()
-	{
-		if (eventReceiver != null && eventReceiver != gameObject)
-			eventReceiver.SendMessage(functionName, mText, SendMessageOptions.DontRequireReceiver);
 	}
 
 	void Awake()
