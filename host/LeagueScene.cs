@@ -62,7 +62,47 @@ public static partial class Scenes
 		lines.Add("-" + up + "/confirm: LeagueTierUpItemConfirm; LeagueTierUpItemConfirm.leagueTierUpPage=" + up);
 		lines.Add(up + "/confirm/yes: UIButtonMessage; UIButtonMessage.target=" + up + "/confirm; UIButtonMessage.functionName=Yes_Confirm");
 		lines.Add(up + "/confirm/no: UIButtonMessage; UIButtonMessage.target=" + up + "/confirm; UIButtonMessage.functionName=No_Confirm");
+		// Challenge mode (ChallengeMode.InitUI finds these by path): the run's labels, start and close, both sides' stats,
+		// guardian stars and five chosen units, the player's own units to choose from (seven a page), the paid retry page.
+		string cm = sub + "/55 - ChallengeMode";
+		foreach (string label in new[] { "FrameInfo/Label_challenge", "FrameInfo/Label_ModeExplain", "FrameInfo/StartButton/Label_CashValue", "FrameInfo/StartButton/label_StartButton",
+			"FrameInfo/CloseButton/Label_Close", "FrameInfo/PlayerInfo/Label_PlayerName", "FrameInfo/PlayerInfo/Label_PlayerPoint", "FrameInfo/PlayerInfo/Label_PlayerWinStreak",
+			"FrameInfo/PlayerInfo/Label_Record", "FrameInfo/PlayerInfo/Label_PlayerWin", "FrameInfo/EnemyInfo/Label_EnemyName", "FrameInfo/EnemyInfo/Label_EnemyReward" })
+			lines.Add(cm + "/" + label + ": UILabel");
+		foreach (string sprite in new[] { "FrameInfo/StartButton/Sprite_Button", "FrameInfo/StartButton/Sprite_Cash", "FrameInfo/CloseButton/Sprite_Close", "Player/Guardian/icon", "Enemy/Guardian/icon" })
+			lines.Add(cm + "/" + sprite + ": UISprite");
+		lines.Add(cm + "/FrameInfo/StartButton: UIButtonMessage; UIButtonMessage.target=" + cm + "; UIButtonMessage.functionName=ChallengeStartClick");
+		lines.Add(cm + "/FrameInfo/CloseButton: UIButtonMessage; UIButtonMessage.target=" + cm + "; UIButtonMessage.functionName=OnClose");
+		foreach (string side in new[] { "Player", "Enemy" })
+		{
+			foreach (string stat in new[] { "Hp", "Atk", "Def" })
+				lines.Add(cm + "/" + side + "/Stats/" + stat + "/label: UILabel");
+			for (int i = 0; i < 5; i++)
+			{
+				lines.Add(cm + "/" + side + "/Guardian/Info/" + i + ": UISprite");
+				ChallengeSlot(lines, cm + "/" + side + "/ChoiceList/Slot" + i, "Item_ChallengeUnit", "Sprite", "iconBG: UISprite", "Label_select: UILabel");
+			}
+		}
+		for (int i = 0; i < 7; i++)
+			ChallengeSlot(lines, cm + "/Player/Summon/SummonList/Slot" + i, "Item_ChallengeSummonUnit", "Sprite_unit", "Sprite_disable: UISprite");
+		lines.Add(cm + "/Player/Summon/left: UIButtonMessage; UIButtonMessage.target=" + cm + "; UIButtonMessage.functionName=OnSummonPageLeftClick");
+		lines.Add(cm + "/Player/Summon/right: UIButtonMessage; UIButtonMessage.target=" + cm + "; UIButtonMessage.functionName=OnSummonPageRightClick");
+		string mini = sub + "/00 - UseConfirm_mini";
+		lines.Add("-" + mini + ": UseConfirm");
+		lines.Add(mini + "/yes: UIButtonMessage; UIButtonMessage.target=" + mini + "; UIButtonMessage.functionName=YES");
+		lines.Add(mini + "/no: UIButtonMessage; UIButtonMessage.target=" + mini + "; UIButtonMessage.functionName=NO");
 		return lines.ToArray();
+	}
+
+	// A challenge unit slot (its click goes to the slot, Item_ChallengeParent.Init) with its rarity, level and icon.
+	static void ChallengeSlot(List<string> lines, string at, string type, string icon, params string[] more)
+	{
+		lines.Add(at + ": " + type + ", UIButtonMessage");
+		lines.Add(at + "/rarity: UISprite");
+		lines.Add(at + "/level: UILabel");
+		lines.Add(at + "/" + icon + ": UISprite");
+		foreach (string child in more)
+			lines.Add(at + "/" + child);
 	}
 
 	// The league loading panel's links: six unit slots a side (icon, level, rarity) and five guardian stars a side.

@@ -51,7 +51,7 @@ public static partial class Scenes
 			"01 - Menu/bottom/Store: MainIconStore, UIButtonMessage; UIButtonMessage.target=01 - Menu; UIButtonMessage.functionName=StoreOpen",
 			"01 - Menu/bottom/Achivement: MainIconAchivement, UIButtonMessage; UIButtonMessage.target=01 - Menu; UIButtonMessage.functionName=AchivementOpen",
 			"01 - Menu/bottom/Setup: UIButtonMessage; UIButtonMessage.target=01 - Menu; UIButtonMessage.functionName=SetupOpen",
-			"01 - Menu/bottom/war",
+			"01 - Menu/bottom/war: UIButtonMessage; UIButtonMessage.target=01 - Menu; UIButtonMessage.functionName=ChallengeModeOpen",
 			"01 - Menu/bottom/League",
 			"01 - Menu/bottom/List/01 - Knightage/00 - PartySlot/MainSlot/01 - Stateicon: PartyStateSlot",
 			"01 - Menu/bottom/List/01 - Knightage/00 - PartySlot/Sub1Slot/01 - Stateicon: PartyStateSlot",

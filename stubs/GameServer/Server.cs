@@ -379,7 +379,7 @@ namespace GameServer
 		};
 
 		/// <summary>Codes whose reply needs a server table the client does not carry: answered "no record", which the client skips.</summary>
-		static readonly HashSet<int> NoData = new HashSet<int> { 175, 178, 179, 180, 181, 198, 203, 209, 231, 302, 303, 350, 351, 352, 363, 395, 400, 401, 424 };
+		static readonly HashSet<int> NoData = new HashSet<int> { 175, 178, 179, 180, 181, 198, 203, 209, 231, 363, 395, 400, 401, 424 };
 
 		static string Slots(string s)
 		{

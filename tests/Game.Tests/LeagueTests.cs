@@ -38,20 +38,26 @@ public class LeagueTests : IDisposable
 		return Play.ToLobby(null, a => { a.F["elo"] = elo; a.F["LeagueTutorialDone"] = 1; });
 	}
 
-	// The league timer run down to the rival's loading (the four minutes before it are skipped); the day's pages, the first
-	// ranking and the list are closed as they come, as the player does, for the match waits for them.
-	static void Match()
+	// The day's pages, the first ranking and the PvP list closed as they come, as the player does (the lobby's pages wait
+	// for them), until done.
+	static void Pages(Func<bool> done)
 	{
 		string[] closes = { "04 - SubUI/DailyRewardPage/close", "04 - SubUI/DayChanceSelect/cards/Card1/back", "04 - SubUI/DayChanceSelect/Close",
 			"04 - SubUI/00 - ExpeditionResult/Frame/ok", "04 - SubUI/51 - RankChange_first/close", List + "/close" };
-		GameMain.instance.GetPVPManager().Seconds = 51f;
-		for (int i = 0; i < 300 && SceneChangeManager.instance.CurrentSceneID == SceneID.MainScene; i++)
+		for (int i = 0; i < 300 && !done(); i++)
 		{
 			Runner.Frames(15);
 			foreach (string close in closes)
 				if (Shown(close))
 					Runner.Click(close);
 		}
+	}
+
+	// The league timer run down to the rival's loading (the four minutes before it are skipped), then the match.
+	static void Match()
+	{
+		GameMain.instance.GetPVPManager().Seconds = 51f;
+		Pages(() => SceneChangeManager.instance.CurrentSceneID != SceneID.MainScene);
 		Assert.NotEqual(SceneID.MainScene, SceneChangeManager.instance.CurrentSceneID);
 		Assert.True(PlayerData.instance.bLeague);
 	}
@@ -117,5 +123,54 @@ public class LeagueTests : IDisposable
 		Runner.Click("LogIn Root/Pages/lobby/main");
 		Assert.True(Until(() => (int?)me.F["loses"] == 1));
 		Assert.Null(me.F["wins"]);
+	}
+
+	const string Challenge = "04 - SubUI/55 - ChallengeMode", Retry = "04 - SubUI/00 - UseConfirm_mini";
+
+	// The lobby's war button, once the day's pages are closed: the challenger, or the offer of a paid run.
+	static void OpenChallenge()
+	{
+		Pages(() => Shown(Retry + "/yes") || Shown(Challenge + "/FrameInfo/StartButton") && Label(Challenge + "/FrameInfo/EnemyInfo/Label_EnemyName") != ""
+			|| Click("01 - Menu/bottom/war"));
+		Assert.True(Until(() => Shown(Retry + "/yes") || Shown(Challenge + "/FrameInfo/StartButton") && Label(Challenge + "/FrameInfo/EnemyInfo/Label_EnemyName") != ""));
+	}
+
+	static bool Click(string path)
+	{
+		Runner.Click(path);
+		return false;
+	}
+
+	[Fact]
+	public void ChallengeModeShowsAnotherPlayersPartyAsTheChallenger()
+	{
+		GameServer.Account rival, me = Rivals(false, out rival);
+		OpenChallenge();
+		Assert.False(Shown(Retry + "/yes"));
+		string enemy = Label(Challenge + "/FrameInfo/EnemyInfo/Label_EnemyName");
+		Assert.NotEqual(me.Name, enemy);
+		Assert.Contains(Play.Server.Accounts, a => a.Name == enemy);
+		Assert.True(Until(() => Shown(Challenge + "/Enemy/ChoiceList/Slot0")));
+		Assert.Equal("Lv1", Label(Challenge + "/Player/Summon/SummonList/Slot0/m_LabelLevel"));
+	}
+
+	[Fact]
+	public void OnceTheDaysRunIsUsedAnotherCostsRubiesAndIsRefusedWithoutThem()
+	{
+		GameServer.Account rival, me = Rivals(false, out rival);
+		me.F["challenges"] = new JsonObject { ["day"] = DateTime.Now.ToString("yyyyMMdd"), ["runs"] = 1, ["bought"] = 0 };
+		OpenChallenge();
+		Assert.True(Shown(Retry + "/yes"));
+		Runner.Click(Retry + "/yes");
+		Assert.True(Until(() => Shown("04 - SubUI/00 - Warning/close")));
+		Assert.False(Shown(Challenge + "/FrameInfo/StartButton"));
+		Runner.Click("04 - SubUI/00 - Warning/close");
+
+		me.F["cash"] = 15;
+		PlayerData.instance.cash = 15;
+		OpenChallenge();
+		Runner.Click(Retry + "/yes");
+		Assert.True(Until(() => PlayerData.instance.cash == 5 && Label(Challenge + "/FrameInfo/EnemyInfo/Label_EnemyName") != ""));
+		Assert.Equal(1, (int)me.F["challenges"]["bought"]);
 	}
 }
