@@ -87,6 +87,37 @@ public static partial class Scenes
 			ChallengeSlot(lines, cm + "/Player/Summon/SummonList/Slot" + i, "Item_ChallengeSummonUnit", "Sprite_unit", "Sprite_disable: UISprite");
 		lines.Add(cm + "/Player/Summon/left: UIButtonMessage; UIButtonMessage.target=" + cm + "; UIButtonMessage.functionName=OnSummonPageLeftClick");
 		lines.Add(cm + "/Player/Summon/right: UIButtonMessage; UIButtonMessage.target=" + cm + "; UIButtonMessage.functionName=OnSummonPageRightClick");
+		// The leaderboards (Main.LeagueInfoOpen): the menu, the league ranking (ten rows a page, the player's own row opening the
+		// rows near them, tiers left and right), the season payout page, the hall of fame (ten rows a page).
+		string lb = sub + "/54 - LeaderBoard", lp = lb + "/LeaguePanel", hp = lb + "/HonorPanel";
+		lines.Add("-" + lb + ": LeaderBoard");
+		foreach (string button in new[] { "Label_leagueRanking: LeagueRankingBtn_Click", "Label_WarRanking: WarRankingBtn_Click", "Label_HonorRanking: HonorRankingBtn_Click", "close: OnClose" })
+			lines.Add(lb + "/LeaderBoardMenu/" + button.Replace(": ", ": UILabel, UIButtonMessage; UIButtonMessage.target=" + lb + "; UIButtonMessage.functionName="));
+		lines.Add("-" + lp + ": LeaderBoard_League");
+		foreach (string button in new[] { "Btn_Back: OnClose", "Btn_LselectLeft: PageLeft_Click", "Btn_LselectRight: PageRight_Click", "Btn_UndoBack: UndoBack", "Btn_PageUp: PageUp_Click", "Btn_PageDown: PageDown_Click" })
+			lines.Add(lp + "/" + button.Replace(": ", ": UISprite, UIButtonMessage; UIButtonMessage.target=" + lp + "; UIButtonMessage.functionName="));
+		lines.Add(lp + "/Label_loading: UILabel");
+		lines.Add(lp + "/Sprite_leagueMark: UISprite");
+		lines.Add(lp + "/Sprite_playerleagueMark: UISprite");
+		lines.Add(lp + "/Go_PlayerScore: ItemLeagueUserInfo, UIButtonMessage; UIButtonMessage.functionName=On_Click");
+		for (int i = 0; i < 10; i++)
+			lines.Add(lp + "/Go_UserList/GoUserList" + i + ": ItemLeagueUserInfo");
+		lines.Add("-" + lb + "/LeagueAccounts: LeagueAccounts");
+		foreach (string part in new[] { "MiddleGroup/Sprite_Mark: UISprite", "MiddleGroup/Label_Point: UILabel", "MiddleGroup/Label_RankingRange: UILabel", "MiddleGroup/Label_Rank: UILabel", "NextBtn", "Label_Loading: UILabel" })
+			lines.Add(lb + "/LeagueAccounts/" + part);
+		lines.Add("-" + lb + "/LeagueAccountsResult: LeagueAccountsResult");
+		lines.Add("-" + hp + ": LeaderBoard_Honor");
+		lines.Add(hp + "/close: UIButtonMessage; UIButtonMessage.target=" + hp + "; UIButtonMessage.functionName=OnClose");
+		for (int i = 0; i < 10; i++)
+		{
+			lines.Add(hp + "/Go_UserList/GoUserList" + i + ": ItemHonorUserInfo");
+			foreach (string label in new[] { "rank", "name", "rating", "totalWin", "win", "lose" })
+				lines.Add(hp + "/Go_UserList/GoUserList" + i + "/Label_" + label + ": UILabel");
+		}
+		// The Google Play menu on the top bar: leaderboard and achievements of the Google Play Games stand-in.
+		lines.Add("01 - Menu/top_Manager/GooglePlay/background/goMove: TweenPosition");
+		foreach (string button in new[] { "leaderboard: OnClickLeaderBoard", "achievement: OnClickAchivment" })
+			lines.Add("01 - Menu/top_Manager/GooglePlay/background/goMove/" + button.Replace(": ", ": UIButtonMessage; UIButtonMessage.target=01 - Menu/top_Manager/GooglePlay; UIButtonMessage.functionName="));
 		string mini = sub + "/00 - UseConfirm_mini";
 		lines.Add("-" + mini + ": UseConfirm");
 		lines.Add(mini + "/yes: UIButtonMessage; UIButtonMessage.target=" + mini + "; UIButtonMessage.functionName=YES");

@@ -227,7 +227,7 @@ namespace GameServer
 				PlayerList(r, a, code == 213);
 				return true;
 			case 163:
-				r["tier"] = I(f["tier"]);
+				r["tier"] = Tier(a);
 				r["rank"] = Rank(a);
 				r["name"] = a.Name;
 				r["unitID"] = I(Leader(a)["id"]);
@@ -404,7 +404,7 @@ namespace GameServer
 			{
 				List<Account> all = Accounts.OrderByDescending(x => D(x.F["elo"])).ToList();
 				int count = Math.Max(1, I(p["iCount"]));
-				IEnumerable<Account> rows = code == 230 ? all.Where(x => I(x.F["tier"]) == I(p["iTier"])).Skip(Math.Max(0, I(p["iStartRank"]) - 1)).Take(count)
+				IEnumerable<Account> rows = code == 230 ? all.Where(x => Tier(x) == I(p["iTier"])).Skip(Math.Max(0, I(p["iStartRank"]) - 1)).Take(count)
 					: all.Skip(Math.Max(0, all.IndexOf(ByName(S(p["name"])) ?? a) - count / 2)).Take(count);
 				JsonArray list = new JsonArray(rows.Select(x => (JsonNode)new JsonObject { ["value"] = new JsonArray(Rank(x), x.Name, D(x.F["elo"]), I(x.F["wins"]), I(x.F["loses"])) }).ToArray());
 				r["leaderList"] = new JsonObject { ["rows"] = list };

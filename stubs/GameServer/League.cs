@@ -76,6 +76,14 @@ namespace GameServer
 			return false;
 		}
 
+		/// <summary>The league tier (LeagueTier.tier_1 ... tier_7) by rating: tier 1 below 1000, one more every hundred points.</summary>
+		static readonly int[] TierElo = { 0, 1000, 1100, 1200, 1300, 1400, 1500 };
+
+		static int Tier(Account a)
+		{
+			return TierElo.Count(e => D(a.F["elo"]) >= e);
+		}
+
 		/// <summary>Today's challenge runs and runs bought, started again each day.</summary>
 		static JsonObject Challenges(JsonObject f)
 		{

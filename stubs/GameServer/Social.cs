@@ -18,7 +18,7 @@ namespace GameServer
 				Players(r, a, a.Friends.Select(ByName).Where(x => x != null), "friendNames", null, "friendHighUnitIDs", "friendHighUnitLvls");
 				r["friendWins"] = Each(a.Friends, x => I(x.F["wins"]));
 				r["friendLoses"] = Each(a.Friends, x => I(x.F["loses"]));
-				r["friendTiers"] = Each(a.Friends, x => I(x.F["tier"]));
+				r["friendTiers"] = Each(a.Friends, x => Tier(x));
 				r["friendRanks"] = Each(a.Friends, x => Rank(x));
 				r["friendLastLogins"] = Each(a.Friends, x => LastLogin(x));
 				r["friendCanSendGift"] = Each(a.Friends, x => !a.GiftedToday.Contains(x.Name));
@@ -158,9 +158,9 @@ namespace GameServer
 			r["eloRating"] = D(f["elo"]);
 			r["highRating"] = D(f["highElo"]);
 			r["rank"] = Rank(a);
-			r["tier"] = I(f["tier"]);
+			r["tier"] = Tier(a);
 			r["lastLoginTier"] = I(f["lastLoginTier"]);
-			r["lastTier"] = I(f["tier"]);
+			r["lastTier"] = Tier(a);
 			r["title"] = 0;
 			r["dailyWins"] = I(f["dailyWins"]);
 			r["winStreak"] = I(f["winStreak"]);
@@ -292,7 +292,7 @@ namespace GameServer
 			{
 				List<Account> part = side == "above" ? all.Skip(Math.Max(0, me - 10)).Take(me - Math.Max(0, me - 10)).ToList() : all.Skip(me + 1).Take(10).ToList();
 				r[side + "Names"] = new JsonArray(part.Select(x => (JsonNode)x.Name).ToArray());
-				r[side + "Tiers"] = new JsonArray(part.Select(x => (JsonNode)I(x.F["tier"])).ToArray());
+				r[side + "Tiers"] = new JsonArray(part.Select(x => (JsonNode)Tier(x)).ToArray());
 				r[side + "Ranks"] = new JsonArray(part.Select(x => (JsonNode)Rank(x)).ToArray());
 				r[side + "UnitIDs"] = new JsonArray(part.Select(x => (JsonNode)I(Leader(x)["id"])).ToArray());
 				r[side + "Levels"] = new JsonArray(part.Select(x => (JsonNode)I(Leader(x)["lev"])).ToArray());

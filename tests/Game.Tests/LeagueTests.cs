@@ -22,9 +22,9 @@ public class LeagueTests : IDisposable
 
 	// A league player and two rivals at a rating of their own: one from another device, with its swordsman (unarmed, or a
 	// veteran of level 40), who heads the player's list of opponents, and one a point away who has never played.
-	static GameServer.Account Rivals(bool strong, out GameServer.Account rival)
+	static GameServer.Account Rivals(bool strong, out GameServer.Account rival, double from = 100)
 	{
-		double elo = 1200 + new System.Random().Next(100000);
+		double elo = from + new System.Random().NextDouble() * 8;
 		GameServer.Account made = rival = Play.ToLobby(null, a => a.F["elo"] = elo);
 		Assert.True(Until(() => made.F["readyslotATK"] is JsonArray && made.UnitInv.Count > 0));
 		if (strong)
@@ -43,7 +43,7 @@ public class LeagueTests : IDisposable
 	static void Pages(Func<bool> done)
 	{
 		string[] closes = { "04 - SubUI/DailyRewardPage/close", "04 - SubUI/DayChanceSelect/cards/Card1/back", "04 - SubUI/DayChanceSelect/Close",
-			"04 - SubUI/00 - ExpeditionResult/Frame/ok", "04 - SubUI/51 - RankChange_first/close", List + "/close" };
+			"04 - SubUI/00 - ExpeditionResult/Frame/ok", "04 - SubUI/51 - RankChange_first/close", "04 - SubUI/51 - RankChange/close", List + "/close" };
 		for (int i = 0; i < 300 && !done(); i++)
 		{
 			Runner.Frames(15);
@@ -92,14 +92,25 @@ public class LeagueTests : IDisposable
 	}
 
 	[Fact]
-	public void ALeagueMatchIsWonAgainstAnotherPlayersPartyAndTheRatingRises()
+	public void AWinRaisesTheRatingAndARiseInTierOffersALeagueItemTheServerKeeps()
 	{
-		GameServer.Account rival, me = Rivals(false, out rival);
+		GameServer.Account rival, me = Rivals(false, out rival, 990);
+		rival.Invites.Add(me.Name);	// invited to be friends already: no invitation page after the match
 		Match();
 		Assert.True(Until(() => Shown(Anchor + "/WinPage")));
 		Assert.True(Until(() => (int?)me.F["wins"] == 1));
-		Assert.True((double)me.F["elo"] > (double)rival.F["elo"]);
+		Assert.True((double)me.F["elo"] > 1000);
 		Assert.Equal(1, (int)me.F["winStreak"]);
+
+		// Back in the lobby the new rating is the second tier: the tier-up page offers the league items, one is chosen.
+		string up = "04 - SubUI/LeagueTierUpPage";
+		Runner.Click(Shown(Anchor + "/WinPage/OkButton") ? Anchor + "/WinPage/OkButton" : Anchor + "/WinPage/OkButton_retry/ok");
+		Pages(() => Shown(up + "/add0/item"));
+		Runner.Click(up + "/add0/item");
+		Assert.True(Until(() => Shown(up + "/confirm/yes")));
+		Runner.Click(up + "/confirm/yes");
+		Assert.True(Until(() => (int?)me.F["leagueCount"] == 1 && PlayerData.instance.m_leagueItemCount == 1));
+		Assert.False(Shown(up + "/add0/item"));
 	}
 
 	[Fact]
@@ -172,5 +183,21 @@ public class LeagueTests : IDisposable
 		Runner.Click(Retry + "/yes");
 		Assert.True(Until(() => PlayerData.instance.cash == 5 && Label(Challenge + "/FrameInfo/EnemyInfo/Label_EnemyName") != ""));
 		Assert.Equal(1, (int)me.F["challenges"]["bought"]);
+	}
+
+	[Fact]
+	public void TheLeagueRankingListsThePlayersOfTheTierByRatingAndThePlayersOwnRow()
+	{
+		string lb = "04 - SubUI/54 - LeaderBoard", lp = lb + "/LeaguePanel";
+		GameServer.Account rival, me = Rivals(false, out rival);
+		rival.F["elo"] = 999.0;
+		me.F["elo"] = 998.0;
+		Pages(() => Shown(lb + "/LeaderBoardMenu/Label_leagueRanking") || Click("01 - Menu/bottom/League"));
+		Runner.Click(lb + "/LeaderBoardMenu/Label_leagueRanking");
+		Assert.True(Until(() => Label(lp + "/Go_UserList/GoUserList1/Label_RankerName") == me.Name));
+		Runner.Frames(60);
+		Assert.Equal(rival.Name, Label(lp + "/Go_UserList/GoUserList0/Label_RankerName"));
+		Assert.Equal(int.Parse(Label(lp + "/Go_UserList/GoUserList0/Label_LeagueRank")) + 1, int.Parse(Label(lp + "/Go_UserList/GoUserList1/Label_LeagueRank")));
+		Assert.True(Until(() => Label(lp + "/Go_PlayerScore/Label_RankerName") == me.Name));
 	}
 }
