@@ -118,6 +118,8 @@ public static partial class Scenes
 		lines.Add("01 - Menu/top_Manager/GooglePlay/background/goMove: TweenPosition");
 		foreach (string button in new[] { "leaderboard: OnClickLeaderBoard", "achievement: OnClickAchivment" })
 			lines.Add("01 - Menu/top_Manager/GooglePlay/background/goMove/" + button.Replace(": ", ": UIButtonMessage; UIButtonMessage.target=01 - Menu/top_Manager/GooglePlay; UIButtonMessage.functionName="));
+		lines.Add("01 - Menu/bottom/war/ChallengeModeTimer: ChallengeModeTimer");
+		lines.Add("01 - Menu/bottom/war/ChallengeModeTimer/time_val: UILabel");
 		string mini = sub + "/00 - UseConfirm_mini";
 		lines.Add("-" + mini + ": UseConfirm");
 		lines.Add(mini + "/yes: UIButtonMessage; UIButtonMessage.target=" + mini + "; UIButtonMessage.functionName=YES");
