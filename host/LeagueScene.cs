@@ -10,7 +10,7 @@ public static partial class Scenes
 		string sub = "04 - SubUI", info = sub + "/LeagueInfo", define = sub + "/LeagueDefinePage", start = sub + "/00 - PvPStart", list = sub + "/PvpListPage";
 		// The league timer on the lobby (Main.PvPTimer by name; a tap opens the league info, LeagueTimer.OnClick) and its reminder.
 		lines.Add("01 - Menu/PvPTimer: LeagueTimer, BoxCollider; LeagueTimer.pvpStartPage=" + start + "; LeagueTimer.leagueinfoPage=" + info);
-		lines.Add("01 - Menu/PvPTimer/Enter_Obj: UIButtonMessage; UIButtonMessage.target=01 - Menu/PvPTimer; UIButtonMessage.functionName=OnTryEnterPvP");
+		lines.Add("-01 - Menu/PvPTimer/Enter_Obj: UIButtonMessage; UIButtonMessage.target=01 - Menu/PvPTimer; UIButtonMessage.functionName=OnTryEnterPvP");
 		lines.Add("01 - Menu/PlayerInfo/pvp_event_timer: PvPEventTimer");
 		// The league info page: the player's record, the five league items owned, the league definitions page.
 		lines.Add("-" + info + ": LeagueInfo; LeagueInfo.DefinePage=" + define + "; LeagueInfo.LeagueItemSlots=" + Slots(lines, info + "/items/slot", "item", "LeagueItemSlot_ShowTooltip", 5));
@@ -99,7 +99,7 @@ public static partial class Scenes
 		lines.Add(lp + "/Label_loading: UILabel");
 		lines.Add(lp + "/Sprite_leagueMark: UISprite");
 		lines.Add(lp + "/Sprite_playerleagueMark: UISprite");
-		lines.Add(lp + "/Go_PlayerScore: ItemLeagueUserInfo, UIButtonMessage; UIButtonMessage.functionName=On_Click");
+		lines.Add(lp + "/Go_PlayerScore: ItemLeagueUserInfo, UIButtonMessage; UIButtonMessage.target=" + lp + "/Go_PlayerScore; UIButtonMessage.functionName=On_Click");
 		for (int i = 0; i < 10; i++)
 			lines.Add(lp + "/Go_UserList/GoUserList" + i + ": ItemLeagueUserInfo");
 		lines.Add("-" + lb + "/LeagueAccounts: LeagueAccounts");

@@ -40,7 +40,7 @@ public static partial class Scenes
 			"01 - Menu/top_Manager/medal: HonorManager",
 			"01 - Menu/top_Manager/medal/val_label: UILabel",
 			"01 - Menu/top_Manager/daytimer: DaytimerManager",
-			"01 - Menu/top_Manager/GooglePlay: GooglePlayAnim, UIButtonMessage; UIButtonMessage.functionName=OnClickGooglePlay",
+			"01 - Menu/top_Manager/GooglePlay: GooglePlayAnim, UIButtonMessage; UIButtonMessage.target=01 - Menu/top_Manager/GooglePlay; UIButtonMessage.functionName=OnClickGooglePlay",
 			"01 - Menu/top_Manager/EventPromotion: EventPromotion",
 			"-01 - Menu/top_Manager/ScrollDefend",
 			"01 - Menu/bottom/utility_background",

@@ -22,7 +22,7 @@ public class LeagueTests : IDisposable
 
 	// A league player and two rivals at a rating of their own: one from another device, with its swordsman (unarmed, or a
 	// veteran of level 40), who heads the player's list of opponents, and one a point away who has never played.
-	static GameServer.Account Rivals(bool strong, out GameServer.Account rival, double from = 100)
+	static GameServer.Account Rivals(bool strong, out GameServer.Account rival, double from = 100, int cash = 0)
 	{
 		double elo = from + new System.Random().NextDouble() * 8;
 		GameServer.Account made = rival = Play.ToLobby(null, a => a.F["elo"] = elo);
@@ -35,7 +35,7 @@ public class LeagueTests : IDisposable
 		string param = "{\"req\":800,\"NickName\":\"far" + elo + "\",\"UID\":\"far" + elo + "\"}";
 		Play.Server.Handle(param, GameServer.Server.Stamp(param));
 		Play.Server.Accounts.Find(a => a.Uid == "far" + elo).F["elo"] = elo + 1;
-		return Play.ToLobby(null, a => { a.F["elo"] = elo; a.F["LeagueTutorialDone"] = 1; });
+		return Play.ToLobby(null, a => { a.F["elo"] = elo; a.F["LeagueTutorialDone"] = 1; a.F["cash"] = cash; });
 	}
 
 	// The day's pages, the first ranking and the PvP list closed as they come, as the player does (the lobby's pages wait
@@ -168,20 +168,22 @@ public class LeagueTests : IDisposable
 	[Fact]
 	public void OnceTheDaysRunIsUsedAnotherCostsRubiesAndIsRefusedWithoutThem()
 	{
-		GameServer.Account rival, me = Rivals(false, out rival);
+		GameServer.Account rival, me = Rivals(false, out rival, 100, 15);
 		me.F["challenges"] = new JsonObject { ["day"] = DateTime.Now.ToString("yyyyMMdd"), ["runs"] = 1, ["bought"] = 0 };
 		OpenChallenge();
 		Assert.True(Shown(Retry + "/yes"));
 		Runner.Click(Retry + "/yes");
-		Assert.True(Until(() => Shown("04 - SubUI/00 - Warning/close")));
-		Assert.False(Shown(Challenge + "/FrameInfo/StartButton"));
-		Runner.Click("04 - SubUI/00 - Warning/close");
+		Assert.True(Until(() => (int)me.F["challenges"]["bought"] == 1 && Label(Challenge + "/FrameInfo/EnemyInfo/Label_EnemyName") != ""));
+		Assert.Equal((int)me.F["cash"], PlayerData.instance.cash);
+		Runner.Click(Challenge + "/FrameInfo/CloseButton");
 
-		me.F["cash"] = 15;
-		PlayerData.instance.cash = 15;
+		me.F["challenges"]["runs"] = 2;	// the bought run used too, and fewer rubies than a run costs
+		me.F["cash"] = 5;
+		PlayerData.instance.cash = 5;
 		OpenChallenge();
 		Runner.Click(Retry + "/yes");
-		Assert.True(Until(() => PlayerData.instance.cash == 5 && Label(Challenge + "/FrameInfo/EnemyInfo/Label_EnemyName") != ""));
+		Assert.True(Until(() => Shown("04 - SubUI/00 - Warning/close")));
+		Assert.False(Shown(Challenge + "/FrameInfo/StartButton"));
 		Assert.Equal(1, (int)me.F["challenges"]["bought"]);
 	}
 
@@ -190,8 +192,8 @@ public class LeagueTests : IDisposable
 	{
 		string lb = "04 - SubUI/54 - LeaderBoard", lp = lb + "/LeaguePanel";
 		GameServer.Account rival, me = Rivals(false, out rival);
-		rival.F["elo"] = 999.0;
-		me.F["elo"] = 998.0;
+		rival.F["elo"] = 999.9;
+		me.F["elo"] = 999.8;
 		Pages(() => Shown(lb + "/LeaderBoardMenu/Label_leagueRanking") || Click("01 - Menu/bottom/League"));
 		Runner.Click(lb + "/LeaderBoardMenu/Label_leagueRanking");
 		Assert.True(Until(() => Label(lp + "/Go_UserList/GoUserList1/Label_RankerName") == me.Name));
