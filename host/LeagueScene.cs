@@ -10,7 +10,7 @@ public static partial class Scenes
 		string sub = "04 - SubUI", info = sub + "/LeagueInfo", define = sub + "/LeagueDefinePage", start = sub + "/00 - PvPStart", list = sub + "/PvpListPage";
 		// The league timer on the lobby (Main.PvPTimer by name; a tap opens the league info, LeagueTimer.OnClick) and its reminder.
 		lines.Add("01 - Menu/PvPTimer: LeagueTimer, BoxCollider; LeagueTimer.pvpStartPage=" + start + "; LeagueTimer.leagueinfoPage=" + info);
-		lines.Add("01 - Menu/PvPTimer/Enter_Obj: UIButtonMessage; UIButtonMessage.target=01 - Menu/PvPTimer; UIButtonMessage.functionName=OnTryEnterPvP");
+		lines.Add("-01 - Menu/PvPTimer/Enter_Obj: UIButtonMessage; UIButtonMessage.target=01 - Menu/PvPTimer; UIButtonMessage.functionName=OnTryEnterPvP");
 		lines.Add("01 - Menu/PlayerInfo/pvp_event_timer: PvPEventTimer");
 		// The league info page: the player's record, the five league items owned, the league definitions page.
 		lines.Add("-" + info + ": LeagueInfo; LeagueInfo.DefinePage=" + define + "; LeagueInfo.LeagueItemSlots=" + Slots(lines, info + "/items/slot", "item", "LeagueItemSlot_ShowTooltip", 5));
@@ -61,7 +61,80 @@ public static partial class Scenes
 		lines.Add("-" + up + "/confirm: LeagueTierUpItemConfirm; LeagueTierUpItemConfirm.leagueTierUpPage=" + up);
 		lines.Add(up + "/confirm/yes: UIButtonMessage; UIButtonMessage.target=" + up + "/confirm; UIButtonMessage.functionName=Yes_Confirm");
 		lines.Add(up + "/confirm/no: UIButtonMessage; UIButtonMessage.target=" + up + "/confirm; UIButtonMessage.functionName=No_Confirm");
+		// Challenge mode (ChallengeMode.InitUI finds these by path): the run's labels, start and close, both sides' stats,
+		// guardian stars and five chosen units, the player's own units to choose from (seven a page), the paid retry page.
+		string cm = sub + "/55 - ChallengeMode";
+		foreach (string label in new[] { "FrameInfo/Label_challenge", "FrameInfo/Label_ModeExplain", "FrameInfo/StartButton/Label_CashValue", "FrameInfo/StartButton/label_StartButton",
+			"FrameInfo/CloseButton/Label_Close", "FrameInfo/PlayerInfo/Label_PlayerName", "FrameInfo/PlayerInfo/Label_PlayerPoint", "FrameInfo/PlayerInfo/Label_PlayerWinStreak",
+			"FrameInfo/PlayerInfo/Label_Record", "FrameInfo/PlayerInfo/Label_PlayerWin", "FrameInfo/EnemyInfo/Label_EnemyName", "FrameInfo/EnemyInfo/Label_EnemyReward" })
+			lines.Add(cm + "/" + label + ": UILabel");
+		foreach (string sprite in new[] { "FrameInfo/StartButton/Sprite_Button", "FrameInfo/StartButton/Sprite_Cash", "FrameInfo/CloseButton/Sprite_Close", "Player/Guardian/icon", "Enemy/Guardian/icon" })
+			lines.Add(cm + "/" + sprite + ": UISprite");
+		lines.Add(cm + "/FrameInfo/StartButton: UIButtonMessage; UIButtonMessage.target=" + cm + "; UIButtonMessage.functionName=ChallengeStartClick");
+		lines.Add(cm + "/FrameInfo/CloseButton: UIButtonMessage; UIButtonMessage.target=" + cm + "; UIButtonMessage.functionName=OnClose");
+		foreach (string side in new[] { "Player", "Enemy" })
+		{
+			foreach (string stat in new[] { "Hp", "Atk", "Def" })
+				lines.Add(cm + "/" + side + "/Stats/" + stat + "/label: UILabel");
+			for (int i = 0; i < 5; i++)
+			{
+				lines.Add(cm + "/" + side + "/Guardian/Info/" + i + ": UISprite");
+				ChallengeSlot(lines, cm + "/" + side + "/ChoiceList/Slot" + i, "Item_ChallengeUnit", "Sprite", "iconBG: UISprite", "Label_select: UILabel");
+			}
+		}
+		for (int i = 0; i < 7; i++)
+			ChallengeSlot(lines, cm + "/Player/Summon/SummonList/Slot" + i, "Item_ChallengeSummonUnit", "Sprite_unit", "Sprite_disable: UISprite");
+		lines.Add(cm + "/Player/Summon/left: UIButtonMessage; UIButtonMessage.target=" + cm + "; UIButtonMessage.functionName=OnSummonPageLeftClick");
+		lines.Add(cm + "/Player/Summon/right: UIButtonMessage; UIButtonMessage.target=" + cm + "; UIButtonMessage.functionName=OnSummonPageRightClick");
+		// The leaderboards (Main.LeagueInfoOpen): the menu, the league ranking (ten rows a page, the player's own row opening the
+		// rows near them, tiers left and right), the season payout page, the hall of fame (ten rows a page).
+		string lb = sub + "/54 - LeaderBoard", lp = lb + "/LeaguePanel", hp = lb + "/HonorPanel";
+		lines.Add("-" + lb + ": LeaderBoard");
+		foreach (string button in new[] { "Label_leagueRanking: LeagueRankingBtn_Click", "Label_WarRanking: WarRankingBtn_Click", "Label_HonorRanking: HonorRankingBtn_Click", "close: OnClose" })
+			lines.Add(lb + "/LeaderBoardMenu/" + button.Replace(": ", ": UILabel, UIButtonMessage; UIButtonMessage.target=" + lb + "; UIButtonMessage.functionName="));
+		lines.Add("-" + lp + ": LeaderBoard_League");
+		foreach (string button in new[] { "Btn_Back: OnClose", "Btn_LselectLeft: PageLeft_Click", "Btn_LselectRight: PageRight_Click", "Btn_UndoBack: UndoBack", "Btn_PageUp: PageUp_Click", "Btn_PageDown: PageDown_Click" })
+			lines.Add(lp + "/" + button.Replace(": ", ": UISprite, UIButtonMessage; UIButtonMessage.target=" + lp + "; UIButtonMessage.functionName="));
+		lines.Add(lp + "/Label_loading: UILabel");
+		lines.Add(lp + "/Sprite_leagueMark: UISprite");
+		lines.Add(lp + "/Sprite_playerleagueMark: UISprite");
+		lines.Add(lp + "/Go_PlayerScore: ItemLeagueUserInfo, UIButtonMessage; UIButtonMessage.target=" + lp + "/Go_PlayerScore; UIButtonMessage.functionName=On_Click");
+		for (int i = 0; i < 10; i++)
+			lines.Add(lp + "/Go_UserList/GoUserList" + i + ": ItemLeagueUserInfo");
+		lines.Add("-" + lb + "/LeagueAccounts: LeagueAccounts");
+		foreach (string part in new[] { "MiddleGroup/Sprite_Mark: UISprite", "MiddleGroup/Label_Point: UILabel", "MiddleGroup/Label_RankingRange: UILabel", "MiddleGroup/Label_Rank: UILabel", "NextBtn", "Label_Loading: UILabel" })
+			lines.Add(lb + "/LeagueAccounts/" + part);
+		lines.Add("-" + lb + "/LeagueAccountsResult: LeagueAccountsResult");
+		lines.Add("-" + hp + ": LeaderBoard_Honor");
+		lines.Add(hp + "/close: UIButtonMessage; UIButtonMessage.target=" + hp + "; UIButtonMessage.functionName=OnClose");
+		for (int i = 0; i < 10; i++)
+		{
+			lines.Add(hp + "/Go_UserList/GoUserList" + i + ": ItemHonorUserInfo");
+			foreach (string label in new[] { "rank", "name", "rating", "totalWin", "win", "lose" })
+				lines.Add(hp + "/Go_UserList/GoUserList" + i + "/Label_" + label + ": UILabel");
+		}
+		// The Google Play menu on the top bar: leaderboard and achievements of the Google Play Games stand-in.
+		lines.Add("01 - Menu/top_Manager/GooglePlay/background/goMove: TweenPosition");
+		foreach (string button in new[] { "leaderboard: OnClickLeaderBoard", "achievement: OnClickAchivment" })
+			lines.Add("01 - Menu/top_Manager/GooglePlay/background/goMove/" + button.Replace(": ", ": UIButtonMessage; UIButtonMessage.target=01 - Menu/top_Manager/GooglePlay; UIButtonMessage.functionName="));
+		lines.Add("01 - Menu/bottom/war/ChallengeModeTimer: ChallengeModeTimer");
+		lines.Add("01 - Menu/bottom/war/ChallengeModeTimer/time_val: UILabel");
+		string mini = sub + "/00 - UseConfirm_mini";
+		lines.Add("-" + mini + ": UseConfirm");
+		lines.Add(mini + "/yes: UIButtonMessage; UIButtonMessage.target=" + mini + "; UIButtonMessage.functionName=YES");
+		lines.Add(mini + "/no: UIButtonMessage; UIButtonMessage.target=" + mini + "; UIButtonMessage.functionName=NO");
 		return lines.ToArray();
+	}
+
+	// A challenge unit slot (its click goes to the slot, Item_ChallengeParent.Init) with its rarity, level and icon.
+	static void ChallengeSlot(List<string> lines, string at, string type, string icon, params string[] more)
+	{
+		lines.Add(at + ": " + type + ", UIButtonMessage");
+		lines.Add(at + "/rarity: UISprite");
+		lines.Add(at + "/level: UILabel");
+		lines.Add(at + "/" + icon + ": UISprite");
+		foreach (string child in more)
+			lines.Add(at + "/" + child);
 	}
 
 	// The league loading panel's links: six unit slots a side (icon, level, rarity) and five guardian stars a side.

@@ -381,7 +381,7 @@ namespace GameServer
 		};
 
 		/// <summary>Codes whose reply needs a server table the client does not carry: answered "no record", which the client skips.</summary>
-		static readonly HashSet<int> NoData = new HashSet<int> { 198, 209, 231, 302, 303, 350, 351, 352, 395, 401 };
+		static readonly HashSet<int> NoData = new HashSet<int> { 198, 209, 231, 395, 401 };
 
 		static string Slots(string s)
 		{

@@ -22,9 +22,9 @@ public class LeagueTests : IDisposable
 
 	// A league player and two rivals at a rating of their own: one from another device, with its swordsman (unarmed, or a
 	// veteran of level 40), who heads the player's list of opponents, and one a point away who has never played.
-	static GameServer.Account Rivals(bool strong, out GameServer.Account rival)
+	static GameServer.Account Rivals(bool strong, out GameServer.Account rival, double from = 100, int cash = 0)
 	{
-		double elo = 1200 + new System.Random().Next(100000);
+		double elo = from + new System.Random().NextDouble() * 8;
 		GameServer.Account made = rival = Play.ToLobby(null, a => a.F["elo"] = elo);
 		Assert.True(Until(() => made.F["readyslotATK"] is JsonArray && made.UnitInv.Count > 0));
 		if (strong)
@@ -35,23 +35,29 @@ public class LeagueTests : IDisposable
 		string param = "{\"req\":800,\"NickName\":\"far" + elo + "\",\"UID\":\"far" + elo + "\"}";
 		Play.Server.Handle(param, GameServer.Server.Stamp(param));
 		Play.Server.Accounts.Find(a => a.Uid == "far" + elo).F["elo"] = elo + 1;
-		return Play.ToLobby(null, a => { a.F["elo"] = elo; a.F["LeagueTutorialDone"] = 1; });
+		return Play.ToLobby(null, a => { a.F["elo"] = elo; a.F["LeagueTutorialDone"] = 1; a.F["cash"] = cash; });
 	}
 
-	// The league timer run down to the rival's loading (the four minutes before it are skipped); the day's pages, the first
-	// ranking and the list are closed as they come, as the player does, for the match waits for them.
-	static void Match()
+	// The day's pages, the first ranking and the PvP list closed as they come, as the player does (the lobby's pages wait
+	// for them), until done.
+	static void Pages(Func<bool> done)
 	{
 		string[] closes = { "04 - SubUI/DailyRewardPage/close", "04 - SubUI/DayChanceSelect/cards/Card1/back", "04 - SubUI/DayChanceSelect/Close",
-			"04 - SubUI/00 - ExpeditionResult/Frame/ok", "04 - SubUI/51 - RankChange_first/close", List + "/close" };
-		GameMain.instance.GetPVPManager().Seconds = 51f;
-		for (int i = 0; i < 300 && SceneChangeManager.instance.CurrentSceneID == SceneID.MainScene; i++)
+			"04 - SubUI/00 - ExpeditionResult/Frame/ok", "04 - SubUI/51 - RankChange_first/close", "04 - SubUI/51 - RankChange/close", List + "/close" };
+		for (int i = 0; i < 300 && !done(); i++)
 		{
 			Runner.Frames(15);
 			foreach (string close in closes)
 				if (Shown(close))
 					Runner.Click(close);
 		}
+	}
+
+	// The league timer run down to the rival's loading (the four minutes before it are skipped), then the match.
+	static void Match()
+	{
+		GameMain.instance.GetPVPManager().Seconds = 51f;
+		Pages(() => SceneChangeManager.instance.CurrentSceneID != SceneID.MainScene);
 		Assert.NotEqual(SceneID.MainScene, SceneChangeManager.instance.CurrentSceneID);
 		Assert.True(PlayerData.instance.bLeague);
 	}
@@ -86,14 +92,25 @@ public class LeagueTests : IDisposable
 	}
 
 	[Fact]
-	public void ALeagueMatchIsWonAgainstAnotherPlayersPartyAndTheRatingRises()
+	public void AWinRaisesTheRatingAndARiseInTierOffersALeagueItemTheServerKeeps()
 	{
-		GameServer.Account rival, me = Rivals(false, out rival);
+		GameServer.Account rival, me = Rivals(false, out rival, 990);
+		rival.Invites.Add(me.Name);	// invited to be friends already: no invitation page after the match
 		Match();
 		Assert.True(Until(() => Shown(Anchor + "/WinPage")));
 		Assert.True(Until(() => (int?)me.F["wins"] == 1));
-		Assert.True((double)me.F["elo"] > (double)rival.F["elo"]);
+		Assert.True((double)me.F["elo"] > 1000);
 		Assert.Equal(1, (int)me.F["winStreak"]);
+
+		// Back in the lobby the new rating is the second tier: the tier-up page offers the league items, one is chosen.
+		string up = "04 - SubUI/LeagueTierUpPage";
+		Runner.Click(Shown(Anchor + "/WinPage/OkButton") ? Anchor + "/WinPage/OkButton" : Anchor + "/WinPage/OkButton_retry/ok");
+		Pages(() => Shown(up + "/add0/item"));
+		Runner.Click(up + "/add0/item");
+		Assert.True(Until(() => Shown(up + "/confirm/yes")));
+		Runner.Click(up + "/confirm/yes");
+		Assert.True(Until(() => (int?)me.F["leagueCount"] == 1 && PlayerData.instance.m_leagueItemCount == 1));
+		Assert.False(Shown(up + "/add0/item"));
 	}
 
 	[Fact]
@@ -117,5 +134,72 @@ public class LeagueTests : IDisposable
 		Runner.Click("LogIn Root/Pages/lobby/main");
 		Assert.True(Until(() => (int?)me.F["loses"] == 1));
 		Assert.Null(me.F["wins"]);
+	}
+
+	const string Challenge = "04 - SubUI/55 - ChallengeMode", Retry = "04 - SubUI/00 - UseConfirm_mini";
+
+	// The lobby's war button, once the day's pages are closed: the challenger, or the offer of a paid run.
+	static void OpenChallenge()
+	{
+		Pages(() => Shown(Retry + "/yes") || Shown(Challenge + "/FrameInfo/StartButton") && Label(Challenge + "/FrameInfo/EnemyInfo/Label_EnemyName") != ""
+			|| Click("01 - Menu/bottom/war"));
+		Assert.True(Until(() => Shown(Retry + "/yes") || Shown(Challenge + "/FrameInfo/StartButton") && Label(Challenge + "/FrameInfo/EnemyInfo/Label_EnemyName") != ""));
+	}
+
+	static bool Click(string path)
+	{
+		Runner.Click(path);
+		return false;
+	}
+
+	[Fact]
+	public void ChallengeModeShowsAnotherPlayersPartyAsTheChallenger()
+	{
+		GameServer.Account rival, me = Rivals(false, out rival);
+		OpenChallenge();
+		Assert.False(Shown(Retry + "/yes"));
+		string enemy = Label(Challenge + "/FrameInfo/EnemyInfo/Label_EnemyName");
+		Assert.NotEqual(me.Name, enemy);
+		Assert.Contains(Play.Server.Accounts, a => a.Name == enemy);
+		Assert.True(Until(() => Shown(Challenge + "/Enemy/ChoiceList/Slot0")));
+		Assert.Equal("Lv1", Label(Challenge + "/Player/Summon/SummonList/Slot0/m_LabelLevel"));
+	}
+
+	[Fact]
+	public void OnceTheDaysRunIsUsedAnotherCostsRubiesAndIsRefusedWithoutThem()
+	{
+		GameServer.Account rival, me = Rivals(false, out rival, 100, 15);
+		me.F["challenges"] = new JsonObject { ["day"] = DateTime.Now.ToString("yyyyMMdd"), ["runs"] = 1, ["bought"] = 0 };
+		OpenChallenge();
+		Assert.True(Shown(Retry + "/yes"));
+		Runner.Click(Retry + "/yes");
+		Assert.True(Until(() => (int)me.F["challenges"]["bought"] == 1 && Label(Challenge + "/FrameInfo/EnemyInfo/Label_EnemyName") != ""));
+		Assert.Equal((int)me.F["cash"], PlayerData.instance.cash);
+		Runner.Click(Challenge + "/FrameInfo/CloseButton");
+
+		me.F["challenges"]["runs"] = 2;	// the bought run used too, and fewer rubies than a run costs
+		me.F["cash"] = 5;
+		PlayerData.instance.cash = 5;
+		OpenChallenge();
+		Runner.Click(Retry + "/yes");
+		Assert.True(Until(() => Shown("04 - SubUI/00 - Warning/close")));
+		Assert.False(Shown(Challenge + "/FrameInfo/StartButton"));
+		Assert.Equal(1, (int)me.F["challenges"]["bought"]);
+	}
+
+	[Fact]
+	public void TheLeagueRankingListsThePlayersOfTheTierByRatingAndThePlayersOwnRow()
+	{
+		string lb = "04 - SubUI/54 - LeaderBoard", lp = lb + "/LeaguePanel";
+		GameServer.Account rival, me = Rivals(false, out rival);
+		rival.F["elo"] = 999.9;
+		me.F["elo"] = 999.8;
+		Pages(() => Shown(lb + "/LeaderBoardMenu/Label_leagueRanking") || Click("01 - Menu/bottom/League"));
+		Runner.Click(lb + "/LeaderBoardMenu/Label_leagueRanking");
+		Assert.True(Until(() => Label(lp + "/Go_UserList/GoUserList1/Label_RankerName") == me.Name));
+		Runner.Frames(60);
+		Assert.Equal(rival.Name, Label(lp + "/Go_UserList/GoUserList0/Label_RankerName"));
+		Assert.Equal(int.Parse(Label(lp + "/Go_UserList/GoUserList0/Label_LeagueRank")) + 1, int.Parse(Label(lp + "/Go_UserList/GoUserList1/Label_LeagueRank")));
+		Assert.True(Until(() => Label(lp + "/Go_PlayerScore/Label_RankerName") == me.Name));
 	}
 }
