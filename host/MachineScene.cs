@@ -22,10 +22,9 @@ public static partial class Scenes
 		foreach (string button in new[] { "remove=ReadyRemove", "RemoveObj=OnRemove", "addpage=AddPageOpen", "m_kConfirm/yes=AddPageConfirm", "m_kConfirm/no=AddPageClose", "m_goMixIconButton=OnClick_ItemMix", "m_goCloseButton=CheckInventory" })
 			lines.Add(inv + "/" + button.Split('=')[0] + ": UIButtonMessage; UIButtonMessage.target=" + inv + "; UIButtonMessage.functionName=" + button.Split('=')[1]);
 		Recruiting(lines);
-		// The collection book, from the achievement page: eleven unit slots, a tab a class (up, down, each class), close.
-		string book = "04 - SubUI/AchivementPage/CollectBook", slots = "";
-		lines.Add("-04 - SubUI/AchivementPage: AchivementPage");
-		lines.Add(Button("04 - SubUI/AchivementPage/collectbook", "04 - SubUI/AchivementPage", "OnCollectBookPage"));
+		// The collection book, from the achievement page (StoreScene.cs, Main.achivementPage): eleven unit slots, a tab a class (up, down, each class), close.
+		string book = "04 - SubUI/14 - AchivementPage/CollectBook", slots = "";
+		lines.Add(Button("04 - SubUI/14 - AchivementPage/collectbook", "04 - SubUI/14 - AchivementPage", "OnCollectBookPage"));
 		for (int i = 0; i < 11; i++)
 		{
 			lines.Add(book + "/slot" + i + ": CollectBookSlot");

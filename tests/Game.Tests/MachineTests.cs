@@ -122,7 +122,7 @@ public class MachineTests : IDisposable
 	[Fact]
 	public void CollectionBookShowsTheClassesUnitsCollected()
 	{
-		const string Book = "04 - SubUI/AchivementPage/CollectBook";
+		const string Book = "04 - SubUI/14 - AchivementPage/CollectBook";
 		Lobby();
 		// The same device started again: the units saved on the server load, and PlayerData.CheckCollection records each.
 		Play.Boot(Environment.GetEnvironmentVariable("GAME_DATA_DIR"));
@@ -131,7 +131,7 @@ public class MachineTests : IDisposable
 		Assert.True(Until(() => Application.loadedLevelName == "Main" && Shown("01 - Menu/bottom/Achivement")));
 		Runner.Frames(30);
 		Runner.Click("01 - Menu/bottom/Achivement");
-		Runner.Click("04 - SubUI/AchivementPage/collectbook");
+		Runner.Click("04 - SubUI/14 - AchivementPage/collectbook");
 		Assert.True(Shown(Book));
 		// The starting swordsman is collected; the destroyer is not.
 		Assert.Equal(1f, Runner.Find(Book + "/slot0/unit_icon").GetComponent<UISprite>().alpha);

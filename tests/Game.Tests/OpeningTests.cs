@@ -230,7 +230,9 @@ public class OpeningTests : IDisposable
 		// The party's guardian is ready: GuardianManager.Active_Wait pauses the fight for the tutorial's five steps.
 		const string Guide = "InGame Root/BattleProto03/BattleUI/IngameTutorial";
 		BattleMain battle = SceneChangeManager.instance.battlemain;
-		Assert.True(Until(() => Shown(Guide + "/NextIcon")));
+		// (BattleUI stays active in the lobby, as PanelDepthManager finds it: the tutorial's objects are there before it starts.)
+		Assert.True(Until(() => Label(Guide + "/TutoObj/message") == "tutorial_guardian_0"));
+		Assert.True(Shown(Guide + "/NextIcon"));
 		Assert.Equal(EBattleState.BS_PAUSE, battle.BATTLESTATE);
 		for (int step = 0; step < 4; step++)
 		{
