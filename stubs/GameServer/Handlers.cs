@@ -281,8 +281,8 @@ namespace GameServer
 					r["trainingPrice" + i] = 2000 << (i - 1);
 				}
 				return true;
-			case 361:	// the honour the client shows, and what it gains (HonorManager adds it once its count-up ends)
-				f["honor"] = I(p["honor"]) + I(p["honordelta"]);
+			case 361:	// the gain is added to the honour kept here: some callers send their total with it (Expedition), some before it (the harvest, whose HonorManager adds it once its count-up ends)
+				f["honor"] = I(f["honor"]) + I(p["honordelta"]);
 				return true;
 			case 171:
 				ServerGifts(r, a);

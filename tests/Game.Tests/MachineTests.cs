@@ -107,15 +107,15 @@ public class MachineTests : IDisposable
 		Runner.Frames(2);
 		Runner.Click(Place + "/Kingdom/icon");
 		Runner.Click("04 - SubUI/Confirm_Place/yes");
-		// The unit found goes to the reserve: added (8) and saved (20); the search is paid on the server too.
-		Assert.True(Until(() => PlayerData.instance.masterUnitDic.Count == units + 1 && (int?)account.F["haveslotCount"] == 1));
+		// The unit found takes the first party's free place (RandomSlotPack.Check_LeftReadySlot): added (8) and saved (18); the search is paid on the server too.
+		Assert.True(Until(() => PlayerData.instance.masterUnitDic.Count == units + 1 && (int?)account.F["readyslotCount"] == 2));
 		Assert.Equal(gold - 1000, PlayerData.instance.gold);
 		Assert.Equal(gold - 1000, (int)account.F["gold"]);
 		// A normal search in the kingdom finds a Common swordsman, archer or mage, which the client keeps as its militia
 		// (M_SWORDSMAN ... M_MAGE, CharactorUI's Common rule).
 		int found = (int)account.F["lastSearch"]["unitID"];
 		Assert.Contains(found, new[] { 130, 131, 132 });
-		Assert.Equal(found, (int)account.F["haveslot"][0]);
+		Assert.Equal(found, (int)account.F["readyslot"][1]);
 		Assert.Equal(0, (int)account.F["lastSearch"]["rarity"]);
 	}
 
