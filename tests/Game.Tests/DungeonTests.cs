@@ -234,6 +234,10 @@ public class DungeonTests : IDisposable
 		}));
 		InvasionData invasion = PlayerData.instance.InvasionStage_List[0];
 		int stage = (int)invasion.stageID;
+		// The invader is one of the server's ten nearest players (at random, InvasionTimerManager.LoadOppData): the raider, or another test's.
+		GameServer.Account invader = Play.Server.Accounts.Find(x => x.Name == invasion.AttackerName);
+		System.Text.Json.Nodes.JsonArray had = invader.F["away1"] as System.Text.Json.Nodes.JsonArray;
+		string report = had == null ? "[0,1]" : "[" + had[0] + "," + ((int)had[1] + 1) + "]";
 		Assert.True(Until(() => (int)account.F["InvasionStage_Count"] == 1 && account.F["InvasionStage_ID"][0].ToJsonString() == stage.ToString()));
 		// A minute passes: the stage loses one HP of ten.
 		invasion.Deltaseconds = 61f;
@@ -251,6 +255,6 @@ public class DungeonTests : IDisposable
 		Assert.True(Until(() => Battle != null && Battle.BATTLESTATE == EBattleState.BS_COMBAT));
 		Assert.True(PlayerData.instance.bDefend);
 		Rout();
-		Assert.True(Until(() => raider.F["away1"] != null && raider.F["away1"].ToJsonString() == "[0,1]"));
+		Assert.True(Until(() => invader.F["away1"] != null && invader.F["away1"].ToJsonString() == report));
 	}
 }
