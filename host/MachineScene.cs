@@ -40,8 +40,7 @@ public static partial class Scenes
 		lines.Add(g + "/ItemMode/ItemMan: GuardianItemManager; GuardianItemManager.slot=[" + items + "]");
 		lines.Add(Button(g + "/ItemMode/confirm", g + "/ItemMode", "OnConfirm"));
 		lines.Add(Button("04 - SubUI/07 - Stage Info/guardian", "04 - SubUI/07 - Stage Info", "OnGuardian"));
-		// The collection book, from the achievement page (and its close): eleven unit slots, a tab a class (up, down, each
-		// class), close.
+		// The collection book, from the achievement page (StoreScene.cs, Main.achivementPage): eleven unit slots, a tab a class (up, down, each class), close.
 		string book = "04 - SubUI/14 - AchivementPage/CollectBook", slots = "";
 		lines.Add(Button("04 - SubUI/14 - AchivementPage/collectbook", "04 - SubUI/14 - AchivementPage", "OnCollectBookPage"));
 		for (int i = 0; i < 11; i++)
