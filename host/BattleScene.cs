@@ -122,7 +122,8 @@ public static partial class Scenes
 			lose + "/YesButton: UIButtonMessage; UIButtonMessage.target=" + lose + "; UIButtonMessage.functionName=OnYES",
 			lose + "/NoButton: UIButtonMessage; UIButtonMessage.target=" + lose + "; UIButtonMessage.functionName=OnNO",
 			// The way back: a unit shown with its class tree's one tier, its skills and power-skill slot.
-			"-InGame Root/LoadingforBattleEnd: LoadingManforBattleEnd, LoadingManforBattleEnd_DB; LoadingManforBattleEnd_DB.listEUnitIDDB=[C_SWORDSMAN]",
+			"-InGame Root/LoadingforBattleEnd: LoadingManforBattleEnd, LoadingManforBattleEnd_DB; LoadingManforBattleEnd_DB.listEUnitIDDB=[C_SWORDSMAN]; LoadingManforBattleEnd.SkillMan=InGame Root/LoadingforBattleEnd/SkillMan",
+			"InGame Root/LoadingforBattleEnd/SkillMan: SkillInventoryManager",
 			"InGame Root/LoadingforBattleEnd/icon: BattleEndEffect",
 			"InGame Root/LoadingforBattleEnd/battle end effect",
 			"InGame Root/LoadingforBattleEnd/tier1Obj/tier1/icon: UISprite",

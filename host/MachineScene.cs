@@ -95,7 +95,10 @@ public static partial class Scenes
 		lines.Add("04 - SubUI/RandomSlotPackManager/page/label: UILabel");
 		string pack2 = "04 - SubUI/RandomSlotPack";
 		// Its speed rows, which Rebuild hides (the labels' parents).
-		lines.Add("-" + pack2 + ": RandomSlotPack; RandomSlotPack.Unit_invenMan=" + pack2 + "/Unit_invenMan; RandomSlotPack._SetUnit_ATKSPEED=" + pack2 + "/atkspeed/label; RandomSlotPack._SetUnit_MOVESPEED=" + pack2 + "/movespeed/label");
+		lines.Add("-" + pack2 + ": RandomSlotPack; RandomSlotPack.Unit_invenMan=" + pack2 + "/Unit_invenMan; RandomSlotPack._SetUnit_ATKSPEED=" + pack2 + "/atkspeed/label; RandomSlotPack._SetUnit_MOVESPEED=" + pack2 + "/movespeed/label"
+			+ "; RandomSlotPack.Unit_SkillinvenMan=" + pack2 + "/Unit_SkillinvenMan; RandomSlotPack.Unit_ObjMan=" + pack2 + "/Unit_ObjMan");
+		lines.Add(pack2 + "/Unit_SkillinvenMan: SkillInventoryManager");
+		lines.Add(pack2 + "/Unit_ObjMan: UnitInfo_ObjManager");
 		lines.Add(pack2 + "/atkspeed/label: UILabel");
 		lines.Add(pack2 + "/movespeed/label: UILabel");
 		lines.Add(pack2 + "/Unit_invenMan: InventoryManager");

@@ -65,7 +65,10 @@ public static partial class Scenes
 		// price: 10), equipment and the power skill.
 		string info = "04 - SubUI/UnitInfoPage";
 		lines.Add("-" + info + ": UnitInfoPage; UnitInfoPage.Rollback_cost=10; UnitInfoPage.m_kItemEquip=" + info + "/Equip; UnitInfoPage.m_kPSkillUpgrade=" + info + "/PowerSkillUp"
-			+ "; UnitInfoPage._SetUnit_ATKSPEED=" + info + "/atkspeed/value; UnitInfoPage._SetUnit_MOVESPEED=" + info + "/movespeed/value");
+			+ "; UnitInfoPage._SetUnit_ATKSPEED=" + info + "/atkspeed/value; UnitInfoPage._SetUnit_MOVESPEED=" + info + "/movespeed/value"
+			+ "; UnitInfoPage.Unit_SkillinvenMan=" + info + "/Unit_SkillinvenMan; UnitInfoPage.Unit_ObjMan=" + info + "/Unit_ObjMan");
+		lines.Add(info + "/Unit_SkillinvenMan: SkillInventoryManager");
+		lines.Add(info + "/Unit_ObjMan: UnitInfo_ObjManager");
 		lines.Add(info + "/atkspeed/value: UILabel");	// rows Rebuild hides for a unit of the player's own
 		lines.Add(info + "/movespeed/value: UILabel");
 		foreach (string button in new[] { "_SetUnit_Vital_ADD: AddVital", "_SetUnit_ATK_ADD: AddATK", "_SetUnit_DEF_ADD: AddDEF", "AddOptionObj/ok: ADD_Comfirm", "AddOptionObj/cancel: ADD_Cancel",
@@ -99,7 +102,22 @@ public static partial class Scenes
 				lines.Add(page + "/" + part);
 			lines.Add(page + "/ok: UIButtonMessage; UIButtonMessage.target=" + exam + "; UIButtonMessage.functionName=" + result.Substring(result.IndexOf(':') + 2));
 		}
-		lines.Add("-" + exam + "/17 - CareersChoice: CareersChoice");
+		// The class choice after a pass: each side's preview, name, skills (no power-skill slot) and description, the detail page, OK.
+		// Every page holding a preview or a skill list links its own by path (UnitInfoPage here, the machine's and the loading pages),
+		// so none picks up another's by type.
+		string careers = exam + "/17 - CareersChoice";
+		lines.Add("-" + careers + ": CareersChoice; CareersChoice.examPage=" + exam + "; CareersChoice.classDetailPage=" + careers + "/detail");
+		foreach (string side in new[] { "Left", "Right" })
+		{
+			lines.Add(careers + "/" + side + "Button: BoxCollider, UIButtonMessage; UIButtonMessage.target=" + careers + "; UIButtonMessage.functionName=On" + side);
+			lines.Add(careers + "/" + side + "Button/unitobj: UnitInfo_ObjManager");
+			lines.Add(careers + "/" + side + "Button/UnitSkill: SkillInventoryManager; SkillInventoryManager.m_kPSkillSlot=null");
+			lines.Add(careers + "/" + side + "Button/name: UILabel");
+			lines.Add(careers + "/" + side + "Button/desc: UILabel");
+		}
+		foreach (string button in new[] { "detailButton: OnDetail", "ok: Confirm_Yes" })
+			lines.Add(careers + "/" + button.Substring(0, button.IndexOf(':')) + ": UIButtonMessage; UIButtonMessage.target=" + careers + "; UIButtonMessage.functionName=" + button.Substring(button.IndexOf(':') + 2));
+		lines.Add("-" + careers + "/detail: ClassUpDetailPage");
 		lines.Add("01 - Menu/bottom/Exam: UIButtonMessage; UIButtonMessage.target=01 - Menu; UIButtonMessage.functionName=OnExam");
 		// The debug unit creator (shown at showPos by ShowCreateMenu): a class, a tier and a specialisation box, then create; the
 		// new unit's page.

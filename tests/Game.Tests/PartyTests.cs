@@ -251,7 +251,8 @@ public class PartyTests : IDisposable
 
 	// Job 28: a level-10 swordsman sits the exam with the small talisman (twice the 1000 gold price): it passes when the roll is
 	// within its chance (UnitExam.ActSmallTalismanExam: its own rates and the talisman's 10%) and the server keeps the pass (217);
-	// with its added rate at -1 no roll is within, and the failure page shows.
+	// with its added rate at -1 no roll is within, and the failure page shows. After a pass the player picks the left class
+	// (the warrior) and OK changes the unit (18) and clears the kept pass (217).
 	[Fact]
 	public void AnExamPassesOrFailsByItsRoll()
 	{
@@ -272,5 +273,10 @@ public class PartyTests : IDisposable
 			Assert.Equal(add < 0, Play.Shown(exam + "05 - Fail/ok"));
 			Assert.True(Play.Until(() => (int?)account.F["gold"] == gold - 2000 && (int?)account.F["wholeidx"] == (add > 0 ? 0 : -1)));
 		}
+		Runner.Click(exam + "05 - Success/ok");
+		Runner.Click(exam + "17 - CareersChoice/LeftButton");
+		Runner.Click(exam + "17 - CareersChoice/ok");
+		Assert.True(Play.Until(() => (int?)account.F["readyslot"][0] == (int)EUnitID.C_WARRIOR && (int?)account.F["wholeidx"] == -1));
+		Assert.False(Play.Shown(exam + "17 - CareersChoice/ok"));
 	}
 }
