@@ -64,7 +64,7 @@ public static partial class Scenes
 		// The unit's page (Main.unitinfo_page, opened from a party place): stat points, their rollback for rubies (a designer's
 		// price: 10), equipment and the power skill.
 		string info = "04 - SubUI/UnitInfoPage";
-		lines.Add("-" + info + ": UnitInfoPage; UnitInfoPage.Rollback_cost=10; UnitInfoPage.m_kItemEquip=" + info + "/Equip; UnitInfoPage.m_kPSkillUpgrade=" + info + "/PowerSkillUp"
+		lines.Add("-" + info + ": UnitInfoPage; UnitInfoPage.Rollback_cost=10; UnitInfoPage.m_kItemEquip=04 - SubUI/ItemEquip; UnitInfoPage.m_kPSkillUpgrade=" + info + "/PowerSkillUp"
 			+ "; UnitInfoPage._SetUnit_ATKSPEED=" + info + "/atkspeed/value; UnitInfoPage._SetUnit_MOVESPEED=" + info + "/movespeed/value"
 			+ "; UnitInfoPage.Unit_SkillinvenMan=" + info + "/Unit_SkillinvenMan; UnitInfoPage.Unit_ObjMan=" + info + "/Unit_ObjMan");
 		lines.Add(info + "/Unit_SkillinvenMan: SkillInventoryManager");
@@ -76,8 +76,30 @@ public static partial class Scenes
 			lines.Add(info + "/" + button.Substring(0, button.IndexOf(':')) + ": UISprite, BoxCollider, UIButtonMessage; UIButtonMessage.target=" + info + "; UIButtonMessage.functionName=" + button.Substring(button.IndexOf(':') + 2));
 		lines.Add(info + "/Unit_SkillinvenMan/m_kPSkillSlot/icon: UISprite");
 		lines.Add(info + "/Unit_SkillinvenMan/m_kPSkillSlot/text_level: UILabel");
-		lines.Add("-" + info + "/Equip: ItemEquip");
-		lines.Add(info + "/Equip/UnitTable: EquipTable");
+		// The equipment page (ItemEquip finds its parts by name; beside the unit's page, which opens all its children): the unit's six
+		// places (five items and a skill), the inventory's page of six, the confirm for the one picked, the paid skill removal and the
+		// notice for the same skill.
+		string equip = "04 - SubUI/ItemEquip", item = "icon: UISprite, Stars, level: UILabel, count: UILabel, new";
+		lines.Add("-" + equip + ": ItemEquip");
+		lines.Add(equip + "/UnitTable: EquipTable");
+		lines.AddRange(new[] { equip + "/UnitTable/text_name: UILabel", equip + "/UnitTable/text_level: UILabel", equip + "/UnitTable/Exp/val: UISprite", equip + "/UnitTable/Exp/text_exp: UILabel",
+			equip + "/UnitTable/unit_pos", equip + "/Inventory: EquipInventory", equip + "/Inventory/SlotInfo/text_slotnum: UILabel" });
+		for (int i = 0; i < 6; i++)
+		{
+			lines.Add(equip + "/Inventory/ItemSlot/slot" + i + "/Item: InventoryItem, BoxCollider");
+			foreach (string part in item.Split(", "))
+			{
+				lines.Add(equip + "/UnitTable/ItemSlot/slot" + i + "/Item/" + part);
+				lines.Add(equip + "/Inventory/ItemSlot/slot" + i + "/Item/" + part);
+			}
+		}
+		foreach (string part in (item + ", text_name: UILabel, text_attrib: UILabel").Split(", "))
+			lines.Add(equip + "/Confirm/Item/" + part);
+		foreach (string button in new[] { "Confirm/ok: EquipOk", "Confirm/cancel: EquipClose", "SkillEquip/ok: SkillEquipOk", "SkillEquip/cancel: SkillEquipClose", "Notice/ok: NoticeClose" })
+			lines.Add(equip + "/" + button.Substring(0, button.IndexOf(':')) + ": UIButtonMessage; UIButtonMessage.target=" + equip + "/UnitTable; UIButtonMessage.functionName=" + button.Substring(button.IndexOf(':') + 2));
+		lines.Add(equip + "/close: UIButtonMessage; UIButtonMessage.target=" + equip + "/Inventory; UIButtonMessage.functionName=Close");
+		foreach (string page in new[] { "Confirm", "SkillEquip", "Notice" })
+			lines.Add("-" + equip + "/" + page);
 		lines.Add("-" + info + "/PowerSkillUp: PowerSkillUp");
 		// The promotion exam (Main.exam_page, the lobby's exam button; UnitExam's back key names its pages): the units that may sit
 		// it, the ways to try, the confirm, the results.

@@ -207,6 +207,34 @@ public class PartyTests : IDisposable
 		Assert.True(Play.Until(() => (int?)account.F["readyslotHP_ADD"][0] == 0 && (int?)account.F["readyslotATK_ADD"][0] == 0 && (int?)account.F["cash"] == 0));
 	}
 
+	// Job 26: a power skill (Destruction) from the inventory is put on the unit, which takes it; picking another (Gravity) asks to take
+	// the first off for a ruby, which gives it back to the inventory; the inventory is kept (22) when the page closes.
+	[Fact]
+	public void ASkillIsEquippedAndTakenOffForARuby()
+	{
+		account = Player();
+		Restart(f => { f["cash"] = 1; f["InventoryHaveCount"] = 2; f["InventoryHaveID"] = new JsonArray((int)ItemID.Destruction, (int)ItemID.Gravity); f["InventoryHaveIndex"] = new JsonArray(0, 1);
+			f["InventoryHaveStar"] = new JsonArray(0, 0); f["InventoryHaveDurability"] = new JsonArray(100.0, 100.0); f["InventoryHaveLevel"] = new JsonArray(1, 1); });
+		OpenParty("MainSlot");
+		string equip = "04 - SubUI/ItemEquip/", slot = equip + "Inventory/ItemSlot/slot";
+		Runner.Click(Act + "/BottomLeft/List/slot0/frame/button");
+		Assert.True(Play.Until(() => Play.Shown("04 - SubUI/UnitInfoPage/IventoryEditButton")));
+		Runner.Click("04 - SubUI/UnitInfoPage/IventoryEditButton");
+		Assert.True(Play.Until(() => Play.Shown(slot + "1/Item")));
+		Runner.Drag(slot + "0/Item", slot + "0/Item");
+		Runner.Click(equip + "Confirm/ok");
+		CharactorUI unit = PlayerData.instance.masterUnitDic[0];
+		Assert.Equal(PowerSkillID.Destruction, unit.m_ePSkillID);
+		Assert.True(Play.Shown(equip + "UnitTable/ItemSlot/slot5/Item") && !Play.Shown(slot + "1/Item"));
+		Runner.Drag(slot + "0/Item", slot + "0/Item");
+		Runner.Click(equip + "Confirm/ok");
+		Runner.Click(equip + "SkillEquip/ok");
+		Assert.Equal(PowerSkillID.None, unit.m_ePSkillID);
+		Assert.Equal(2, PlayerData.instance.Have_inventory.item.Count);
+		Runner.Click(equip + "close");
+		Assert.True(Play.Until(() => (int?)account.F["cash"] == 0 && (int?)account.F["InventoryHaveCount"] == 2));
+	}
+
 	// Job 27: a training result that lifts the unit to level 2 opens the level-up page when the result closes; its point goes to
 	// vitality and confirm keeps the unit (18).
 	[Fact]
