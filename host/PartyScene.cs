@@ -64,7 +64,7 @@ public static partial class Scenes
 		// The unit's page (Main.unitinfo_page, opened from a party place): stat points, their rollback for rubies (a designer's
 		// price: 10), equipment and the power skill.
 		string info = "04 - SubUI/UnitInfoPage";
-		lines.Add("-" + info + ": UnitInfoPage; UnitInfoPage.Rollback_cost=10; UnitInfoPage.m_kItemEquip=04 - SubUI/ItemEquip; UnitInfoPage.m_kPSkillUpgrade=" + info + "/PowerSkillUp"
+		lines.Add("-" + info + ": UnitInfoPage; UnitInfoPage.Rollback_cost=10; UnitInfoPage.m_kItemEquip=04 - SubUI/ItemEquip; UnitInfoPage.m_kPSkillUpgrade=04 - SubUI/PowerSkillUp"
 			+ "; UnitInfoPage._SetUnit_ATKSPEED=" + info + "/atkspeed/value; UnitInfoPage._SetUnit_MOVESPEED=" + info + "/movespeed/value"
 			+ "; UnitInfoPage.Unit_SkillinvenMan=" + info + "/Unit_SkillinvenMan; UnitInfoPage.Unit_ObjMan=" + info + "/Unit_ObjMan");
 		lines.Add(info + "/Unit_SkillinvenMan: SkillInventoryManager");
@@ -100,7 +100,14 @@ public static partial class Scenes
 		lines.Add(equip + "/close: UIButtonMessage; UIButtonMessage.target=" + equip + "/Inventory; UIButtonMessage.functionName=Close");
 		foreach (string page in new[] { "Confirm", "SkillEquip", "Notice" })
 			lines.Add("-" + equip + "/" + page);
-		lines.Add("-" + info + "/PowerSkillUp: PowerSkillUp");
+		// The power-skill upgrade (beside the unit's page too): the skill, its scrolls, this level and the next, the price, upgrade, close.
+		string power = "04 - SubUI/PowerSkillUp";
+		lines.Add("-" + power + ": PowerSkillUp; PowerSkillUp.m_kPSkillSlot=" + info + "/Unit_SkillinvenMan/m_kPSkillSlot");
+		foreach (string part in new[] { "bg_icon: UISprite", "text_name: UILabel", "text_count: UILabel", "LevePrev/text_current_level: UILabel", "LevePrev/text_current_attrib: UILabel",
+			"LeveNext/text_next_level: UILabel", "LeveNext/text_next_attrib: UILabel", "Info/text_gold: UILabel", "Info/text_price: UILabel", "text_notice", "Result/icon: UISprite", "-Result",
+			"Upgrade: BoxCollider, UIButtonMessage; UIButtonMessage.target=" + power + "; UIButtonMessage.functionName=Confirm",
+			"close: BoxCollider, UIButtonMessage; UIButtonMessage.target=" + power + "; UIButtonMessage.functionName=Close" })
+			lines.Add((part.StartsWith("-") ? "-" + power + "/" + part.Substring(1) : power + "/" + part));
 		// The promotion exam (Main.exam_page, the lobby's exam button; UnitExam's back key names its pages): the units that may sit
 		// it, the ways to try, the confirm, the results.
 		string exam = "04 - SubUI/UnitExam", choice = exam + "/02 - UnitMan", slots = "";

@@ -208,13 +208,15 @@ public class PartyTests : IDisposable
 	}
 
 	// Job 26: a power skill (Destruction) from the inventory is put on the unit, which takes it; picking another (Gravity) asks to take
-	// the first off for a ruby, which gives it back to the inventory; the inventory is kept (22) when the page closes.
+	// the first off for a ruby, which gives it back to the inventory; the inventory is kept (22) when the page closes. Between, the
+	// skill rises to level 2 for 1000 gold (400's price of level 1) and a second Destruction as its scroll.
 	[Fact]
-	public void ASkillIsEquippedAndTakenOffForARuby()
+	public void ASkillIsEquippedUpgradedAndTakenOffForARuby()
 	{
 		account = Player();
-		Restart(f => { f["cash"] = 1; f["InventoryHaveCount"] = 2; f["InventoryHaveID"] = new JsonArray((int)ItemID.Destruction, (int)ItemID.Gravity); f["InventoryHaveIndex"] = new JsonArray(0, 1);
-			f["InventoryHaveStar"] = new JsonArray(0, 0); f["InventoryHaveDurability"] = new JsonArray(100.0, 100.0); f["InventoryHaveLevel"] = new JsonArray(1, 1); });
+		Restart(f => { f["cash"] = 1; f["InventoryHaveCount"] = 3; f["InventoryHaveID"] = new JsonArray((int)ItemID.Destruction, (int)ItemID.Destruction, (int)ItemID.Gravity);
+			f["InventoryHaveIndex"] = new JsonArray(0, 1, 2); f["InventoryHaveStar"] = new JsonArray(0, 0, 0); f["InventoryHaveDurability"] = new JsonArray(100.0, 100.0, 100.0);
+			f["InventoryHaveLevel"] = new JsonArray(1, 1, 1); });
 		OpenParty("MainSlot");
 		string equip = "04 - SubUI/ItemEquip/", slot = equip + "Inventory/ItemSlot/slot";
 		Runner.Click(Act + "/BottomLeft/List/slot0/frame/button");
@@ -225,7 +227,16 @@ public class PartyTests : IDisposable
 		Runner.Click(equip + "Confirm/ok");
 		CharactorUI unit = PlayerData.instance.masterUnitDic[0];
 		Assert.Equal(PowerSkillID.Destruction, unit.m_ePSkillID);
-		Assert.True(Play.Shown(equip + "UnitTable/ItemSlot/slot5/Item") && !Play.Shown(slot + "1/Item"));
+		Assert.True(Play.Shown(equip + "UnitTable/ItemSlot/slot5/Item") && !Play.Shown(slot + "2/Item"));
+		Runner.Click(equip + "close");
+		int gold = PlayerData.instance.gold;
+		Runner.Click("04 - SubUI/UnitInfoPage/Unit_SkillinvenMan/m_kPSkillSlot");
+		Assert.Equal("1000", Play.Label("04 - SubUI/PowerSkillUp/Info/text_price"));
+		Runner.Click("04 - SubUI/PowerSkillUp/Upgrade");
+		Assert.True(Play.Until(() => unit.m_iPSkillLevel == 2 && (int?)account.F["gold"] == gold - 1000));
+		Runner.Click("04 - SubUI/PowerSkillUp/close");
+		Runner.Click("04 - SubUI/UnitInfoPage/IventoryEditButton");
+		Assert.True(Play.Until(() => Play.Shown(slot + "0/Item")));
 		Runner.Drag(slot + "0/Item", slot + "0/Item");
 		Runner.Click(equip + "Confirm/ok");
 		Runner.Click(equip + "SkillEquip/ok");
