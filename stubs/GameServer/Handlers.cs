@@ -281,8 +281,8 @@ namespace GameServer
 					r["trainingPrice" + i] = 2000 << (i - 1);
 				}
 				return true;
-			case 361:	// the honour the client shows, and what it gains (HonorManager adds it once its count-up ends)
-				f["honor"] = I(p["honor"]) + I(p["honordelta"]);
+			case 361:	// the honour kept and what it gains (the client's own figure comes before the gain from some callers, after it from others)
+				f["honor"] = I(f["honor"]) + I(p["honordelta"]);
 				return true;
 			case 171:
 				ServerGifts(r, a);
