@@ -64,8 +64,11 @@ public static partial class Scenes
 		// The unit's page (Main.unitinfo_page, opened from a party place): stat points, their rollback for rubies (a designer's
 		// price: 10), equipment and the power skill.
 		string info = "04 - SubUI/UnitInfoPage";
-		lines.Add("-" + info + ": UnitInfoPage; UnitInfoPage.Rollback_cost=10; UnitInfoPage.m_kItemEquip=" + info + "/Equip; UnitInfoPage.m_kPSkillUpgrade=" + info + "/PowerSkillUp"
-			+ "; UnitInfoPage._SetUnit_ATKSPEED=" + info + "/atkspeed/value; UnitInfoPage._SetUnit_MOVESPEED=" + info + "/movespeed/value");
+		lines.Add("-" + info + ": UnitInfoPage; UnitInfoPage.Rollback_cost=10; UnitInfoPage.m_kItemEquip=04 - SubUI/ItemEquip; UnitInfoPage.m_kPSkillUpgrade=04 - SubUI/PowerSkillUp"
+			+ "; UnitInfoPage._SetUnit_ATKSPEED=" + info + "/atkspeed/value; UnitInfoPage._SetUnit_MOVESPEED=" + info + "/movespeed/value"
+			+ "; UnitInfoPage.Unit_SkillinvenMan=" + info + "/Unit_SkillinvenMan; UnitInfoPage.Unit_ObjMan=" + info + "/Unit_ObjMan");
+		lines.Add(info + "/Unit_SkillinvenMan: SkillInventoryManager");
+		lines.Add(info + "/Unit_ObjMan: UnitInfo_ObjManager");
 		lines.Add(info + "/atkspeed/value: UILabel");	// rows Rebuild hides for a unit of the player's own
 		lines.Add(info + "/movespeed/value: UILabel");
 		foreach (string button in new[] { "_SetUnit_Vital_ADD: AddVital", "_SetUnit_ATK_ADD: AddATK", "_SetUnit_DEF_ADD: AddDEF", "AddOptionObj/ok: ADD_Comfirm", "AddOptionObj/cancel: ADD_Cancel",
@@ -73,9 +76,38 @@ public static partial class Scenes
 			lines.Add(info + "/" + button.Substring(0, button.IndexOf(':')) + ": UISprite, BoxCollider, UIButtonMessage; UIButtonMessage.target=" + info + "; UIButtonMessage.functionName=" + button.Substring(button.IndexOf(':') + 2));
 		lines.Add(info + "/Unit_SkillinvenMan/m_kPSkillSlot/icon: UISprite");
 		lines.Add(info + "/Unit_SkillinvenMan/m_kPSkillSlot/text_level: UILabel");
-		lines.Add("-" + info + "/Equip: ItemEquip");
-		lines.Add(info + "/Equip/UnitTable: EquipTable");
-		lines.Add("-" + info + "/PowerSkillUp: PowerSkillUp");
+		// The equipment page (ItemEquip finds its parts by name; beside the unit's page, which opens all its children): the unit's six
+		// places (five items and a skill), the inventory's page of six, the confirm for the one picked, the paid skill removal and the
+		// notice for the same skill.
+		string equip = "04 - SubUI/ItemEquip", item = "icon: UISprite, Stars, level: UILabel, count: UILabel, new";
+		lines.Add("-" + equip + ": ItemEquip");
+		lines.Add(equip + "/UnitTable: EquipTable");
+		lines.AddRange(new[] { equip + "/UnitTable/text_name: UILabel", equip + "/UnitTable/text_level: UILabel", equip + "/UnitTable/Exp/val: UISprite", equip + "/UnitTable/Exp/text_exp: UILabel",
+			equip + "/UnitTable/unit_pos", equip + "/Inventory: EquipInventory", equip + "/Inventory/SlotInfo/text_slotnum: UILabel" });
+		for (int i = 0; i < 6; i++)
+		{
+			lines.Add(equip + "/Inventory/ItemSlot/slot" + i + "/Item: InventoryItem, BoxCollider");
+			foreach (string part in item.Split(", "))
+			{
+				lines.Add(equip + "/UnitTable/ItemSlot/slot" + i + "/Item/" + part);
+				lines.Add(equip + "/Inventory/ItemSlot/slot" + i + "/Item/" + part);
+			}
+		}
+		foreach (string part in (item + ", text_name: UILabel, text_attrib: UILabel").Split(", "))
+			lines.Add(equip + "/Confirm/Item/" + part);
+		foreach (string button in new[] { "Confirm/ok: EquipOk", "Confirm/cancel: EquipClose", "SkillEquip/ok: SkillEquipOk", "SkillEquip/cancel: SkillEquipClose", "Notice/ok: NoticeClose" })
+			lines.Add(equip + "/" + button.Substring(0, button.IndexOf(':')) + ": UIButtonMessage; UIButtonMessage.target=" + equip + "/UnitTable; UIButtonMessage.functionName=" + button.Substring(button.IndexOf(':') + 2));
+		lines.Add(equip + "/close: UIButtonMessage; UIButtonMessage.target=" + equip + "/Inventory; UIButtonMessage.functionName=Close");
+		foreach (string page in new[] { "Confirm", "SkillEquip", "Notice" })
+			lines.Add("-" + equip + "/" + page);
+		// The power-skill upgrade (beside the unit's page too): the skill, its scrolls, this level and the next, the price, upgrade, close.
+		string power = "04 - SubUI/PowerSkillUp";
+		lines.Add("-" + power + ": PowerSkillUp; PowerSkillUp.m_kPSkillSlot=" + info + "/Unit_SkillinvenMan/m_kPSkillSlot");
+		foreach (string part in new[] { "bg_icon: UISprite", "text_name: UILabel", "text_count: UILabel", "LevePrev/text_current_level: UILabel", "LevePrev/text_current_attrib: UILabel",
+			"LeveNext/text_next_level: UILabel", "LeveNext/text_next_attrib: UILabel", "Info/text_gold: UILabel", "Info/text_price: UILabel", "text_notice", "Result/icon: UISprite", "-Result",
+			"Upgrade: BoxCollider, UIButtonMessage; UIButtonMessage.target=" + power + "; UIButtonMessage.functionName=Confirm",
+			"close: BoxCollider, UIButtonMessage; UIButtonMessage.target=" + power + "; UIButtonMessage.functionName=Close" })
+			lines.Add((part.StartsWith("-") ? "-" + power + "/" + part.Substring(1) : power + "/" + part));
 		// The promotion exam (Main.exam_page, the lobby's exam button; UnitExam's back key names its pages): the units that may sit
 		// it, the ways to try, the confirm, the results.
 		string exam = "04 - SubUI/UnitExam", choice = exam + "/02 - UnitMan", slots = "";
@@ -99,7 +131,22 @@ public static partial class Scenes
 				lines.Add(page + "/" + part);
 			lines.Add(page + "/ok: UIButtonMessage; UIButtonMessage.target=" + exam + "; UIButtonMessage.functionName=" + result.Substring(result.IndexOf(':') + 2));
 		}
-		lines.Add("-" + exam + "/17 - CareersChoice: CareersChoice");
+		// The class choice after a pass: each side's preview, name, skills (no power-skill slot) and description, the detail page, OK.
+		// Every page holding a preview or a skill list links its own by path (UnitInfoPage here, the machine's and the loading pages),
+		// so none picks up another's by type.
+		string careers = exam + "/17 - CareersChoice";
+		lines.Add("-" + careers + ": CareersChoice; CareersChoice.examPage=" + exam + "; CareersChoice.classDetailPage=" + careers + "/detail");
+		foreach (string side in new[] { "Left", "Right" })
+		{
+			lines.Add(careers + "/" + side + "Button: BoxCollider, UIButtonMessage; UIButtonMessage.target=" + careers + "; UIButtonMessage.functionName=On" + side);
+			lines.Add(careers + "/" + side + "Button/unitobj: UnitInfo_ObjManager");
+			lines.Add(careers + "/" + side + "Button/UnitSkill: SkillInventoryManager; SkillInventoryManager.m_kPSkillSlot=null");
+			lines.Add(careers + "/" + side + "Button/name: UILabel");
+			lines.Add(careers + "/" + side + "Button/desc: UILabel");
+		}
+		foreach (string button in new[] { "detailButton: OnDetail", "ok: Confirm_Yes" })
+			lines.Add(careers + "/" + button.Substring(0, button.IndexOf(':')) + ": UIButtonMessage; UIButtonMessage.target=" + careers + "; UIButtonMessage.functionName=" + button.Substring(button.IndexOf(':') + 2));
+		lines.Add("-" + careers + "/detail: ClassUpDetailPage");
 		lines.Add("01 - Menu/bottom/Exam: UIButtonMessage; UIButtonMessage.target=01 - Menu; UIButtonMessage.functionName=OnExam");
 		// The debug unit creator (shown at showPos by ShowCreateMenu): a class, a tier and a specialisation box, then create; the
 		// new unit's page.

@@ -207,6 +207,45 @@ public class PartyTests : IDisposable
 		Assert.True(Play.Until(() => (int?)account.F["readyslotHP_ADD"][0] == 0 && (int?)account.F["readyslotATK_ADD"][0] == 0 && (int?)account.F["cash"] == 0));
 	}
 
+	// Job 26: a power skill (Destruction) from the inventory is put on the unit, which takes it; picking another (Gravity) asks to take
+	// the first off for a ruby, which gives it back to the inventory; the inventory is kept (22) when the page closes. Between, the
+	// skill rises to level 2 for 1000 gold (400's price of level 1) and a second Destruction as its scroll.
+	[Fact]
+	public void ASkillIsEquippedUpgradedAndTakenOffForARuby()
+	{
+		account = Player();
+		Restart(f => { f["cash"] = 1; f["InventoryHaveCount"] = 3; f["InventoryHaveID"] = new JsonArray((int)ItemID.Destruction, (int)ItemID.Destruction, (int)ItemID.Gravity);
+			f["InventoryHaveIndex"] = new JsonArray(0, 1, 2); f["InventoryHaveStar"] = new JsonArray(0, 0, 0); f["InventoryHaveDurability"] = new JsonArray(100.0, 100.0, 100.0);
+			f["InventoryHaveLevel"] = new JsonArray(1, 1, 1); });
+		OpenParty("MainSlot");
+		string equip = "04 - SubUI/ItemEquip/", slot = equip + "Inventory/ItemSlot/slot";
+		Runner.Click(Act + "/BottomLeft/List/slot0/frame/button");
+		Assert.True(Play.Until(() => Play.Shown("04 - SubUI/UnitInfoPage/IventoryEditButton")));
+		Runner.Click("04 - SubUI/UnitInfoPage/IventoryEditButton");
+		Assert.True(Play.Until(() => Play.Shown(slot + "1/Item")));
+		Runner.Drag(slot + "0/Item", slot + "0/Item");
+		Runner.Click(equip + "Confirm/ok");
+		CharactorUI unit = PlayerData.instance.masterUnitDic[0];
+		Assert.Equal(PowerSkillID.Destruction, unit.m_ePSkillID);
+		Assert.True(Play.Shown(equip + "UnitTable/ItemSlot/slot5/Item") && !Play.Shown(slot + "2/Item"));
+		Runner.Click(equip + "close");
+		int gold = PlayerData.instance.gold;
+		Runner.Click("04 - SubUI/UnitInfoPage/Unit_SkillinvenMan/m_kPSkillSlot");
+		Assert.Equal("1000", Play.Label("04 - SubUI/PowerSkillUp/Info/text_price"));
+		Runner.Click("04 - SubUI/PowerSkillUp/Upgrade");
+		Assert.True(Play.Until(() => unit.m_iPSkillLevel == 2 && (int?)account.F["gold"] == gold - 1000));
+		Runner.Click("04 - SubUI/PowerSkillUp/close");
+		Runner.Click("04 - SubUI/UnitInfoPage/IventoryEditButton");
+		Assert.True(Play.Until(() => Play.Shown(slot + "0/Item")));
+		Runner.Drag(slot + "0/Item", slot + "0/Item");
+		Runner.Click(equip + "Confirm/ok");
+		Runner.Click(equip + "SkillEquip/ok");
+		Assert.Equal(PowerSkillID.None, unit.m_ePSkillID);
+		Assert.Equal(2, PlayerData.instance.Have_inventory.item.Count);
+		Runner.Click(equip + "close");
+		Assert.True(Play.Until(() => (int?)account.F["cash"] == 0 && (int?)account.F["InventoryHaveCount"] == 2));
+	}
+
 	// Job 27: a training result that lifts the unit to level 2 opens the level-up page when the result closes; its point goes to
 	// vitality and confirm keeps the unit (18).
 	[Fact]
@@ -251,7 +290,8 @@ public class PartyTests : IDisposable
 
 	// Job 28: a level-10 swordsman sits the exam with the small talisman (twice the 1000 gold price): it passes when the roll is
 	// within its chance (UnitExam.ActSmallTalismanExam: its own rates and the talisman's 10%) and the server keeps the pass (217);
-	// with its added rate at -1 no roll is within, and the failure page shows.
+	// with its added rate at -1 no roll is within, and the failure page shows. After a pass the player picks the left class
+	// (the warrior) and OK changes the unit (18) and clears the kept pass (217).
 	[Fact]
 	public void AnExamPassesOrFailsByItsRoll()
 	{
@@ -272,5 +312,10 @@ public class PartyTests : IDisposable
 			Assert.Equal(add < 0, Play.Shown(exam + "05 - Fail/ok"));
 			Assert.True(Play.Until(() => (int?)account.F["gold"] == gold - 2000 && (int?)account.F["wholeidx"] == (add > 0 ? 0 : -1)));
 		}
+		Runner.Click(exam + "05 - Success/ok");
+		Runner.Click(exam + "17 - CareersChoice/LeftButton");
+		Runner.Click(exam + "17 - CareersChoice/ok");
+		Assert.True(Play.Until(() => (int?)account.F["readyslot"][0] == (int)EUnitID.C_WARRIOR && (int?)account.F["wholeidx"] == -1));
+		Assert.False(Play.Shown(exam + "17 - CareersChoice/ok"));
 	}
 }
