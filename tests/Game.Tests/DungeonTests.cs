@@ -229,12 +229,13 @@ public class DungeonTests : IDisposable
 		Assert.Empty(PlayerData.instance.RestoreStage_List);
 	}
 
-	[Fact(Skip = "In the merged lobby the invader is loaded again and again but the invasion never strikes (open: issue 12)")]
+	[Fact]
 	public void AnInvaderTakesAStageThatIsDefendedAndCountedOnHisReport()
 	{
 		GameServer.Account other = Play.ToLobby();
 		Assert.True(Until(() => other.F["readyslot"] is System.Text.Json.Nodes.JsonArray units && units.Count == 1));	// a player with a party, at least
-		account = Play.ToLobby(null, a => { a.F["currentStageidx"] = 9; a.F["Act1DungeonTutorialDone"] = 1; });
+		// Of the league's second tier, its item taken: the first tier is never invaded (StageManager.Set_Invasion).
+		account = Play.ToLobby(null, a => { a.F["currentStageidx"] = 9; a.F["Act1DungeonTutorialDone"] = 1; a.F["elo"] = 1000; a.F["leagueCount"] = 1; });
 		CloseDayPages();
 		Runner.Click("01 - Menu/bottom/war/InvasionList");
 		Assert.True(Until(() => Shown("04 - SubUI/InvasionListPage/slot0/name_label")));
