@@ -41,7 +41,32 @@ public static partial class Scenes
 		foreach (string button in new[] { "OnUp", "OnDown", "OnClose" })
 			lines.Add(il + "/" + button + ": UIButtonMessage; UIButtonMessage.target=" + il + "; UIButtonMessage.functionName=" + button);
 		lines.Add("01 - Menu/bottom/war/InvasionList: UIButtonMessage; UIButtonMessage.target=01 - Menu; UIButtonMessage.functionName=InvasionListOpen");
+		// The boxes of an exploration or an item-box harvest (RewordBoxManager, at most six): each box's icon, name and five stars.
+		for (int i = 0; i < 6; i++)
+		{
+			string box = Boxes + "/box" + i, stars = "";
+			for (int s = 0; s < 5; s++)
+			{
+				lines.Add(box + "/star" + s + ": UISprite");
+				stars += (s > 0 ? ", " : "") + box + "/star" + s;
+			}
+			lines.AddRange(new[] { box + ": RewordBoxSlot, BoxCollider; RewordBoxSlot.stars=[" + stars + "]", box + "/icon: UISprite", box + "/name: UILabel" });
+		}
 		return lines.ToArray();
+	}
+
+	const string Boxes = "04 - SubUI/22 - WorkDoneManager/Explorer/RewordBoxManager";
+
+	// The boxes' places, and their odds (designer data, in its plainest form): wood and stone hold a tier 1 item, bronze and
+	// silver a tier 2, gold a tier 3.
+	static string RewardBoxes()
+	{
+		List<string> places = new List<string>();
+		for (int i = 0; i < 6; i++)
+			places.Add(Boxes + "/box" + i);
+		return "; RewordBoxManager.BoxGameObj=[" + string.Join(", ", places) + "]; RewordBoxManager._rewordBoxDB=" + Boxes + "; RewordBoxDB.list_Box_ReworditemDB=["
+			+ "{box=WoodBox, reward_tier1_item_ratio=1}, {box=StoneBox, reward_tier1_item_ratio=1}, {box=BronzeBox, reward_tier2_item_ratio=1}, "
+			+ "{box=SilverBox, reward_tier2_item_ratio=1}, {box=GoldBox, reward_tier3_item_ratio=1}]";
 	}
 
 	const string DungeonPath = "InGame Root/00 - Table/DungeonManager/Dungeon";

@@ -47,7 +47,7 @@ public static partial class Scenes
 		string done = "04 - SubUI/22 - WorkDoneManager";
 		lines.Add("-" + done + ": WorkDoneManager; WorkDoneManager.Explorer=" + done + "/Explorer; WorkDoneManager.Study=" + done + "/Study; WorkDoneManager.Training=" + done + "/Training");
 		lines.AddRange(new[] { done + "/Base_Alpha", done + "/00 - BackBlock", done + "/CloseButton: UIButtonMessage; UIButtonMessage.target=" + done + "; UIButtonMessage.functionName=OnClose",
-			done + "/Explorer/illust", done + "/Explorer/DayChance", done + "/Explorer/message: UILabel", done + "/Explorer/title/title: UILabel", done + "/Explorer/RewordBoxManager: RewordBoxManager" });
+			done + "/Explorer/illust", done + "/Explorer/DayChance", done + "/Explorer/message: UILabel", done + "/Explorer/title/title: UILabel", done + "/Explorer/RewordBoxManager: RewordBoxManager, RewordBoxDB" + RewardBoxes() });
 		foreach (string work in new[] { "Study", "Training" })
 		{
 			lines.Add(done + "/" + work + "/DayChance");

@@ -179,6 +179,27 @@ public class DungeonTests : IDisposable
 		Assert.InRange(building.GS_HavestSecond, 3590f, 3600f);
 	}
 
+	// The item-box building (act 5's twelfth) at level 2 gives the config's first box, a wood box, on the work-result page:
+	// it opens on a tier 1 item, which the server keeps, and only then may the page close.
+	[Fact]
+	public void TheItemBoxBuildingGivesABoxThatOpensOnAnItemTheServerKeeps()
+	{
+		account = Play.ToLobby(null, a => { a.F["currentStageidx"] = 61; a.F["buildinglevel"][59] = 2; });
+		GameObject harvest = CommonUtil.RecursiveFind(Building(5, 12).gameObject, "HarvestNormal");
+		Assert.True(Until(() => harvest.activeInHierarchy));
+		Runner.Click(Runner.PathOf(harvest));
+		const string box = "04 - SubUI/22 - WorkDoneManager/Explorer/RewordBoxManager/box", close = "04 - SubUI/22 - WorkDoneManager/CloseButton";
+		Assert.True(Until(() => Shown(box + "0")));
+		Assert.Equal("WoodBox", Label(box + "0/name"));
+		Assert.False(Shown(box + "1") || Shown(close));
+		Runner.Click(box + "0");
+		ItemID item = PlayerData.instance.Stack_rewardItem.item[0].itemID;
+		Assert.Equal(1, ItemDB.Get_tier_Item(item));
+		Assert.Equal(item.ToString(), Label(box + "0/name"));
+		Assert.True(Shown(close));
+		Assert.True(Until(() => (int?)account.F["InventoryCount"] == 1 && (int)account.F["InventoryID"][0] == (int)item));
+	}
+
 	// A player past stage 9 whose stage 7 lies in ruins (no HP left), on its restore question.
 	void ToRuinedLobby()
 	{
