@@ -26,7 +26,8 @@ public class DungeonTests : IDisposable
 	}
 
 	// The day's pages Main.Start opens one after another (daily reward, chance card, away report, PvP list, as the day
-	// and the server's lists have them), each closed once as the player does, until none comes for five seconds.
+	// and the server's lists have them), each closed once as the player does, until none comes for five seconds; an item
+	// card's item page (which holds the lobby's notices) is closed when it shows.
 	static void CloseDayPages()
 	{
 		string[] buttons = { "DailyRewardPage/close", "DayChanceSelect/cards/Card1/back", "DayChanceSelect/Close", "00 - ExpeditionResult/Frame/ok", "PvpListPage/close" };
@@ -34,6 +35,7 @@ public class DungeonTests : IDisposable
 		Assert.True(Until(() =>
 		{
 			int up = Array.FindIndex(buttons, next, b => Shown("04 - SubUI/" + b));
+			if (Shown("04 - SubUI/10 - AddItemResult/close")) Runner.Click("04 - SubUI/10 - AddItemResult/close");
 			if (up < 0) return ++calm > 150;
 			Runner.Frames(30);	// a second's look, while the page's own request is answered
 			Runner.Click("04 - SubUI/" + buttons[up]);
@@ -41,6 +43,15 @@ public class DungeonTests : IDisposable
 			calm = 0;
 			return false;
 		}));
+	}
+
+	// The lobby's notice icon that calls the given Main function (NoticeListManagerMain gives each icon its function).
+	static void ClickNotice(string function)
+	{
+		string icon = null;
+		Assert.True(Until(() => (icon = Enumerable.Range(0, 5).Select(i => "Managers/Notices/main/" + i + "/base_icon")
+			.FirstOrDefault(p => Shown(p) && Runner.Find(p).GetComponent<UIButtonMessage>().functionName == function)) != null));
+		Runner.Click(icon);
 	}
 
 	// The dungeon's building, then its page with the server's costs.
@@ -102,7 +113,7 @@ public class DungeonTests : IDisposable
 		}));
 		Assert.True(RewardWindow.instance.bshow);
 		Assert.True(Until(() => account.F["Bandit_Outbreak"] != null && (bool)account.F["Bandit_Outbreak"] && (int)account.F["Bandittime_Where"] == 1));
-		GameObject.Find("01 - Menu").SendMessage("OnBandit");
+		ClickNotice("OnBandit");
 		DungeonManager dungeons = GameObject.Find("InGame Root/00 - Table/DungeonManager").GetComponent<DungeonManager>();
 		Assert.Equal("Dungeon1", dungeons.currentDungeonObj.name);
 		Assert.True(Main_MainCamea.instance.doing_StartZoom);
@@ -280,7 +291,7 @@ public class DungeonTests : IDisposable
 		Assert.Equal(9f, PlayerData.instance.StageCurrentHP[stage]);
 		Assert.Contains("10%", Runner.Labels().Values);
 		// The lobby's invasion notice (Main.OnInvasion) takes the camera to the invaded stage.
-		GameObject.Find("01 - Menu").SendMessage("OnInvasion");
+		ClickNotice("OnInvasion");
 		Assert.Same(Building(1, stage).gameObject, Singleton<StageManager>.Instance.currentStageObj);
 		// The defence: the building's menu, its battle half, the invader's party, and the fight.
 		FightFrom(1, stage);
