@@ -261,25 +261,31 @@ public class DungeonTests : IDisposable
 		Assert.Empty(PlayerData.instance.RestoreStage_List);
 	}
 
-	[Fact]
-	public void AnInvaderTakesAStageThatIsDefendedAndCountedOnHisReport()
+	// A player past stage 9, the dungeon tutorial done (the invasion timer runs), of the rating given (his tier's league items
+	// taken), in the lobby with another player's party on his invasion list; then the invasion timer runs out again and
+	// again (InvasionTimerManager: an opponent loaded at 90 s, the attack at 0) until done.
+	void Invade(int elo, Func<bool> done)
 	{
 		GameServer.Account other = Play.ToLobby();
 		Assert.True(Until(() => other.F["readyslot"] is System.Text.Json.Nodes.JsonArray units && units.Count == 1));	// a player with a party, at least
-		// Of the league's second tier, its item taken: the first tier is never invaded (StageManager.Set_Invasion).
-		account = Play.ToLobby(null, a => { a.F["currentStageidx"] = 9; a.F["Act1DungeonTutorialDone"] = 1; a.F["elo"] = 1000; a.F["leagueCount"] = 1; });
+		account = Play.ToLobby(null, a => { a.F["currentStageidx"] = 9; a.F["Act1DungeonTutorialDone"] = 1; a.F["elo"] = elo; a.F["leagueCount"] = elo / 100 - 9; });
 		CloseDayPages();
 		Runner.Click("01 - Menu/bottom/war/InvasionList");
 		Assert.True(Until(() => Shown("04 - SubUI/InvasionListPage/slot0/name_label")));
-		// The invasion timer runs out again and again (InvasionTimerManager: an opponent loaded at 90 s, the attack at 0)
-		// until its chance strikes (StageManager.Set_Invasion).
 		Runner.Click("04 - SubUI/InvasionListPage/OnClose");
 		InvasionTimerManager timer = GameMain.instance.GetInvasionTimerManager();
 		Assert.True(Until(() =>
 		{
 			if (timer.Seconds > 3f) timer.Seconds = 3f;
-			return PlayerData.instance.InvasionStage_List.Count > 0;
+			return done();
 		}));
+	}
+
+	[Fact]
+	public void AnInvaderTakesAStageThatIsDefendedAndCountedOnHisReport()
+	{
+		// Of the league's second tier, its item taken, until the invasion's chance strikes (StageManager.Set_Invasion).
+		Invade(1000, () => PlayerData.instance.InvasionStage_List.Count > 0);
 		InvasionData invasion = PlayerData.instance.InvasionStage_List[0];
 		int stage = (int)invasion.stageID;
 		GameServer.Account raider = Play.Server.Accounts.Find(x => x.Name == invasion.AttackerName);
@@ -298,6 +304,16 @@ public class DungeonTests : IDisposable
 		Assert.True(PlayerData.instance.bDefend);
 		Rout();
 		Assert.True(Until(() => raider.F["away1"] != null && (int)raider.F["away1"][1] == lost + 1));	// his invasion lost
+	}
+
+	// The league's first tier is never invaded (StageManager.Set_Invasion): each invader is beaten off and named on the slide.
+	[Fact]
+	public void AFirstTierPlayerBeatsOffEveryInvader()
+	{
+		string slide = "04 - SubUI/59 - AttackerDefendSlide/Label_attacker";
+		Invade(900, () => Shown(slide));
+		Assert.EndsWith(" AttackerDefendSlide_Attacker_Label", Label(slide));
+		Assert.Empty(PlayerData.instance.InvasionStage_List);
 	}
 
 	[Fact]
