@@ -126,6 +126,18 @@ public static partial class Scenes
 		return lines.ToArray();
 	}
 
+	// PlayerData's unit packs (the inspector's UnitPackDB, kept from Title), in their plainest form: one pack a unit of
+	// CharactorUI's gender table, with that gender, which picks a unit's name table (nameDB_Male / nameDB_Female in
+	// host/Resources: row i "i,name_male_i" with the key in each language's column).
+	static string UnitPacks()
+	{
+		List<string> packs = new List<string>();
+		foreach (EUnitID id in Enum.GetValues(typeof(EUnitID)))
+			if (CharactorUI.Find_Gender(id) != UnitGender.None)
+				packs.Add("{unitID=" + (int)id + ", gender=" + CharactorUI.Find_Gender(id) + "}");
+		return "[" + string.Join(", ", packs) + "]";
+	}
+
 	// A challenge unit slot (its click goes to the slot, Item_ChallengeParent.Init) with its rarity, level and icon.
 	static void ChallengeSlot(List<string> lines, string at, string type, string icon, params string[] more)
 	{
