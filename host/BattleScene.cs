@@ -245,10 +245,12 @@ public static partial class Scenes
 		"smalltalisman midiumtalisman bigtalisman: USTAT_LIFEREGEN 0.005/0.002",
 	};
 
-	// ItemStats in the table's value form: an ItemData an item, every unit may carry it.
+	// ItemStats in the table's value form: an ItemData an item, every unit may carry it (allUnit, which ItemDB.Can_Equip reads as availableUnits).
 	static string Items()
 	{
 		List<string> items = new List<string>();
+		string[] all = System.Enum.GetNames(typeof(UnitID));
+		string units = string.Join(", ", all, 1, all.Length - 1);	// every unit but None
 		foreach (string line in ItemStats)
 		{
 			string[] w = line.Substring(line.IndexOf(':') + 1).Trim().Split(' '), step = w[1].Split('/');
@@ -258,7 +260,7 @@ public static partial class Scenes
 			for (int i = 0; i < 6; i++) stars += ", " + names[i] + "=" + (b + i * d).ToString(System.Globalization.CultureInfo.InvariantCulture);
 			foreach (string item in line.Substring(0, line.IndexOf(':')).Split(' '))
 				foreach (string id in new[] { item, "h_" + item })	// the honour store's hidden twin (ItemID h_*) has the same stats
-					items.Add("{itemID=" + id + ", allUnit=true, StatEffected=" + w[0] + stars + (w.Length > 2 ? ", RangeAdd=" + w[2] : "") + "}");
+					items.Add("{itemID=" + id + ", allUnit=true, availableUnits=[" + units + "], StatEffected=" + w[0] + stars + (w.Length > 2 ? ", RangeAdd=" + w[2] : "") + "}");
 		}
 		return "[" + string.Join(", ", items) + "]";
 	}

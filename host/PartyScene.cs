@@ -108,19 +108,24 @@ public static partial class Scenes
 			"Upgrade: BoxCollider, UIButtonMessage; UIButtonMessage.target=" + power + "; UIButtonMessage.functionName=Confirm",
 			"close: BoxCollider, UIButtonMessage; UIButtonMessage.target=" + power + "; UIButtonMessage.functionName=Close" })
 			lines.Add((part.StartsWith("-") ? "-" + power + "/" + part.Substring(1) : power + "/" + part));
-		// The promotion exam (Main.exam_page, the lobby's exam button; UnitExam's back key names its pages): the units that may sit
-		// it, the ways to try, the confirm, the results.
-		string exam = "04 - SubUI/UnitExam", choice = exam + "/02 - UnitMan", slots = "";
+		// The promotion exam (Main.exam_page, the lobby's exam button; the exam notice finds it by name, UnitExam's back key names its
+		// pages): the units that may sit it, the ways to try, the confirms (a paragon class's own), the results.
+		string exam = "04 - SubUI/16 - UnitExam", choice = exam + "/02 - UnitMan", slots = "", paragon = exam + "/ParagonConfirm";
 		for (int i = 0; i < 4; i++)
 			slots += (i > 0 ? ", " : "") + choice + "/slot" + i;
 		lines.Add("-" + exam + ": UnitExam; UnitExam.ExamUnitChoice=" + choice + "; UnitExam.ExamUnitChoice_Component=" + choice + "; UnitExam.Fail=" + exam + "/05 - Fail; UnitExam.Success=" + exam + "/05 - Success"
-			+ "; UnitExam._careerChoicPage=" + exam + "/17 - CareersChoice");
-		lines.Add(choice + ": ExamUnitManger; ExamUnitManger.confirmPage=" + exam + "/03 - Confirm; ExamUnitManger.ExamUnitSlots=[" + slots + "]");
+			+ "; UnitExam._careerChoicPage=" + exam + "/17 - CareersChoice; UnitExam.ParagonConfirm=" + paragon + "; UnitExam.ExamUnitConfirmObj=" + exam + "/03 - Confirm");
+		lines.Add(choice + ": ExamUnitManger; ExamUnitManger.confirmPage=" + exam + "/03 - Confirm; ExamUnitManger.ExamUnitSlots=[" + slots + "]; ExamUnitManger.ParagonConfirm=" + paragon);
 		foreach (string slot in slots.Split(", "))
 			lines.Add(slot + ": ExamUnitSlot, BoxCollider");
-		foreach (string button in new[] { "TryExamButtom: OnTryExam", "SmallTalismanButtom: OnTrySmallTalismanExam", "BigTalismanButtom: OnTrySmallBigTalismanExam" })
-			lines.Add(choice + "/" + button.Substring(0, button.IndexOf(':')) + ": UIButtonMessage; UIButtonMessage.target=" + choice + "; UIButtonMessage.functionName=" + button.Substring(button.IndexOf(':') + 2));
+		foreach (string button in new[] { "TryExamButtom: OnTryExam", "ParagonExamButtom: OnTryExam", "SmallTalismanButtom: OnTrySmallTalismanExam", "BigTalismanButtom: OnTrySmallBigTalismanExam",
+			"/ParagonConfirm/yes: ParagonYes", "/ParagonConfirm/no: ParagonNo" })
+			lines.Add((button.StartsWith("/") ? exam : choice + "/") + button.Substring(0, button.IndexOf(':')) + ": UIButtonMessage; UIButtonMessage.target=" + choice + "; UIButtonMessage.functionName=" + button.Substring(button.IndexOf(':') + 2));
 		lines.Add(choice + "/ParagonExamButtom/icon: UISprite");
+		lines.Add("-" + paragon);
+		foreach (string part in new[] { "text_class: UILabel", "text_attrib: UILabel", "text_ratio: UILabel", "text_add: UILabel", "text_price: UILabel", "icon_price: UISprite", "SmallTalisman", "BigTalisman", "unit_pos" })
+			lines.Add(paragon + "/UnitInfo/" + part);
+		lines.Add(paragon + "/desc: UILabel");
 		lines.Add("-" + exam + "/03 - Confirm: ExamConfirm");
 		lines.Add(exam + "/03 - Confirm/yes: UIButtonMessage; UIButtonMessage.target=" + exam + "/03 - Confirm; UIButtonMessage.functionName=OnYes");
 		lines.Add(exam + "/03 - Confirm/no: UIButtonMessage; UIButtonMessage.target=" + exam + "/03 - Confirm; UIButtonMessage.functionName=OnNo");
@@ -166,10 +171,12 @@ public static partial class Scenes
 	}
 
 	// PlayerData's class tree (the inspector's CareersDB, design data that does not ship), in its plainest form: the swordsman
-	// may sit the exam from level 10 for 1000 gold and rise to a warrior or a destroyer.
+	// may sit the exam from level 10 for 1000 gold and rise to a warrior or a destroyer; the demolisher (a third-tier class the
+	// unit creator makes) from level 30 for 1000 gold to its paragon.
 	static string Careers()
 	{
-		return "[{unitID=swordsman, availableCareers=[warrior, destroyer], availableLevels=[10, 10], ExamPriceType=[gameGold, gameGold], ExamPrice=[1000, 1000]}]";
+		return "[{unitID=swordsman, availableCareers=[warrior, destroyer], availableLevels=[10, 10], ExamPriceType=[gameGold, gameGold], ExamPrice=[1000, 1000]}, "
+			+ "{unitID=demolisher, availableCareers=[paragon_demolisher], availableLevels=[30], ExamPriceType=[gameGold], ExamPrice=[1000]}]";
 	}
 
 	// PartyAct's inspector links to this part's objects (its line stands in MainScene.cs).

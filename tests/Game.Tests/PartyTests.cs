@@ -1,5 +1,6 @@
 // Tests of the away report, parties and their work, party edit, unit info, level-up, exams and the unit creator (jobs 23-28, 51).
 using System;
+using System.Linq;
 using System.Text.Json.Nodes;
 using UnityEngine;
 using Xunit;
@@ -15,8 +16,8 @@ public class PartyTests : IDisposable
 		Environment.SetEnvironmentVariable("GPG_LOCAL_ID", null);
 	}
 
-	// Main.Start's pages of the day, closed as the player does: the daily reward, the chance cards (the first one picked),
-	// the away report they lead to, the PvP list.
+	// Main.Start's pages of the day, closed as the player does: the daily reward, the chance cards (the first one picked), the
+	// away report they lead to, the item an item card gives (open, it keeps the party page shut), the PvP list.
 	static void CloseDayPages()
 	{
 		string sub = "04 - SubUI/";
@@ -28,6 +29,7 @@ public class PartyTests : IDisposable
 			else if (Play.Shown(sub + "DayChanceSelect/cards/Card1/back")) Runner.Click(sub + "DayChanceSelect/cards/Card1/back");
 			else if (Play.Shown(sub + "00 - ExpeditionResult/Frame/ok")) Runner.Click(sub + "00 - ExpeditionResult/Frame/ok");
 			else if (Play.Shown(sub + "PvpListPage/close")) Runner.Click(sub + "PvpListPage/close");
+			else if (Play.Shown(sub + "10 - AddItemResult/close")) Runner.Click(sub + "10 - AddItemResult/close");
 			else if (i > 3) return;
 		}
 	}
@@ -94,15 +96,16 @@ public class PartyTests : IDisposable
 
 	// Job 24: the first party trains (level 1: 2000 gold, 30 seconds); when the time is up the result shows each unit's experience,
 	// and the unit's new experience is saved.
-	[Fact(Skip = "In the merged lobby the party page sometimes keeps its training button hidden (passes alone and in most full runs; open: issue 14)")]
+	[Fact]
 	public void TrainingIsPaidSavedAndItsResultComesWhenTheTimeIsUp()
 	{
 		account = Player();
 		OpenParty("MainSlot");
 		Assert.True(Play.Until(() => Play.Shown(Act + "/TopLeft/Button - Training")));
+		int gold = PlayerData.instance.gold;	// the day's chance card may have paid some
 		Runner.Click(Act + "/TopLeft/Button - Training");
 		Yes("00 - UseConfirm");
-		Assert.True(Play.Until(() => (int?)account.F["gold"] == 13000 && (long?)account.F["traning"][0] > 0 && (int?)account.F["WorkData_State"][0] == (int)PartyState.Training));
+		Assert.True(Play.Until(() => (int?)account.F["gold"] == gold - 2000 && (long?)account.F["traning"][0] > 0 && (int?)account.F["WorkData_State"][0] == (int)PartyState.Training));
 		Assert.Equal("Lv1", Play.Label(Act + "/BottomLeft/List/slot0/level"));
 		string done = "04 - SubUI/22 - WorkDoneManager/Training/Unit1/exp_val";
 		Assert.True(Play.Until(() => Play.Shown(done)));
@@ -118,6 +121,9 @@ public class PartyTests : IDisposable
 	public void ALockedPartySlotIsBoughtWithRubiesOrRefused()
 	{
 		account = Player();
+		CloseDayPages();
+		Assert.True(Play.Until(() => (int?)account.F["cash"] == PlayerData.instance.cash));
+		account.F["cash"] = 0;	// the day's chance card may have given rubies
 		OpenParty("Sub1Slot");
 		Yes("00 - UseConfirm");
 		Assert.True(Play.Until(() => Play.Shown("04 - SubUI/00 - Warning/close")));
@@ -246,6 +252,34 @@ public class PartyTests : IDisposable
 		Assert.True(Play.Until(() => (int?)account.F["cash"] == 0 && (int?)account.F["InventoryHaveCount"] == 2));
 	}
 
+	// Job 26: an ordinary item from the inventory (the item table lets every unit carry it) goes on the unit's empty armour place;
+	// a second armour takes the place and gives the first back; closing keeps both inventories (22, 50).
+	[Fact]
+	public void AnItemIsEquippedAndGivenBackWhenAnotherTakesItsPlace()
+	{
+		account = Player();
+		Restart(f => { f["InventoryHaveCount"] = 2; f["InventoryHaveID"] = new JsonArray((int)ItemID.clotharmor, (int)ItemID.leatherarmor); f["InventoryHaveIndex"] = new JsonArray(0, 1);
+			f["InventoryHaveStar"] = new JsonArray(0, 0); f["InventoryHaveDurability"] = new JsonArray(100.0, 100.0); f["InventoryHaveLevel"] = new JsonArray(1, 1); });
+		OpenParty("MainSlot");
+		string equip = "04 - SubUI/ItemEquip/", slot = equip + "Inventory/ItemSlot/slot";
+		Runner.Click(Act + "/BottomLeft/List/slot0/frame/button");
+		Assert.True(Play.Until(() => Play.Shown("04 - SubUI/UnitInfoPage/IventoryEditButton")));
+		Runner.Click("04 - SubUI/UnitInfoPage/IventoryEditButton");
+		Assert.True(Play.Until(() => Play.Shown(slot + "1/Item")));
+		CharactorUI unit = PlayerData.instance.masterUnitDic[0];
+		foreach (ItemID armour in new[] { ItemID.clotharmor, ItemID.leatherarmor })
+		{
+			Runner.Drag(slot + "0/Item", slot + "0/Item");
+			Runner.Click(equip + "Confirm/ok");
+			Assert.Equal(armour, unit.heroinven.item.Find(i => i.idx == 3).itemID);
+			Assert.True(Play.Shown(equip + "UnitTable/ItemSlot/slot3/Item") && !Play.Shown(slot + "1/Item"));
+		}
+		Assert.Equal(ItemID.clotharmor, PlayerData.instance.Have_inventory.item[0].itemID);
+		Runner.Click(equip + "close");
+		Assert.True(Play.Until(() => account.F["InventoryHaveID"].ToJsonString() == "[" + (int)ItemID.clotharmor + "]"
+			&& account.UnitInv.ContainsKey(0) && account.UnitInv[0]["InventoryID"].AsArray().Any(n => (int)n == (int)ItemID.leatherarmor)));
+	}
+
 	// Job 27: a training result that lifts the unit to level 2 opens the level-up page when the result closes; its point goes to
 	// vitality and confirm keeps the unit (18).
 	[Fact]
@@ -296,7 +330,7 @@ public class PartyTests : IDisposable
 	public void AnExamPassesOrFailsByItsRoll()
 	{
 		account = Player();
-		string exam = "04 - SubUI/UnitExam/", choice = exam + "02 - UnitMan/";
+		string exam = "04 - SubUI/16 - UnitExam/", choice = exam + "02 - UnitMan/";
 		foreach (int add in new[] { -1, 1 })
 		{
 			Restart(f => { f["readyslotlev"][0] = 10; f["readyslotexp"][0] = 1112; f["readyslotExam_ADD"][0] = add; });	// level 10 (CharactorUI's level table)
@@ -317,5 +351,32 @@ public class PartyTests : IDisposable
 		Runner.Click(exam + "17 - CareersChoice/ok");
 		Assert.True(Play.Until(() => (int?)account.F["readyslot"][0] == (int)EUnitID.C_WARRIOR && (int?)account.F["wholeidx"] == -1));
 		Assert.False(Play.Shown(exam + "17 - CareersChoice/ok"));
+	}
+
+	// Job 28: a level-30 demolisher's exam is its paragon's (the class tree's first choice is a paragon class): without a talisman
+	// it costs 1000 gold and waits in the exam notice; when the notice's minute is up the exam runs (200), and the pass makes the
+	// unit its paragon at once (18).
+	[Fact]
+	public void AParagonExamWaitsInItsNoticeAndMakesTheParagon()
+	{
+		account = Player();
+		Restart(f => { f["readyslot"][0] = (int)EUnitID.C_DEMOLISHER; f["readyslotlev"][0] = 30; f["readyslotexp"][0] = 70068; f["readyslotExam_ADD"][0] = 1; });
+		CloseDayPages();
+		string exam = "04 - SubUI/16 - UnitExam/", choice = exam + "02 - UnitMan/";
+		int gold = PlayerData.instance.gold;
+		Runner.Click("01 - Menu/bottom/Exam");
+		Assert.True(Play.Until(() => Play.Shown(choice + "slot0")));
+		Runner.Click(choice + "slot0");
+		Assert.False(Play.Shown(choice + "TryExamButtom"));
+		Runner.Click(choice + "ParagonExamButtom");
+		Runner.Click(exam + "ParagonConfirm/yes");
+		Assert.True(Play.Until(() => (int?)account.F["gold"] == gold - 1000));
+		int n = NoticeListManager.instance.noticLists.NoticeList.FindIndex(t => t.Type == NoticeType.ExamTimer);
+		Runner.Frames(2);
+		Assert.InRange(int.Parse(Play.Label("Managers/Notices/" + n + "/exam_timerlabel")), 55, 60);
+		Assert.False(Play.Shown(exam + "05 - Success/ok"));
+		Assert.True(Play.Until(() => Play.Shown(exam + "05 - Success/ok")));
+		Runner.Click(exam + "05 - Success/ok");
+		Assert.True(Play.Until(() => (int?)account.F["readyslot"][0] == (int)EUnitID.P_DEMOLISHER));
 	}
 }
