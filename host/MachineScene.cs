@@ -21,6 +21,7 @@ public static partial class Scenes
 		lines.Add(inv + "/m_kSlotInfo/CoinFrame/label_selltext: UILabel");
 		foreach (string button in new[] { "remove=ReadyRemove", "RemoveObj=OnRemove", "addpage=AddPageOpen", "m_kConfirm/yes=AddPageConfirm", "m_kConfirm/no=AddPageClose", "m_goMixIconButton=OnClick_ItemMix", "m_goCloseButton=CheckInventory" })
 			lines.Add(Button(inv + "/" + button.Split('=')[0], inv, button.Split('=')[1]));
+		ItemBuildPage(lines);
 		Recruiting(lines);
 		MachinePage(lines);
 		StarPig(lines);
@@ -192,6 +193,51 @@ public static partial class Scenes
 		foreach (string part in new[] { "TopFrameForPigInfo", "MidFrameForPigInfo/Label_starValue: UILabel", "MidFrameForStarFall", "Label_starValueDesc: UILabel" })
 			lines.Add(pop + "/" + part);
 		lines.Add(Button(pop + "/close", pop, "Onclick_Cancel"));
+	}
+
+	// Item building (Main.ItemBuild, from the inventory's mix button): the inventory of equipment (twelve slots, each an item
+	// dragged onto the table, with what UIInventory.SetItemInfo fills), its page arrows and close; the table's upgrade (a base and
+	// three materials) and synthesis (a base and two), each zone copying the first slot's item; the modes, start, the gold; the result.
+	static void ItemBuildPage(List<string> lines)
+	{
+		string ib = "04 - SubUI/ItemBuild", table = ib + "/ItemTable", copy = "; ItemDropZone.m_kPrefab=" + ib + "/Inventory/ItemSlot/slot0/Item";
+		lines.Add("-" + ib + ": ItemBuild");
+		lines.Add(ib + "/Inventory: BuildInventory");
+		lines.Add(ib + "/Inventory/SlotInfo/text_slotnum: UILabel");
+		for (int i = 0; i < 12; i++)
+		{
+			string item = ib + "/Inventory/ItemSlot/slot" + i + "/Item";
+			lines.Add(item + ": InventoryItem, UIDragObject, BoxCollider");
+			lines.Add(item + "/icon: UISprite");
+			foreach (string star in Enum.GetNames(typeof(ItemStar)))
+				lines.Add(item + "/Stars/" + star + ": UISprite");
+			foreach (string part in new[] { "level: UILabel", "count: UILabel", "new", "disable" })
+				lines.Add(item + "/" + part);
+		}
+		foreach (string button in new[] { "prev=SlotPrev", "next=SlotNext", "close=Close" })
+			lines.Add(Button(ib + "/Inventory/" + button.Split('=')[0], ib + "/Inventory", button.Split('=')[1]));
+		lines.Add(table + ": BuildTable");
+		lines.Add(table + "/Totalgold/text_gold: UILabel");
+		foreach (string button in new[] { "btn_starton=BuildStart", "btn_buildup=ModeBuildUp", "btn_synthesize=ModeSynthesize" })
+			lines.Add(Button(table + "/Buttons/" + button.Split('=')[0], table, button.Split('=')[1]));
+		foreach (string mode in new[] { "BuildUp 3", "Synthesize 2" })
+		{
+			string at = table + "/" + mode.Split(' ')[0];
+			lines.Add((mode.StartsWith("S") ? "-" : "") + at);
+			lines.Add(at + "/Base: BaseZone, BoxCollider" + copy);
+			for (int i = 0; i < int.Parse(mode.Split(' ')[1]); i++)
+				lines.Add(at + "/Materials/" + i + ": MaterialZone, BoxCollider" + copy);
+			lines.Add(at + "/price: UILabel");
+			lines.Add(at + "/pos");
+		}
+		lines.Add(table + "/BuildUp/BaseInfo/text_name: UILabel");
+		lines.Add(table + "/BuildUp/BaseInfo/text_attrib: UILabel");
+		lines.Add("-" + ib + "/Result");
+		foreach (string part in new[] { "text_buildup", "text_synthesize", "Item/icon: UISprite", "Item/text_name: UILabel" })
+			lines.Add(ib + "/Result/" + part);
+		for (int i = 0; i <= 5; i++)
+			lines.Add(ib + "/Result/Item/Stars/Star" + i + ": UISprite");
+		lines.Add(Button(ib + "/Result/close", table, "CloseResult"));
 	}
 
 	// What ItemSlot finds beside itself: the icon, six stars and the stack count; its durability labels (a linked child).

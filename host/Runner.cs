@@ -64,7 +64,7 @@ public static class Runner
 		Target(path).SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
 	}
 
-	// A touch pressed on one object, dragged, and let go over another (NGUI's OnPress, OnDrag, last hit, OnPress).
+	// A touch pressed on one object, dragged, and let go over another (NGUI's OnPress, OnDrag, last hit, OnPress, the other's OnDrop).
 	public static void Drag(string from, string to)
 	{
 		GameObject a = Target(from), b = Target(to);
@@ -72,6 +72,7 @@ public static class Runner
 		a.SendMessage("OnDrag", new Vector2(1f, 1f), SendMessageOptions.DontRequireReceiver);
 		UICamera.lastHit = new RaycastHit { collider = b.GetComponent<Collider>() };
 		a.SendMessage("OnPress", false, SendMessageOptions.DontRequireReceiver);
+		if (b != a) b.SendMessage("OnDrop", a, SendMessageOptions.DontRequireReceiver);
 	}
 
 	public static void Type(string path, string text)

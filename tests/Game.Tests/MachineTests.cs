@@ -130,6 +130,44 @@ public class MachineTests : IDisposable
 	}
 
 	[Fact]
+	public void ItemBuildingRaisesTheBasesStarWithThreeMaterialsAndSynthesisGivesANewItem()
+	{
+		const string Ib = "04 - SubUI/ItemBuild", Slot = Ib + "/Inventory/ItemSlot/slot", Table = Ib + "/ItemTable/";
+		// Eleven one-star items (a page holds ten, so the page shows the mix button) and a two-star bow.
+		GameServer.Account account = Lobby(Items(2, 1, 5, 1, 8, 1, 11, 1, 2, 1, 5, 1, 8, 1, 11, 1, 2, 1, 5, 1, 8, 2));
+		account.F["gold"] = 30000;
+		Again();
+		Runner.Click("01 - Menu/bottom/Inventory");
+		Runner.Click(Inv + "/m_goMixIconButton");
+		Assert.True(Shown(Slot + "10/Item"));
+		Runner.Drag(Slot + "0/Item", Table + "BuildUp/Base");
+		Assert.Equal("10000", Label(Table + "BuildUp/price"));
+		// MaterialZone refuses a material of another star than the base's.
+		Runner.Drag(Slot + "10/Item", Table + "BuildUp/Materials/0");
+		for (int i = 0; i < 3; i++)
+			Runner.Drag(Slot + (i + 1) + "/Item", Table + "BuildUp/Materials/" + i);
+		Runner.Frames(1);
+		Runner.Click(Table + "Buttons/btn_starton");
+		Assert.True(Until(() => Shown(Ib + "/Result/close")));
+		// The sword is two-star, the three materials spent, 10000 gold paid; the server keeps both (22, 40).
+		Assert.Equal(ItemStar.Star2, PlayerData.instance.Have_inventory.item.Find(item => item.itemID == (ItemID)2).star);
+		Assert.True(Until(() => (int?)account.F["gold"] == 20000 && account.F["InventoryHaveID"].AsArray().Count == 8));
+		Runner.Click(Ib + "/Result/close");
+
+		// Synthesis: a base and two materials of one star (the list now starts with the two-star sword) become a random item a
+		// star higher, for 10000 gold.
+		Runner.Click(Table + "Buttons/btn_synthesize");
+		Runner.Drag(Slot + "1/Item", Table + "Synthesize/Base");
+		Runner.Drag(Slot + "2/Item", Table + "Synthesize/Materials/0");
+		Runner.Drag(Slot + "3/Item", Table + "Synthesize/Materials/1");
+		Runner.Frames(1);
+		Runner.Click(Table + "Buttons/btn_starton");
+		Assert.True(Until(() => Shown(Ib + "/Result/close")));
+		Assert.True(Until(() => (int?)account.F["gold"] == 10000 && account.F["InventoryHaveID"].AsArray().Count == 6));
+		Assert.Equal(3, PlayerData.instance.Have_inventory.item.FindAll(item => item.star == ItemStar.Star2).Count);
+	}
+
+	[Fact]
 	public void RecruitingChargesTheServersPriceAndKeepsAUnitOfThePlace()
 	{
 		const string Su = "04 - SubUI/SearchUnit", Place = "04 - SubUI/SearchUnitPlace";
