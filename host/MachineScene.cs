@@ -25,12 +25,24 @@ public static partial class Scenes
 		Recruiting(lines);
 		MachinePage(lines);
 		StarPig(lines);
-		// Guardians (StageInfo.OnGuardian): the guardian page with left, right, select and close, and experience from items
+		// Guardians (StageInfo.OnGuardian): the guardian page with left, right, select, close and the modes, and experience from items
 		// (the item mode: six item slots, each with its six stars, and confirm).
 		string g = "04 - SubUI/GuardianManagement", items = "";
 		lines.Add("-" + g + ": GuardianManagement");
-		foreach (string button in new[] { "left=OnLeft", "right=OnRight", "SelectObj=OnSelect", "close=OnClose", "ModeSelectObj/item=OnItemMode" })
+		foreach (string button in new[] { "left=OnLeft", "right=OnRight", "SelectObj=OnSelect", "close=OnClose", "ModeSelectObj/item=OnItemMode", "ModeSelectObj/essence=OnEssenceMode", "ModeSelectObj/gold=OnGoldMode", "ModeSelectObj/cash=OnCashMode" })
 			lines.Add(Button(g + "/" + button.Split('=')[0], g, button.Split('=')[1]));
+		// Experience from essence, gold or rubies: each mode's slider (a horizontal bar from 0 to 1; dragged onto its foreground,
+		// let go just past the bar's full end, it is the most that can be spent), confirm and close.
+		foreach (string mode in new[] { "Essence", "Gold", "Cash" })
+		{
+			string at = g + "/" + mode + "Mode";
+			lines.Add(at + ": Guardian" + mode + "Mode; Guardian" + mode + "Mode._Slider=" + at + "/_Slider");
+			lines.Add(at + "/_Slider: UtilitiesSlider, BoxCollider; UtilitiesSlider.target_ReciveEvent=" + at + "; UtilitiesSlider.isHorizon=true");
+			lines.Add(at + "/_Slider/Foreground: UISprite; Transform.localPosition=(1.1, 0, 0)");
+			lines.Add(at + "/_Slider/Thumb: UISprite");
+			lines.Add(Button(at + "/confirm", at, "OnConfirm"));
+			lines.Add(Button(at + "/close", at, "OnClose"));
+		}
 		for (int i = 0; i < 6; i++)
 		{
 			string slot = g + "/ItemMode/ItemMan/slot" + i;

@@ -13,7 +13,7 @@ public static partial class Scenes
 		{
 			"00 - Localization: Localization",
 			"00 - Main Camera: Camera, CameraSmoothMove, Main_MainCamea",
-			"00 - UI Camera: Camera, UICamera",
+			"00 - UI Camera: Camera, UICamera; Camera.orthographic=true; Camera.nearClipPlane=-10",
 			"TutorialDB: TutorialDB; TutorialDB.listTutorialDB=" + TutorialSteps(),
 			"InGame Root: SceneInGame",
 			"InGame Root/00 - Table/DungeonManager: DungeonManager; DungeonManager.dungeons=" + Dungeons(),

@@ -68,6 +68,9 @@ public static class Runner
 	public static void Drag(string from, string to)
 	{
 		GameObject a = Target(from), b = Target(to);
+		// Where it is let go: the other object's place as the UI camera sees it (a slider reads its value there).
+		UICamera ui = (UICamera)UnityEngine.Object.FindObjectOfType(typeof(UICamera));
+		if (ui != null) UICamera.currentTouch.pos = (UICamera.currentCamera = ui.cachedCamera).WorldToScreenPoint(b.transform.position);
 		a.SendMessage("OnPress", true, SendMessageOptions.DontRequireReceiver);
 		a.SendMessage("OnDrag", new Vector2(1f, 1f), SendMessageOptions.DontRequireReceiver);
 		UICamera.lastHit = new RaycastHit { collider = b.GetComponent<Collider>() };

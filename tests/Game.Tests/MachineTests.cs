@@ -323,6 +323,33 @@ public class MachineTests : IDisposable
 		Assert.Equal(4f, PlayerData.instance.Guardian_exp[(int)GuardianID.parvati]);
 		Assert.Empty(PlayerData.instance.Have_inventory.item);
 		Assert.True(Until(() => (int?)account.F["GuardianEXP"][(int)GuardianID.parvati] == 4 && account.F["InventoryHaveID"].AsArray().Count == 0));
+
+		// Minerva: with no essence the essence mode warns and closes; gold is taken in steps of 3000, and the slider dragged to
+		// its bar's end is the 9000 of the 10000 gold held (GuardianUI.Clac_GoldToExp: 45 experience).
+		Runner.Click(G + "/right");
+		Runner.Click(G + "/right");
+		Runner.Click(G + "/SelectObj");
+		Runner.Click(G + "/ModeSelectObj/essence");
+		Assert.Equal("title_essenceless_Guardian", Label("04 - SubUI/00 - Warning/_title"));
+		Assert.False(Shown(G + "/EssenceMode"));
+		Runner.Click("04 - SubUI/00 - Warning/close");
+		Assert.Equal(10000, PlayerData.instance.gold);
+		Runner.Click(G + "/ModeSelectObj/gold");
+		Runner.Drag(G + "/GoldMode/_Slider", G + "/GoldMode/_Slider/Foreground");
+		Runner.Click(G + "/GoldMode/confirm");
+		Assert.Equal(45f, PlayerData.instance.Guardian_exp[(int)GuardianID.minerva]);
+		Assert.True(Until(() => (int?)account.F["GuardianEXP"][(int)GuardianID.minerva] == 45 && (int?)account.F["gold"] == 1000));
+
+		// The next battle has her: after her seven seconds' cooldown the player uses her through her icon.
+		Runner.Click(G + "/close");
+		BattleTests.StartStage();
+		BattleMain battle = SceneChangeManager.instance.battlemain;
+		Assert.True(Until(() => battle.BATTLESTATE == EBattleState.BS_COMBAT));
+		GuardianManager mine = battle.battleUI.team1GuardianMan;
+		Assert.Equal(GuardianID.minerva, mine.guardian_ID);
+		Assert.True(Until(() => mine.icon_collider.enabled));
+		Runner.Click("InGame Root/BattleProto03/BattleUI/team1Guardian/icon_collider");
+		Assert.True(mine.bUsed);
 	}
 
 	[Fact]
