@@ -64,14 +64,18 @@ public static class Runner
 		Target(path).SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
 	}
 
-	// A touch pressed on one object, dragged, and let go over another (NGUI's OnPress, OnDrag, last hit, OnPress).
+	// A touch pressed on one object, dragged, and let go over another (NGUI's OnPress, OnDrag, last hit, OnPress, the other's OnDrop).
 	public static void Drag(string from, string to)
 	{
 		GameObject a = Target(from), b = Target(to);
+		// Where it is let go: the other object's place as the UI camera sees it (a slider reads its value there).
+		UICamera ui = (UICamera)UnityEngine.Object.FindObjectOfType(typeof(UICamera));
+		if (ui != null) UICamera.currentTouch.pos = (UICamera.currentCamera = ui.cachedCamera).WorldToScreenPoint(b.transform.position);
 		a.SendMessage("OnPress", true, SendMessageOptions.DontRequireReceiver);
 		a.SendMessage("OnDrag", new Vector2(1f, 1f), SendMessageOptions.DontRequireReceiver);
 		UICamera.lastHit = new RaycastHit { collider = b.GetComponent<Collider>() };
 		a.SendMessage("OnPress", false, SendMessageOptions.DontRequireReceiver);
+		if (b != a) b.SendMessage("OnDrop", a, SendMessageOptions.DontRequireReceiver);
 	}
 
 	public static void Type(string path, string text)
