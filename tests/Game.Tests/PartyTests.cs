@@ -213,22 +213,29 @@ public class PartyTests : IDisposable
 		Assert.True(Play.Until(() => (int?)account.F["readyslotHP_ADD"][0] == 0 && (int?)account.F["readyslotATK_ADD"][0] == 0 && (int?)account.F["cash"] == 0));
 	}
 
+	// A player with a ruby and the items given in the inventory (no stars, level 1, whole), started again, on the first party's
+	// unit's equipment page.
+	void OpenEquipment(params ItemID[] items)
+	{
+		account = Player();
+		Func<Func<int, JsonNode>, JsonArray> each = v => new JsonArray(Enumerable.Range(0, items.Length).Select(v).ToArray());
+		Restart(f => { f["cash"] = 1; f["InventoryHaveCount"] = items.Length; f["InventoryHaveID"] = each(i => (int)items[i]); f["InventoryHaveIndex"] = each(i => i);
+			f["InventoryHaveStar"] = each(i => 0); f["InventoryHaveDurability"] = each(i => 100.0); f["InventoryHaveLevel"] = each(i => 1); });
+		OpenParty("MainSlot");
+		Runner.Click(Act + "/BottomLeft/List/slot0/frame/button");
+		Assert.True(Play.Until(() => Play.Shown("04 - SubUI/UnitInfoPage/IventoryEditButton")));
+		Runner.Click("04 - SubUI/UnitInfoPage/IventoryEditButton");
+		Assert.True(Play.Until(() => Play.Shown("04 - SubUI/ItemEquip/Inventory/ItemSlot/slot1/Item")));
+	}
+
 	// Job 26: a power skill (Destruction) from the inventory is put on the unit, which takes it; picking another (Gravity) asks to take
 	// the first off for a ruby, which gives it back to the inventory; the inventory is kept (22) when the page closes. Between, the
 	// skill rises to level 2 for 1000 gold (400's price of level 1) and a second Destruction as its scroll.
 	[Fact]
 	public void ASkillIsEquippedUpgradedAndTakenOffForARuby()
 	{
-		account = Player();
-		Restart(f => { f["cash"] = 1; f["InventoryHaveCount"] = 3; f["InventoryHaveID"] = new JsonArray((int)ItemID.Destruction, (int)ItemID.Destruction, (int)ItemID.Gravity);
-			f["InventoryHaveIndex"] = new JsonArray(0, 1, 2); f["InventoryHaveStar"] = new JsonArray(0, 0, 0); f["InventoryHaveDurability"] = new JsonArray(100.0, 100.0, 100.0);
-			f["InventoryHaveLevel"] = new JsonArray(1, 1, 1); });
-		OpenParty("MainSlot");
+		OpenEquipment(ItemID.Destruction, ItemID.Destruction, ItemID.Gravity);
 		string equip = "04 - SubUI/ItemEquip/", slot = equip + "Inventory/ItemSlot/slot";
-		Runner.Click(Act + "/BottomLeft/List/slot0/frame/button");
-		Assert.True(Play.Until(() => Play.Shown("04 - SubUI/UnitInfoPage/IventoryEditButton")));
-		Runner.Click("04 - SubUI/UnitInfoPage/IventoryEditButton");
-		Assert.True(Play.Until(() => Play.Shown(slot + "1/Item")));
 		Runner.Drag(slot + "0/Item", slot + "0/Item");
 		Runner.Click(equip + "Confirm/ok");
 		CharactorUI unit = PlayerData.instance.masterUnitDic[0];
@@ -257,15 +264,8 @@ public class PartyTests : IDisposable
 	[Fact]
 	public void AnItemIsEquippedAndGivenBackWhenAnotherTakesItsPlace()
 	{
-		account = Player();
-		Restart(f => { f["InventoryHaveCount"] = 2; f["InventoryHaveID"] = new JsonArray((int)ItemID.clotharmor, (int)ItemID.leatherarmor); f["InventoryHaveIndex"] = new JsonArray(0, 1);
-			f["InventoryHaveStar"] = new JsonArray(0, 0); f["InventoryHaveDurability"] = new JsonArray(100.0, 100.0); f["InventoryHaveLevel"] = new JsonArray(1, 1); });
-		OpenParty("MainSlot");
+		OpenEquipment(ItemID.clotharmor, ItemID.leatherarmor);
 		string equip = "04 - SubUI/ItemEquip/", slot = equip + "Inventory/ItemSlot/slot";
-		Runner.Click(Act + "/BottomLeft/List/slot0/frame/button");
-		Assert.True(Play.Until(() => Play.Shown("04 - SubUI/UnitInfoPage/IventoryEditButton")));
-		Runner.Click("04 - SubUI/UnitInfoPage/IventoryEditButton");
-		Assert.True(Play.Until(() => Play.Shown(slot + "1/Item")));
 		CharactorUI unit = PlayerData.instance.masterUnitDic[0];
 		foreach (ItemID armour in new[] { ItemID.clotharmor, ItemID.leatherarmor })
 		{
