@@ -24,12 +24,12 @@ public class LeagueTests : IDisposable
 	// veteran of level 40), who heads the player's list of opponents, and one a point away who has never played.
 	static GameServer.Account Rivals(bool strong, out GameServer.Account rival, double from = 100, int cash = 0)
 	{
+		ChallengeMode.GetSetWiningStreak = false;	// as in a new process: no streak of an earlier test's run
 		double elo = from + new System.Random().NextDouble() * 8;
 		GameServer.Account made = rival = Play.ToLobby(null, a => a.F["elo"] = elo);
 		Assert.True(Until(() => made.F["readyslotATK"] is JsonArray && made.UnitInv.Count > 0));
 		if (strong)
-			foreach (string k in new[] { "readyslotlev", "readyslotVITAL", "readyslotATK", "readyslotDEF" })
-				rival.F[k] = new JsonArray(k == "readyslotlev" ? 40 : 400);
+			Veteran(rival, 40, 400);
 		else
 			rival.UnitInv.Clear();
 		string param = "{\"req\":800,\"NickName\":\"far" + elo + "\",\"UID\":\"far" + elo + "\"}";
@@ -38,11 +38,18 @@ public class LeagueTests : IDisposable
 		return Play.ToLobby(null, a => { a.F["elo"] = elo; a.F["LeagueTutorialDone"] = 1; a.F["cash"] = cash; });
 	}
 
-	// The day's pages, the first ranking and the PvP list closed as they come, as the player does (the lobby's pages wait
-	// for them), until done.
+	// The account's one unit made a veteran of that level, with that vitality, attack and defence.
+	static void Veteran(GameServer.Account a, int level, int stat)
+	{
+		foreach (string k in new[] { "readyslotlev", "readyslotVITAL", "readyslotATK", "readyslotDEF" })
+			a.F[k] = new JsonArray(k == "readyslotlev" ? level : stat);
+	}
+
+	// The day's pages (with the item a chance card may give), the first ranking and the PvP list closed as they come, as the
+	// player does (the lobby's pages wait for them), until done.
 	static void Pages(Func<bool> done)
 	{
-		string[] closes = { "04 - SubUI/DailyRewardPage/close", "04 - SubUI/DayChanceSelect/cards/Card1/back", "04 - SubUI/DayChanceSelect/Close",
+		string[] closes = { "04 - SubUI/DailyRewardPage/close", "04 - SubUI/DayChanceSelect/cards/Card1/back", "04 - SubUI/10 - AddItemResult/close", "04 - SubUI/DayChanceSelect/Close",
 			"04 - SubUI/00 - ExpeditionResult/Frame/ok", "04 - SubUI/51 - RankChange_first/close", "04 - SubUI/51 - RankChange/close", List + "/close" };
 		for (int i = 0; i < 300 && !done(); i++)
 		{
@@ -138,11 +145,13 @@ public class LeagueTests : IDisposable
 
 	const string Challenge = "04 - SubUI/55 - ChallengeMode", Retry = "04 - SubUI/00 - UseConfirm_mini";
 
-	// The lobby's war button, once the day's pages are closed: the challenger, or the offer of a paid run.
+	// The lobby's war button, once the day's pages are closed: the challenger, or the offer of a paid run. Tapped once
+	// (ChallengeMode.Init marks PlayerData.ChallengeMode at once): a second tap while the lobby's requests are queued asks
+	// for the challenger list again, and its late answer offers the paid run again after it was answered.
 	static void OpenChallenge()
 	{
 		Pages(() => Shown(Retry + "/yes") || Shown(Challenge + "/FrameInfo/StartButton") && Label(Challenge + "/FrameInfo/EnemyInfo/Label_EnemyName") != ""
-			|| Click("01 - Menu/bottom/war"));
+			|| !PlayerData.instance.ChallengeMode && Click("01 - Menu/bottom/war"));
 		Assert.True(Until(() => Shown(Retry + "/yes") || Shown(Challenge + "/FrameInfo/StartButton") && Label(Challenge + "/FrameInfo/EnemyInfo/Label_EnemyName") != ""));
 	}
 
@@ -165,7 +174,34 @@ public class LeagueTests : IDisposable
 		Assert.Equal("Lv1", Label(Challenge + "/Player/Summon/SummonList/Slot0/m_LabelLevel"));
 	}
 
-	[Fact(Skip = "In the merged lobby the challenge page is hidden again behind the second retry question, so its answer finds no receiver (open: issue 13)")]
+	// The player's veteran (named from the name tables by its gender, as ChallengeStartClick requires) against a challenger
+	// the server picks among the players with a party: the battle is won, the server keeps the streak and points (351), and
+	// back in the lobby the challenge page shows them with the next challenger; the run's six-hour timer runs on the war button.
+	[Fact]
+	public void AChallengeWonKeepsTheStreakAndBringsTheNextChallenger()
+	{
+		GameServer.Account rival, me = Rivals(false, out rival);
+		Assert.True(Until(() => me.F["readyslotATK"] is JsonArray));	// the new unit saved (18), then made stronger than any other
+		Veteran(me, 50, 1000);	// test's unit: the challenger is any of them
+		OpenChallenge();
+		Assert.True(Until(() => Shown(Challenge + "/Enemy/ChoiceList/Slot0")));
+		Runner.Frames(30);
+		Runner.Click(Challenge + "/Player/Summon/SummonList/Slot0");
+		Assert.True(Until(() => Label(Challenge + "/Player/Stats/Atk/label") != "0"));	// its equipment loaded (236)
+		Runner.Click(Challenge + "/FrameInfo/StartButton");
+		Assert.True(Until(() => (int?)me.F["challenges"]["runs"] == 1 && SceneChangeManager.instance.CurrentSceneID == SceneID.BattleScene));
+		Assert.True(Until(() => Shown(Anchor + "/WinPage/OkButton") && (int?)me.F["challengeStreak"] == 1));
+		Assert.Equal(10, (int)me.F["challengePoints"]);
+		Runner.Click(Anchor + "/WinPage/OkButton");
+		Assert.True(Until(() => SceneChangeManager.instance.CurrentSceneID == SceneID.MainScene && Shown(Challenge + "/FrameInfo/StartButton")
+			&& Label(Challenge + "/FrameInfo/EnemyInfo/Label_EnemyName") != ""));
+		Assert.Equal("1W", Label(Challenge + "/FrameInfo/PlayerInfo/Label_PlayerWinStreak"));
+		Assert.Equal("10 P", Label(Challenge + "/FrameInfo/PlayerInfo/Label_PlayerPoint"));
+		Assert.True(Until(() => (int?)me.F["honor"] == 10));
+		Assert.StartsWith("05:59:", Label("01 - Menu/bottom/war/ChallengeModeTimer/time_val"));
+	}
+
+	[Fact]
 	public void OnceTheDaysRunIsUsedAnotherCostsRubiesAndIsRefusedWithoutThem()
 	{
 		GameServer.Account rival, me = Rivals(false, out rival, 100, 15);
