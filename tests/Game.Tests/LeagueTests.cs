@@ -199,6 +199,12 @@ public class LeagueTests : IDisposable
 		Assert.Equal("10 P", Label(Challenge + "/FrameInfo/PlayerInfo/Label_PlayerPoint"));
 		Assert.True(Until(() => (int?)me.F["honor"] == 10));
 		Assert.StartsWith("05:59:", Label("01 - Menu/bottom/war/ChallengeModeTimer/time_val"));
+
+		// Closed and opened again, the streak goes on: today's run is used, yet no paid run is asked for.
+		Runner.Click(Challenge + "/FrameInfo/CloseButton");
+		OpenChallenge();
+		Assert.False(Shown(Retry + "/yes"));
+		Assert.Equal("1W", Label(Challenge + "/FrameInfo/PlayerInfo/Label_PlayerWinStreak"));
 	}
 
 	[Fact]
