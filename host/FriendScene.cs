@@ -5,7 +5,7 @@ using System.Collections.Generic;
 public static partial class Scenes
 {
 	const string FriendPage = "04 - SubUI/FriendManagement", SetupPage = "04 - SubUI/Setup", ChatWindow = "InGame Root/ChatSystem/ChatWindow",
-		InvitePage = "InGame Root/BattleProto03/BattleUI/Camera/Anchor/InvitePage";
+		Anchor = "InGame Root/BattleProto03/BattleUI/Camera/Anchor", InvitePage = Anchor + "/InvitePage";
 
 	static string[] FriendTable()
 	{
@@ -50,6 +50,12 @@ public static partial class Scenes
 			InvitePage + "/send: UIButtonMessage; UIButtonMessage.target=" + InvitePage + "; UIButtonMessage.functionName=OnSendInvite",
 			InvitePage + "/close: UIButtonMessage; UIButtonMessage.target=" + InvitePage + "; UIButtonMessage.functionName=OnClose",
 			"-InGame Root/BattleProto03/BattleUI/Camera/Anchor/LeagueLosePage: PvPLosePage",
+			// Back in a battle: the pause button and its page (resume, give up); a boss's taunt, while shown, is skipped first.
+			Anchor + "/Pause: GamePause_Event, UIButtonMessage; UIButtonMessage.target=" + Anchor + "/Pause; UIButtonMessage.functionName=OnPause",
+			Anchor + "/PausePage/resume: UIButtonMessage; UIButtonMessage.target=" + Anchor + "/PausePage; UIButtonMessage.functionName=OnResume",
+			Anchor + "/PausePage/giveup: UIButtonMessage; UIButtonMessage.target=" + Anchor + "/PausePage; UIButtonMessage.functionName=OnGiveUp",
+			Anchor + "/Panel/TauntDesc: BossTauntDesc; BossTauntDesc.message=" + Anchor + "/Panel/TauntDesc/Message",
+			"-" + Anchor + "/Panel/TauntDesc/Message: UILabel",
 			// Options: the game settings (each a row with left and right), game info, language, close (saves).
 			"-" + SetupPage + ": Setup; Setup.vernum=" + SetupPage + "/GameInfoObj/vernum; Setup.m_phonUID=" + SetupPage + "/GameInfoObj/m_phonUID",
 			SetupPage + "/GameSet_tab: UISprite, UIButtonMessage; UIButtonMessage.target=" + SetupPage + "; UIButtonMessage.functionName=OnGameSet",
@@ -99,6 +105,7 @@ public static partial class Scenes
 			foreach (string side in new[] { "left=OnLeft", "right=OnRight" })
 				lines.Add(path + "/" + side.Split('=')[0] + ": UIButtonMessage; UIButtonMessage.target=" + path + "; UIButtonMessage.functionName=" + side.Split('=')[1]);
 		}
+		lines.Add(SetupPage + "/GameSetObj/Difficulty: SetupButton_battleDifficulty");	// a tap (its OnClick) steps easy, normal, hard
 		foreach (string button in new[] { "language=OnClickLanguage", "term1=View_Term1", "term2=View_Term2", "notice=View_Notice", "reset=OnGameReset" })
 			lines.Add(SetupPage + "/GameInfoObj/" + button.Split('=')[0] + ": UIButtonMessage; UIButtonMessage.target=" + SetupPage + "; UIButtonMessage.functionName=" + button.Split('=')[1]);
 		foreach (string button in new[] { "kor=OnClick_kor", "eng=OnClick_eng", "jap=OnClick_jap" })

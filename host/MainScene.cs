@@ -113,7 +113,7 @@ public static partial class Scenes
 			"04 - SubUI/57 - BuildingInfoSlideMenu/root/Right/Label_right: UILabel",
 			"-04 - SubUI/58 - LoadingBar",
 			// GameMain.Update runs the day and tax timers while the battle's pause page is hidden.
-			"-InGame Root/BattleProto03/BattleUI/Camera/Anchor/PausePage",
+			"-InGame Root/BattleProto03/BattleUI/Camera/Anchor/PausePage: PausePage",
 			"Managers: TaxCollectManager, RewardWindow",
 			"Managers/Notices: NoticeListManager, NoticeListManagerMain, LeagueNoticeBar" + NoticeIcons(),
 			"SceneChangeManager: SceneChangeManager; SceneChangeManager.Main_MainCamera=00 - Main Camera; SceneChangeManager.Main_UICamera=00 - UI Camera;"

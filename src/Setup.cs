@@ -17,6 +17,7 @@ public class Setup : MonoBehaviour, IpanelDepthManager
 	public SetupButton_battleSpeed battleSpeedButton;
 	public SetupButton_League battleLeagueButton;
 	public SetupButton_AutoEquip m_kAutoEquip;
+	public SetupButton_battleDifficulty battleDifficultyButton;	// the difficulty row was never set or saved with the others
 	public SetupButton_Language m_kLanguage;
 	
 	
@@ -45,6 +46,7 @@ public class Setup : MonoBehaviour, IpanelDepthManager
 		battleSpeedButton.Set();
 		battleLeagueButton.Set();
 		m_kAutoEquip.Set();
+		battleDifficultyButton.Set();
 		
 		GameSetObj.gameObject.SetActiveRecursively(true);
 		GameInfoObj.gameObject.SetActiveRecursively(false);
@@ -162,6 +164,7 @@ public class Setup : MonoBehaviour, IpanelDepthManager
 		battleSpeedButton.OnSave();
 		battleLeagueButton.OnSave();
 		m_kAutoEquip.OnSave();
+		battleDifficultyButton.OnSave();
 		PlayerData.instance.Setupmode = false;
 		gameObject.SetActiveRecursively(false);
 	}

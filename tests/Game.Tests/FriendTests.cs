@@ -9,7 +9,8 @@ using Xunit;
 
 public class FriendTests : IDisposable
 {
-	const string Friends = "04 - SubUI/FriendManagement", Setup = "04 - SubUI/Setup", Chat = "InGame Root/ChatSystem/ChatWindow";
+	const string Friends = "04 - SubUI/FriendManagement", Setup = "04 - SubUI/Setup", Chat = "InGame Root/ChatSystem/ChatWindow",
+		PausePage = "InGame Root/BattleProto03/BattleUI/Camera/Anchor/PausePage";
 
 	// The chat-server stand-in, in this process for the whole run (ports another program holds are left out).
 	static readonly ChatServer.Relay Relay = StartRelay();
@@ -225,11 +226,14 @@ public class FriendTests : IDisposable
 		Open("01 - Menu/bottom/Setup", Setup + "/close");
 		Runner.Click(Setup + "/GameSetObj/Speed/right");
 		Assert.False(PlayerData.instance.x2Fast);
+		Runner.Click(Setup + "/GameSetObj/Difficulty");
+		Assert.Equal("normalLevel_Setup", Label(Setup + "/GameSetObj/Difficulty/_val"));
 		Runner.Click(Setup + "/close");
 
-		// The same device started again reads it back.
+		// The same device started again reads them back.
 		Restart(me);
 		Assert.True(PlayerData.instance.x2Fast);
+		Assert.Equal(Difficulty.normal, PlayerData.instance.battleDifficulty);
 		Open("01 - Menu/bottom/Setup", Setup + "/close");
 		Assert.Equal("x2_Setup", Label(Setup + "/GameSetObj/Speed/_val"));
 	}
@@ -291,6 +295,11 @@ public class FriendTests : IDisposable
 		// A recommended player fights beside me (the summon page's choice); the enemies fall.
 		BattleMain battle = SceneChangeManager.instance.battlemain;
 		Assert.True(Until(() => battle.BATTLESTATE == EBattleState.BS_COMBAT));
+		// Back pauses the fight with its page, Back again resumes it.
+		Back();
+		Assert.True(Shown(PausePage + "/resume") && battle.BATTLESTATE == EBattleState.BS_PAUSE);
+		Back();
+		Assert.True(!Shown(PausePage) && battle.BATTLESTATE == EBattleState.BS_COMBAT);
 		PlayerData.instance._currentSummonID = SummonID.Friend;
 		PlayerData.instance.recommandFriend = true;
 		PlayerData.instance._currentSummonFriend = new FriendData { Name = other.Name };
