@@ -60,6 +60,12 @@ public class DailyRewardPage : MonoBehaviour, IpanelDepthManager
 		Singleton<MDNetwork>.Instance.Recive_DailyReward_Success += new MDNetwork.Callback_Recive_DailyReward_Success(Recive_DailyReward_Success);
 		Singleton<MDNetwork>.Instance.Recive_DailyReward_Fail += new MDNetwork.Callback_Recive_DailyReward_Fail(Recive_DailyReward_Fail);
 	}
+	// Removed with the page (a game reset reloads the scenes), so a late reply never reaches a destroyed page.
+	public void OnDestroy()
+	{
+		Singleton<MDNetwork>.Instance.Recive_DailyReward_Success -= Recive_DailyReward_Success;
+		Singleton<MDNetwork>.Instance.Recive_DailyReward_Fail -= Recive_DailyReward_Fail;
+	}
 	public void OnOpen()
 	{
 		// The flag stays true until OnClose clears it.

@@ -998,12 +998,12 @@ public partial class MDNetwork : Singleton<MDNetwork>
 		case ESendCodes.ESC_LASTREALDATE_SAVE:
 			break;
 		case ESendCodes.ESC_RECIVE_DAILYREWARD:
-			if (returnCode == EReturnCodes.ERC_SUCCESS)
+			if (returnCode == EReturnCodes.ERC_SUCCESS && this.Recive_DailyReward_Success != null)
 			{
 				this.Recive_DailyReward_Success();
 				return;
 			}
-			if (returnCode == EReturnCodes.ERC_CHEATING)
+			if (returnCode == EReturnCodes.ERC_CHEATING && this.Recive_DailyReward_Fail != null)
 			{
 				this.Recive_DailyReward_Fail();
 				return;

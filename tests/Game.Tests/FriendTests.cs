@@ -190,7 +190,7 @@ public class FriendTests : IDisposable
 		Assert.False(ChatSystem.instance.IsLargeWindow);
 	}
 
-	[Fact(Skip = "In one full run of the merged lobby the reset never came back from Loading (a load reply missing; open: issue 17 note)")]
+	[Fact]
 	public void OptionsAreSavedShownAndTheGameResetClearsTheAccount()
 	{
 		GameServer.Account me = Play.ToLobby();
@@ -216,6 +216,17 @@ public class FriendTests : IDisposable
 		Assert.True(Until(() => me.F["initHaveSlot"] != null));
 		Runner.Click(Setup + "/GameInfoObj/reset");
 		Assert.True(Until(() => Application.loadedLevelName == "Loading" && me.F["initHaveSlot"] == null));
+		Assert.True(Until(() => Application.loadedLevelName == "Main"));
+	}
+
+	// A reset while the day's reward is on its way: its late answer meets no page, and the game loads again.
+	[Fact]
+	public void AResetWhileTheDaysRewardIsOnItsWayStillLoadsTheGame()
+	{
+		Play.ToLobby();
+		Assert.True(Until(() => Shown("04 - SubUI/DailyRewardPage/close")));
+		Runner.Find(Setup).GetComponent<Setup>().OnGameReset();
+		Assert.True(Until(() => Application.loadedLevelName == "Loading"));
 		Assert.True(Until(() => Application.loadedLevelName == "Main"));
 	}
 
