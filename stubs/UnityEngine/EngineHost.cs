@@ -113,6 +113,7 @@ namespace UnityEngine
 			DeferAwake = false;
 			QuitRequested = false;
 			Time.Reset();
+			Input.Reset();
 			Application.s_LoadedLevel = 0;
 			Application.s_LoadedLevelName = "";
 			Resources.ClearCache();

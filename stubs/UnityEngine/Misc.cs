@@ -25,6 +25,7 @@ namespace UnityEngine
 		public static void Press(KeyCode key) { s_Pressed = key; s_PressedFrame = EngineHost.FrameCount + 1; }
 
 		public static bool GetKeyDown(KeyCode key) { return key == s_Pressed && EngineHost.FrameCount == s_PressedFrame; }
+		internal static void Reset() { s_PressedFrame = -1; }	// a new start: the frame count begins again
 		public static float GetAxis(string axisName) { return 0f; }
 		public static bool GetMouseButton(int button) { return false; }
 		public static bool GetMouseButtonDown(int button) { return false; }

@@ -37,7 +37,7 @@ public class FriendTests : IDisposable
 	static void Open(string icon, string page)
 	{
 		string[] pages = { "04 - SubUI/DailyRewardPage/close", "04 - SubUI/DayChanceSelect/cards/Card1/back", "04 - SubUI/DayChanceSelect/Close",
-			"04 - SubUI/00 - ExpeditionResult/Frame/ok", "04 - SubUI/PvpListPage/close" };
+			"04 - SubUI/00 - ExpeditionResult/Frame/ok", "04 - SubUI/PvpListPage/close", "04 - SubUI/10 - AddItemResult/close" };
 		Assert.True(Until(() =>
 		{
 			foreach (string close in pages)

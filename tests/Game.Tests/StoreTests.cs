@@ -85,8 +85,9 @@ public class StoreTests : IDisposable
 	public void GoldWithoutRubiesIsRefusedAndARubyPackIsUnpaid()
 	{
 		GameServer.Account account = Lobby();
+		int cash = PlayerData.instance.cash;	// the day's ruby card gives 15, under slot 2's 30
 		OpenStore();
-		Runner.Click(Store + "/gold/slot1");
+		Runner.Click(Store + "/gold/slot2");
 		Assert.True(Shown(Warning));
 		Assert.Equal("waring_lesscash", Label(Warning + "/_title"));
 		Assert.False(Shown(Confirm));
@@ -99,8 +100,8 @@ public class StoreTests : IDisposable
 		Assert.True(Until(() => Shown(Warning)));
 		Assert.Equal("CashbuyFail", Label(Warning + "/_title"));
 		Runner.Frames(30);
-		Assert.Equal(0, PlayerData.instance.cash);
-		Assert.Equal(0, (int)account.F["cash"]);
+		Assert.Equal(cash, PlayerData.instance.cash);
+		Assert.Equal(cash, (int)account.F["cash"]);
 	}
 
 	// Job 37: a code not in CONSTANT's tables, one that is (its reward becomes a server gift), then another code of the same kind.
@@ -130,12 +131,13 @@ public class StoreTests : IDisposable
 		GameServer.Account account = Play.ToLobby();
 		account.ServerGifts.Add(JsonNode.Parse("{\"index\":7,\"why_ID\":8,\"what_ID\":4,\"itemID\":0,\"itemStar\":0,\"charID\":0,\"rarity\":0,\"Amount\":50}").AsObject());
 		Settle();
+		int cash = PlayerData.instance.cash + 50;	// beside the day's ruby card, if it came
 		Runner.Click("01 - Menu/bottom/Gift");
 		Assert.True(Until(() => Shown(Gifts + "/slot1/accept") && Label(Gifts + "/slot1/base/label") == "+ 50"));
 		Runner.Click(Gifts + "/slot1/accept");
-		Assert.True(Until(() => (int?)account.F["cash"] == 50));
+		Assert.True(Until(() => (int?)account.F["cash"] == cash));
 		Assert.Empty(account.ServerGifts);
-		Assert.True(Until(() => Label("01 - Menu/top_Manager/Cash/cash_val") == "50"));
+		Assert.True(Until(() => Label("01 - Menu/top_Manager/Cash/cash_val") == cash.ToString()));
 	}
 
 	// Job 36: the honour store's scrolls; without the honour, refused; with it, the recovery scroll (363) restores the stages.
