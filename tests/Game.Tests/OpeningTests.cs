@@ -147,11 +147,11 @@ public class OpeningTests : IDisposable
 		Assert.False(PlayerData.instance.tutorialmode);
 		Assert.True(Until(() => Saved(a, 0) == 15));
 
-		// The next start keeps it done.
+		// The next start keeps it done (a later chain may follow).
 		Lobby(uid, dir);
 		Runner.Frames(10);
 		Assert.Equal(15, PlayerData.instance.tutorial_doneIdx[0]);
-		Assert.False(Shown(Step));
+		Assert.False(Shown(Step) && Label(Step).StartsWith("tutorial_Main1_1_"));
 	}
 
 	[Fact]
@@ -204,16 +204,41 @@ public class OpeningTests : IDisposable
 		Assert.Equal(7, PlayerData.instance.cash);
 		Assert.Equal(-1, Saved(a, 1));
 
-		// Its last OK (step 4) opens the second party and saves the chain (30); the next start goes on after it.
+		// Its last OK (step 4) opens the second party, saves the chain (30) and goes on to Main1_3; the next start goes on after it.
 		Next(3);
-		Assert.False(PlayerData.instance.tutorialmode);
+		Assert.Equal("tutorial_Main1_3_0", Label(Step));
 		Assert.True(Until(() => Saved(a, 1) == 5 && (bool)((JsonArray)a.F["PartyslotCanUse"])[1]));
 		Lobby(uid, dir);
 		Runner.Frames(10);
-		Assert.False(Shown(Reward) || Shown(Step));
+		Assert.False(Shown(Reward));
+		Assert.Equal("tutorial_Main1_3_0", Label(Step));
 		Assert.Equal(5, PlayerData.instance.tutorial_doneIdx[1]);
 		Assert.Equal(7, PlayerData.instance.cash);
 		Assert.Equal(7, (int)a.F["cash"]);
+	}
+
+	[Fact]
+	public void AtStage4TheStoreTutorialRunsToItsEndAndTheNextStageStaysOpen()
+	{
+		string uid = NewAccount();
+		GameServer.Account a = Account(uid);
+		a.F["currentStageidx"] = 4;
+		string dir = Lobby(uid);
+
+		// Main.Start begins Event_4 on stage 3's map; its first OK moves the player to stage 4 (6) and its last ends and saves it (30).
+		Assert.True(Until(() => Shown(Step) && Label(Step) == "tutorial_Event_4_0"));
+		Assert.Equal(3, PlayerData.instance.currentStageidx);
+		Next(1);
+		Assert.Equal("tutorial_Event_4_1", Label(Step));
+		Assert.Equal(4, PlayerData.instance.currentStageidx);
+		Next(1);
+		Assert.False(PlayerData.instance.tutorialmode);
+		Assert.True(Until(() => Saved(a, (int)TutorialType.Event_4) == 2 && (int)a.F["currentStageidx"] == 4));
+
+		// The next start keeps stage 4 (stage 5 open) and goes on to the store tour.
+		Lobby(uid, dir);
+		Assert.True(Until(() => Shown(Step) && Label(Step) == "tutorial_Event_6_0"));
+		Assert.Equal(4, PlayerData.instance.currentStageidx);
 	}
 
 	[Fact]
