@@ -265,7 +265,7 @@ public class StoreTests : IDisposable
 		Settle();
 		Assert.Equal(Play.Morning().AddDays(1).ToString("yyyyMMdd"), (string)account.F["lastReal_date"]);
 		Assert.True(PlayerData.instance.bSelect_todayChance);
-		Assert.True(Until(() => (int?)account.F["bSelect_todayChance"] == 1 && (int?)account.F["currentChanceCard_settime_Day"] == Play.Morning().AddDays(1).Day));
+		Assert.True(Until(() => (int?)account.F["bSelect_todayChance"] == 1));	// (a timed card also keeps its day; the others none)
 	}
 
 	// Job 45: in the login present's hour the load's check (424) puts the keys in the mailbox, once a day; the top bar's
