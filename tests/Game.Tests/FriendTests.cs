@@ -36,11 +36,9 @@ public class FriendTests : IDisposable
 	// The day's pages that Main.Start opens are closed as they come up, then the lobby icon opens its page.
 	static void Open(string icon, string page)
 	{
-		string[] pages = { "04 - SubUI/DailyRewardPage/close", "04 - SubUI/DayChanceSelect/cards/Card1/back", "04 - SubUI/DayChanceSelect/Close",
-			"04 - SubUI/00 - ExpeditionResult/Frame/ok", "04 - SubUI/PvpListPage/close", "04 - SubUI/10 - AddItemResult/close" };
 		Assert.True(Until(() =>
 		{
-			foreach (string close in pages)
+			foreach (string close in Play.DayPages)
 				if (Shown(close)) Runner.Click(close);
 			if (!Shown(page)) Runner.Click(icon);
 			return Shown(page);

@@ -1,6 +1,7 @@
 // Tests of the league, ranks, leaderboards and challenge mode (jobs 18-22) from the lobby, as the player clicks, and of the
 // rules they rest on.
 using System;
+using System.Linq;
 using System.Text.Json.Nodes;
 using UnityEngine;
 using Xunit;
@@ -49,8 +50,7 @@ public class LeagueTests : IDisposable
 	// player does (the lobby's pages wait for them), until done.
 	static void Pages(Func<bool> done)
 	{
-		string[] closes = { "04 - SubUI/DailyRewardPage/close", "04 - SubUI/DayChanceSelect/cards/Card1/back", "04 - SubUI/10 - AddItemResult/close", "04 - SubUI/DayChanceSelect/Close",
-			"04 - SubUI/00 - ExpeditionResult/Frame/ok", "04 - SubUI/51 - RankChange_first/close", "04 - SubUI/51 - RankChange/close", List + "/close" };
+		string[] closes = Play.DayPages.Concat(new[] { "04 - SubUI/51 - RankChange_first/close", "04 - SubUI/51 - RankChange/close" }).ToArray();
 		for (int i = 0; i < 300 && !done(); i++)
 		{
 			Runner.Frames(15);

@@ -39,6 +39,11 @@ static class Play
 		return dataDir;
 	}
 
+	// The closes of the day's pages that Main.Start opens, as the player clicks them: the daily reward, the chance card (the
+	// first one picked) and its page, the item an item card gives, the away report, the PvP list.
+	public static readonly string[] DayPages = { "04 - SubUI/DailyRewardPage/close", "04 - SubUI/DayChanceSelect/cards/Card1/back",
+		"04 - SubUI/10 - AddItemResult/close", "04 - SubUI/DayChanceSelect/Close", "04 - SubUI/00 - ExpeditionResult/Frame/ok", "04 - SubUI/PvpListPage/close" };
+
 	public static bool Until(Func<bool> done) { return LoginTests.Until(done, 6000); }
 
 	public static bool Shown(string path)

@@ -36,7 +36,7 @@ public class StoreTests : IDisposable
 		for (int round = 0; round < 6; round++)
 		{
 			Runner.Frames(30);
-			foreach (string page in new[] { "04 - SubUI/DailyRewardPage/close", "04 - SubUI/DayChanceSelect/cards/Card1/back", "04 - SubUI/DayChanceSelect/Close", "04 - SubUI/00 - ExpeditionResult/Frame/ok", "04 - SubUI/PvpListPage/close", "04 - SubUI/10 - AddItemResult/close" })
+			foreach (string page in Play.DayPages)
 				if (Shown(page))
 					Runner.Click(page);
 		}
