@@ -17,7 +17,7 @@ public class Setup : MonoBehaviour, IpanelDepthManager
 	public SetupButton_battleSpeed battleSpeedButton;
 	public SetupButton_League battleLeagueButton;
 	public SetupButton_AutoEquip m_kAutoEquip;
-	public SetupButton_battleDifficulty battleDifficultyButton;	// the difficulty row was never set or saved with the others
+	public SetupButton_battleDifficulty battleDifficultyButton;
 	public SetupButton_Language m_kLanguage;
 	
 	
