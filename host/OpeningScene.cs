@@ -54,8 +54,9 @@ public static partial class Scenes
 		string ui = "InGame Root/BattleProto03/BattleUI", guide = ui + "/IngameTutorial";
 		lines.Add(guide + ": IngameTutorial; IngameTutorial.TutoStrKey=[tutorial_guardian_0, tutorial_guardian_1, tutorial_guardian_2, tutorial_guardian_3, tutorial_guardian_4];"
 			+ " IngameTutorial.iconCollider=" + ui + "/team1Guardian/icon_collider; IngameTutorial._message=" + guide + "/TutoObj/message");
+		lines.Add("-" + guide + "/TutoObj");	// it and the next icon start hidden: IngameTutorial.OnOn shows them in the battle
 		lines.Add(guide + "/TutoObj/message: UILabel");
-		lines.Add(guide + "/NextIcon: BoxCollider, UIButtonMessage; UIButtonMessage.target=" + guide + "; UIButtonMessage.functionName=OnNext");
+		lines.Add("-" + guide + "/NextIcon: BoxCollider, UIButtonMessage; UIButtonMessage.target=" + guide + "; UIButtonMessage.functionName=OnNext");
 		lines.Add(ui + "/team1Guardian/icon_collider: BoxCollider, UIButtonMessage; UIButtonMessage.target=" + ui + "/team1Guardian; UIButtonMessage.functionName=UseGuardian");
 		return lines.ToArray();
 	}

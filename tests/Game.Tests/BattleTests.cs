@@ -120,6 +120,46 @@ public class BattleTests : IDisposable
 		Assert.Equal("x 29/30", Label("01 - Menu/top_Manager/Key/key_val"));
 	}
 
+	[Fact]
+	public void TheSpeedMusicAndViewButtonsSwitchInCombatAndAreKeptAsOptions()
+	{
+		account = Play.ToLobby();
+		OpenStage(1, 1);
+		StartStage();
+		Assert.True(Until(() => Battle.BATTLESTATE == EBattleState.BS_COMBAT));
+		Runner.Frames(2);	// the camera's start (the view switches from then on)
+		const string Anchor = "InGame Root/BattleProto03/BattleUI/Camera/Anchor";
+		foreach (string button in new[] { "/Fast", "/BGM", "/View" })
+			Runner.Click(Anchor + button);
+		Assert.True(Battle.bDoubleFast);
+		Assert.Equal("x2", Runner.Find(Anchor + "/Fast").GetComponent<UISprite>().spriteName);
+		PlayerData p = PlayerData.instance;
+		Assert.True(p.x2Fast && p.bgmCnt == 2 && p.ingame_camera_iso_view);
+		Assert.Equal(new[] { 1, 2, 1 }, new[] { PlayerPrefs.GetInt(p.Playername + "x2Fast"), PlayerPrefs.GetInt("isbgm"), PlayerPrefs.GetInt(p.Playername + "ingame_camera_iso_view") });
+	}
+
+	// Stage 1 in the side view: the power-skill tutorial pauses the fight; its step 1 waits in its container for the skill button.
+	[Fact]
+	public void ThePowerSkillTutorialRunsToItsEndIsSavedAndTheBattleGoesOn()
+	{
+		account = Play.ToLobby(progress: a => ((System.Text.Json.Nodes.JsonArray)a.F["Tutorial_doneIdx"])[109] = 0);
+		OpenStage(1, 1);
+		StartStage();
+		const string Tuto = "InGame Root/BattleProto03/BattleUI/PowerSkillTutorial/TutoObj";
+		Assert.True(Until(() => Shown(Tuto + "/message")));
+		Assert.Equal(EBattleState.BS_PAUSE, Battle.BATTLESTATE);
+		Runner.Click(Tuto + "/NextIcon");
+		Assert.Equal("tutorial_powerskill_1", Label(Tuto + "/message"));
+		Assert.False(Shown(Tuto + "/NextIcon"));
+		Runner.Click(Tuto + "/m_kContainer/skill");
+		for (int step = 2; step < 5; step++)
+			Runner.Click(Tuto + "/NextIcon");
+		Assert.False(Shown(Tuto));
+		Assert.Equal(EBattleState.BS_COMBAT, Battle.BATTLESTATE);
+		Assert.Equal(5, PlayerData.instance.tutorial_doneIdx[109]);
+		Assert.True(Until(() => (int)account.F["Tutorial_doneIdx"][109] == 5));
+	}
+
 	// A started fight against Act1_2 (three enemies), stopped before the first blow.
 	void Arena()
 	{

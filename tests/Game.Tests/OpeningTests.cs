@@ -255,7 +255,6 @@ public class OpeningTests : IDisposable
 		// The party's guardian is ready: GuardianManager.Active_Wait pauses the fight for the tutorial's five steps.
 		const string Guide = "InGame Root/BattleProto03/BattleUI/IngameTutorial";
 		BattleMain battle = SceneChangeManager.instance.battlemain;
-		// (BattleUI stays active in the lobby, as PanelDepthManager finds it: the tutorial's objects are there before it starts.)
 		Assert.True(Until(() => Label(Guide + "/TutoObj/message") == "tutorial_guardian_0"));
 		Assert.True(Shown(Guide + "/NextIcon"));
 		Assert.Equal(EBattleState.BS_PAUSE, battle.BATTLESTATE);
