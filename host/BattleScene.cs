@@ -91,7 +91,7 @@ public static partial class Scenes
 			ui + "/Camera/Anchor/Panel/Team2 Skill: SkillDescManager",
 			ui + "/Camera/Anchor/Panel/Team2 Skill/List",
 			// The battle's controls (BattleUI's FastEvent and BGMEvent link to them): speed x1/x2, music on/off, side/iso view,
-			// each icon its button's sprite; the view's first side view on stage 1 starts the power-skill tutorial (five steps,
+			// each icon its button's sprite; a stage 1 battle begun in the side view opens the power-skill tutorial (five steps,
 			// step 1 waits in its container for the skill button).
 			ui + "/Camera/Anchor/Fast: GameFast_Event, UISprite, UIButtonMessage; GameFast_Event.icon=" + ui + "/Camera/Anchor/Fast; UIButtonMessage.target=" + ui + "/Camera/Anchor/Fast; UIButtonMessage.functionName=OnSwitch",
 			ui + "/Camera/Anchor/BGM: GameBGM_Event, UISprite, UIButtonMessage; GameBGM_Event.icon=" + ui + "/Camera/Anchor/BGM; UIButtonMessage.target=" + ui + "/Camera/Anchor/BGM; UIButtonMessage.functionName=OnSwitch",
