@@ -138,6 +138,25 @@ public static partial class Scenes
 		return "[" + string.Join(", ", packs) + "]";
 	}
 
+	// PlayerData's league trophies (the inspector's LeagueItemDB, kept from Title), each one the tier-up page offers: "trophy:
+	// statistic step"; level n (1 to 5) adds n steps (to the party's stat; a share of the day's tax; keys a tick).
+	static readonly string[] LeagueTrophies = { "MoreTax: UMAIN_MORETAX 0.1", "OrderCloak: USTAT_DEFENSE 10", "OrderSwords: USTAT_DAMAGE 10",
+		"OrderNecklace: USTAT_VITATLITY 10", "MoreKey: UMAIN_MOREKEY 1" };
+
+	static string LeagueItems()
+	{
+		List<string> items = new List<string>();
+		foreach (string line in LeagueTrophies)
+		{
+			string[] w = line.Replace(":", "").Split(' ');
+			decimal step = decimal.Parse(w[2], System.Globalization.CultureInfo.InvariantCulture);
+			string stars = "";
+			for (int n = 1; n <= 5; n++) stars += ", Stat" + n + "Star=" + (n * step).ToString(System.Globalization.CultureInfo.InvariantCulture);
+			items.Add("{itemID=" + w[0] + ", StatEffected=" + w[1] + stars + "}");
+		}
+		return "[" + string.Join(", ", items) + "]";
+	}
+
 	// A challenge unit slot (its click goes to the slot, Item_ChallengeParent.Init) with its rarity, level and icon.
 	static void ChallengeSlot(List<string> lines, string at, string type, string icon, params string[] more)
 	{

@@ -120,6 +120,33 @@ public class LeagueTests : IDisposable
 		Assert.False(Shown(up + "/add0/item"));
 	}
 
+	// Stage 1's page (its building, then the menu's battle half), the day's pages closed as they come.
+	static void OpenStage()
+	{
+		string menu = "04 - SubUI/57 - BuildingInfoSlideMenu/root/Left";
+		Pages(() => Shown("04 - SubUI/07 - Stage Info/start") || Shown(menu) && Click(menu) || Click("InGame Root/00 - Table/StageManager/act1/map1_1"));
+	}
+
+	// A player's stage, then the same player holding the swords at level 2 and the tax trophy (as taken on tier rises): the
+	// party's attack on the stage page shows the swords' 20 more, and the stage starts with them on the unit.
+	[Fact]
+	public void ATrophyHolderStartsAStageWithTheTrophysBonus()
+	{
+		const string Atk = "04 - SubUI/07 - Stage Info/playerstat/_SetUnit_ATK";
+		GameServer.Account me = Play.ToLobby();
+		OpenStage();
+		int atk = int.Parse(Label(Atk));
+		me.F["league3"] = 2;
+		me.F["league1"] = 1;
+		Play.SignIn(me.Uid);
+		OpenStage();
+		Assert.Equal(2, PlayerData.instance.LeagueInventory.GetHaveLeagueItems().Count);
+		Assert.Equal(atk + 20, int.Parse(Label(Atk)));
+		BattleTests.StartStage();
+		Assert.True(Until(() => SceneChangeManager.instance.battlemain != null && SceneChangeManager.instance.battlemain.BATTLESTATE == EBattleState.BS_COMBAT));
+		Assert.Equal(atk + 20, SceneChangeManager.instance.battlemain.team1Units[0].baseAttackDamage);
+	}
+
 	[Fact]
 	public void ALostMatchShowsTheLosePageAndTheRatingFalls()
 	{
