@@ -43,6 +43,7 @@ public static partial class Scenes
 			"01 - Menu/top_Manager/GooglePlay: GooglePlayAnim, UIButtonMessage; UIButtonMessage.target=01 - Menu/top_Manager/GooglePlay; UIButtonMessage.functionName=OnClickGooglePlay",
 			"01 - Menu/top_Manager/EventPromotion: EventPromotion",
 			"-01 - Menu/top_Manager/ScrollDefend",
+			"01 - Menu/top_Manager/ScrollDefend/exam_timerlabel: UILabel",	// the protection scroll's time left (GameMain)
 			"01 - Menu/bottom/utility_background",
 			// The bottom icons (Main's Friendbutton, serverGift_Button, ... and the objects Main.DisableIconBy* hide), each opening its page.
 			"01 - Menu/bottom/Friend: MainIconFriend, UIButtonMessage; UIButtonMessage.target=01 - Menu; UIButtonMessage.functionName=FriendOpen",

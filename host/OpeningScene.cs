@@ -4,7 +4,7 @@ using System.Collections.Generic;
 
 public static partial class Scenes
 {
-	const string Notices = "Managers/Notices", Tutorial = "05 - Tutorial";
+	const string Notices = "Managers/Notices", Tutorial = "04 - SubUI/14 - Tutorial";
 
 	static string[] OpeningTable()
 	{

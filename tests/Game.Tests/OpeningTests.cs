@@ -1,5 +1,6 @@
 // Tests of the opening pages, notices and quests, tutorials and server messages (jobs 5, 7-9), as the player clicks.
 using System;
+using System.Linq;
 using System.Text.Json.Nodes;
 using UnityEngine;
 using Xunit;
@@ -59,7 +60,7 @@ public class OpeningTests : IDisposable
 		return dir;
 	}
 
-	const string Step = "05 - Tutorial/right/message", Ok = "05 - Tutorial/right/OkButton1", Reward = "04 - SubUI/28 - TutorialReward";
+	const string Step = "04 - SubUI/14 - Tutorial/right/message", Ok = "04 - SubUI/14 - Tutorial/right/OkButton1", Reward = "04 - SubUI/28 - TutorialReward";
 
 	static int Saved(GameServer.Account a, int chain)
 	{
@@ -152,6 +153,23 @@ public class OpeningTests : IDisposable
 		Runner.Frames(10);
 		Assert.Equal(15, PlayerData.instance.tutorial_doneIdx[0]);
 		Assert.False(Shown(Step) && Label(Step).StartsWith("tutorial_Main1_1_"));
+	}
+
+	// Back while a tutorial step is up closes no page and asks nothing (PanelDepthManager looks for it in the SubUI).
+	[Fact]
+	public void BackIsRefusedWhileATutorialStepIsUp()
+	{
+		Lobby(NewAccount());
+		Assert.True(Until(() => Shown(Step) && Label(Step) == "tutorial_Main1_1_0"));
+		Func<string> pages = () => string.Join(",", Runner.Find("04 - SubUI").transform.Cast<Transform>().Where(t => t.gameObject.activeSelf).Select(t => t.name));
+		string before = pages();
+		for (int i = 0; i < 2; i++)
+		{
+			Input.Press(KeyCode.Escape);
+			Runner.Frames(1);
+		}
+		Assert.Equal(before, pages());
+		Assert.False(Shown("04 - SubUI/ExitPopup"));
 	}
 
 	[Fact]

@@ -168,6 +168,28 @@ public class StoreTests : IDisposable
 		Assert.Equal(0, (int)account.F["RestoreStage_Count"]);
 	}
 
+	// Job 36: the protection scroll bought, its day counts down on the top bar and the lobby's timers (here the day's) run on.
+	[Fact]
+	public void TheProtectionScrollCountsDownAndTheLobbysTimersRunOn()
+	{
+		GameServer.Account account = Lobby();
+		account.F["honor"] = 150;
+		PlayerData.instance.honor = 150;
+		PlayerData.instance.TaxTutorialDone = true;
+		OpenStore();
+		Runner.Click(Store + "/honortab");
+		Runner.Click(Honor + "/BaseUI/Button_Scroll/Sprite_bg");
+		Transform scrolls = Runner.Find(Honor + "/ItemGroup/UI_GridForScroll").transform;
+		Assert.True(Until(() => scrolls.childCount == 2));
+		scrolls.GetChild(0).SendMessage("OnClick");
+		Runner.Click("04 - SubUI/00 - Confirm/yes");
+		Assert.True(Until(() => Shown(Honor + "/Result") && Shown("01 - Menu/top_Manager/ScrollDefend")));
+		float day = GameMain.instance._daytimeMan.Seconds;
+		Runner.Frames(60);
+		Assert.StartsWith("23:59:5", Label("01 - Menu/top_Manager/ScrollDefend/exam_timerlabel"));
+		Assert.True(GameMain.instance._daytimeMan.Seconds > day);
+	}
+
 	// Job 38: the tax's button shows only when its six hours are up; collecting pays the tax and starts the time again (166).
 	[Fact]
 	public void TaxIsCollectedWhenItsTimeIsUp()
