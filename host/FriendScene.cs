@@ -20,7 +20,8 @@ public static partial class Scenes
 			FriendPage + "/close: UIButtonMessage; UIButtonMessage.target=" + FriendPage + "; UIButtonMessage.functionName=OnClose",
 			FriendPage + "/Notice/text_desc: UILabel",
 			FriendPage + "/Notice/close: UIButtonMessage; UIButtonMessage.target=" + FriendPage + "; UIButtonMessage.functionName=NoticeClose",
-			// A friend's page (a friend slot opens it): remove.
+			// A friend's page (a friend slot opens it; its tab, the last one seen): remove.
+			FriendPage + "/info_Tab: UISprite, UIButtonMessage; UIButtonMessage.target=" + FriendPage + "; UIButtonMessage.functionName=OnCurrentInfo_PrevData",
 			FriendPage + "/CurrentInfo: FriendCurrentInfo",
 			FriendPage + "/CurrentInfo/RemoveButton: UIButtonMessage; UIButtonMessage.target=" + FriendPage + "/CurrentInfo; UIButtonMessage.functionName=OnRemove",
 			// Search a name, then invite the one found; NoneObj is the "no such player" text.
@@ -103,7 +104,8 @@ public static partial class Scenes
 				lines.Add(path + "/" + side.Split('=')[0] + ": UIButtonMessage; UIButtonMessage.target=" + path + "; UIButtonMessage.functionName=" + side.Split('=')[1]);
 		}
 		lines.Add(SetupPage + "/GameSetObj/Difficulty: SetupButton_battleDifficulty");	// a tap (its OnClick) steps easy, normal, hard
-		foreach (string button in new[] { "language=OnClickLanguage", "term1=View_Term1", "term2=View_Term2", "notice=View_Notice", "reset=OnGameReset" })
+		foreach (string button in new[] { "language=OnClickLanguage", "term1=View_Term1", "term2=View_Term2", "notice=View_Notice", "facebook=View_facebook",
+			"hungryapp=View_HungryApp", "navercafe=View_NaverCafe", "reset=OnGameReset" })
 			lines.Add(SetupPage + "/GameInfoObj/" + button.Split('=')[0] + ": UIButtonMessage; UIButtonMessage.target=" + SetupPage + "; UIButtonMessage.functionName=" + button.Split('=')[1]);
 		foreach (string button in new[] { "kor=OnClick_kor", "eng=OnClick_eng", "jap=OnClick_jap" })
 			lines.Add(SetupPage + "/LanguageOptions/" + button.Split('=')[0] + ": UIButtonMessage; UIButtonMessage.target=" + SetupPage + "/LanguageOptions; UIButtonMessage.functionName=" + button.Split('=')[1]);

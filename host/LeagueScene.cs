@@ -25,6 +25,10 @@ public static partial class Scenes
 			for (int title = 0; title < 7; title++)
 				lines.Add(define + "/MiddleGroup/GridGroup/GridIcon/" + tier + title + "/Label_HonorPoint: UILabel");
 		lines.Add(define + "/close: UIButtonMessage; UIButtonMessage.target=" + define + "; UIButtonMessage.functionName=OnClose");
+		// A tier's icon shows its description (selectObj, shown too as the page opens) until closed.
+		for (int tier = 1; tier <= 7; tier++)
+			lines.Add(define + "/tiers/tier_" + tier + ": SelectTier_Icon, BoxCollider; SelectTier_Icon._leagueDefinePage=" + define + "; SelectTier_Icon.Tier=tier_" + tier);
+		lines.Add(define + "/selectObj/close: UIButtonMessage; UIButtonMessage.target=" + define + "; UIButtonMessage.functionName=Close_Select_Tier");
 		// The PvP list's five rows and its refresh ticket.
 		List<string> rows = new List<string>();
 		for (int i = 0; i < 5; i++)
@@ -72,6 +76,7 @@ public static partial class Scenes
 			lines.Add(cm + "/" + sprite + ": UISprite");
 		lines.Add(cm + "/FrameInfo/StartButton: UIButtonMessage; UIButtonMessage.target=" + cm + "; UIButtonMessage.functionName=ChallengeStartClick");
 		lines.Add(cm + "/FrameInfo/CloseButton: UIButtonMessage; UIButtonMessage.target=" + cm + "; UIButtonMessage.functionName=OnClose");
+		lines.Add(cm + "/Player/DeleteButton: UIButtonMessage; UIButtonMessage.target=" + cm + "; UIButtonMessage.functionName=On_UnitDeleteClick");	// the chosen slot's unit out
 		foreach (string side in new[] { "Player", "Enemy" })
 		{
 			foreach (string stat in new[] { "Hp", "Atk", "Def" })
