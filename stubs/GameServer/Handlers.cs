@@ -165,9 +165,11 @@ namespace GameServer
 				r["summonLeft"] = SummonLeft(a);
 				return true;
 			}
-			case 190:
+			case 190:	// a summon of the day's: refused when none is left (the friend summoned, 78, is already recorded)
 				if (SummonLeft(a) <= 0)
 					r["R"] = CHEATING;
+				else
+					a.SummonsToday++;
 				return true;
 			case 78:
 				a.SummonedToday.Add(S(p["friendName"]));

@@ -22,7 +22,7 @@ namespace GameServer
 		public List<string> Friends = new List<string>(), Invites = new List<string>(), Gifts = new List<string>();
 		public List<string> SummonedToday = new List<string>(), GiftedToday = new List<string>();
 		public List<JsonObject> ServerGifts = new List<JsonObject>();
-		public int OpenedToday, Redeems, GiftSeq;
+		public int OpenedToday, SummonsToday, Redeems, GiftSeq;
 		public bool Redeemed;
 		public string Day = "";
 	}
@@ -485,7 +485,7 @@ namespace GameServer
 			a.Day = Today();
 			a.SummonedToday.Clear();
 			a.GiftedToday.Clear();
-			a.OpenedToday = 0;
+			a.OpenedToday = a.SummonsToday = 0;
 			a.F["dailyWins"] = 0;
 		}
 	}

@@ -235,7 +235,7 @@ namespace GameServer
 		int SummonLeft(Account a)
 		{
 			int others = Accounts.Count(x => x != a && !a.Friends.Contains(x.Name));
-			return Math.Max(0, a.Friends.Count + Math.Min(2, others) - a.SummonedToday.Distinct().Count());
+			return Math.Max(0, a.Friends.Count + Math.Min(2, others) - a.SummonsToday);
 		}
 
 		/// <summary>An opponent's main party as a league, invasion or leader battle needs it.</summary>
