@@ -43,6 +43,21 @@ public class SummonTests : IDisposable
 		Assert.True(Play.Until(() => (int)account.F["gold"] == gold - 1000));
 	}
 
+	// Indra (10 rubies) waits in the battle on its button (SummonManager.UseOnClick): one strike fells every enemy.
+	[Fact]
+	public void IndrasButtonInTheBattleStrikesEveryEnemy()
+	{
+		Play.ToLobby(progress: a => { a.F["SummonTutorialDone"] = 1; a.F["cash"] = 10; });
+		BattleTests.OpenStage(1, 2);
+		Buy("IndraObj");
+		BattleTests.StartStage();
+		Assert.True(Play.Until(() => Battle != null && Battle.BATTLESTATE == EBattleState.BS_COMBAT));
+		Assert.Equal(0, PlayerData.instance.cash);
+		Runner.Click("InGame Root/BattleProto03/BattleUI/SummonMan/icon_collider");
+		Assert.All(Battle.team2Units, u => Assert.True(u.hitPoints <= 0f));
+		Assert.True(Play.Until(() => Play.Shown("InGame Root/BattleProto03/BattleUI/Camera/Anchor/WinPage")));
+	}
+
 	[Fact]
 	public void ASecondSummonIsRefused()
 	{
