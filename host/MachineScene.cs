@@ -75,7 +75,7 @@ public static partial class Scenes
 	// The curtain Main's menu pages close behind (MagicCurtain.instance): its two halves.
 	// Recruiting (Main.OnSearchUnit): the search kinds (each a PackUI button with its price), search and close; the places
 	// (SearchUnitPlace, a button a SearchPlaceID with its rarity, lock and label icons) and their question (Confirm_Place);
-	// the draw's fading page (RandomSlotPackManager) and the found unit's page (RandomSlotPack) with its effects and close.
+	// the draw's fading page (RandomSlotPackManager) and the found unit's page (RandomSlotPack) with its effects and close (asked through the shared confirm).
 	static void Recruiting(List<string> lines)
 	{
 		lines.Add(Button("01 - Menu/bottom/Search", "01 - Menu", "OnSearchUnit"));
@@ -126,11 +126,11 @@ public static partial class Scenes
 		lines.Add(pack2 + "/Unit_SkillinvenMan/m_kPSkillSlot/text_level: UILabel");
 		lines.Add(pack2 + "/Find Elite");
 		lines.Add(pack2 + "/Find Hero");
-		lines.Add(Button(pack2 + "/close", pack2, "OnClose"));
+		lines.Add(Button(pack2 + "/close", pack2, "TryClose"));
 	}
 
 	// The machine (Main.OnMachine, behind the curtain): its mixer (whose clip holds at its end, as Machine waits for its fifth
-	// second) and essence props, the three modes, the unit list (five slots a page), the essence to use (typed, as the
+	// second) and essence props, the three modes, the unit list (five slots a page), the star pigs' pages, the essence to use (typed, as the
 	// input's receiver Set_XP_Input), start and the question, and the result page with what MachineResult fills.
 	static void MachinePage(List<string> lines)
 	{
@@ -150,6 +150,8 @@ public static partial class Scenes
 			lines.Add(m + "/m_MachineStarPig/Charactor_" + i + "/Label_city: UILabel");
 			lines.Add(m + "/m_MachineStarPig/Charactor_" + i + ": Item_MachineStarPig");
 		}
+		lines.Add(Button(m + "/m_MachineStarPig/left", m + "/m_MachineStarPig", "OnClickLeft"));
+		lines.Add(Button(m + "/m_MachineStarPig/right", m + "/m_MachineStarPig", "OnClickRight"));
 		lines.Add(m + "/LevelScreen: UiShowHideManager; UiShowHideManager.moveObject=" + m + "/LevelScreen");
 		lines.Add(Button(m + "/ModeSelect/EXP", m, "OnEXP"));
 		lines.Add(Button(m + "/ModeSelect/Mix", m, "OnMix"));
@@ -163,7 +165,10 @@ public static partial class Scenes
 		lines.Add(m + "/02 - UnitMan: MachineUnitManger; MachineUnitManger.Slots=[" + units + "]");
 		lines.Add(m + "/EssenceMan: EssenceMachine");
 		lines.Add(m + "/EssenceMan/_Slider: UtilitiesSlider; UtilitiesSlider.target_ReciveEvent=" + m + "/EssenceMan");
-		lines.Add(m + "/selectXPessenceInput: UIInput_addLabel; UIInput_addLabel.eventReceiver=" + m + "; UIInput_addLabel.functionName=Set_XP_Input");
+		// On the level screen, under the button Machine.Update shows once the EXP mode has its unit.
+		string input = m + "/LevelScreen/InputButton/selectXPessenceInput";
+		lines.Add(input + ": UIInput_addLabel; UIInput_addLabel.eventReceiver=" + m + "; UIInput_addLabel.functionName=Set_XP_Input");
+		lines.Add(m + "; Machine.InputButton=" + m + "/LevelScreen/InputButton; Machine.selectXPessenceInput=" + input);
 		lines.Add(Button(m + "/ActiveButton", m, "OnActive"));
 		lines.Add(Button(m + "/close", m, "OnClose"));
 		string r = "04 - SubUI/MachineResult";

@@ -35,6 +35,30 @@ public static partial class Scenes
 		// The work pages PartyAct opens, each asking through the shared use-confirm page.
 		foreach (string page in new[] { "SelectExplorer", "SelectTraining", "SelectStudy" })
 			lines.Add("-" + ui + "/" + page + ": " + page);
+		// The exploration's map levels (SelectExplorer.Set shows a level's button and its count where a map of it is held), and close.
+		lines.Add(ui + "/SelectExplorer/close: UIButtonMessage; UIButtonMessage.target=" + ui + "/SelectExplorer; UIButtonMessage.functionName=OnClose");
+		for (int i = 1; i <= 5; i++)
+		{
+			lines.Add(ui + "/SelectExplorer/Lev" + i + ": BoxCollider, UIButtonMessage; UIButtonMessage.target=" + ui + "/SelectExplorer; UIButtonMessage.functionName=TryLevel" + i);
+			lines.Add(ui + "/SelectExplorer/Lev" + i + "/count: UILabel");
+			lines.Add(ui + "/SelectExplorer; SelectExplorer.Lev" + i + "_Count=" + ui + "/SelectExplorer/Lev" + i + "/count");
+		}
+		// The party's five units (PartyAct.partyUnitObjMan): each preview with its name, level, experience, rarity, and the buttons
+		// of its page and of its unspent points.
+		string units = ui + "/Units", unit = units + "/unit", objs = "";
+		for (int i = 0; i < 5; i++)
+			objs += (i > 0 ? ", " : "") + unit + i;
+		lines.Add(units + ": PartyUnitObjManager; PartyUnitObjManager.UnitInfo_ObjMans=[" + objs + "]; PartyUnitObjManager.UnitName=" + Slots(lines, unit, "name", "UILabel", 5)
+			+ "; PartyUnitObjManager.UnitLv=" + Slots(lines, unit, "lev", "UILabel", 5) + "; PartyUnitObjManager.UnitexpMax=" + Slots(lines, unit, "exp", "UISprite", 5)
+			+ "; PartyUnitObjManager.UnitexpNow=" + Slots(lines, unit, "exp/now", "UISprite", 5) + "; PartyUnitObjManager.UnitLevMax=" + Slots(lines, unit, "max", "UISprite", 5)
+			+ "; PartyUnitObjManager.UnitRarity=" + Slots(lines, unit, "rarity", "UISprite", 5) + "; PartyUnitObjManager.UnitInfo=" + Slots(lines, unit, "info", "UISprite, BoxCollider, UIButtonMessage", 5)
+			+ "; PartyUnitObjManager.UnitAdd=" + Slots(lines, unit, "add", "UISprite, BoxCollider, UIButtonMessage", 5));
+		for (int i = 0; i < 5; i++)
+		{
+			lines.Add(unit + i + ": PartyUnitObj, BoxCollider");
+			lines.Add(unit + i + "/info; UIButtonMessage.target=" + unit + i + "; UIButtonMessage.functionName=OnShowUnitinfo");
+			lines.Add(unit + i + "/add; UIButtonMessage.target=" + unit + i + "; UIButtonMessage.functionName=OnShowAddPage");
+		}
 		// The party editor: the reserve, recommend, dismiss, done.
 		lines.Add("-" + edit + ": PartyEdit, BoxCollider; PartyEdit.readySlot=" + list + "; PartyEdit.haveSlot=" + edit + "/HaveSlot; PartyEdit.backblock=" + edit);
 		lines.Add(edit + "/HaveSlot: HaveSlotManager; HaveSlotManager.slot=[" + have + "]");
@@ -65,15 +89,20 @@ public static partial class Scenes
 		// price: 10), equipment and the power skill.
 		string info = "04 - SubUI/UnitInfoPage";
 		lines.Add("-" + info + ": UnitInfoPage; UnitInfoPage.Rollback_cost=10; UnitInfoPage.m_kItemEquip=04 - SubUI/ItemEquip; UnitInfoPage.m_kPSkillUpgrade=04 - SubUI/PowerSkillUp"
-			+ "; UnitInfoPage._SetUnit_ATKSPEED=" + info + "/atkspeed/value; UnitInfoPage._SetUnit_MOVESPEED=" + info + "/movespeed/value"
+			+ "; UnitInfoPage._SetUnit_ATKSPEED=" + info + "/atkspeed/value; UnitInfoPage._SetUnit_MOVESPEED=" + info + "/movespeed/value; UnitInfoPage._SetUnit_salary=" + info + "/salary/value"
 			+ "; UnitInfoPage.Unit_SkillinvenMan=" + info + "/Unit_SkillinvenMan; UnitInfoPage.Unit_ObjMan=" + info + "/Unit_ObjMan");
 		lines.Add(info + "/Unit_SkillinvenMan: SkillInventoryManager");
 		lines.Add(info + "/Unit_ObjMan: UnitInfo_ObjManager");
 		lines.Add(info + "/atkspeed/value: UILabel");	// rows Rebuild hides for a unit of the player's own
 		lines.Add(info + "/movespeed/value: UILabel");
+		lines.Add(info + "/salary/value: UILabel");	// the row Rebuild shows (the page's own children keep what the skill list hid)
 		foreach (string button in new[] { "_SetUnit_Vital_ADD: AddVital", "_SetUnit_ATK_ADD: AddATK", "_SetUnit_DEF_ADD: AddDEF", "AddOptionObj/ok: ADD_Comfirm", "AddOptionObj/cancel: ADD_Cancel",
 			"RoolBackButton: OnRollback", "IventoryEditButton: OnEquip", "Unit_SkillinvenMan/m_kPSkillSlot: PowerSkillUpgrade", "close: OnClose" })
 			lines.Add(info + "/" + button.Substring(0, button.IndexOf(':')) + ": UISprite, BoxCollider, UIButtonMessage; UIButtonMessage.target=" + info + "; UIButtonMessage.functionName=" + button.Substring(button.IndexOf(':') + 2));
+		// A paragon's skill description (SkillInventoryManager.Rebuild shows its button) opens the shared tooltip, found by name.
+		lines.Add(info + "/Unit_SkillinvenMan/m_goParagonSkillDesc: BoxCollider, UIButtonMessage; UIButtonMessage.target=" + info + "/Unit_SkillinvenMan; UIButtonMessage.functionName=OnClickParagonSkillDesc");
+		lines.Add("-04 - SubUI/00 - Tooltip: Tooltip");
+		lines.Add("04 - SubUI/00 - Tooltip/close: UIButtonMessage; UIButtonMessage.target=04 - SubUI/00 - Tooltip; UIButtonMessage.functionName=OnClose");
 		lines.Add(info + "/Unit_SkillinvenMan/m_kPSkillSlot/icon: UISprite");
 		lines.Add(info + "/Unit_SkillinvenMan/m_kPSkillSlot/text_level: UILabel");
 		// The equipment page (ItemEquip finds its parts by name; beside the unit's page, which opens all its children): the unit's six

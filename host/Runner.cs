@@ -143,7 +143,8 @@ public static class Runner
 			if (label != null && !string.IsNullOrEmpty(label.text)) line.Append(" = \"" + label.text + "\"");
 			if (input != null) line.Append(" [input \"" + input.text + "\"]");
 			if (button != null) line.Append(" [button " + button.functionName + "]");
-			if (button != null && sprite != null && sprite.spriteName != "") line.Append(" [sprite " + sprite.spriteName + "]");
+			// A button's sprite, and one the code dims (a faded icon is how some pages show what is not had).
+			if (sprite != null && sprite.spriteName != "" && (button != null || sprite.alpha > 0f && sprite.alpha < 1f)) line.Append(" [sprite " + sprite.spriteName + (sprite.alpha < 1f ? ", dimmed" : "") + "]");
 			if (line.Length == 0) continue;
 			string text = PathOf(go) + line;
 			if (filter == null || text.IndexOf(filter, StringComparison.OrdinalIgnoreCase) >= 0) lines.Add(text);

@@ -348,15 +348,15 @@ public partial class PlayerData : MonoBehaviour
 		
 		for( int i=0 ; i<11 ; ++i )
 		{
-            Collect_Swordsman_Class.Add( (PlayerPrefs.GetInt(this.Playername + "Collect_Swordsman_Class", 0) == 1 ? true : false ) );
-            Collect_Archer_Class.Add( (PlayerPrefs.GetInt(this.Playername + "Collect_Archer_Class", 0) == 1 ? true : false ) );
-            Collect_Mage_Class.Add( (PlayerPrefs.GetInt(this.Playername + "Collect_Mage_Class", 0) == 1 ? true : false ) );
-            Collect_Defender_Class.Add( (PlayerPrefs.GetInt(this.Playername + "Collect_Defender_Class", 0) == 1 ? true : false ) );
-            Collect_Kngiht_Class.Add( (PlayerPrefs.GetInt(this.Playername + "Collect_Kngiht_Class", 0) == 1 ? true : false ) );
-            Collect_Spearman_Class.Add((PlayerPrefs.GetInt(this.Playername + "Collect_Spearman_Class", 0) == 1 ? true : false ) );
-            Collect_Goliath_Class.Add( (PlayerPrefs.GetInt(this.Playername + "Collect_Goliath_Class", 0) == 1 ? true : false ) );
-            Collect_Elementalist_Class.Add( (PlayerPrefs.GetInt(this.Playername + "Collect_Elementalist_Class", 0) == 1 ? true : false ) );
-            Collect_Rogue_Class.Add((PlayerPrefs.GetInt(this.Playername + "Collect_Rogue_Class", 0) == 1 ? true : false ) );
+            Collect_Swordsman_Class.Add( (PlayerPrefs.GetInt(this.Playername + "Collect_Swordsman_Class" + i, 0) == 1 ? true : false ) );
+            Collect_Archer_Class.Add( (PlayerPrefs.GetInt(this.Playername + "Collect_Archer_Class" + i, 0) == 1 ? true : false ) );
+            Collect_Mage_Class.Add( (PlayerPrefs.GetInt(this.Playername + "Collect_Mage_Class" + i, 0) == 1 ? true : false ) );
+            Collect_Defender_Class.Add( (PlayerPrefs.GetInt(this.Playername + "Collect_Defender_Class" + i, 0) == 1 ? true : false ) );
+            Collect_Kngiht_Class.Add( (PlayerPrefs.GetInt(this.Playername + "Collect_Kngiht_Class" + i, 0) == 1 ? true : false ) );
+            Collect_Spearman_Class.Add((PlayerPrefs.GetInt(this.Playername + "Collect_Spearman_Class" + i, 0) == 1 ? true : false ) );
+            Collect_Goliath_Class.Add( (PlayerPrefs.GetInt(this.Playername + "Collect_Goliath_Class" + i, 0) == 1 ? true : false ) );
+            Collect_Elementalist_Class.Add( (PlayerPrefs.GetInt(this.Playername + "Collect_Elementalist_Class" + i, 0) == 1 ? true : false ) );
+            Collect_Rogue_Class.Add((PlayerPrefs.GetInt(this.Playername + "Collect_Rogue_Class" + i, 0) == 1 ? true : false ) );
 		}
 	}
 

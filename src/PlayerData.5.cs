@@ -283,16 +283,16 @@ public partial class PlayerData : MonoBehaviour
     {
         for (int i = 0; i < 11; i++)
         {
-            PlayerPrefs.SetInt(Playername + "Collect_Swordsman_Class", Collect_Swordsman_Class[i] ? 1 : 0);
-            PlayerPrefs.SetInt(Playername + "Collect_Archer_Class", Collect_Archer_Class[i] ? 1 : 0);
-            PlayerPrefs.SetInt(Playername + "Collect_Mage_Class", Collect_Mage_Class[i] ? 1 : 0);
-            PlayerPrefs.SetInt(Playername + "Collect_Defender_Class", Collect_Defender_Class[i] ? 1 : 0);
-            PlayerPrefs.SetInt(Playername + "Collect_Kngiht_Class", Collect_Kngiht_Class[i] ? 1 : 0);
-            PlayerPrefs.SetInt(Playername + "Collect_Spearman_Class", Collect_Spearman_Class[i] ? 1 : 0);
+            PlayerPrefs.SetInt(Playername + "Collect_Swordsman_Class" + i, Collect_Swordsman_Class[i] ? 1 : 0);
+            PlayerPrefs.SetInt(Playername + "Collect_Archer_Class" + i, Collect_Archer_Class[i] ? 1 : 0);
+            PlayerPrefs.SetInt(Playername + "Collect_Mage_Class" + i, Collect_Mage_Class[i] ? 1 : 0);
+            PlayerPrefs.SetInt(Playername + "Collect_Defender_Class" + i, Collect_Defender_Class[i] ? 1 : 0);
+            PlayerPrefs.SetInt(Playername + "Collect_Kngiht_Class" + i, Collect_Kngiht_Class[i] ? 1 : 0);
+            PlayerPrefs.SetInt(Playername + "Collect_Spearman_Class" + i, Collect_Spearman_Class[i] ? 1 : 0);
 
-            PlayerPrefs.SetInt(Playername + "Collect_Goliath_Class", Collect_Goliath_Class[i] ? 1 : 0);
-            PlayerPrefs.SetInt(Playername + "Collect_Elementalist_Class", Collect_Elementalist_Class[i] ? 1 : 0);
-            PlayerPrefs.SetInt(Playername + "Collect_Rogue_Class", Collect_Rogue_Class[i] ? 1 : 0);
+            PlayerPrefs.SetInt(Playername + "Collect_Goliath_Class" + i, Collect_Goliath_Class[i] ? 1 : 0);
+            PlayerPrefs.SetInt(Playername + "Collect_Elementalist_Class" + i, Collect_Elementalist_Class[i] ? 1 : 0);
+            PlayerPrefs.SetInt(Playername + "Collect_Rogue_Class" + i, Collect_Rogue_Class[i] ? 1 : 0);
         }
     }
     public void Save_NotNormalQuit_PVP()

@@ -203,18 +203,23 @@ public class MachineTests : IDisposable
 	public void CollectionBookShowsTheClassesUnitsCollected()
 	{
 		const string Book = "04 - SubUI/14 - AchivementPage/CollectBook";
-		Lobby();
-		// Started again: the units saved on the server load, and PlayerData.CheckCollection records each.
+		GameServer.Account account = Lobby();
+		// Started again: the units saved on the server load, and PlayerData.CheckCollection records each; the third start has an archer
+		// in the swordsman's place, and the book the device keeps (a flag a unit) still has the swordsman, no longer held.
+		Again();
+		account.F["readyslot"][0] = (int)EUnitID.C_ARCHER;
 		Again();
 		Runner.Click("01 - Menu/bottom/Achivement");
 		Runner.Click("04 - SubUI/14 - AchivementPage/collectbook");
 		Assert.True(Shown(Book));
-		// The starting swordsman is collected; the destroyer is not.
+		// The starting swordsman is collected; the destroyer and the last paragon are not.
 		Assert.Equal(1f, Runner.Find(Book + "/slot0/unit_icon").GetComponent<UISprite>().alpha);
 		Assert.Equal(0.2f, Runner.Find(Book + "/slot1/unit_icon").GetComponent<UISprite>().alpha);
+		Assert.Equal(0.2f, Runner.Find(Book + "/slot10/unit_icon").GetComponent<UISprite>().alpha);
 		Runner.Click(Book + "/Archer");
 		Assert.Equal(UnitID.archer, Runner.Find(Book + "/slot0").GetComponent<CollectBookSlot>().unitID);
-		Assert.Equal(0.2f, Runner.Find(Book + "/slot0/unit_icon").GetComponent<UISprite>().alpha);
+		Assert.Equal(1f, Runner.Find(Book + "/slot0/unit_icon").GetComponent<UISprite>().alpha);
+		Assert.Equal(0.2f, Runner.Find(Book + "/slot1/unit_icon").GetComponent<UISprite>().alpha);
 	}
 
 	[Fact]
@@ -227,7 +232,7 @@ public class MachineTests : IDisposable
 		MachineMode("EXP");
 		Runner.Click(M + "/02 - UnitMan/slot0");
 		CharactorUI unit = Runner.Find(M + "/02 - UnitMan/slot0").GetComponent<MachineUnitSlot>().UnitUI;
-		Runner.Type(M + "/selectXPessenceInput", "200");
+		Runner.Type(M + "/LevelScreen/InputButton/selectXPessenceInput", "200");
 		Runner.Frames(2);
 		Runner.Click(M + "/ActiveButton");
 		Runner.Click("04 - SubUI/00 - Confirm/yes");

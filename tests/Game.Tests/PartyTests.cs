@@ -116,6 +116,44 @@ public class PartyTests : IDisposable
 		Assert.False(Play.Shown(done));
 	}
 
+	// Job 24: a party of five explores with a level-1 map, the only level held (SelectExplorer.TryLevel1, 30 seconds): the map is spent
+	// and kept (52), the work timed (370, 42); when the time is up its result shows a wood box, which opens.
+	[Fact]
+	public void AnExplorationSpendsAMapAndItsResultShowsTheBoxes()
+	{
+		account = Player();
+		Restart(f =>
+		{
+			foreach (string key in ((System.Collections.Generic.IDictionary<string, JsonNode>)f).Keys.Where(k => k.StartsWith("readyslot") && f[k] is JsonArray).ToList())
+				for (int i = 1; i < 5; i++) f[key].AsArray().Add(f[key][0].DeepClone());
+			for (int i = 1; i < 5; i++) { f["readyslotWholeidx"][i] = i; f["readyslotidx"][i] = i; }
+			f["readyslotCount"] = 5; f["WholeUnitIdx"] = 4; f["lev1_treasuremap"] = 2;
+		});
+		OpenParty("MainSlot");
+		string explorer = Act + "/SelectExplorer/", box = "04 - SubUI/22 - WorkDoneManager/Explorer/RewordBoxManager/box0";
+		Runner.Click(Act + "/TopLeft/Button - Explorer");
+		Assert.Equal("x 2", Play.Label(explorer + "Lev1/count"));
+		Assert.False(Play.Shown(explorer + "Lev2"));
+		Runner.Click(explorer + "Lev1");
+		Runner.Click("04 - SubUI/00 - Confirm/yes");
+		Assert.True(Play.Until(() => (int?)account.F["lev1_treasuremap"] == 1 && (long?)account.F["adventure"][0] > 0 && (int?)account.F["WorkData_State"][0] == (int)PartyState.Explorer));
+		Assert.True(Play.Until(() => Play.Shown(box)));
+		Assert.Equal("WoodBox", Play.Label(box + "/name"));
+		Runner.Click(box);
+		Assert.True(Play.Shown("04 - SubUI/22 - WorkDoneManager/CloseButton"));
+	}
+
+	// Job 24's rule (PartyAct.Try_Explorer): a party of fewer than five is not sent exploring.
+	[Fact]
+	public void APartyOfFewerThanFiveIsNotSentExploring()
+	{
+		account = Player();
+		OpenParty("MainSlot");
+		Runner.Click(Act + "/TopLeft/Button - Explorer");
+		Assert.Equal("warning_desc2_PartyWork", Play.Label("04 - SubUI/00 - Warning/_message"));
+		Assert.False(Play.Shown(Act + "/SelectExplorer"));
+	}
+
 	// Job 24: the second party's slot is sold for rubies (Main.CheckPartySlotLock); without them the server refuses and the warning shows.
 	[Fact]
 	public void ALockedPartySlotIsBoughtWithRubiesOrRefused()
