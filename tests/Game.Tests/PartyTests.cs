@@ -117,7 +117,7 @@ public class PartyTests : IDisposable
 	}
 
 	// Job 24: a party of five explores with a level-1 map, the only level held (SelectExplorer.TryLevel1, 30 seconds): the map is spent
-	// and kept (52), the work timed (370, 42); when the time is up its result shows a wood box, which opens.
+	// and kept (52), the work timed (370, 42); when the time is up its result shows a wood box, which opens to an item.
 	[Fact]
 	public void AnExplorationSpendsAMapAndItsResultShowsTheBoxes()
 	{
@@ -139,7 +139,8 @@ public class PartyTests : IDisposable
 		Assert.True(Play.Until(() => (int?)account.F["lev1_treasuremap"] == 1 && (long?)account.F["adventure"][0] > 0 && (int?)account.F["WorkData_State"][0] == (int)PartyState.Explorer));
 		Assert.True(Play.Until(() => Play.Shown(box)));
 		Assert.Equal("WoodBox", Play.Label(box + "/name"));
-		Runner.Click(box);
+		for (int i = 0; i < 6; i++)	// one box, or two with the day's treasure card: once all are open the page may close
+			if (Play.Shown(box.TrimEnd('0') + i)) Runner.Click(box.TrimEnd('0') + i);
 		Assert.True(Play.Shown("04 - SubUI/22 - WorkDoneManager/CloseButton"));
 	}
 
