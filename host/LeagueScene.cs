@@ -102,9 +102,19 @@ public static partial class Scenes
 		for (int i = 0; i < 10; i++)
 			lines.Add(lp + "/Go_UserList/GoUserList" + i + ": ItemLeagueUserInfo");
 		lines.Add("-" + lb + "/LeagueAccounts: LeagueAccounts");
-		foreach (string part in new[] { "MiddleGroup/Sprite_Mark: UISprite", "MiddleGroup/Label_Point: UILabel", "MiddleGroup/Label_RankingRange: UILabel", "MiddleGroup/Label_Rank: UILabel", "NextBtn", "Label_Loading: UILabel" })
+		foreach (string part in new[] { "MiddleGroup/Sprite_Mark: UISprite", "MiddleGroup/Label_Point: UILabel", "MiddleGroup/Label_RankingRange: UILabel", "MiddleGroup/Label_Rank: UILabel", "Label_Loading: UILabel" })
 			lines.Add(lb + "/LeagueAccounts/" + part);
 		lines.Add("-" + lb + "/LeagueAccountsResult: LeagueAccountsResult");
+		// Its next page: the league and grade paid marked, and the honour table (icons "<grade><league>") starred where paid.
+		string result = lb + "/LeagueAccountsResult/MiddleGroup/GridGroup/";
+		foreach (string page in new[] { "LeagueAccounts", "LeagueAccountsResult" })
+			lines.Add(lb + "/" + page + "/NextBtn: UIButtonMessage; UIButtonMessage.target=" + lb + "/" + page + "; UIButtonMessage.functionName=OnNextClick");
+		for (int grade = 0; grade < 5; grade++)
+			for (int league = 0; league < 7; league++)
+				foreach (string part in new[] { ": ItemLeagueAccounts", "/Label_HonorPoint: UILabel", "/BG: UISprite", "/Sprite_star: UISprite" })
+					lines.Add(result + "GridIcon/" + grade + league + part);
+		for (int i = 0; i < 12; i++)
+			lines.Add(result + (i < 7 ? "GridTarget/X_list/" + i : "GridTarget/Y_list/" + (i - 7)));
 		lines.Add("-" + hp + ": LeaderBoard_Honor");
 		lines.Add(hp + "/close: UIButtonMessage; UIButtonMessage.target=" + hp + "; UIButtonMessage.functionName=OnClose");
 		for (int i = 0; i < 10; i++)

@@ -1,4 +1,4 @@
-// Stand-in for the chat server: one TCP port a channel (12000 + channel, as ChatSystem connects), relaying each message to the channel's other clients.
+// Stand-in for the chat server: one TCP port a channel (12000 + channel, as ChatSystem connects), relaying each message to the channel's clients, the sender too.
 using System;
 using System.Collections.Generic;
 using System.Net;
@@ -10,7 +10,8 @@ namespace ChatServer
 {
 	/// <summary>
 	/// A message is framed as ChatSystem.SendChat writes it: its UTF-8 byte count right-aligned in four characters,
-	/// then the bytes. Each frame goes on unchanged to every other client connected to the same port.
+	/// then the bytes. Each frame goes on unchanged to every client connected to the same port, the sender too (the
+	/// client shows only the lines it receives).
 	/// </summary>
 	public class Relay
 	{
@@ -74,12 +75,12 @@ namespace ChatServer
 					byte[] frame = new byte[4 + length];
 					Buffer.BlockCopy(header, 0, frame, 0, 4);
 					await stream.ReadExactlyAsync(frame, 4, length);
-					List<NetworkStream> others;
+					List<NetworkStream> all;
 					lock (clients)
-						others = clients[channel].FindAll(s => s != stream);
-					foreach (NetworkStream other in others)
+						all = new List<NetworkStream>(clients[channel]);
+					foreach (NetworkStream target in all)
 					{
-						try { await other.WriteAsync(frame, 0, frame.Length); }
+						try { await target.WriteAsync(frame, 0, frame.Length); }
 						catch (Exception) { }
 					}
 				}

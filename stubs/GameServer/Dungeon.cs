@@ -25,11 +25,35 @@ namespace GameServer
 					f["gold"] = I(p["gold"]) - I(p["amount"]);
 				r["gold"] = I(f["gold"]);
 				return true;
+			case 47:	// the stage states, once each restore whose time is over has given its stage back its HP
+				Restored(f);
+				return false;
 			case 390:	// the building config
 				r["configvalues"] = BuildingConfig();
 				return true;
 			}
 			return false;
+		}
+
+		/// <summary>
+		/// A restore is over RestoreData's 600 seconds after its start (372's time): its stage has its full HP again (10,
+		/// StageManager.Apply_Restore's), its entry leaves the restore lists and its timer is cleared.
+		/// </summary>
+		static void Restored(JsonObject f)
+		{
+			JsonArray ids = Arr(f["RestoreStage_ID"]), timers = Arr(f["recovertime"]), hp = Arr(f["StageCurrentHP"]);
+			for (int i = ids.Count - 1; i >= 0; i--)
+			{
+				int stage = I(ids[i]);
+				if (stage < 0 || stage >= timers.Count || Now() - I(timers[stage]) < 600)
+					continue;
+				if (stage < hp.Count)
+					hp[stage] = 10;
+				timers[stage] = 0;
+				ids.RemoveAt(i);
+				Arr(f["RestoreStage_restore_seconds"]).RemoveAt(i);
+				f["RestoreStage_Count"] = ids.Count;
+			}
 		}
 
 		/// <summary>

@@ -69,7 +69,7 @@ namespace GameServer
 				r["NowReal_date"] = Clock().ToString("yyyyMMddHHmmss");
 				r["canrecive_daily_stemp"] = S(f["dailyDate"]) == Today() ? 0 : 1;
 				r["daily_stemp"] = I(f["dailyStamp"]);
-				r["lastLeagueReward"] = new JsonArray();
+				r["lastLeagueReward"] = SeasonReward(f);
 				return true;
 			}
 			case 186:	// daily reward: once a day, 28 days (DailyRewardPage.DailyRewardDatas) then again from the first
@@ -206,13 +206,13 @@ namespace GameServer
 			case 58:
 				PvpResult(r, a, I(p["result"]), S(p["oppName"]));
 				return true;
-			case 184:	// the league win just recorded: the league gold the client pays for an away win (CONSTANT.EXPEDITION_LEAGUE_GOLD)
+			case 184:	// the league win just recorded: the game's win reward (PvPDB's win_reward, which PVPStart shows)
 				if (I(f["pvpRewardDue"]) == 0)
 					r["R"] = NORECORD;
 				else
 				{
 					f["pvpRewardDue"] = 0;
-					r["gold"] = 1000;
+					r["gold"] = LeagueWinGold;
 					r["goldBonus"] = 0;
 					r["cash"] = 0;
 				}
@@ -388,9 +388,6 @@ namespace GameServer
 			}
 			case 353:	// a challenge started now (the client reads the time whatever the answer)
 				r["servertime"] = Now();
-				return true;
-			case 235:	// hall of fame: no league season has ended on this server
-				r["list"] = new JsonArray();
 				return true;
 			case 71:
 			case 999:	// account reset: everything saved goes, the account stays

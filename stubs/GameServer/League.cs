@@ -14,6 +14,12 @@ namespace GameServer
 		/// <summary>Challenge mode: one free run a day, more bought with rubies (StoreItemID.ChallengeCash), ten points a win.</summary>
 		const int FreeChallenges = 1, ChallengePrice = 10, ChallengeWinPoints = 10;
 
+		/// <summary>A league win's gold: the game's table (PvPDB's win_reward in the host's table, the +4000 PVPStart shows).</summary>
+		const int LeagueWinGold = 4000;
+
+		/// <summary>The hall of fame: each tier's top player at each season's end, a record [tier, name, rating, wins, losses, stage].</summary>
+		readonly List<JsonArray> hall = new List<JsonArray>();
+
 		/// <summary>This part's requests, as App: true when answered here.</summary>
 		bool League(int code, JsonObject p, JsonObject r, Account a)
 		{
@@ -60,6 +66,9 @@ namespace GameServer
 					Challenges(f)["runs"] = I(Challenges(f)["runs"]) + 1;
 				r["servertime"] = Now();
 				return true;
+			case 235:	// the hall of fame: a row a player who topped a tier at a season's end (most seasons first), a record each such season
+				r["list"] = new JsonArray(hall.GroupBy(x => S(x[1])).OrderByDescending(g => g.Count()).Select(g => (JsonNode)new JsonArray(g.Select(x => x.DeepClone()).ToArray())).ToArray());
+				return true;
 			case 351:	// a challenge result (WinPage sends 0 for a win, LosePage 1 for a loss): the streak, points and record
 			{
 				bool won = I(p["result"]) == 0;
@@ -82,6 +91,39 @@ namespace GameServer
 		static int Tier(Account a)
 		{
 			return TierElo.Count(e => D(a.F["elo"]) >= e);
+		}
+
+		/// <summary>
+		/// The console's "season": the league season ends. Each tier's top player goes into the hall of fame, and each account
+		/// is given its reward [tier - 1, grade, honour] for its next load (LeagueAccounts' grades by the place in the tier: 4 the
+		/// top, 3 the top ten, 2 the top 10%, 1 the top 20%, 0 the rest; CONSTANT.HONOR_POINT's honour for the grade and tier).
+		/// </summary>
+		int EndSeason()
+		{
+			lock (gate)
+			{
+				foreach (IGrouping<int, Account> tier in Accounts.OrderByDescending(x => D(x.F["elo"])).GroupBy(Tier).OrderByDescending(g => g.Key))
+				{
+					List<Account> rows = tier.ToList();
+					for (int i = 0; i < rows.Count; i++)
+					{
+						int grade = i == 0 ? 4 : i < 10 ? 3 : i < rows.Count / 10 ? 2 : i < rows.Count / 5 ? 1 : 0;
+						rows[i].F["seasonReward"] = new JsonArray(tier.Key - 1, grade, 100 + 50 * grade + 200 * (tier.Key - 1));
+					}
+					JsonObject f = rows[0].F;
+					hall.Add(new JsonArray(tier.Key, rows[0].Name, D(f["elo"]), I(f["wins"]), I(f["loses"]), I(f["currentStageidx"])));
+				}
+				return Accounts.Count;
+			}
+		}
+
+		/// <summary>The reward of the season last ended (37's lastLeagueReward), handed over once: its honour is added then.</summary>
+		static JsonArray SeasonReward(JsonObject f)
+		{
+			JsonArray reward = f["seasonReward"] as JsonArray ?? new JsonArray();
+			f.Remove("seasonReward");
+			f["honor"] = I(f["honor"]) + I(reward.ElementAtOrDefault(2));
+			return reward;
 		}
 
 		/// <summary>Today's challenge runs and runs bought, started again each day.</summary>

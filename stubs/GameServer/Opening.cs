@@ -13,7 +13,7 @@ namespace GameServer
 		/// <summary>The notice typed on the console ("off &lt;text&gt;"); while set, every request is answered ERC_SERVEROFF with it.</summary>
 		public string OffMessage;
 
-		/// <summary>A typed console line: "off &lt;message&gt;" closes the server with that message, "on" opens it again.</summary>
+		/// <summary>A typed console line: "off &lt;message&gt;" closes the server with that message, "on" opens it again, "season" ends the league season.</summary>
 		public string Command(string line)
 		{
 			string[] words = (line ?? string.Empty).Trim().Split(new[] { ' ' }, 2);
@@ -21,8 +21,10 @@ namespace GameServer
 				OffMessage = words[1];
 			else if (words[0] == "on")
 				OffMessage = null;
+			else if (words[0] == "season")
+				return "season ended: " + EndSeason() + " accounts rewarded";
 			else
-				return "commands: off <message> | on";
+				return "commands: off <message> | on | season";
 			return OffMessage == null ? "server open" : "server off: " + OffMessage;
 		}
 

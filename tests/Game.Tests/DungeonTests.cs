@@ -247,6 +247,20 @@ public class DungeonTests : IDisposable
 		Assert.True(ruin.restore && !ruin.doing_restore);
 	}
 
+	// A restore bought, then the game left: its ten minutes over by the server's clock, the next start finds the stage whole.
+	[Fact]
+	public void ARestoreOverWhileAwayLeavesTheStageWholeAtTheNextStart()
+	{
+		ToRuinedLobby();
+		Runner.Click("04 - SubUI/00 - UseConfirm/yes");
+		Assert.True(Until(() => account.F["recovertime"][7].ToJsonString() != "0" && (int?)account.F["RestoreStage_Count"] == 1));
+		account.F["recovertime"][7] = (long)account.F["recovertime"][7] - 600;
+		Play.SignIn(account.Uid);
+		Assert.Equal(10f, PlayerData.instance.StageCurrentHP[7]);
+		Assert.Empty(PlayerData.instance.RestoreStage_List);
+		Assert.False(Building(1, 7).CheckISDestroyed());
+	}
+
 	[Fact]
 	public void ARestoreIsRefusedWithoutTheGold()
 	{

@@ -170,10 +170,15 @@ public class FriendTests : IDisposable
 			Say(here, "from first");
 			Assert.True(Until(() => Label(Chat + "/Text List/LabelTextArea").EndsWith("from first")));
 
-			// Mine goes to the channel's other client with ChatSystem's length header.
+			// Each line goes to every client of the channel with ChatSystem's length header, the sender too: mine to the
+			// other device and back to me.
 			Runner.Type(Chat + "/SendMessage", "hello");
+			string heard = string.Empty;
 			byte[] got = new byte[64];
-			Assert.Equal("   5hello", Encoding.UTF8.GetString(got, 0, here.Receive(got)));
+			while (!heard.EndsWith("hello"))
+				heard += Encoding.UTF8.GetString(got, 0, here.Receive(got));
+			Assert.Equal("  10from first   5hello", heard);
+			Assert.True(Until(() => Label(Chat + "/Text List/LabelTextArea").EndsWith("hello")));
 
 			// Moved on: the first channel's talk no longer arrives, the second's does.
 			Move(second);

@@ -105,6 +105,7 @@ public class LeagueTests : IDisposable
 		rival.Invites.Add(me.Name);	// invited to be friends already: no invitation page after the match
 		Match();
 		Assert.True(Until(() => Shown(Anchor + "/WinPage")));
+		Assert.Equal(PlayerData.instance.pvpDB.GetPvPData().win_reward, Runner.Find(Anchor + "/WinPage").GetComponent<WinPage>().reward);
 		Assert.True(Until(() => (int?)me.F["wins"] == 1));
 		Assert.True((double)me.F["elo"] > 1000);
 		Assert.Equal(1, (int)me.F["winStreak"]);
@@ -243,5 +244,32 @@ public class LeagueTests : IDisposable
 		Assert.Equal(rival.Name, Label(lp + "/Go_UserList/GoUserList0/Label_RankerName"));
 		Assert.Equal(int.Parse(Label(lp + "/Go_UserList/GoUserList0/Label_LeagueRank")) + 1, int.Parse(Label(lp + "/Go_UserList/GoUserList1/Label_LeagueRank")));
 		Assert.True(Until(() => Label(lp + "/Go_PlayerScore/Label_RankerName") == me.Name));
+	}
+
+	// The console ends the season: at his next load the top player of the top tier is offered its payout on the league ranking
+	// (LeagueAccounts: tier 7, the top grade, 1500 honour, which the server adds), and the hall of fame shows him.
+	[Fact]
+	public void ASeasonEndedOnTheConsolePaysItsRewardAtTheNextLoadAndKeepsTheTopsInTheHallOfFame()
+	{
+		string lb = "04 - SubUI/54 - LeaderBoard", accounts = lb + "/LeagueAccounts/MiddleGroup";
+		GameServer.Account me = Play.ToLobby(null, a => a.F["elo"] = 9000 + new System.Random().NextDouble());
+		Assert.StartsWith("season ended", Play.Server.Command("season"));
+		Play.SignIn(me.Uid);
+		Assert.Equal(new[] { 6, 4, 1500 }, PlayerData.instance.m_lastLeagueReward);
+		Assert.True(Until(() => Label("01 - Menu/top_Manager/medal/val_label") == "1500"));
+		Pages(() => Shown(lb + "/LeaderBoardMenu/Label_leagueRanking") || Click("01 - Menu/bottom/League"));
+		Runner.Click(lb + "/LeaderBoardMenu/Label_leagueRanking");
+		Assert.True(Until(() => Shown(accounts)));
+		Assert.Equal("tier_7", Runner.Find(accounts + "/Sprite_Mark").GetComponent<UISprite>().spriteName);
+		Assert.Equal("RewardTop", Label(accounts + "/Label_RankingRange"));
+		Runner.Click(lb + "/LeagueAccounts/NextBtn");
+		Assert.True(Shown(lb + "/LeagueAccountsResult/MiddleGroup/GridGroup/GridIcon/46/Sprite_star"));
+		Assert.False(Shown(lb + "/LeagueAccountsResult/MiddleGroup/GridGroup/GridIcon/36/Sprite_star"));
+		Runner.Click(lb + "/LeagueAccountsResult/NextBtn");
+
+		Runner.Click(lb + "/LeaguePanel/Btn_Back");
+		Runner.Click(lb + "/LeaderBoardMenu/Label_HonorRanking");
+		Assert.True(Until(() => Label(lb + "/HonorPanel/Go_UserList/GoUserList0/Label_name") == me.Name));
+		Assert.Equal("1", Label(lb + "/HonorPanel/Go_UserList/GoUserList0/Label_totalWin"));
 	}
 }
