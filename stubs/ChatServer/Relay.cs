@@ -33,7 +33,8 @@ namespace ChatServer
 				listeners.Add(listener);
 				Channels.Add(channel);
 				clients[channel] = new List<NetworkStream>();
-				_ = Task.Run(() => Accept(listener, channel));	// off the caller's synchronization context
+				int own = channel;	// the loop's variable has moved on by the time the task runs
+				_ = Task.Run(() => Accept(listener, own));	// off the caller's synchronization context
 			}
 		}
 
