@@ -93,9 +93,9 @@ public static partial class Scenes
 			// The battle's controls (BattleUI's FastEvent and BGMEvent link to them): speed x1/x2, music on/off, side/iso view,
 			// each icon its button's sprite; a stage 1 battle begun in the side view opens the power-skill tutorial (five steps,
 			// step 1 waits in its container for the skill button).
-			ui + "/Camera/Anchor/Fast: GameFast_Event, UISprite, UIButtonMessage; GameFast_Event.icon=" + ui + "/Camera/Anchor/Fast; UIButtonMessage.target=" + ui + "/Camera/Anchor/Fast; UIButtonMessage.functionName=OnSwitch",
-			ui + "/Camera/Anchor/BGM: GameBGM_Event, UISprite, UIButtonMessage; GameBGM_Event.icon=" + ui + "/Camera/Anchor/BGM; UIButtonMessage.target=" + ui + "/Camera/Anchor/BGM; UIButtonMessage.functionName=OnSwitch",
-			ui + "/Camera/Anchor/View: UISprite, UIButtonMessage; UIButtonMessage.target=" + ui + "/CameraEvent; UIButtonMessage.functionName=Turn_CameraMode",
+			Button(ui + "/Camera/Anchor/Fast", ui + "/Camera/Anchor/Fast", "OnSwitch", "GameFast_Event, UISprite, UIButtonMessage") + "; GameFast_Event.icon=" + ui + "/Camera/Anchor/Fast",
+			Button(ui + "/Camera/Anchor/BGM", ui + "/Camera/Anchor/BGM", "OnSwitch", "GameBGM_Event, UISprite, UIButtonMessage") + "; GameBGM_Event.icon=" + ui + "/Camera/Anchor/BGM",
+			Button(ui + "/Camera/Anchor/View", ui + "/CameraEvent", "Turn_CameraMode", "UISprite, UIButtonMessage"),
 			ui + "/CameraEvent: GameCameraSlider; GameCameraSlider._Camera=" + ui + "/Camera/Anchor/View; GameCameraSlider.m_kPSkillTutorial=" + ui + "/PowerSkillTutorial",
 			ui + "/PowerSkillTutorial: PowerSkillTutorial; PowerSkillTutorial.TutoStrKey=[tutorial_powerskill_0, tutorial_powerskill_1, tutorial_powerskill_2, tutorial_powerskill_3, tutorial_powerskill_4]"
 				+ "; PowerSkillTutorial.TutoObj=" + ui + "/PowerSkillTutorial/TutoObj; PowerSkillTutorial._message=" + ui + "/PowerSkillTutorial/TutoObj/message; PowerSkillTutorial.m_kBack=" + ui + "/PowerSkillTutorial/TutoObj/m_kBack"
@@ -103,8 +103,8 @@ public static partial class Scenes
 			"-" + ui + "/PowerSkillTutorial/TutoObj",
 			ui + "/PowerSkillTutorial/TutoObj/message: UILabel",
 			ui + "/PowerSkillTutorial/TutoObj/m_kBack",
-			ui + "/PowerSkillTutorial/TutoObj/m_kContainer/skill: UIButtonMessage; UIButtonMessage.target=" + ui + "/PowerSkillTutorial; UIButtonMessage.functionName=OnNext",
-			ui + "/PowerSkillTutorial/TutoObj/NextIcon: UIButtonMessage; UIButtonMessage.target=" + ui + "/PowerSkillTutorial; UIButtonMessage.functionName=OnNext",
+			Button(ui + "/PowerSkillTutorial/TutoObj/m_kContainer/skill", ui + "/PowerSkillTutorial", "OnNext"),
+			Button(ui + "/PowerSkillTutorial/TutoObj/NextIcon", ui + "/PowerSkillTutorial", "OnNext"),
 			ui + "/team1Guardian: GuardianManager",
 			ui + "/team2Guardian: GuardianManager",
 			ui + "/GuardianActive: GuardianActiveManager",

@@ -21,7 +21,7 @@ public static partial class Scenes
 			FriendPage + "/Notice/text_desc: UILabel",
 			FriendPage + "/Notice/close: UIButtonMessage; UIButtonMessage.target=" + FriendPage + "; UIButtonMessage.functionName=NoticeClose",
 			// A friend's page (a friend slot opens it; its tab, the last one seen): remove.
-			FriendPage + "/info_Tab: UISprite, UIButtonMessage; UIButtonMessage.target=" + FriendPage + "; UIButtonMessage.functionName=OnCurrentInfo_PrevData",
+			Button(FriendPage + "/info_Tab", FriendPage, "OnCurrentInfo_PrevData", "UISprite, UIButtonMessage"),
 			FriendPage + "/CurrentInfo: FriendCurrentInfo",
 			FriendPage + "/CurrentInfo/RemoveButton: UIButtonMessage; UIButtonMessage.target=" + FriendPage + "/CurrentInfo; UIButtonMessage.functionName=OnRemove",
 			// Search a name, then invite the one found; NoneObj is the "no such player" text.

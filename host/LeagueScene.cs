@@ -28,7 +28,7 @@ public static partial class Scenes
 		// A tier's icon shows its description (selectObj, shown too as the page opens) until closed.
 		for (int tier = 1; tier <= 7; tier++)
 			lines.Add(define + "/tiers/tier_" + tier + ": SelectTier_Icon, BoxCollider; SelectTier_Icon._leagueDefinePage=" + define + "; SelectTier_Icon.Tier=tier_" + tier);
-		lines.Add(define + "/selectObj/close: UIButtonMessage; UIButtonMessage.target=" + define + "; UIButtonMessage.functionName=Close_Select_Tier");
+		lines.Add(Button(define + "/selectObj/close", define, "Close_Select_Tier"));
 		// The PvP list's five rows and its refresh ticket.
 		List<string> rows = new List<string>();
 		for (int i = 0; i < 5; i++)
@@ -76,7 +76,7 @@ public static partial class Scenes
 			lines.Add(cm + "/" + sprite + ": UISprite");
 		lines.Add(cm + "/FrameInfo/StartButton: UIButtonMessage; UIButtonMessage.target=" + cm + "; UIButtonMessage.functionName=ChallengeStartClick");
 		lines.Add(cm + "/FrameInfo/CloseButton: UIButtonMessage; UIButtonMessage.target=" + cm + "; UIButtonMessage.functionName=OnClose");
-		lines.Add(cm + "/Player/DeleteButton: UIButtonMessage; UIButtonMessage.target=" + cm + "; UIButtonMessage.functionName=On_UnitDeleteClick");	// the chosen slot's unit out
+		lines.Add(Button(cm + "/Player/DeleteButton", cm, "On_UnitDeleteClick"));	// the chosen slot's unit out
 		foreach (string side in new[] { "Player", "Enemy" })
 		{
 			foreach (string stat in new[] { "Hp", "Atk", "Def" })
@@ -113,7 +113,7 @@ public static partial class Scenes
 		// Its next page: the league and grade paid marked, and the honour table (icons "<grade><league>") starred where paid.
 		string result = lb + "/LeagueAccountsResult/MiddleGroup/GridGroup/";
 		foreach (string page in new[] { "LeagueAccounts", "LeagueAccountsResult" })
-			lines.Add(lb + "/" + page + "/NextBtn: UIButtonMessage; UIButtonMessage.target=" + lb + "/" + page + "; UIButtonMessage.functionName=OnNextClick");
+			lines.Add(Button(lb + "/" + page + "/NextBtn", lb + "/" + page, "OnNextClick"));
 		for (int grade = 0; grade < 5; grade++)
 			for (int league = 0; league < 7; league++)
 				foreach (string part in new[] { ": ItemLeagueAccounts", "/Label_HonorPoint: UILabel", "/BG: UISprite", "/Sprite_star: UISprite" })

@@ -36,10 +36,10 @@ public static partial class Scenes
 		foreach (string page in new[] { "SelectExplorer", "SelectTraining", "SelectStudy" })
 			lines.Add("-" + ui + "/" + page + ": " + page);
 		// The exploration's map levels (SelectExplorer.Set shows a level's button and its count where a map of it is held), and close.
-		lines.Add(ui + "/SelectExplorer/close: UIButtonMessage; UIButtonMessage.target=" + ui + "/SelectExplorer; UIButtonMessage.functionName=OnClose");
+		lines.Add(Button(ui + "/SelectExplorer/close", ui + "/SelectExplorer", "OnClose"));
 		for (int i = 1; i <= 5; i++)
 		{
-			lines.Add(ui + "/SelectExplorer/Lev" + i + ": BoxCollider, UIButtonMessage; UIButtonMessage.target=" + ui + "/SelectExplorer; UIButtonMessage.functionName=TryLevel" + i);
+			lines.Add(Button(ui + "/SelectExplorer/Lev" + i, ui + "/SelectExplorer", "TryLevel" + i, "BoxCollider, UIButtonMessage"));
 			lines.Add(ui + "/SelectExplorer/Lev" + i + "/count: UILabel");
 			lines.Add(ui + "/SelectExplorer; SelectExplorer.Lev" + i + "_Count=" + ui + "/SelectExplorer/Lev" + i + "/count");
 		}
@@ -100,9 +100,9 @@ public static partial class Scenes
 			"RoolBackButton: OnRollback", "IventoryEditButton: OnEquip", "Unit_SkillinvenMan/m_kPSkillSlot: PowerSkillUpgrade", "close: OnClose" })
 			lines.Add(info + "/" + button.Substring(0, button.IndexOf(':')) + ": UISprite, BoxCollider, UIButtonMessage; UIButtonMessage.target=" + info + "; UIButtonMessage.functionName=" + button.Substring(button.IndexOf(':') + 2));
 		// A paragon's skill description (SkillInventoryManager.Rebuild shows its button) opens the shared tooltip, found by name.
-		lines.Add(info + "/Unit_SkillinvenMan/m_goParagonSkillDesc: BoxCollider, UIButtonMessage; UIButtonMessage.target=" + info + "/Unit_SkillinvenMan; UIButtonMessage.functionName=OnClickParagonSkillDesc");
+		lines.Add(Button(info + "/Unit_SkillinvenMan/m_goParagonSkillDesc", info + "/Unit_SkillinvenMan", "OnClickParagonSkillDesc", "BoxCollider, UIButtonMessage"));
 		lines.Add("-04 - SubUI/00 - Tooltip: Tooltip");
-		lines.Add("04 - SubUI/00 - Tooltip/close: UIButtonMessage; UIButtonMessage.target=04 - SubUI/00 - Tooltip; UIButtonMessage.functionName=OnClose");
+		lines.Add(Button("04 - SubUI/00 - Tooltip/close", "04 - SubUI/00 - Tooltip", "OnClose"));
 		lines.Add(info + "/Unit_SkillinvenMan/m_kPSkillSlot/icon: UISprite");
 		lines.Add(info + "/Unit_SkillinvenMan/m_kPSkillSlot/text_level: UILabel");
 		// The equipment page (ItemEquip finds its parts by name; beside the unit's page, which opens all its children): the unit's six
