@@ -48,7 +48,7 @@ namespace GameServer
 				r["newCash"] = I(f["cash"]);
 				return true;
 			}
-			case 363:	// an honour pack: recovery (3) restores every stage, repair (4) mends every item the player holds
+			case 363:	// an honour pack: protection (2) guards from its server time (27's guard_time), recovery (3) restores every stage, repair (4) mends every item the player holds
 			{
 				int[] pack = HonorPacks.FirstOrDefault(x => x[0] == I(p["storeitemid"]));
 				if (pack == null || I(f["honor"]) < pack[1])
@@ -56,6 +56,8 @@ namespace GameServer
 				else
 				{
 					f["honor"] = I(f["honor"]) - pack[1];
+					if (pack[0] == 81)
+						f["guard_time"] = Now();	// in server_time's seconds, as GameMain.HonorItemProtection counts its day from it
 					if (pack[0] == 82)
 					{
 						f["recovertime"] = Rep(0, 85);

@@ -168,7 +168,8 @@ public class StoreTests : IDisposable
 		Assert.Equal(0, (int)account.F["RestoreStage_Count"]);
 	}
 
-	// Job 36: the protection scroll bought, its day counts down on the top bar and the lobby's timers (here the day's) run on.
+	// Job 36: the protection scroll bought, its day counts down on the top bar and the lobby's timers (here the day's) run on;
+	// at the next start the purchase's guard time (27) keeps it counting.
 	[Fact]
 	public void TheProtectionScrollCountsDownAndTheLobbysTimersRunOn()
 	{
@@ -188,6 +189,8 @@ public class StoreTests : IDisposable
 		Runner.Frames(60);
 		Assert.StartsWith("23:59:5", Label("01 - Menu/top_Manager/ScrollDefend/exam_timerlabel"));
 		Assert.True(GameMain.instance._daytimeMan.Seconds > day);
+		Play.SignIn(account.Uid);
+		Assert.True(Until(() => Shown("01 - Menu/top_Manager/ScrollDefend") && Label("01 - Menu/top_Manager/ScrollDefend/exam_timerlabel").StartsWith("23:")));
 	}
 
 	// Job 38: the tax's button shows only when its six hours are up; collecting pays the tax and starts the time again (166).
