@@ -23,8 +23,9 @@ public class NickTypingForMobile : MonoBehaviour
 		if(CheckEnglishNumber(strNickname) == true)
 		{
 			strNickname = strNickname.Trim();
-			string uid = PlayerData.instance.UID;
-			Singleton<MDNetwork>.Instance.WebRequestNewCreateAccount(strNickname, uid, "google", "MOBILE");
+			Singleton<MobileCreateAccount>.Instance.Create_NickName = strNickname;
+			Singleton<MobileCreateAccount>.Instance.Create_UID = PlayerData.instance.UID;
+			Singleton<MobileCreateAccount>.Instance.Create = true;
 			gameObject.SetActive(false);
 		}
 		else

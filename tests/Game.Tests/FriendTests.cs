@@ -296,8 +296,11 @@ public class FriendTests : IDisposable
 	[Fact]
 	public void WinningAct2_9AsksForARatingOnceAndASummonedPlayerCanBeInvited()
 	{
-		GameServer.Account other = Play.ToLobby(), me = Play.ToLobby();
-		PlayerPrefs.SetInt("GameRateReport", 1);	// as this device's account creation left it
+		GameServer.Account other = Play.ToLobby();
+		string uid = Guid.NewGuid().ToString("N");
+		Play.SignIn(uid, "rater" + uid.Substring(0, 6));	// this device's new account, signed up as the player types it
+		GameServer.Account me = Play.Server.Accounts.Find(a => a.Uid == uid);
+		Assert.True(Until(() => PlayerData.instance.masterUnitDic.Count == 1 && PlayerData.instance.gold > 0));
 		Runner.Click("InGame Root/00 - Table/StageManager/act1/map1_1");
 		Assert.True(Until(() => Shown("04 - SubUI/57 - BuildingInfoSlideMenu/root/Left")));
 		Runner.Click("04 - SubUI/57 - BuildingInfoSlideMenu/root/Left");

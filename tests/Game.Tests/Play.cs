@@ -75,8 +75,9 @@ static class Play
 		return account;
 	}
 
-	// The account's player starts the game on a new device and signs in (the opening skipped) to the lobby.
-	public static void SignIn(string uid)
+	// The account's player starts the game on a new device and signs in (the opening skipped) to the lobby; with a nickname,
+	// a new player signs up with it at the nickname page, their account's tutorials behind them.
+	public static void SignIn(string uid, string nick = null)
 	{
 		Environment.SetEnvironmentVariable("GPG_LOCAL_ID", uid);
 		// As in a new process: the engine's prefabs are new, so ClGlobal puts its animation events in their clips again.
@@ -86,6 +87,14 @@ static class Play
 		Runner.Click("LogIn Root/GoogleLoginDesc/confirm");
 		Assert.True(Until(() => PlayerData.instance.UID == uid));
 		Runner.Click("LogIn Root/Pages/lobby/main");
+		if (nick != null)
+		{
+			Assert.True(Until(() => Shown("PlayerData/typingForMobile/submit")));
+			Runner.Type("PlayerData/typingForMobile/m_InputName", nick);
+			Runner.Click("PlayerData/typingForMobile/submit");
+			Assert.True(Until(() => Server.Accounts.Exists(a => a.Uid == uid)));
+			TutorialsDone(Server.Accounts.Find(a => a.Uid == uid));
+		}
 		Assert.True(Until(() => Application.loadedLevelName == "Cutscene" || Application.loadedLevelName == "Main"));
 		if (Application.loadedLevelName == "Cutscene")
 		{
