@@ -60,6 +60,9 @@ public static partial class Scenes
 		lines.Add("-" + Button("Managers/Active", "Managers", "CollectTax"));
 		lines.Add("-04 - SubUI/30 - FinancialTrouble: FinancialTrouble");
 		lines.Add(Button("04 - SubUI/30 - FinancialTrouble/ok", "04 - SubUI/30 - FinancialTrouble", "OnOk"));
+		// The chance card's tooltip (a tap on its notice; NoticeListManager finds it by name), and close.
+		lines.Add("-04 - SubUI/00 - CardTooltip: CardTooltip");
+		lines.Add(Button("04 - SubUI/00 - CardTooltip/close", "04 - SubUI/00 - CardTooltip", "OnClose"));
 		// The time event's icons (EventPromotion shows the one named after the hour's event), each opening its info.
 		foreach (string icon in "none essence training starfall".Split(' '))
 			lines.Add(Button("01 - Menu/top_Manager/EventPromotion/" + icon, "01 - Menu/top_Manager/EventPromotion", "OnClick_IconInfo"));

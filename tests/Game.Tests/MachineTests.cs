@@ -199,6 +199,28 @@ public class MachineTests : IDisposable
 		Assert.Equal(0, (int)account.F["lastSearch"]["rarity"]);
 	}
 
+	// A unit's page (its own inventory, UnitInfoPage.Unit_invenMan) leaves the lobby's inventory whole, so the machine, opened
+	// and closed after it, hides the inventory page (Main.HideInvenEdit) without a fault and the recruit page opens next.
+	[Fact]
+	public void RecruitOpensAfterAUnitsPageAndTheMachine()
+	{
+		const string Unit = "Knight Root/UI/BottomLeft/List/slot0/frame/button", M = "04 - SubUI/machin_page";
+		Lobby();
+		Runner.Click("01 - Menu/bottom/List/01 - Knightage/00 - PartySlot/MainSlot/01 - Stateicon/button");
+		Assert.True(Until(() => Shown(Unit)));
+		Runner.Click(Unit);
+		Assert.True(Until(() => Shown("04 - SubUI/UnitInfoPage/close")));
+		Runner.Click("04 - SubUI/UnitInfoPage/close");
+		Runner.Click("Knight Root/UI/close");
+		Assert.True(Until(() => !PlayerData.instance.partyActMode));
+		Runner.Click("01 - Menu/bottom/Machine");
+		Assert.True(Until(() => Shown(M + "/close")));
+		Assert.True(Until(() => { if (Shown(M + "/close")) Runner.Click(M + "/close"); return !PlayerData.instance.machinemode; }));
+		Runner.Click("01 - Menu/bottom/Search");
+		Assert.True(Until(() => Shown("04 - SubUI/SearchUnit/SelectMode/NormalSearch")));
+		Assert.False(Shown(M));
+	}
+
 	[Fact]
 	public void CollectionBookShowsTheClassesUnitsCollected()
 	{

@@ -290,6 +290,30 @@ public class StoreTests : IDisposable
 		Assert.True(Until(() => (int?)account.F["bSelect_todayChance"] == 1));	// (a timed card also keeps its day; the others none)
 	}
 
+	// Job 43: a timed card drawn today (the training card, held to the day's end, as the server keeps it) is a lobby notice; its
+	// tap opens the card's tooltip (NoticeListManager.ShowChanceCardToolTip), and close shuts it.
+	[Fact]
+	public void TheChanceCardsNoticeOpensItsTooltip()
+	{
+		const string Tip = "04 - SubUI/00 - CardTooltip";
+		if (NoticeLists.instance != null)
+			NoticeLists.instance.NoticeList.Clear();	// as in a new process: the list (static) holds no earlier test's card
+		Play.ToLobby(null, a =>
+		{
+			a.F["dailyDate"] = Play.Morning().ToString("yyyyMMdd");
+			a.F["bSelect_todayChance"] = 1;
+			a.F["currentChanceCard"] = (int)ChanceCard.training_chancecard;
+			a.F["currentChanceCard_Type"] = (int)ChanceCardType.DayApply;
+		});
+		string icon = "Managers/Notices/0/base_icon";
+		Assert.True(Until(() => Shown(icon) && Runner.Find(icon).GetComponent<UIButtonMessage>().functionName == "ShowChanceCardToolTip"));
+		Runner.Click(icon);
+		Assert.True(Shown(Tip));
+		Assert.Equal("training_chancecard", Label(Tip + "/_title"));
+		Runner.Click(Tip + "/close");
+		Assert.False(Shown(Tip));
+	}
+
 	// Job 45: in the login present's hour the load's check (424) puts the keys in the mailbox, once a day; the top bar's
 	// event icon tells of the hour's event.
 	[Fact]
