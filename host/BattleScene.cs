@@ -84,6 +84,7 @@ public static partial class Scenes
 			"BattleManager/bottom_outside_Obj: MeshRenderer",
 			"InGame Root/BattleProto03/combat_lighting_set_default",
 			"InGame Root/BattleProto03/ClCamera: Camera, ClCamera",
+			ui + "/Camera: Camera",	// the battle UI's camera (SceneChangeManager's Battle_UICamera), beside the battle's own pages
 			ui + ": BattleUI" + combos + portraits + "; BattleUI.team1GuardianMan=" + ui + "/team1Guardian; BattleUI.team2GuardianMan=" + ui + "/team2Guardian"
 				+ "; BattleUI.victoryPage=" + win + "; BattleUI.defeatPage=" + lose + "; BattleUI.CameraEvent=" + ui + "/CameraEvent",
 			ui + "/Camera/Anchor/Panel/Team1 Skill: SkillDescManager; SkillDescManager.isleft=true",
@@ -135,6 +136,10 @@ public static partial class Scenes
 			lose + "/gold/value: UILabel",
 			lose + "/YesButton: UIButtonMessage; UIButtonMessage.target=" + lose + "; UIButtonMessage.functionName=OnYES",
 			lose + "/NoButton: UIButtonMessage; UIButtonMessage.target=" + lose + "; UIButtonMessage.functionName=OnNO",
+			// The loading pages, each with its own camera (SceneChangeManager switches the others off while one shows).
+			"InGame Root/LoadingforBattleEnd/Camera: Camera",
+			"InGame Root/LoadingforLocalBattle/Camera: Camera",
+			"InGame Root/LoadingforPvPBattle/Camera: Camera",
 			// The way back: a unit shown with its class tree's one tier, its skills and power-skill slot.
 			"-InGame Root/LoadingforBattleEnd: LoadingManforBattleEnd, LoadingManforBattleEnd_DB; LoadingManforBattleEnd_DB.listEUnitIDDB=[C_SWORDSMAN]; LoadingManforBattleEnd.SkillMan=InGame Root/LoadingforBattleEnd/SkillMan",
 			"InGame Root/LoadingforBattleEnd/SkillMan: SkillInventoryManager",

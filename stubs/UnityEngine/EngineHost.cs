@@ -41,6 +41,9 @@ namespace UnityEngine
 			}
 		}
 
+		// Whether a root is kept on load (DontDestroyOnLoad): such roots stand in a scene of their own.
+		public static bool KeptOnLoad(GameObject go) { return go.m_KeepOnLoad; }
+
 		internal static void AddObject(GameObject go) { s_Objects.Add(go); }
 
 		public static void LoadScene(string name)

@@ -138,6 +138,23 @@ public class BattleTests : IDisposable
 		Assert.Equal(new[] { 1, 2, 1 }, new[] { PlayerPrefs.GetInt(p.Playername + "x2Fast"), PlayerPrefs.GetInt("isbgm"), PlayerPrefs.GetInt(p.Playername + "ingame_camera_iso_view") });
 	}
 
+	// In combat the lobby's UI camera is off: its buttons are neither listed nor touched, while the battle's own pause is.
+	[Fact]
+	public void InCombatTheLobbysButtonsAreRefusedAndThePauseIsReached()
+	{
+		account = Play.ToLobby();
+		OpenStage(1, 1);
+		StartStage();
+		Assert.True(Until(() => Battle.BATTLESTATE == EBattleState.BS_COMBAT));
+		Assert.DoesNotContain(Runner.List(), line => line.StartsWith("01 - Menu/"));
+		Assert.Equal("not shown: 01 - Menu/top_Manager/Gold/add", Assert.Throws<ArgumentException>(() => Runner.Click("Gold/add")).Message);
+		const string Anchor = "InGame Root/BattleProto03/BattleUI/Camera/Anchor";
+		Runner.Click(Anchor + "/Pause");
+		Assert.Equal(EBattleState.BS_PAUSE, Battle.BATTLESTATE);
+		Runner.Click(Anchor + "/PausePage/resume");
+		Assert.Equal(EBattleState.BS_COMBAT, Battle.BATTLESTATE);
+	}
+
 	// Stage 1 in the side view: the power-skill tutorial pauses the fight; its step 1 waits in its container for the skill button.
 	[Fact]
 	public void ThePowerSkillTutorialRunsToItsEndIsSavedAndTheBattleGoesOn()

@@ -328,18 +328,19 @@ public class FriendTests : IDisposable
 		Runner.Find(win).GetComponent<WinPage>().currentStageID = StageID.Act2_9;	// (only act 1's stages have their enemies yet)
 		Runner.Click(Shown(win + "/OkButton") ? win + "/OkButton" : win + "/OkButton_retry/ok");
 
-		// The rating: its button opens the store's page, and the question is not kept for another win.
-		GameRateReport rate = (GameRateReport)UnityEngine.Object.FindObjectOfType(typeof(GameRateReport));
-		Assert.NotNull(rate);
-		Runner.Click(Runner.PathOf(rate.gameObject));
-		Assert.Equal("market://details?id=com.example.game", Application.OpenedURLs[Application.OpenedURLs.Count - 1]);
-		Assert.False(rate.gameObject.activeSelf || PlayerPrefs.HasKey("GameRateReport"));
-
 		// The invitation page for the summoned player.
 		string invite = "InGame Root/BattleProto03/BattleUI/Camera/Anchor/InvitePage";
 		Assert.True(Shown(invite + "/send"));
 		Runner.Click(invite + "/send");
 		Assert.True(Until(() => other.Invites.Contains(me.Name) && !Shown(invite)));
 		Assert.True(Until(() => SceneChangeManager.instance.CurrentSceneID == SceneID.MainScene));
+
+		// The rating, a lobby page (under SubUI), back in the lobby: its button opens the store's page, and the question is not
+		// kept for another win.
+		GameRateReport rate = (GameRateReport)UnityEngine.Object.FindObjectOfType(typeof(GameRateReport));
+		Assert.NotNull(rate);
+		Runner.Click(Runner.PathOf(rate.gameObject));
+		Assert.Equal("market://details?id=com.example.game", Application.OpenedURLs[Application.OpenedURLs.Count - 1]);
+		Assert.False(rate.gameObject.activeSelf || PlayerPrefs.HasKey("GameRateReport"));
 	}
 }

@@ -168,6 +168,25 @@ public class StoreTests : IDisposable
 		Assert.Equal(0, (int)account.F["RestoreStage_Count"]);
 	}
 
+	// The grid's rows all bear the prefab's name: the second weapon (300 honour) is read and bought by its path's "#2".
+	[Fact]
+	public void TheSecondHonourRowIsBoughtByItsPath()
+	{
+		GameServer.Account account = Lobby();
+		account.F["honor"] = 300;
+		PlayerData.instance.honor = 300;
+		OpenStore();
+		Runner.Click(Store + "/honortab");
+		string row = Honor + "/ItemGroup/UI_GridForWeapon/Item_Honor(Clone)";
+		Assert.True(Until(() => Shown(row + "#2")));
+		Assert.NotEqual(Label(row + "/Label_ItemName"), Label(row + "#2/Label_ItemName"));
+		Runner.Click(row + "#2");
+		Runner.Click("04 - SubUI/00 - Confirm/yes");
+		Assert.True(Until(() => Shown(Honor + "/Result")));
+		Assert.Equal(Label(row + "#2/Label_ItemName"), Label(Honor + "/Result/Item/text_name"));
+		Assert.Equal(0, (int)account.F["honor"]);
+	}
+
 	// Job 36: the protection scroll bought, its day counts down on the top bar and the lobby's timers (here the day's) run on.
 	[Fact]
 	public void TheProtectionScrollCountsDownAndTheLobbysTimersRunOn()
