@@ -129,7 +129,10 @@ public static partial class Scenes
 			win + "/OkButton: UIButtonMessage; UIButtonMessage.target=" + win + "; UIButtonMessage.functionName=OnOk",
 			win + "/OkButton_retry/ok: UIButtonMessage; UIButtonMessage.target=" + win + "; UIButtonMessage.functionName=OnOk",
 			win + "/OkButton_retry/retry: UIButtonMessage; UIButtonMessage.target=" + win + "; UIButtonMessage.functionName=Retry",
-			"-" + lose + ": LosePage; LosePage.stageretry_cost_label=" + lose + "/gold/label; LosePage.stageretry_cost_icon=" + lose + "/gold/icon; LosePage.stageretry_cost=" + lose + "/gold/value",
+			"-" + lose + ": LosePage; LosePage.stageretry_cost_label=" + lose + "/gold/label; LosePage.stageretry_cost_icon=" + lose + "/gold/icon; LosePage.stageretry_cost=" + lose + "/gold/value; LosePage.warningPage=" + lose + "/Warning",
+			// Its own warning (keys or gold short for a retry): the lobby's is drawn by the lobby's camera, off in a battle.
+			"-" + lose + "/Warning: Warning",
+			Button(lose + "/Warning/close", lose + "/Warning", "OnClose"),
 			lose + "/label message: UILabel",
 			lose + "/gold/label: UILabel",
 			lose + "/gold/icon: UISprite",

@@ -99,6 +99,12 @@ public class BattleTests : IDisposable
 		StartStage();
 		Fight();
 		Assert.True(Shown(Lose));
+		// A retry without the keys is refused with the battle's own warning, shown over the lose page.
+		PlayerData.instance.key = 0;
+		Runner.Click(Lose + "/YesButton");
+		Assert.True(Shown(Lose + "/Warning/close"));
+		Assert.Equal("waring_lesskey_title_ingame", Play.Label(Lose + "/Warning/_title"));
+		Runner.Click(Lose + "/Warning/close");
 		Runner.Click(Lose + "/NoButton");
 		Assert.True(Until(() => account.F["lastStageResult"] != null && (int)account.F["lastStageResult"]["stageID"] == 2 && (int)account.F["lastStageResult"]["result"] == 0));
 		Assert.True(Until(() => SceneChangeManager.instance.CurrentSceneID == SceneID.MainScene));
