@@ -8,9 +8,10 @@ public static partial class Scenes
 	{
 		List<string> lines = new List<string>();
 		string sub = "04 - SubUI", info = sub + "/LeagueInfo", define = sub + "/LeagueDefinePage", start = sub + "/00 - PvPStart", list = sub + "/PvpListPage";
-		// The league timer on the lobby (Main.PvPTimer by name; a tap opens the league info, LeagueTimer.OnClick) and its reminder.
-		lines.Add("01 - Menu/PvPTimer: LeagueTimer, BoxCollider; LeagueTimer.pvpStartPage=" + start + "; LeagueTimer.leagueinfoPage=" + info);
-		lines.Add("-01 - Menu/PvPTimer/Enter_Obj: UIButtonMessage; UIButtonMessage.target=01 - Menu/PvPTimer; UIButtonMessage.functionName=OnTryEnterPvP");
+		// The league timer on the lobby (Main.PvPTimer by name; a tap opens the league info, LeagueTimer.OnClick) and its reminder;
+		// its enter button, shown only by the timer in ButtonShow mode, outside PvPTimer, which Main shows with all its children.
+		lines.Add("01 - Menu/PvPTimer: LeagueTimer, BoxCollider; LeagueTimer.pvpStartPage=" + start + "; LeagueTimer.leagueinfoPage=" + info + "; LeagueTimer.Enter_Obj=01 - Menu/Enter_Obj");
+		lines.Add("-" + Button("01 - Menu/Enter_Obj", "01 - Menu/PvPTimer", "OnTryEnterPvP"));
 		lines.Add("01 - Menu/PlayerInfo/pvp_event_timer: PvPEventTimer");
 		// The league info page: the player's record, the five league items owned, the league definitions page.
 		lines.Add("-" + info + ": LeagueInfo; LeagueInfo.DefinePage=" + define + "; LeagueInfo.LeagueItemSlots=" + Slots(lines, info + "/items/slot", "item", "LeagueItemSlot_ShowTooltip", 5));

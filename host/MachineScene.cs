@@ -197,16 +197,22 @@ public static partial class Scenes
 		lines.Add(Button(star + "/close", star, "OnClose"));
 	}
 
-	// The first act's star pig on the map (StageStarPigManager's "Stage1"): the pig (clicked, its stars) with two places it
-	// wanders to, the five places a star falls on ("star1" and a number, each a button), and the pig's popup.
+	// Each act's star pig on the map (StageStarPigManager's "Stage1" to "Stage7", each act ten apart): the pig (clicked, its
+	// stars) with two places it wanders to, the five places a star falls on ("star", the act and a number, each a button), and
+	// the pigs' popup.
 	static void StarPig(List<string> lines)
 	{
-		string stage = "InGame Root/00 - Table/StageManager/StarPigManager/Stage1", pop = "04 - SubUI/56 - StarPigInfoPopup";
-		lines.Add(Button(stage + "/StarPig", stage + "/StarPig", "OnClickStarPigInfoPopup", "StarPig, AIstarPig, NavMeshAgent, Animation, BoxCollider, UIButtonMessage"));
-		for (int i = 0; i < 2; i++)
-			lines.Add(stage + "/PigRandomPos/pos" + i + ": MeshRenderer; Transform.position=(" + (3 * i - 3) + ", 0, 3)");
-		for (int j = 0; j < 5; j++)
-			lines.Add(stage + "/star1" + j + ": StarItemForStarPig, UIButtonMessage, BoxCollider; Transform.position=(" + (j - 2) + ", 0, 2)");
+		string pop = "04 - SubUI/56 - StarPigInfoPopup";
+		for (int act = 1; act <= 7; act++)
+		{
+			string stage = "InGame Root/00 - Table/StageManager/StarPigManager/Stage" + act;
+			int x = 10 * (act - 1);
+			lines.Add(Button(stage + "/StarPig", stage + "/StarPig", "OnClickStarPigInfoPopup", "StarPig, AIstarPig, NavMeshAgent, Animation, BoxCollider, UIButtonMessage") + "; Transform.position=(" + x + ", 0, 0)");
+			for (int i = 0; i < 2; i++)
+				lines.Add(stage + "/PigRandomPos/pos" + i + ": MeshRenderer; Transform.position=(" + (x + 3 * i - 3) + ", 0, 3)");
+			for (int j = 0; j < 5; j++)
+				lines.Add(stage + "/star" + act + j + ": StarItemForStarPig, UIButtonMessage, BoxCollider; Transform.position=(" + (x + j - 2) + ", 0, 2)");
+		}
 		foreach (string part in new[] { "TopFrameForPigInfo", "MidFrameForPigInfo/Label_starValue: UILabel", "MidFrameForStarFall", "Label_starValueDesc: UILabel" })
 			lines.Add(pop + "/" + part);
 		lines.Add(Button(pop + "/close", pop, "Onclick_Cancel"));

@@ -23,9 +23,11 @@ public class Localization : MonoBehaviour
 		}
 	}
 
+	// As NGUI's, the language chosen is kept in PlayerPrefs ("Language"): the next scene's Localization starts in it.
 	void Awake()
 	{
 		if (mInstance == null) mInstance = this;
+		currentLanguage = PlayerPrefs.GetString("Language");
 	}
 
 	void OnDestroy()
@@ -40,6 +42,7 @@ public class Localization : MonoBehaviour
 		set
 		{
 			mLanguage = value;
+			PlayerPrefs.SetString("Language", value);
 			mDictionary.Clear();
 			TextAsset asset = string.IsNullOrEmpty(value) ? null : Resources.Load(value, typeof(TextAsset)) as TextAsset;
 			if (asset == null) return;

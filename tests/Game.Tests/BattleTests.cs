@@ -54,6 +54,7 @@ public class BattleTests : IDisposable
 		OpenStage(1, 1);
 		Assert.Equal("- 1", Label(Info + "/stageKey"));
 		Assert.Equal("+ 400", Label(Info + "/stageReward"));
+		Assert.StartsWith("name_", Label(Info + "/mainforce/slot0/name"));	// the knight's name key in the title's language, not its row
 		StartStage();
 		Assert.Equal(SceneID.LoadingforLocalBattle, SceneChangeManager.instance.CurrentSceneID);
 		Assert.True(Until(() => PlayerData.instance.key == 29));

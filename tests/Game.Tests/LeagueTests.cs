@@ -73,6 +73,7 @@ public class LeagueTests : IDisposable
 	public void LeagueInfoShowsTheRecordAndTheListsRefreshTicketIsRefusedWithoutRubies()
 	{
 		GameServer.Account rival, me = Rivals(false, out rival);
+		Assert.False(Shown("Enter_Obj"));	// the timer's enter button is the ButtonShow mode's only
 		Runner.Click("01 - Menu/PvPTimer");
 		Assert.True(Until(() => Shown("04 - SubUI/LeagueInfo/close")));
 		Assert.Equal(me.Name, Label("04 - SubUI/LeagueInfo/name_label"));

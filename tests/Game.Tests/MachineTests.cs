@@ -275,8 +275,9 @@ public class MachineTests : IDisposable
 	[Fact]
 	public void AStarFallsNearTheActsPigWhichRunsToItWhenClicked()
 	{
-		const string Stage = "InGame Root/00 - Table/StageManager/StarPigManager/Stage1";
-		GameServer.Account account = Lobby();
+		// A player who has reached the second act (stage 13): that act's pig.
+		const string Stage = "InGame Root/00 - Table/StageManager/StarPigManager/Stage2";
+		GameServer.Account account = Lobby(a => a.F["currentStageidx"] = 13);
 		Assert.True(Shown(Stage + "/StarPig"));
 		// Main.Update's star fall, every 174 seconds, with StageStarPigManager's chance (15 in 100).
 		StageStarPigManager stars = Runner.Find("01 - Menu").GetComponent<Main>().m_StageStarPigManager;
@@ -285,7 +286,7 @@ public class MachineTests : IDisposable
 		{
 			stars.CalcuStarFallProbability();
 			for (int j = 0; j < 5 && star == null; j++)
-				if (Shown(Stage + "/star1" + j)) star = Runner.Find(Stage + "/star1" + j);
+				if (Shown(Stage + "/star2" + j)) star = Runner.Find(Stage + "/star2" + j);
 		}
 		Assert.NotNull(star);
 		Assert.Equal("StarPigStarFall", Label("04 - SubUI/56 - StarPigInfoPopup/Label_starValueDesc"));
@@ -293,7 +294,7 @@ public class MachineTests : IDisposable
 		Runner.Click(Runner.PathOf(star));
 		// The pig runs there, gains the star (411) and shows one star.
 		Assert.True(Until(() => !star.activeSelf));
-		Assert.True(Until(() => account.F["starpiginfo"][0].ToJsonString() == "[1,1]"));
+		Assert.True(Until(() => account.F["starpiginfo"][1].ToJsonString() == "[1,1]"));
 		Runner.Click(Stage + "/StarPig");
 		Assert.Equal("X 1", Label("04 - SubUI/56 - StarPigInfoPopup/MidFrameForPigInfo/Label_starValue"));
 	}

@@ -39,6 +39,13 @@ public class SummonTests : IDisposable
 		BattleTests.StartStage();
 		Assert.True(Play.Until(() => Battle != null && Battle.BATTLESTATE == EBattleState.BS_COMBAT));
 		Assert.Equal(new[] { EUnitID.C_SWORDSMAN, EUnitID.C_Summon_Xuelong }, Battle.team1Units.Select(u => u.unitID));
+		// Xuelong's staff shoots its frost projectile, which reaches its target.
+		ProjectileBase shot = null;
+		Assert.True(Play.Until(() => (shot = UnityEngine.Object.FindObjectsOfType(typeof(ProjectileBase)).Cast<ProjectileBase>().FirstOrDefault(p => p.owner == Battle.team1Units[1])) != null));
+		BaseUnit target = shot.targetUnit;
+		float hp = target.hitPoints;
+		Assert.True(Play.Until(() => shot == null || !shot.gameObject.activeSelf));
+		Assert.True(target.hitPoints < hp);
 		Assert.Equal(gold - 1000, PlayerData.instance.gold);
 		Assert.True(Play.Until(() => (int)account.F["gold"] == gold - 1000));
 	}
