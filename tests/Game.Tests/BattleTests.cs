@@ -6,8 +6,8 @@ using Xunit;
 
 public class BattleTests : IDisposable
 {
-	const string Info = "04 - SubUI/07 - Stage Info", Win = "InGame Root/BattleProto03/BattleUI/Camera/Anchor/WinPage",
-		Lose = "InGame Root/BattleProto03/BattleUI/Camera/Anchor/LosePage";
+	const string Info = "04 - SubUI/07 - Stage Info", Anchor = "InGame Root/BattleProto03/BattleUI/Camera/Anchor", Win = Anchor + "/WinPage",
+		Lose = Anchor + "/LosePage";
 
 	GameServer.Account account;
 
@@ -135,7 +135,6 @@ public class BattleTests : IDisposable
 		StartStage();
 		Assert.True(Until(() => Battle.BATTLESTATE == EBattleState.BS_COMBAT));
 		Runner.Frames(2);	// the camera's start (the view switches from then on)
-		const string Anchor = "InGame Root/BattleProto03/BattleUI/Camera/Anchor";
 		foreach (string button in new[] { "/Fast", "/BGM", "/View" })
 			Runner.Click(Anchor + button);
 		Assert.True(Battle.bDoubleFast);
@@ -155,7 +154,6 @@ public class BattleTests : IDisposable
 		Assert.True(Until(() => Battle.BATTLESTATE == EBattleState.BS_COMBAT));
 		Assert.DoesNotContain(Runner.List(), line => line.StartsWith("01 - Menu/"));
 		Assert.Equal("not shown: 01 - Menu/top_Manager/Gold/add", Assert.Throws<ArgumentException>(() => Runner.Click("Gold/add")).Message);
-		const string Anchor = "InGame Root/BattleProto03/BattleUI/Camera/Anchor";
 		Runner.Click(Anchor + "/Pause");
 		Assert.Equal(EBattleState.BS_PAUSE, Battle.BATTLESTATE);
 		Runner.Click(Anchor + "/PausePage/resume");
