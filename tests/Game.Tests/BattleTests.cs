@@ -40,6 +40,15 @@ public class BattleTests : IDisposable
 		Runner.Click("04 - SubUI/00 - Confirm/yes");
 	}
 
+	// A new player's stage of act 1 started from the lobby, in combat.
+	void ToCombat(int stage)
+	{
+		account = Play.ToLobby();
+		OpenStage(1, stage);
+		StartStage();
+		Assert.True(Until(() => Battle.BATTLESTATE == EBattleState.BS_COMBAT));
+	}
+
 	// The fight until one side falls and the result page is up (with the server's answer).
 	static void Fight()
 	{
@@ -64,10 +73,7 @@ public class BattleTests : IDisposable
 	[Fact]
 	public void BattleRunsUntilOneSideFalls()
 	{
-		account = Play.ToLobby();
-		OpenStage(1, 1);
-		StartStage();
-		Assert.True(Until(() => Battle.BATTLESTATE == EBattleState.BS_COMBAT));
+		ToCombat(1);
 		Assert.Single(Battle.team1Units);
 		Assert.Single(Battle.team2Units);
 		BaseUnit mine = Battle.team1Units[0], theirs = Battle.team2Units[0];
@@ -130,10 +136,7 @@ public class BattleTests : IDisposable
 	[Fact]
 	public void TheSpeedMusicAndViewButtonsSwitchInCombatAndAreKeptAsOptions()
 	{
-		account = Play.ToLobby();
-		OpenStage(1, 1);
-		StartStage();
-		Assert.True(Until(() => Battle.BATTLESTATE == EBattleState.BS_COMBAT));
+		ToCombat(1);
 		Runner.Frames(2);	// the camera's start (the view switches from then on)
 		foreach (string button in new[] { "/Fast", "/BGM", "/View" })
 			Runner.Click(Anchor + button);
@@ -148,10 +151,7 @@ public class BattleTests : IDisposable
 	[Fact]
 	public void InCombatTheLobbysButtonsAreRefusedAndThePauseIsReached()
 	{
-		account = Play.ToLobby();
-		OpenStage(1, 1);
-		StartStage();
-		Assert.True(Until(() => Battle.BATTLESTATE == EBattleState.BS_COMBAT));
+		ToCombat(1);
 		Assert.DoesNotContain(Runner.List(), line => line.StartsWith("01 - Menu/"));
 		Assert.Equal("not shown: 01 - Menu/top_Manager/Gold/add", Assert.Throws<ArgumentException>(() => Runner.Click("Gold/add")).Message);
 		Runner.Click(Anchor + "/Pause");
@@ -185,10 +185,7 @@ public class BattleTests : IDisposable
 	// A started fight against Act1_2 (three enemies), stopped before the first blow.
 	void Arena()
 	{
-		account = Play.ToLobby();
-		OpenStage(1, 2);
-		StartStage();
-		Assert.True(Until(() => Battle.BATTLESTATE == EBattleState.BS_COMBAT));
+		ToCombat(2);
 		Battle.OnPause();
 	}
 
