@@ -144,13 +144,18 @@ public static partial class Scenes
 
 	// PlayerData's unit packs (the inspector's UnitPackDB, kept from Title), in their plainest form: one pack a unit of
 	// CharactorUI's gender table, with that gender, which picks a unit's name table (nameDB_Male / nameDB_Female in
-	// host/Resources: row i "i,name_male_i" with the key in each language's column).
+	// host/Resources: row i "i,name_male_i" with the key in each language's column). A militia unit (M_X), which the table
+	// leaves out but the swordsman, takes its class's (C_X) gender.
 	static string UnitPacks()
 	{
 		List<string> packs = new List<string>();
 		foreach (EUnitID id in Enum.GetValues(typeof(EUnitID)))
-			if (CharactorUI.Find_Gender(id) != UnitGender.None)
-				packs.Add("{unitID=" + (int)id + ", gender=" + CharactorUI.Find_Gender(id) + "}");
+		{
+			EUnitID of;
+			UnitGender gender = CharactorUI.Find_Gender(id.ToString().StartsWith("M_") && Enum.TryParse("C_" + id.ToString().Substring(2), out of) ? of : id);
+			if (gender != UnitGender.None)
+				packs.Add("{unitID=" + (int)id + ", gender=" + gender + "}");
+		}
 		return "[" + string.Join(", ", packs) + "]";
 	}
 

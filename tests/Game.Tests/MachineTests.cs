@@ -197,6 +197,8 @@ public class MachineTests : IDisposable
 		Assert.Contains(found, new[] { 130, 131, 132 });
 		Assert.Equal(found, (int)account.F["readyslot"][1]);
 		Assert.Equal(0, (int)account.F["lastSearch"]["rarity"]);
+		// Named by its class's gender (the swordsman and archer male, the mage female), as RandomSlotPackManager names a recruit.
+		Assert.Matches(found == 132 ? "^name_female_[0-9]+$" : "^name_male_[0-9]+$", PlayerData.instance.masterUnitDic[(int)account.F["readyslotWholeidx"][1]].Name);
 	}
 
 	// A unit's page (its own inventory, UnitInfoPage.Unit_invenMan) leaves the lobby's inventory whole, so the machine, opened
