@@ -30,7 +30,7 @@ public static partial class Scenes
 			portraits += "; BattleUI." + team + "PortraitHPMan=" + man;
 		}
 		// The battle UI's formation panels: four a side, each with a background and icon for up to six units.
-		string combos = "", win = ui + "/Camera/Anchor/WinPage", lose = ui + "/Camera/Anchor/LosePage";
+		string combos = "", win = ui + "/Camera/Anchor/WinPage", lose = ui + "/Camera/Anchor/LosePage", warning = ui + "/Camera/Anchor/LoseWarning";
 		foreach (string team in new[] { "team1", "team2" })
 		{
 			List<string> paths = new List<string>();
@@ -129,10 +129,11 @@ public static partial class Scenes
 			win + "/OkButton: UIButtonMessage; UIButtonMessage.target=" + win + "; UIButtonMessage.functionName=OnOk",
 			win + "/OkButton_retry/ok: UIButtonMessage; UIButtonMessage.target=" + win + "; UIButtonMessage.functionName=OnOk",
 			win + "/OkButton_retry/retry: UIButtonMessage; UIButtonMessage.target=" + win + "; UIButtonMessage.functionName=Retry",
-			"-" + lose + ": LosePage; LosePage.stageretry_cost_label=" + lose + "/gold/label; LosePage.stageretry_cost_icon=" + lose + "/gold/icon; LosePage.stageretry_cost=" + lose + "/gold/value; LosePage.warningPage=" + lose + "/Warning",
+			"-" + lose + ": LosePage; LosePage.stageretry_cost_label=" + lose + "/gold/label; LosePage.stageretry_cost_icon=" + lose + "/gold/icon; LosePage.stageretry_cost=" + lose + "/gold/value; LosePage.warningPage=" + warning,
 			// Its own warning (keys or gold short for a retry): the lobby's is drawn by the lobby's camera, off in a battle.
-			"-" + lose + "/Warning: Warning",
-			Button(lose + "/Warning/close", lose + "/Warning", "OnClose"),
+			// Beside the lose page, not in it: the code opens the lose page with SetActiveRecursively.
+			"-" + warning + ": Warning",
+			Button(warning + "/close", warning, "OnClose"),
 			lose + "/label message: UILabel",
 			lose + "/gold/label: UILabel",
 			lose + "/gold/icon: UISprite",

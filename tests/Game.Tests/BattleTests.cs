@@ -7,7 +7,7 @@ using Xunit;
 public class BattleTests : IDisposable
 {
 	const string Info = "04 - SubUI/07 - Stage Info", Anchor = "InGame Root/BattleProto03/BattleUI/Camera/Anchor", Win = Anchor + "/WinPage",
-		Lose = Anchor + "/LosePage";
+		Lose = Anchor + "/LosePage", LoseWarning = Anchor + "/LoseWarning";
 
 	GameServer.Account account;
 
@@ -106,12 +106,13 @@ public class BattleTests : IDisposable
 		StartStage();
 		Fight();
 		Assert.True(Shown(Lose));
+		Assert.False(Runner.Find(Lose).GetComponent<LosePage>().warningPage.gameObject.activeInHierarchy);
 		// A retry without the keys is refused with the battle's own warning, shown over the lose page.
 		PlayerData.instance.key = 0;
 		Runner.Click(Lose + "/YesButton");
-		Assert.True(Shown(Lose + "/Warning/close"));
-		Assert.Equal("waring_lesskey_title_ingame", Play.Label(Lose + "/Warning/_title"));
-		Runner.Click(Lose + "/Warning/close");
+		Assert.True(Shown(LoseWarning + "/close"));
+		Assert.Equal("waring_lesskey_title_ingame", Play.Label(LoseWarning + "/_title"));
+		Runner.Click(LoseWarning + "/close");
 		Runner.Click(Lose + "/NoButton");
 		Assert.True(Until(() => account.F["lastStageResult"] != null && (int)account.F["lastStageResult"]["stageID"] == 2 && (int)account.F["lastStageResult"]["result"] == 0));
 		Assert.True(Until(() => SceneChangeManager.instance.CurrentSceneID == SceneID.MainScene));
