@@ -116,7 +116,8 @@ public static partial class Scenes
 			// GameMain.Update runs the day and tax timers while the battle's pause page is hidden.
 			"-InGame Root/BattleProto03/BattleUI/Camera/Anchor/PausePage: PausePage",
 			"Managers: TaxCollectManager, RewardWindow",
-			"Managers/Notices: NoticeListManager, NoticeListManagerMain, LeagueNoticeBar" + NoticeIcons(),
+			"Managers/Notices: NoticeListManager, NoticeListManagerMain, LeagueNoticeBar; LeagueNoticeBar.NoticeBarObj=Managers/Notices/NoticeBarObj; LeagueNoticeBar._label=Managers/Notices/NoticeBarObj/_label" + NoticeIcons(),
+			"Managers/Notices/NoticeBarObj/_label: UILabel",	// the league warning bar's text, inside the bar it fades and hides
 			"SceneChangeManager: SceneChangeManager; SceneChangeManager.Main_MainCamera=00 - Main Camera; SceneChangeManager.Main_UICamera=00 - UI Camera;"
 				+ " SceneChangeManager.Battle_ClCamera=InGame Root/BattleProto03/ClCamera; SceneChangeManager.Battle_UICamera=InGame Root/BattleProto03/BattleUI/Camera; SceneChangeManager.LoadingBattleEnd_ParantObj=InGame Root/LoadingforBattleEnd;"
 				+ " SceneChangeManager.LoadingforLocalBattle_ParantObj=InGame Root/LoadingforLocalBattle; SceneChangeManager.LoadingforPvPBattle_ParantObj=InGame Root/LoadingforPvPBattle;"

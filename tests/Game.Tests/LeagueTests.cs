@@ -115,6 +115,7 @@ public class LeagueTests : IDisposable
 		string up = "04 - SubUI/LeagueTierUpPage";
 		Runner.Click(Shown(Anchor + "/WinPage/OkButton") ? Anchor + "/WinPage/OkButton" : Anchor + "/WinPage/OkButton_retry/ok");
 		Pages(() => Shown(up + "/add0/item"));
+		Assert.False(LeagueNoticeBar.instance._label.gameObject.activeInHierarchy);	// the match's warning hidden with its bar
 		Runner.Click(up + "/add0/item");
 		Assert.True(Until(() => Shown(up + "/confirm/yes")));
 		Runner.Click(up + "/confirm/yes");
