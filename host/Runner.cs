@@ -77,12 +77,13 @@ public static class Runner
 		return best;
 	}
 
-	// What a player can touch: an active object that a camera draws.
+	// What a player can touch: an active object that a camera draws, its collider (if it has one) on.
 	static GameObject Target(string path)
 	{
 		GameObject go = Find(path);
 		if (go == null) throw new ArgumentException("no object " + path);
 		if (!go.activeInHierarchy || !Drawn(go.transform)) throw new ArgumentException("not shown: " + PathOf(go));
+		if (go.GetComponent<Collider>() != null && !go.GetComponent<Collider>().enabled) throw new ArgumentException("not touchable: " + PathOf(go));
 		return go;
 	}
 

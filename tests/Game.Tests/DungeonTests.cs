@@ -37,6 +37,7 @@ public class DungeonTests : IDisposable
 			int up = Array.FindIndex(buttons, next, b => Shown("04 - SubUI/" + b));
 			if (Shown("04 - SubUI/10 - AddItemResult/close")) Runner.Click("04 - SubUI/10 - AddItemResult/close");
 			if (up < 0) return ++calm > 150;
+			if (!Play.Touchable("04 - SubUI/" + buttons[up])) return false;	// the chance cards while they are dealt
 			Runner.Frames(30);	// a second's look, while the page's own request is answered
 			Runner.Click("04 - SubUI/" + buttons[up]);
 			next = up + 1;

@@ -39,7 +39,7 @@ public class FriendTests : IDisposable
 		Assert.True(Until(() =>
 		{
 			foreach (string close in Play.DayPages)
-				if (Shown(close)) Runner.Click(close);
+				if (Play.Touchable(close)) Runner.Click(close);
 			if (!Shown(page)) Runner.Click(icon);
 			return Shown(page);
 		}));

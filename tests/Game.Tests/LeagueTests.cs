@@ -55,7 +55,7 @@ public class LeagueTests : IDisposable
 		{
 			Runner.Frames(15);
 			foreach (string close in closes)
-				if (Shown(close))
+				if (Play.Touchable(close))
 					Runner.Click(close);
 		}
 	}

@@ -26,7 +26,7 @@ public class PartyTests : IDisposable
 			Runner.Frames(30);
 			if (Play.Shown(sub + "DailyRewardPage/close")) Runner.Click(sub + "DailyRewardPage/close");
 			else if (Play.Shown(sub + "DayChanceSelect/Close")) Runner.Click(sub + "DayChanceSelect/Close");
-			else if (Play.Shown(sub + "DayChanceSelect/cards/Card1/back")) Runner.Click(sub + "DayChanceSelect/cards/Card1/back");
+			else if (Play.Shown(sub + "DayChanceSelect/cards/Card1/back") && Play.Until(() => Play.Touchable(sub + "DayChanceSelect/cards/Card1/back"))) Runner.Click(sub + "DayChanceSelect/cards/Card1/back");
 			else if (Play.Shown(sub + "00 - ExpeditionResult/Frame/ok")) Runner.Click(sub + "00 - ExpeditionResult/Frame/ok");
 			else if (Play.Shown(sub + "PvpListPage/close")) Runner.Click(sub + "PvpListPage/close");
 			else if (Play.Shown(sub + "10 - AddItemResult/close")) Runner.Click(sub + "10 - AddItemResult/close");
@@ -44,7 +44,7 @@ public class PartyTests : IDisposable
 		Assert.True(Play.Until(() => Play.Shown(sub + "DailyRewardPage/close")));
 		Runner.Frames(30);
 		Runner.Click(sub + "DailyRewardPage/close");
-		Assert.True(Play.Until(() => Play.Shown(sub + "DayChanceSelect/cards/Card1/back")));
+		Assert.True(Play.Until(() => Play.Touchable(sub + "DayChanceSelect/cards/Card1/back")));
 		Runner.Click(sub + "DayChanceSelect/cards/Card1/back");
 		Assert.True(Play.Until(() => Play.Shown(sub + "DayChanceSelect/Close")));
 		Runner.Click(sub + "DayChanceSelect/Close");
@@ -281,6 +281,8 @@ public class PartyTests : IDisposable
 		Assert.Equal(PowerSkillID.Destruction, unit.m_ePSkillID);
 		Assert.True(Play.Shown(equip + "UnitTable/ItemSlot/slot5/Item") && !Play.Shown(slot + "2/Item"));
 		Runner.Click(equip + "close");
+		Runner.Click("04 - SubUI/UnitInfoPage/close");	// the unit's page shows the skill (its slot takes a tap) once opened again
+		Runner.Click(Act + "/BottomLeft/List/slot0/frame/button");
 		int gold = PlayerData.instance.gold;
 		Runner.Click("04 - SubUI/UnitInfoPage/Unit_SkillinvenMan/m_kPSkillSlot");
 		Assert.Equal("1000", Play.Label("04 - SubUI/PowerSkillUp/Info/text_price"));

@@ -52,6 +52,13 @@ static class Play
 		return go != null && go.activeInHierarchy;
 	}
 
+	// Shown, and a click reaches it: its collider, if it has one, on (the chance cards' backs are off while dealt and after a pick).
+	public static bool Touchable(string path)
+	{
+		Collider collider = Shown(path) ? Runner.Find(path).GetComponent<Collider>() : null;
+		return Shown(path) && (collider == null || collider.enabled);
+	}
+
 	public static string Label(string path) { return Runner.Find(path).GetComponent<UILabel>().text; }
 
 	// Every tutorial step behind the player (tutorial_doneIdx, 111 chains), so no tutorial holds the lobby (OpeningTests plays them).

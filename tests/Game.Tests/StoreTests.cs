@@ -33,11 +33,11 @@ public class StoreTests : IDisposable
 
 	static void Settle()
 	{
-		for (int round = 0; round < 6; round++)
+		for (int round = 0; round < 12; round++)
 		{
 			Runner.Frames(30);
 			foreach (string page in Play.DayPages)
-				if (Shown(page))
+				if (Play.Touchable(page))
 					Runner.Click(page);
 		}
 	}
@@ -294,13 +294,23 @@ public class StoreTests : IDisposable
 		Assert.True(Until(() => (int?)account.F["dailyStamp"] == 2));
 	}
 
-	// Job 43: a card chosen is kept (38); the same day brings no second choice, the next day does.
+	// Job 43: a card chosen is kept (38), the only one (its backs' colliders are off after a pick); the same day brings no second
+	// choice, the next day does.
 	[Fact]
 	public void TheNextDayBringsANewChanceCard()
 	{
-		GameServer.Account account = Lobby();
-		Assert.True(PlayerData.instance.bSelect_todayChance);
+		const string Cards = "04 - SubUI/DayChanceSelect/cards/";
+		GameServer.Account account = Play.ToLobby(null, a => a.F["dailyDate"] = Play.Morning().ToString("yyyyMMdd"));
+		Assert.True(Until(() => Play.Touchable(Cards + "Card1/back")));
+		Runner.Click(Cards + "Card1/back");
 		Assert.True(Until(() => (int?)account.F["bSelect_todayChance"] == 1));
+		Runner.Frames(30, true);	// a second more for the pick's other saves (a timed card saves the date again)
+		account.F.Remove("bSelect_todayChance");	// only a second pick's save would put it back
+		Assert.StartsWith("not touchable: ", Assert.Throws<ArgumentException>(() => Runner.Click(Cards + "Card2/back")).Message);
+		Runner.Frames(30, true);
+		Assert.Null(account.F["bSelect_todayChance"]);
+		account.F["bSelect_todayChance"] = 1;
+		Assert.True(PlayerData.instance.bSelect_todayChance);
 		Play.SignIn(account.Uid);
 		Runner.Frames(90);
 		Assert.False(Shown("04 - SubUI/DayChanceSelect"));
