@@ -180,8 +180,9 @@ public class LeagueTests : IDisposable
 	// for the challenger list again, and its late answer offers the paid run again after it was answered.
 	static void OpenChallenge()
 	{
-		Pages(() => Shown(Retry + "/yes") || Shown(Challenge + "/FrameInfo/StartButton") && Label(Challenge + "/FrameInfo/EnemyInfo/Label_EnemyName") != ""
-			|| !PlayerData.instance.ChallengeMode && Click("01 - Menu/bottom/war"));
+		// The day's card picked first (its backs take a tap once dealt): what it saves later would move the rubies a test sets.
+		Pages(() => PlayerData.instance.bSelect_todayChance && (Shown(Retry + "/yes") || Shown(Challenge + "/FrameInfo/StartButton") && Label(Challenge + "/FrameInfo/EnemyInfo/Label_EnemyName") != ""
+			|| !PlayerData.instance.ChallengeMode && Click("01 - Menu/bottom/war")));
 		Assert.True(Until(() => Shown(Retry + "/yes") || Shown(Challenge + "/FrameInfo/StartButton") && Label(Challenge + "/FrameInfo/EnemyInfo/Label_EnemyName") != ""));
 	}
 
