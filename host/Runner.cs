@@ -83,7 +83,8 @@ public static class Runner
 		GameObject go = Find(path);
 		if (go == null) throw new ArgumentException("no object " + path);
 		if (!go.activeInHierarchy || !Drawn(go.transform)) throw new ArgumentException("not shown: " + PathOf(go));
-		if (go.GetComponent<Collider>() != null && !go.GetComponent<Collider>().enabled) throw new ArgumentException("not touchable: " + PathOf(go));
+		Collider collider = go.GetComponent<Collider>();
+		if (collider != null && !collider.enabled) throw new ArgumentException("not touchable: " + PathOf(go));
 		return go;
 	}
 

@@ -55,8 +55,9 @@ static class Play
 	// Shown, and a click reaches it: its collider, if it has one, on (the chance cards' backs are off while dealt and after a pick).
 	public static bool Touchable(string path)
 	{
-		Collider collider = Shown(path) ? Runner.Find(path).GetComponent<Collider>() : null;
-		return Shown(path) && (collider == null || collider.enabled);
+		GameObject go = Runner.Find(path);
+		Collider collider = go != null ? go.GetComponent<Collider>() : null;
+		return go != null && go.activeInHierarchy && (collider == null || collider.enabled);
 	}
 
 	public static string Label(string path) { return Runner.Find(path).GetComponent<UILabel>().text; }
