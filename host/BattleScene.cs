@@ -65,6 +65,9 @@ public static partial class Scenes
 			lines.Add("InGame Root/BattleProto03/SpawnLoc_Team1" + i + "; Transform.position=(172, 0, " + (165 + 5 * i) + ")");
 			lines.Add("InGame Root/BattleProto03/SpawnLoc_Team2" + i + "; Transform.position=(188, 0, " + (165 + 5 * i) + ")");
 		}
+		// The knights' retreat points (BattleMain gives each knight its team's; Knight.DistanceToRetreatPoint reads their x): behind each team's line.
+		lines.Add("InGame Root/BattleProto03/KnightRetreatPoint_T1; Transform.position=(165, 0, 180)");
+		lines.Add("InGame Root/BattleProto03/KnightRetreatPoint_T2; Transform.position=(195, 0, 180)");
 		// The formation markers (BattleMain.SetPartyPositions): a column a class, melee in front, ranged behind; team 2 mirrored.
 		string[] classes = { "Goliath", "Knight", "Defender", "Spearman", "Swordsman", "Rogue", "Elementalist", "Mage", "Archer" };
 		float[] column = { 176, 175, 174, 173, 172, 171, 169, 167, 165 };

@@ -1,6 +1,7 @@
 // Tests of a stage battle (jobs 10-14) from the lobby, as the player clicks, and of the rules the fight rests on.
 using System;
 using System.Collections.Generic;
+using System.IO;
 using UnityEngine;
 using Xunit;
 
@@ -116,6 +117,24 @@ public class BattleTests : IDisposable
 		Runner.Click(Lose + "/NoButton");
 		Assert.True(Until(() => account.F["lastStageResult"] != null && (int)account.F["lastStageResult"]["stageID"] == 2 && (int)account.F["lastStageResult"]["result"] == 0));
 		Assert.True(Until(() => SceneChangeManager.instance.CurrentSceneID == SceneID.MainScene));
+	}
+
+	// Act 5's first stage (49): its rebel knights turn back after each charge, and the fight ends with no exception logged.
+	[Fact]
+	public void AnAct5BattleOfRebelKnightsEndsWithNoException()
+	{
+		account = Play.ToLobby(progress: a => a.F["currentStageidx"] = 49);
+		OpenStage(5, 1);
+		TextWriter console = Console.Out;
+		StringWriter log = new StringWriter();
+		Console.SetOut(log);
+		try
+		{
+			StartStage();
+			Fight();
+		}
+		finally { Console.SetOut(console); }
+		Assert.DoesNotContain("Exception:", log.ToString());
 	}
 
 	[Fact]
