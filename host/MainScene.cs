@@ -22,7 +22,7 @@ public static partial class Scenes
 			"InGame Root/00 - Table/StageManager/StarPigManager: StageStarPigManager",
 			// The party page wakes before SceneKnight hides it (Main.Start asks it for its buttons).
 			"Knight Root/UI: PartyAct" + PartyActLinks(),
-			"Knight Root/UI/TopLeft/Button - Main: UISprite, BoxCollider",
+			"Knight Root/UI/TopLeft/Button - Main: UISprite, BoxCollider, UIButtonMessage; UIButtonMessage.target=Knight Root/UI; UIButtonMessage.functionName=Set_Main",
 			"Knight Root/UI/TopLeft/Button - Explorer: UISprite, BoxCollider, UIButtonMessage; UIButtonMessage.target=Knight Root/UI; UIButtonMessage.functionName=Try_Explorer",
 			"Knight Root/UI/TopLeft/Button - Training: UISprite, BoxCollider, UIButtonMessage; UIButtonMessage.target=Knight Root/UI; UIButtonMessage.functionName=Try_Training",
 			"Knight Root/UI/TopLeft/Button - Study: UISprite, BoxCollider, UIButtonMessage; UIButtonMessage.target=Knight Root/UI; UIButtonMessage.functionName=Try_Study",

@@ -8,9 +8,13 @@ public static partial class Scenes
 	{
 		List<string> lines = new List<string>();
 		string ui = "Knight Root/UI", list = ui + "/BottomLeft/List", edit = "04 - SubUI/03 - Party Edit", ready = "", have = "", names = "";
-		// The lobby's party slots: a button under each state icon (Main.PartyEditOpen reads the party from its grandparent's name).
+		// The lobby's party slots: a button under each state icon (Main.PartyEditOpen reads the party from its grandparent's name),
+		// and the main party's marker (PartyAct.Confirm_Yes shows the main one's, the slots in party order; the first party's at first).
 		foreach (string slot in new[] { "MainSlot", "Sub1Slot", "Sub2Slot", "Sub3Slot", "Sub4Slot" })
+		{
 			lines.Add("01 - Menu/bottom/List/01 - Knightage/00 - PartySlot/" + slot + "/01 - Stateicon/button: BoxCollider, UIButtonMessage; UIButtonMessage.target=01 - Menu; UIButtonMessage.functionName=PartyEditOpen");
+			lines.Add((slot == "MainSlot" ? "" : "-") + "01 - Menu/bottom/List/01 - Knightage/00 - PartySlot/" + slot + "/00 - main");
+		}
 		// The party's five places (MinionSlot finds its icon, level and rarity beside its frame) and the reserve's page of five.
 		for (int i = 0; i < 5; i++)
 		{
@@ -32,6 +36,7 @@ public static partial class Scenes
 		lines.Add(ui + "/Leftbotton: UISprite, UIButtonMessage; UIButtonMessage.target=" + ui + "; UIButtonMessage.functionName=OnLeftParty");
 		lines.Add(ui + "/Rightbotton: UISprite, UIButtonMessage; UIButtonMessage.target=" + ui + "; UIButtonMessage.functionName=OnRightParty");
 		lines.Add(ui + "/close: UIButtonMessage; UIButtonMessage.target=Knight Root; UIButtonMessage.functionName=OnClose");
+		lines.Add(Button(ui + "/guardian", ui, "OnGuardian"));
 		// The work pages PartyAct opens, each asking through the shared use-confirm page.
 		foreach (string page in new[] { "SelectExplorer", "SelectTraining", "SelectStudy" })
 			lines.Add("-" + ui + "/" + page + ": " + page);
@@ -62,6 +67,8 @@ public static partial class Scenes
 		// The party editor: the reserve, recommend, dismiss, done.
 		lines.Add("-" + edit + ": PartyEdit, BoxCollider; PartyEdit.readySlot=" + list + "; PartyEdit.haveSlot=" + edit + "/HaveSlot; PartyEdit.backblock=" + edit);
 		lines.Add(edit + "/HaveSlot: HaveSlotManager; HaveSlotManager.slot=[" + have + "]");
+		lines.Add(Button(edit + "/HaveSlot/up", edit + "/HaveSlot", "pageUP"));
+		lines.Add(Button(edit + "/HaveSlot/down", edit + "/HaveSlot", "pageDown"));
 		lines.Add(edit + "/recommend: UIButtonMessage; UIButtonMessage.target=" + edit + "; UIButtonMessage.functionName=RecommendSort");
 		lines.Add(edit + "/dismiss: UIButtonMessage; UIButtonMessage.target=" + edit + "; UIButtonMessage.functionName=ReadyDimiss");
 		lines.Add("04 - SubUI/13 - DismissConfirm/yes: UIButtonMessage; UIButtonMessage.target=04 - SubUI/13 - DismissConfirm; UIButtonMessage.functionName=YES");
@@ -87,7 +94,7 @@ public static partial class Scenes
 			lines.Add(up + "/" + button.Substring(0, button.IndexOf(':')) + ": UISprite, BoxCollider, UIButtonMessage; UIButtonMessage.target=" + up + "; UIButtonMessage.functionName=" + button.Substring(button.IndexOf(':') + 2));
 		// The unit's page (Main.unitinfo_page, opened from a party place): stat points, their rollback for rubies (a designer's
 		// price: 10), equipment and the power skill.
-		string info = "04 - SubUI/UnitInfoPage";
+		string info = "04 - SubUI/04 - Unit Info";
 		lines.Add("-" + info + ": UnitInfoPage; UnitInfoPage.Rollback_cost=10; UnitInfoPage.m_kItemEquip=04 - SubUI/ItemEquip; UnitInfoPage.m_kPSkillUpgrade=04 - SubUI/PowerSkillUp"
 			+ "; UnitInfoPage._SetUnit_ATKSPEED=" + info + "/atkspeed/value; UnitInfoPage._SetUnit_MOVESPEED=" + info + "/movespeed/value; UnitInfoPage._SetUnit_salary=" + info + "/salary/value"
 			+ "; UnitInfoPage.Unit_SkillinvenMan=" + info + "/Unit_SkillinvenMan; UnitInfoPage.Unit_ObjMan=" + info + "/Unit_ObjMan; UnitInfoPage.Unit_invenMan=" + info + "/Unit_invenMan");
@@ -216,7 +223,7 @@ public static partial class Scenes
 	static string PartyActLinks()
 	{
 		string ui = "Knight Root/UI";
-		return "; PartyAct.RedaySlotMan=" + ui + "/BottomLeft/List; PartyAct.partystat=" + ui + "/partystat; PartyAct.partyedit=04 - SubUI/03 - Party Edit; PartyAct.Reorganize_Button=" + ui + "/Reorganize"
+		return "; PartyAct.m_trPartySlot=01 - Menu/bottom/List/01 - Knightage/00 - PartySlot; PartyAct.RedaySlotMan=" + ui + "/BottomLeft/List; PartyAct.partystat=" + ui + "/partystat; PartyAct.partyedit=04 - SubUI/03 - Party Edit; PartyAct.Reorganize_Button=" + ui + "/Reorganize"
 			+ "; PartyAct.selectExplorerPage=" + ui + "/SelectExplorer; PartyAct.selectTrainingPage=" + ui + "/SelectTraining; PartyAct.selectStudyPage=" + ui + "/SelectStudy";
 	}
 }

@@ -211,8 +211,8 @@ public class MachineTests : IDisposable
 		Runner.Click("01 - Menu/bottom/List/01 - Knightage/00 - PartySlot/MainSlot/01 - Stateicon/button");
 		Assert.True(Until(() => Shown(Unit)));
 		Runner.Click(Unit);
-		Assert.True(Until(() => Shown("04 - SubUI/UnitInfoPage/close")));
-		Runner.Click("04 - SubUI/UnitInfoPage/close");
+		Assert.True(Until(() => Shown("04 - SubUI/04 - Unit Info/close")));
+		Runner.Click("04 - SubUI/04 - Unit Info/close");
 		Runner.Click("Knight Root/UI/close");
 		Assert.True(Until(() => !PlayerData.instance.partyActMode));
 		Runner.Click("01 - Menu/bottom/Machine");

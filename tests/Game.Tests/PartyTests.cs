@@ -239,7 +239,7 @@ public class PartyTests : IDisposable
 		account = Player();
 		Restart(f => { f["readyslotAddPoint"][0] = 2; f["cash"] = 10; });
 		OpenParty("MainSlot");
-		string info = "04 - SubUI/UnitInfoPage/";
+		string info = "04 - SubUI/04 - Unit Info/";
 		Runner.Click(Act + "/BottomLeft/List/slot0/frame/button");
 		Assert.True(Play.Until(() => Play.Shown(info + "_SetUnit_Vital_ADD")));
 		int vital = (int)PlayerData.instance.masterUnitDic[0].VITAL_ADD, atk = (int)PlayerData.instance.masterUnitDic[0].ATK_ADD;
@@ -262,8 +262,8 @@ public class PartyTests : IDisposable
 			f["InventoryHaveStar"] = each(i => 0); f["InventoryHaveDurability"] = each(i => 100.0); f["InventoryHaveLevel"] = each(i => 1); });
 		OpenParty("MainSlot");
 		Runner.Click(Act + "/BottomLeft/List/slot0/frame/button");
-		Assert.True(Play.Until(() => Play.Shown("04 - SubUI/UnitInfoPage/IventoryEditButton")));
-		Runner.Click("04 - SubUI/UnitInfoPage/IventoryEditButton");
+		Assert.True(Play.Until(() => Play.Shown("04 - SubUI/04 - Unit Info/IventoryEditButton")));
+		Runner.Click("04 - SubUI/04 - Unit Info/IventoryEditButton");
 		Assert.True(Play.Until(() => Play.Shown("04 - SubUI/ItemEquip/Inventory/ItemSlot/slot1/Item")));
 	}
 
@@ -281,15 +281,15 @@ public class PartyTests : IDisposable
 		Assert.Equal(PowerSkillID.Destruction, unit.m_ePSkillID);
 		Assert.True(Play.Shown(equip + "UnitTable/ItemSlot/slot5/Item") && !Play.Shown(slot + "2/Item"));
 		Runner.Click(equip + "close");
-		Runner.Click("04 - SubUI/UnitInfoPage/close");	// the unit's page shows the skill (its slot takes a tap) once opened again
+		Runner.Click("04 - SubUI/04 - Unit Info/close");	// the unit's page shows the skill (its slot takes a tap) once opened again
 		Runner.Click(Act + "/BottomLeft/List/slot0/frame/button");
 		int gold = PlayerData.instance.gold;
-		Runner.Click("04 - SubUI/UnitInfoPage/Unit_SkillinvenMan/m_kPSkillSlot");
+		Runner.Click("04 - SubUI/04 - Unit Info/Unit_SkillinvenMan/m_kPSkillSlot");
 		Assert.Equal("1000", Play.Label("04 - SubUI/PowerSkillUp/Info/text_price"));
 		Runner.Click("04 - SubUI/PowerSkillUp/Upgrade");
 		Assert.True(Play.Until(() => unit.m_iPSkillLevel == 2 && (int?)account.F["gold"] == gold - 1000));
 		Runner.Click("04 - SubUI/PowerSkillUp/close");
-		Runner.Click("04 - SubUI/UnitInfoPage/IventoryEditButton");
+		Runner.Click("04 - SubUI/04 - Unit Info/IventoryEditButton");
 		Assert.True(Play.Until(() => Play.Shown(slot + "0/Item")));
 		Runner.Drag(slot + "0/Item", slot + "0/Item");
 		Runner.Click(equip + "Confirm/ok");
