@@ -78,6 +78,19 @@ public class PartyTests : IDisposable
 		Play.SignIn(account.Uid);
 	}
 
+	// The first unit copied into the party places ("readyslot", 5 a party) or the reserve places ("haveslot") given, each copy
+	// a unit of its own (the next whole index).
+	static void Copies(JsonObject f, string slots, params int[] places)
+	{
+		foreach (int place in places)
+		{
+			foreach (string key in ((System.Collections.Generic.IDictionary<string, JsonNode>)f).Keys.Where(k => k.StartsWith("readyslot") && f[k] is JsonArray).ToList())
+				(f[slots + key.Substring(9)] as JsonArray ?? (JsonArray)(f[slots + key.Substring(9)] = new JsonArray())).Add(f[key][0].DeepClone());
+			int n = (int?)f[slots + "Count"] ?? 0, whole = (int)f["readyslotCount"] + ((int?)f["haveslotCount"] ?? 0);
+			f[slots + "Wholeidx"][n] = whole; f[slots + "idx"][n] = place; f[slots + "Count"] = n + 1; f["WholeUnitIdx"] = whole;
+		}
+	}
+
 	static void OpenParty(string slot)
 	{
 		for (int i = 0; i < 3 && !PlayerData.instance.partyActMode; i++)
@@ -116,19 +129,32 @@ public class PartyTests : IDisposable
 		Assert.False(Play.Shown(done));
 	}
 
+	// Job 24: the training ends while the unit's page is open: its result closes over the page (WorkDoneManager.OnClose finds
+	// the page by name) and the page shows the unit's new experience.
+	[Fact]
+	public void AWorkResultClosesOverAnOpenUnitPage()
+	{
+		account = Player();
+		OpenParty("MainSlot");
+		Runner.Click(Act + "/TopLeft/Button - Training");
+		Yes("00 - UseConfirm");
+		Runner.Click(Act + "/BottomLeft/List/slot0/frame/button");
+		string done = "04 - SubUI/22 - WorkDoneManager/", info = "04 - SubUI/04 - Unit Info/";
+		Assert.True(Play.Until(() => Play.Shown(done + "Training/Unit1/exp_val")));
+		string before = Play.Label(info + "_SetUnit_exp_label");
+		Runner.Click(done + "CloseButton");
+		Assert.False(Play.Shown(done + "CloseButton"));
+		Assert.NotEqual(before, Play.Label(info + "_SetUnit_exp_label"));
+		Assert.Equal("(" + (int)PlayerData.instance.masterUnitDic[0].current_exp, Play.Label(info + "_SetUnit_exp_label"));
+	}
+
 	// Job 24: a party of five explores with a level-1 map, the only level held (SelectExplorer.TryLevel1, 30 seconds): the map is spent
 	// and kept (52), the work timed (370, 42); when the time is up its result shows a wood box, which opens to an item.
 	[Fact]
 	public void AnExplorationSpendsAMapAndItsResultShowsTheBoxes()
 	{
 		account = Player();
-		Restart(f =>
-		{
-			foreach (string key in ((System.Collections.Generic.IDictionary<string, JsonNode>)f).Keys.Where(k => k.StartsWith("readyslot") && f[k] is JsonArray).ToList())
-				for (int i = 1; i < 5; i++) f[key].AsArray().Add(f[key][0].DeepClone());
-			for (int i = 1; i < 5; i++) { f["readyslotWholeidx"][i] = i; f["readyslotidx"][i] = i; }
-			f["readyslotCount"] = 5; f["WholeUnitIdx"] = 4; f["lev1_treasuremap"] = 2;
-		});
+		Restart(f => { Copies(f, "readyslot", 1, 2, 3, 4); f["lev1_treasuremap"] = 2; });
 		OpenParty("MainSlot");
 		string explorer = Act + "/SelectExplorer/", box = "04 - SubUI/22 - WorkDoneManager/Explorer/RewordBoxManager/box0";
 		Runner.Click(Act + "/TopLeft/Button - Explorer");
@@ -175,6 +201,30 @@ public class PartyTests : IDisposable
 		Assert.Equal(15, (int)account.F["cash"]);
 		OpenParty("Sub1Slot");
 		Assert.True(Play.Until(() => Play.Shown(Act + "/party_name") && PlayerData.instance.partyActMode));
+	}
+
+	// The second party (two units of its own) made the main one through Main and its confirm (PartyAct.Set_Main, Confirm_Yes):
+	// the server keeps it (26), the lobby's marker moves to its slot and the dungeon page takes it as its main force; Main on it
+	// again only warns.
+	[Fact]
+	public void TheMainButtonMakesTheShownPartyTheMainOne()
+	{
+		account = Player();
+		Restart(f => { Copies(f, "readyslot", 5, 6); f["party_lock"][1] = true; f["currentDungeonidx"] = 1; });
+		OpenParty("Sub1Slot");
+		Runner.Click(Act + "/TopLeft/Button - Main");
+		Assert.Equal("bmain_title_partyact", Play.Label("04 - SubUI/00 - Confirm/_title"));
+		Runner.Click("04 - SubUI/00 - Confirm/yes");
+		Assert.True(Play.Until(() => account.F["PartyslotbMain"].ToJsonString() == "[false,true,false,false,false]"));
+		Runner.Click(Act + "/TopLeft/Button - Main");
+		Assert.Equal("bmain_alreay_title_partyact", Play.Label("04 - SubUI/00 - Warning/_title"));
+		Runner.Click("04 - SubUI/00 - Warning/close");
+		Runner.Click(Act + "/close");
+		Assert.True(Play.Until(() => !PlayerData.instance.partyActMode));
+		Assert.True(Play.Shown(Slots + "Sub1Slot/00 - main") && !Play.Shown(Slots + "MainSlot/00 - main"));
+		Runner.Click("InGame Root/00 - Table/DungeonManager/Dungeon1");
+		Assert.True(Play.Until(() => Play.Shown("04 - SubUI/31 - Dungeon Info/start")));
+		Assert.NotEqual("", Play.Label("04 - SubUI/31 - Dungeon Info/mainforce/slot1/name"));
 	}
 
 	const string Creator = "01 - Menu/CharacterCreate";
@@ -229,6 +279,23 @@ public class PartyTests : IDisposable
 		Yes("13 - DismissConfirm");
 		Assert.True(Play.Until(() => (int?)account.F["haveslotCount"] == 0));
 		Assert.Single(PlayerData.instance.masterUnitDic);
+	}
+
+	// Job 25: the reserve shows five a page; its arrows (HaveSlotManager.pageUP, pageDown) reach the sixth unit (level 10) on the
+	// second page and lead back.
+	[Fact]
+	public void TheReservesArrowsReachItsSixthUnit()
+	{
+		account = Player();
+		Restart(f => { Copies(f, "haveslot", 0, 1, 2, 3, 4, 5); f["haveslotlev"][5] = 10; f["haveslotexp"][5] = 1112; });
+		OpenParty("MainSlot");
+		Runner.Click(Act + "/Reorganize");
+		string have = "04 - SubUI/03 - Party Edit/HaveSlot/";
+		Assert.True(Play.Until(() => Play.Shown(have + "up")));
+		Runner.Click(have + "up");
+		Assert.Equal("Lv10", Play.Label(have + "slot0/level"));
+		Runner.Click(have + "down");
+		Assert.Equal("Lv1", Play.Label(have + "slot0/level"));
 	}
 
 	// Job 26: a unit's two stat points (as after a level-up) go to vitality and attack and are kept (18); the rollback takes
