@@ -203,7 +203,7 @@ public class PartyTests : IDisposable
 		Assert.True(Play.Until(() => Play.Shown(Act + "/party_name") && PlayerData.instance.partyActMode));
 	}
 
-	// The second party (two units of its own) made the main one through Main and its confirm (PartyAct.Set_Main, Confirm_Yes):
+	// Job 24: the second party (two units of its own) made the main one through Main and its confirm (PartyAct.Set_Main, Confirm_Yes):
 	// the server keeps it (26), the lobby's marker moves to its slot and the dungeon page takes it as its main force; Main on it
 	// again only warns.
 	[Fact]
