@@ -96,6 +96,11 @@ public static partial class Scenes
 		lines.Add(FriendPage + "/CurrentList: FriendCurrentList; FriendCurrentList.Slots=" + Rows(lines, FriendPage + "/CurrentList", "FriendManagementSlot_CurrentFriend", "sendgift_icon=OnSendGift"));
 		lines.Add(FriendPage + "/InviteList: FriendInviteList; FriendInviteList.Slots=" + Rows(lines, FriendPage + "/InviteList", "FriendManagementSlot_InviteFriend", "accept_icon=OnAccept", "reject_icon=OnReject"));
 		lines.Add(FriendPage + "/GiftList: FriendGiftList; FriendGiftList.Slots=" + Rows(lines, FriendPage + "/GiftList", "FriendManagementSlot_GiftFriend", "gift_icon=OnReciveGift"));
+		foreach (string list in new[] { "CurrentList", "InviteList", "GiftList" })
+		{
+			lines.Add("-" + Button(FriendPage + "/" + list + "/UpButton", FriendPage + "/" + list, "OnUp"));	// the lists show them when there is a page to go to
+			lines.Add("-" + Button(FriendPage + "/" + list + "/DownButton", FriendPage + "/" + list, "OnDown"));
+		}
 		foreach (string row in new[] { "BGM: SetupButton_battleBGM", "CameraView: SetupButton_battleCameraView", "Speed: SetupButton_battleSpeed", "League: SetupButton_League", "AutoEquip: SetupButton_AutoEquip" })
 		{
 			string path = SetupPage + "/GameSetObj/" + row.Split(':')[0];

@@ -14,16 +14,19 @@ namespace GameServer
 			Account o = ByName(S(p["name"]) ?? S(p["friendName"]));
 			switch (code)
 			{
-			case 62:	// friends
-				Players(r, a, a.Friends.Select(ByName).Where(x => x != null), "friendNames", null, "friendHighUnitIDs", "friendHighUnitLvls");
-				r["friendWins"] = Each(a.Friends, x => I(x.F["wins"]));
-				r["friendLoses"] = Each(a.Friends, x => I(x.F["loses"]));
-				r["friendTiers"] = Each(a.Friends, x => Tier(x));
-				r["friendRanks"] = Each(a.Friends, x => Rank(x));
-				r["friendLastLogins"] = Each(a.Friends, x => LastLogin(x));
-				r["friendCanSendGift"] = Each(a.Friends, x => !a.GiftedToday.Contains(x.Name));
-				r["friendCanSummon"] = Each(a.Friends, x => !a.SummonedToday.Contains(x.Name));
+			case 62:	// friends, the page asked for
+			{
+				List<string> friends = Page(a.Friends, p);
+				Players(r, a, friends.Select(ByName).Where(x => x != null), "friendNames", null, "friendHighUnitIDs", "friendHighUnitLvls");
+				r["friendWins"] = Each(friends, x => I(x.F["wins"]));
+				r["friendLoses"] = Each(friends, x => I(x.F["loses"]));
+				r["friendTiers"] = Each(friends, x => Tier(x));
+				r["friendRanks"] = Each(friends, x => Rank(x));
+				r["friendLastLogins"] = Each(friends, x => LastLogin(x));
+				r["friendCanSendGift"] = Each(friends, x => !a.GiftedToday.Contains(x.Name));
+				r["friendCanSummon"] = Each(friends, x => !a.SummonedToday.Contains(x.Name));
 				return true;
+			}
 			case 63:	// search by name
 				if (o == null || o == a)
 				{
@@ -49,9 +52,9 @@ namespace GameServer
 					o.Invites.Add(a.Name);
 				return true;
 			}
-			case 65:	// invitations received
-				Players(r, a, a.Invites.Select(ByName).Where(x => x != null), "names", null, "unitIDs", "unitLvls");
-				r["friendscount"] = Each(a.Invites, x => x.Friends.Count);
+			case 65:	// invitations received, the page asked for
+				Players(r, a, Page(a.Invites, p).Select(ByName).Where(x => x != null), "names", null, "unitIDs", "unitLvls");
+				r["friendscount"] = Each(Page(a.Invites, p), x => x.Friends.Count);
 				return true;
 			case 66:
 			case 67:	// accept / reject an invitation
@@ -79,8 +82,8 @@ namespace GameServer
 					a.GiftedToday.Add(o.Name);
 				}
 				return true;
-			case 73:	// gifts received
-				Players(r, a, a.Gifts.Select(ByName).Where(x => x != null), "names", null, "unitIDs", "unitLvls");
+			case 73:	// gifts received, the page asked for
+				Players(r, a, Page(a.Gifts, p).Select(ByName).Where(x => x != null), "names", null, "unitIDs", "unitLvls");
 				return true;
 			case 74:
 			case 75:	// open one gift (by sender) or all of them; ten a day
@@ -225,6 +228,12 @@ namespace GameServer
 						u["whole"] = I(Arr(f[s + "Wholeidx"]).ElementAtOrDefault(i));
 					}
 			return u;
+		}
+
+		/// <summary>The rows a list request asks for: "count" of them from "index" (the lists ask one past a page, to know of a next one).</summary>
+		static List<string> Page(List<string> names, JsonObject p)
+		{
+			return names.Skip(I(p["index"])).Take(I(p["count"])).ToList();
 		}
 
 		JsonArray Each(IEnumerable<string> names, Func<Account, JsonNode> value)
