@@ -29,6 +29,7 @@ public static partial class Scenes
 		lines.Add(Button(confirm + "/no", confirm, "NO"));
 		lines.Add(store + "/coupon: Store_Coupon; Store_Coupon.couponCode=" + store + "/coupon/code");
 		lines.Add(store + "/coupon/code: UIInput, UILabel; UIInput.label=" + store + "/coupon/code");
+		lines.Add(Button(store + "/coupon/paste", store + "/coupon", "OnPaste"));
 		lines.Add(Button(store + "/coupon/confirm", store + "/coupon", "OnConfirm"));
 		// The honour store (HonorStore finds its parts by name): honour, the weapon and scroll tabs, their grids, the bought item's page, close.
 		lines.Add("-" + honor + ": HonorStore");
