@@ -123,6 +123,8 @@ public static partial class Scenes
 			lines.Add(result + (i < 7 ? "GridTarget/X_list/" + i : "GridTarget/Y_list/" + (i - 7)));
 		lines.Add("-" + hp + ": LeaderBoard_Honor");
 		lines.Add(hp + "/close: UIButtonMessage; UIButtonMessage.target=" + hp + "; UIButtonMessage.functionName=OnClose");
+		foreach (string button in new[] { "Btn_PageUp: PageUp_Click", "Btn_PageDown: PageDown_Click" })
+			lines.Add(hp + "/" + button.Replace(": ", ": UISprite, UIButtonMessage; UIButtonMessage.target=" + hp + "; UIButtonMessage.functionName="));
 		for (int i = 0; i < 10; i++)
 		{
 			lines.Add(hp + "/Go_UserList/GoUserList" + i + ": ItemHonorUserInfo");
