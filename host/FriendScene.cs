@@ -50,7 +50,6 @@ public static partial class Scenes
 			"-" + InvitePage + ": BattleEndInvite",
 			InvitePage + "/send: UIButtonMessage; UIButtonMessage.target=" + InvitePage + "; UIButtonMessage.functionName=OnSendInvite",
 			InvitePage + "/close: UIButtonMessage; UIButtonMessage.target=" + InvitePage + "; UIButtonMessage.functionName=OnClose",
-			"-InGame Root/BattleProto03/BattleUI/Camera/Anchor/LeagueLosePage: PvPLosePage",
 			// Back in a battle: the pause button and its page (resume, give up); a boss's taunt, while shown, is skipped first.
 			Anchor + "/Pause: GamePause_Event, UIButtonMessage; UIButtonMessage.target=" + Anchor + "/Pause; UIButtonMessage.functionName=OnPause",
 			Anchor + "/PausePage/resume: UIButtonMessage; UIButtonMessage.target=" + Anchor + "/PausePage; UIButtonMessage.functionName=OnResume",

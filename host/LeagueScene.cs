@@ -43,7 +43,7 @@ public static partial class Scenes
 		lines.Add("-" + start + ": PvPStart");
 		lines.Add(start + "/yes: UIButtonMessage; UIButtonMessage.target=" + start + "; UIButtonMessage.functionName=Yes_Confirm");
 		lines.Add(start + "/no: UIButtonMessage; UIButtonMessage.target=" + start + "; UIButtonMessage.functionName=No_Confirm");
-		string anchor = "InGame Root/BattleProto03/BattleUI/Camera/Anchor", lose = anchor + "/PvpLosePage";
+		string anchor = "InGame Root/BattleProto03/BattleUI/Camera/Anchor", lose = anchor + "/LeagueLosePage";	// found by that name for Back (PanelDepthManager)
 		lines.Add("-" + lose + ": PvPLosePage");
 		lines.Add(lose + "/ok: UIButtonMessage; UIButtonMessage.target=" + lose + "; UIButtonMessage.functionName=OnOk");
 		lines.Add("01 - Menu/EloChange: EloChangeUIManager");

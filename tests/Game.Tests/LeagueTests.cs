@@ -155,7 +155,7 @@ public class LeagueTests : IDisposable
 	{
 		GameServer.Account rival, me = Rivals(true, out rival);
 		Match();
-		Assert.True(Until(() => Shown(Anchor + "/PvpLosePage")));
+		Assert.True(Until(() => Shown(Anchor + "/LeagueLosePage")));
 		Assert.True(Until(() => (int?)me.F["loses"] == 1));
 		Assert.True((double)me.F["elo"] < (double)rival.F["elo"]);
 		Assert.Equal(0, (int)me.F["winStreak"]);
