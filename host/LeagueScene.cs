@@ -43,7 +43,7 @@ public static partial class Scenes
 		lines.Add("-" + start + ": PvPStart");
 		lines.Add(start + "/yes: UIButtonMessage; UIButtonMessage.target=" + start + "; UIButtonMessage.functionName=Yes_Confirm");
 		lines.Add(start + "/no: UIButtonMessage; UIButtonMessage.target=" + start + "; UIButtonMessage.functionName=No_Confirm");
-		string anchor = "InGame Root/BattleProto03/BattleUI/Camera/Anchor", lose = anchor + "/PvpLosePage";
+		string anchor = "InGame Root/BattleProto03/BattleUI/Camera/Anchor", lose = anchor + "/LeagueLosePage";	// found by that name for Back (PanelDepthManager)
 		lines.Add("-" + lose + ": PvPLosePage");
 		lines.Add(lose + "/ok: UIButtonMessage; UIButtonMessage.target=" + lose + "; UIButtonMessage.functionName=OnOk");
 		lines.Add("01 - Menu/EloChange: EloChangeUIManager");
@@ -123,6 +123,8 @@ public static partial class Scenes
 			lines.Add(result + (i < 7 ? "GridTarget/X_list/" + i : "GridTarget/Y_list/" + (i - 7)));
 		lines.Add("-" + hp + ": LeaderBoard_Honor");
 		lines.Add(hp + "/close: UIButtonMessage; UIButtonMessage.target=" + hp + "; UIButtonMessage.functionName=OnClose");
+		foreach (string button in new[] { "Btn_PageUp: PageUp_Click", "Btn_PageDown: PageDown_Click" })
+			lines.Add(hp + "/" + button.Replace(": ", ": UISprite, UIButtonMessage; UIButtonMessage.target=" + hp + "; UIButtonMessage.functionName="));
 		for (int i = 0; i < 10; i++)
 		{
 			lines.Add(hp + "/Go_UserList/GoUserList" + i + ": ItemHonorUserInfo");
