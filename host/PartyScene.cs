@@ -95,6 +95,8 @@ public static partial class Scenes
 		lines.Add(info + "/Unit_invenMan: InventoryManager; InventoryManager.slot=" + Slots(lines, info + "/Unit_invenMan/slot", "button", "ItemSlot, BoxCollider", 6));
 		for (int i = 0; i < 6; i++)
 			ItemParts(lines, info + "/Unit_invenMan/slot" + i);
+		lines.Add(Button(info + "/Unit_invenMan/up", info + "/Unit_invenMan", "pageUP"));
+		lines.Add(Button(info + "/Unit_invenMan/down", info + "/Unit_invenMan", "pageDown"));
 		lines.Add(info + "/Unit_SkillinvenMan: SkillInventoryManager");
 		lines.Add(info + "/Unit_ObjMan: UnitInfo_ObjManager");
 		lines.Add(info + "/atkspeed/value: UILabel");	// rows Rebuild hides for a unit of the player's own
@@ -131,6 +133,8 @@ public static partial class Scenes
 		foreach (string button in new[] { "Confirm/ok: EquipOk", "Confirm/cancel: EquipClose", "SkillEquip/ok: SkillEquipOk", "SkillEquip/cancel: SkillEquipClose", "Notice/ok: NoticeClose" })
 			lines.Add(equip + "/" + button.Substring(0, button.IndexOf(':')) + ": UIButtonMessage; UIButtonMessage.target=" + equip + "/UnitTable; UIButtonMessage.functionName=" + button.Substring(button.IndexOf(':') + 2));
 		lines.Add(equip + "/close: UIButtonMessage; UIButtonMessage.target=" + equip + "/Inventory; UIButtonMessage.functionName=Close");
+		lines.Add(Button(equip + "/Inventory/prev", equip + "/Inventory", "SlotPrev"));
+		lines.Add(Button(equip + "/Inventory/next", equip + "/Inventory", "SlotNext"));
 		foreach (string page in new[] { "Confirm", "SkillEquip", "Notice" })
 			lines.Add("-" + equip + "/" + page);
 		// The power-skill upgrade (beside the unit's page too): the skill, its scrolls, this level and the next, the price, upgrade, close.
@@ -151,6 +155,8 @@ public static partial class Scenes
 		lines.Add(choice + ": ExamUnitManger; ExamUnitManger.confirmPage=" + exam + "/03 - Confirm; ExamUnitManger.ExamUnitSlots=[" + slots + "]; ExamUnitManger.ParagonConfirm=" + paragon);
 		foreach (string slot in slots.Split(", "))
 			lines.Add(slot + ": ExamUnitSlot, BoxCollider");
+		lines.Add("-" + Button(choice + "/UpButton", choice, "OnUp"));	// Rebuild shows Up when there is a page to go to
+		lines.Add("-" + Button(choice + "/DownButton", choice, "OnDown"));
 		foreach (string button in new[] { "TryExamButtom: OnTryExam", "ParagonExamButtom: OnTryExam", "SmallTalismanButtom: OnTrySmallTalismanExam", "BigTalismanButtom: OnTrySmallBigTalismanExam",
 			"/ParagonConfirm/yes: ParagonYes", "/ParagonConfirm/no: ParagonNo" })
 			lines.Add((button.StartsWith("/") ? exam : choice + "/") + button.Substring(0, button.IndexOf(':')) + ": UIButtonMessage; UIButtonMessage.target=" + choice + "; UIButtonMessage.functionName=" + button.Substring(button.IndexOf(':') + 2));
