@@ -103,12 +103,16 @@ public static partial class Scenes
 		lines.Add(info + "/movespeed/value: UILabel");
 		lines.Add(info + "/salary/value: UILabel");	// the row Rebuild shows (the page's own children keep what the skill list hid)
 		foreach (string button in new[] { "_SetUnit_Vital_ADD: AddVital", "_SetUnit_ATK_ADD: AddATK", "_SetUnit_DEF_ADD: AddDEF", "AddOptionObj/ok: ADD_Comfirm", "AddOptionObj/cancel: ADD_Cancel",
-			"RoolBackButton: OnRollback", "IventoryEditButton: OnEquip", "Unit_SkillinvenMan/m_kPSkillSlot: PowerSkillUpgrade", "close: OnClose" })
+			"RoolBackButton: OnRollback", "IventoryEditButton: OnEquip", "CharInfoButton: OnCharInfo", "Unit_SkillinvenMan/m_kPSkillSlot: PowerSkillUpgrade", "close: OnClose" })
 			lines.Add(info + "/" + button.Substring(0, button.IndexOf(':')) + ": UISprite, BoxCollider, UIButtonMessage; UIButtonMessage.target=" + info + "; UIButtonMessage.functionName=" + button.Substring(button.IndexOf(':') + 2));
 		// A paragon's skill description (SkillInventoryManager.Rebuild shows its button) opens the shared tooltip, found by name.
 		lines.Add(Button(info + "/Unit_SkillinvenMan/m_goParagonSkillDesc", info + "/Unit_SkillinvenMan", "OnClickParagonSkillDesc", "BoxCollider, UIButtonMessage"));
 		lines.Add("-04 - SubUI/00 - Tooltip: Tooltip");
 		lines.Add(Button("04 - SubUI/00 - Tooltip/close", "04 - SubUI/00 - Tooltip", "OnClose"));
+		// The unit's character page (the unit page's and the found unit's page's charinfoPage), and its close.
+		lines.Add(info + "; UnitInfoPage.charinfoPage=04 - SubUI/PersonaPage");
+		lines.Add("-04 - SubUI/PersonaPage: PersonaPage");
+		lines.Add(Button("04 - SubUI/PersonaPage/close", "04 - SubUI/PersonaPage", "OnClose"));
 		lines.Add(info + "/Unit_SkillinvenMan/m_kPSkillSlot/icon: UISprite");
 		lines.Add(info + "/Unit_SkillinvenMan/m_kPSkillSlot/text_level: UILabel");
 		// The equipment page (ItemEquip finds its parts by name; beside the unit's page, which opens all its children): the unit's six
