@@ -154,6 +154,7 @@ public static partial class Scenes
 			"InGame Root/LoadingforBattleEnd/SkillMan/m_kPSkillSlot: BoxCollider",
 			"InGame Root/LoadingforBattleEnd/SkillMan/m_kPSkillSlot/icon: UISprite",
 			"InGame Root/LoadingforBattleEnd/SkillMan/m_kPSkillSlot/text_level: UILabel",
+			Button("InGame Root/LoadingforBattleEnd/SkillMan/m_goParagonSkillDesc", "InGame Root/LoadingforBattleEnd/SkillMan", "OnClickParagonSkillDesc", "BoxCollider, UIButtonMessage"),
 			"-InGame Root/LoadingforLocalBattle: LoadingManforLocalBattle; LoadingManforLocalBattle.tipMan=InGame Root/LoadingforLocalBattle/tip" + slots,
 			"InGame Root/LoadingforLocalBattle/tip: TipManager, TipDB; TipDB.list_TipDB=[tip_1]",
 			"-InGame Root/LoadingforPvPBattle: LoadingManforBattle" + PvpLoadingSlots(lines),

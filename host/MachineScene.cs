@@ -125,6 +125,7 @@ public static partial class Scenes
 		lines.Add(Button(pack2 + "/Unit_invenMan/down", pack2 + "/Unit_invenMan", "pageDown"));
 		lines.Add(pack2 + "; RandomSlotPack.charinfoPage=04 - SubUI/PersonaPage");
 		lines.Add(Button(pack2 + "/CharInfoButton", pack2, "OnCharInfo"));
+		lines.Add(Button(pack2 + "/Unit_SkillinvenMan/m_goParagonSkillDesc", pack2 + "/Unit_SkillinvenMan", "OnClickParagonSkillDesc", "BoxCollider, UIButtonMessage"));
 		lines.Add(pack2 + "/Unit_SkillinvenMan/m_kPSkillSlot: BoxCollider");
 		lines.Add(pack2 + "/Unit_SkillinvenMan/m_kPSkillSlot/icon: UISprite");
 		lines.Add(pack2 + "/Unit_SkillinvenMan/m_kPSkillSlot/text_level: UILabel");

@@ -189,6 +189,7 @@ public static partial class Scenes
 			lines.Add(careers + "/" + side + "Button: BoxCollider, UIButtonMessage; UIButtonMessage.target=" + careers + "; UIButtonMessage.functionName=On" + side);
 			lines.Add(careers + "/" + side + "Button/unitobj: UnitInfo_ObjManager");
 			lines.Add(careers + "/" + side + "Button/UnitSkill: SkillInventoryManager; SkillInventoryManager.m_kPSkillSlot=null");
+			lines.Add(Button(careers + "/" + side + "Button/UnitSkill/m_goParagonSkillDesc", careers + "/" + side + "Button/UnitSkill", "OnClickParagonSkillDesc", "BoxCollider, UIButtonMessage"));
 			lines.Add(careers + "/" + side + "Button/name: UILabel");
 			lines.Add(careers + "/" + side + "Button/desc: UILabel");
 		}
