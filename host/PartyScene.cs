@@ -102,18 +102,24 @@ public static partial class Scenes
 		lines.Add(info + "/Unit_invenMan: InventoryManager; InventoryManager.slot=" + Slots(lines, info + "/Unit_invenMan/slot", "button", "ItemSlot, BoxCollider", 6));
 		for (int i = 0; i < 6; i++)
 			ItemParts(lines, info + "/Unit_invenMan/slot" + i);
+		lines.Add(Button(info + "/Unit_invenMan/up", info + "/Unit_invenMan", "pageUP"));
+		lines.Add(Button(info + "/Unit_invenMan/down", info + "/Unit_invenMan", "pageDown"));
 		lines.Add(info + "/Unit_SkillinvenMan: SkillInventoryManager");
 		lines.Add(info + "/Unit_ObjMan: UnitInfo_ObjManager");
 		lines.Add(info + "/atkspeed/value: UILabel");	// rows Rebuild hides for a unit of the player's own
 		lines.Add(info + "/movespeed/value: UILabel");
 		lines.Add(info + "/salary/value: UILabel");	// the row Rebuild shows (the page's own children keep what the skill list hid)
 		foreach (string button in new[] { "_SetUnit_Vital_ADD: AddVital", "_SetUnit_ATK_ADD: AddATK", "_SetUnit_DEF_ADD: AddDEF", "AddOptionObj/ok: ADD_Comfirm", "AddOptionObj/cancel: ADD_Cancel",
-			"RoolBackButton: OnRollback", "IventoryEditButton: OnEquip", "Unit_SkillinvenMan/m_kPSkillSlot: PowerSkillUpgrade", "close: OnClose" })
+			"RoolBackButton: OnRollback", "IventoryEditButton: OnEquip", "CharInfoButton: OnCharInfo", "Unit_SkillinvenMan/m_kPSkillSlot: PowerSkillUpgrade", "close: OnClose" })
 			lines.Add(info + "/" + button.Substring(0, button.IndexOf(':')) + ": UISprite, BoxCollider, UIButtonMessage; UIButtonMessage.target=" + info + "; UIButtonMessage.functionName=" + button.Substring(button.IndexOf(':') + 2));
 		// A paragon's skill description (SkillInventoryManager.Rebuild shows its button) opens the shared tooltip, found by name.
 		lines.Add(Button(info + "/Unit_SkillinvenMan/m_goParagonSkillDesc", info + "/Unit_SkillinvenMan", "OnClickParagonSkillDesc", "BoxCollider, UIButtonMessage"));
 		lines.Add("-04 - SubUI/00 - Tooltip: Tooltip");
 		lines.Add(Button("04 - SubUI/00 - Tooltip/close", "04 - SubUI/00 - Tooltip", "OnClose"));
+		// The unit's character page (the unit page's and the found unit's page's charinfoPage), and its close.
+		lines.Add(info + "; UnitInfoPage.charinfoPage=04 - SubUI/PersonaPage");
+		lines.Add("-04 - SubUI/PersonaPage: PersonaPage");
+		lines.Add(Button("04 - SubUI/PersonaPage/close", "04 - SubUI/PersonaPage", "OnClose"));
 		lines.Add(info + "/Unit_SkillinvenMan/m_kPSkillSlot/icon: UISprite");
 		lines.Add(info + "/Unit_SkillinvenMan/m_kPSkillSlot/text_level: UILabel");
 		// The equipment page (ItemEquip finds its parts by name; beside the unit's page, which opens all its children): the unit's six
@@ -138,6 +144,8 @@ public static partial class Scenes
 		foreach (string button in new[] { "Confirm/ok: EquipOk", "Confirm/cancel: EquipClose", "SkillEquip/ok: SkillEquipOk", "SkillEquip/cancel: SkillEquipClose", "Notice/ok: NoticeClose" })
 			lines.Add(equip + "/" + button.Substring(0, button.IndexOf(':')) + ": UIButtonMessage; UIButtonMessage.target=" + equip + "/UnitTable; UIButtonMessage.functionName=" + button.Substring(button.IndexOf(':') + 2));
 		lines.Add(equip + "/close: UIButtonMessage; UIButtonMessage.target=" + equip + "/Inventory; UIButtonMessage.functionName=Close");
+		lines.Add(Button(equip + "/Inventory/prev", equip + "/Inventory", "SlotPrev"));
+		lines.Add(Button(equip + "/Inventory/next", equip + "/Inventory", "SlotNext"));
 		foreach (string page in new[] { "Confirm", "SkillEquip", "Notice" })
 			lines.Add("-" + equip + "/" + page);
 		// The power-skill upgrade (beside the unit's page too): the skill, its scrolls, this level and the next, the price, upgrade, close.
@@ -158,6 +166,8 @@ public static partial class Scenes
 		lines.Add(choice + ": ExamUnitManger; ExamUnitManger.confirmPage=" + exam + "/03 - Confirm; ExamUnitManger.ExamUnitSlots=[" + slots + "]; ExamUnitManger.ParagonConfirm=" + paragon);
 		foreach (string slot in slots.Split(", "))
 			lines.Add(slot + ": ExamUnitSlot, BoxCollider");
+		lines.Add("-" + Button(choice + "/UpButton", choice, "OnUp"));	// Rebuild shows Up when there is a page to go to
+		lines.Add("-" + Button(choice + "/DownButton", choice, "OnDown"));
 		foreach (string button in new[] { "TryExamButtom: OnTryExam", "ParagonExamButtom: OnTryExam", "SmallTalismanButtom: OnTrySmallTalismanExam", "BigTalismanButtom: OnTrySmallBigTalismanExam",
 			"/ParagonConfirm/yes: ParagonYes", "/ParagonConfirm/no: ParagonNo" })
 			lines.Add((button.StartsWith("/") ? exam : choice + "/") + button.Substring(0, button.IndexOf(':')) + ": UIButtonMessage; UIButtonMessage.target=" + choice + "; UIButtonMessage.functionName=" + button.Substring(button.IndexOf(':') + 2));
@@ -186,6 +196,7 @@ public static partial class Scenes
 			lines.Add(careers + "/" + side + "Button: BoxCollider, UIButtonMessage; UIButtonMessage.target=" + careers + "; UIButtonMessage.functionName=On" + side);
 			lines.Add(careers + "/" + side + "Button/unitobj: UnitInfo_ObjManager");
 			lines.Add(careers + "/" + side + "Button/UnitSkill: SkillInventoryManager; SkillInventoryManager.m_kPSkillSlot=null");
+			lines.Add(Button(careers + "/" + side + "Button/UnitSkill/m_goParagonSkillDesc", careers + "/" + side + "Button/UnitSkill", "OnClickParagonSkillDesc", "BoxCollider, UIButtonMessage"));
 			lines.Add(careers + "/" + side + "Button/name: UILabel");
 			lines.Add(careers + "/" + side + "Button/desc: UILabel");
 		}
