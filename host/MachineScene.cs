@@ -26,7 +26,7 @@ public static partial class Scenes
 		MachinePage(lines);
 		StarPig(lines);
 		// Guardians (StageInfo.OnGuardian): the guardian page with left, right, select, close and the modes, and experience from items
-		// (the item mode: six item slots, each with its six stars, and confirm).
+		// (the item mode: six item slots, each with its six stars, their page arrows and confirm); the stage, dungeon and challenge pages open it.
 		string g = "04 - SubUI/GuardianManagement", items = "";
 		lines.Add("-" + g + ": GuardianManagement");
 		foreach (string button in new[] { "left=OnLeft", "right=OnRight", "SelectObj=OnSelect", "close=OnClose", "ModeSelectObj/item=OnItemMode", "ModeSelectObj/essence=OnEssenceMode", "ModeSelectObj/gold=OnGoldMode", "ModeSelectObj/cash=OnCashMode" })
@@ -52,18 +52,25 @@ public static partial class Scenes
 		lines.Add(g + "/ItemMode: GuardianItemMode");
 		lines.Add(g + "/ItemMode/ItemMan: GuardianItemManager; GuardianItemManager.slot=[" + items + "]");
 		lines.Add(Button(g + "/ItemMode/confirm", g + "/ItemMode", "OnConfirm"));
+		lines.Add(Button(g + "/ItemMode/ItemMan/up", g + "/ItemMode/ItemMan", "OnUP"));
+		lines.Add(Button(g + "/ItemMode/ItemMan/down", g + "/ItemMode/ItemMan", "OnDown"));
 		lines.Add(Button("04 - SubUI/07 - Stage Info/guardian", "04 - SubUI/07 - Stage Info", "OnGuardian"));
-		// The collection book, from the achievement page (StoreScene.cs, Main.achivementPage): eleven unit slots, a tab a class (up, down, each class), close.
-		string book = "04 - SubUI/14 - AchivementPage/CollectBook", slots = "";
+		lines.Add(Button("04 - SubUI/31 - Dungeon Info/guardian", "04 - SubUI/31 - Dungeon Info", "OnGuardian"));
+		lines.Add(Button("04 - SubUI/55 - ChallengeMode/Player/Guardian", "04 - SubUI/55 - ChallengeMode", "OnGuardian"));
+		// The collection book, from the achievement page (StoreScene.cs, Main.achivementPage): eleven unit slots, a tab a class (up, down, each class), close;
+		// a slot's class details (one page for every slot, beside the pages the code opens with all their children) and its close.
+		string book = "04 - SubUI/14 - AchivementPage/CollectBook", slots = "", detail = "04 - SubUI/CareersDetail";
 		lines.Add(Button("04 - SubUI/14 - AchivementPage/collectbook", "04 - SubUI/14 - AchivementPage", "OnCollectBookPage"));
 		for (int i = 0; i < 11; i++)
 		{
-			lines.Add(book + "/slot" + i + ": CollectBookSlot");
+			lines.Add(book + "/slot" + i + ": CollectBookSlot; CollectBookSlot.detailPage=" + detail);
 			slots += (i > 0 ? ", " : "") + book + "/slot" + i;
 		}
 		lines.Add("-" + book + ": CollectBook; CollectBook.collectslots=[" + slots + "]");
 		foreach (string tab in new[] { "OnUp", "OnDown", "OnSwordsMan", "OnArcher", "OnMage", "OnDefender", "OnKnight", "OnSpearman", "OnGoliath", "OnElementalist", "OnRogue", "OnClose" })
 			lines.Add(Button(book + "/" + tab.Substring(2), book, tab));
+		lines.Add("-" + detail + ": CareersDetailUIManager");
+		lines.Add(Button(detail + "/close", detail, "OnClose"));
 		return lines.ToArray();
 	}
 
@@ -75,7 +82,7 @@ public static partial class Scenes
 	// The curtain Main's menu pages close behind (MagicCurtain.instance): its two halves.
 	// Recruiting (Main.OnSearchUnit): the search kinds (each a PackUI button with its price), search and close; the places
 	// (SearchUnitPlace, a button a SearchPlaceID with its rarity, lock and label icons) and their question (Confirm_Place);
-	// the draw's fading page (RandomSlotPackManager) and the found unit's page (RandomSlotPack) with its effects and close (asked through the shared confirm).
+	// the draw's fading page (RandomSlotPackManager) and the found unit's page (RandomSlotPack) with its effects, close and retry (asked through the shared confirm).
 	static void Recruiting(List<string> lines)
 	{
 		lines.Add(Button("01 - Menu/bottom/Search", "01 - Menu", "OnSearchUnit"));
@@ -127,11 +134,12 @@ public static partial class Scenes
 		lines.Add(pack2 + "/Find Elite");
 		lines.Add(pack2 + "/Find Hero");
 		lines.Add(Button(pack2 + "/close", pack2, "TryClose"));
+		lines.Add(Button(pack2 + "/retry", pack2, "OnRetry"));
 	}
 
 	// The machine (Main.OnMachine, behind the curtain): its mixer (whose clip holds at its end, as Machine waits for its fifth
-	// second) and essence props, the three modes, the unit list (five slots a page), the star pigs' pages, the essence to use (typed, as the
-	// input's receiver Set_XP_Input), start and the question, and the result page with what MachineResult fills.
+	// second) and essence props, the three modes, the unit list (five slots a page, its arrows), the star pigs' pages, the essence to use (typed, as the
+	// input's receiver Set_XP_Input), start and the question, and the result page with what MachineResult fills and the stat points a level-up gives.
 	static void MachinePage(List<string> lines)
 	{
 		string m = "04 - SubUI/machin_page", units = "";
@@ -163,6 +171,8 @@ public static partial class Scenes
 			units += (i > 0 ? ", " : "") + m + "/02 - UnitMan/slot" + i;
 		}
 		lines.Add(m + "/02 - UnitMan: MachineUnitManger; MachineUnitManger.Slots=[" + units + "]");
+		lines.Add(Button(m + "/02 - UnitMan/up", m + "/02 - UnitMan", "Up"));
+		lines.Add(Button(m + "/02 - UnitMan/down", m + "/02 - UnitMan", "Down"));
 		lines.Add(m + "/EssenceMan: EssenceMachine");
 		lines.Add(m + "/EssenceMan/_Slider: UtilitiesSlider; UtilitiesSlider.target_ReciveEvent=" + m + "/EssenceMan");
 		// On the level screen, under the button Machine.Update shows once the EXP mode has its unit.
@@ -172,7 +182,7 @@ public static partial class Scenes
 		lines.Add(Button(m + "/ActiveButton", m, "OnActive"));
 		lines.Add(Button(m + "/close", m, "OnClose"));
 		string r = "04 - SubUI/MachineResult";
-		lines.Add("-" + r + ": MachineResult");
+		lines.Add("-" + r + ": MachineResult; MachineResult.AddOptionObj=" + r + "/Success_levelup/AddOptionObj");
 		foreach (string part in new[] { "message", "char name", "level val_prev", "level val", "exp val", "salary/val", "00 - Vital/val", "01 - ATK/val", "02 - DEF/val", "addPoint" })
 			lines.Add(r + "/Success_levelup/" + part + ": UILabel");
 		foreach (string part in new[] { "message", "char name", "level val", "exp val" })
@@ -182,19 +192,27 @@ public static partial class Scenes
 			lines.Add(r + "/" + page + "/unit icon: UISprite");
 			lines.Add(r + "/" + page + "/exp bar/exp");
 		}
-		foreach (string stat in new[] { "00 - Vital", "01 - ATK", "02 - DEF" })
-			lines.Add(r + "/Success_levelup/" + stat + "/add");
+		StatPoints(lines, r, r + "/Success_levelup/");
 		lines.Add(Button(r + "/close", r, "OnClose"));
 		// The star mode's result (MachineResultForStarMode): the unit's rarity before and after, and its stat points.
 		string star = "04 - SubUI/MachineResultForStarMode", up = star + "/Success_levelup/";
-		lines.Add("-" + star + ": MachineResultForStarMode");
+		lines.Add("-" + star + ": MachineResultForStarMode; MachineResultForStarMode.AddOptionObj=" + up + "AddOptionObj");
 		foreach (string part in new[] { "unit icon", "Sprite_curRarity", "Sprite_nextRarity" })
 			lines.Add(up + part + ": UISprite");
 		foreach (string part in new[] { "addPoint", "salary/val", "00 - Vital/val", "01 - ATK/val", "02 - DEF/val" })
 			lines.Add(up + part + ": UILabel");
-		foreach (string stat in new[] { "00 - Vital", "01 - ATK", "02 - DEF" })
-			lines.Add(up + stat + "/add");
+		StatPoints(lines, star, up);
 		lines.Add(Button(star + "/close", star, "OnClose"));
+	}
+
+	// A result page's stat points (as the unit page's): each stat's add, and the page's AddOptionObj with ok and cancel, on the
+	// level-up side (the page opens with all its children; a result without a level-up hides that side).
+	static void StatPoints(List<string> lines, string page, string levelup)
+	{
+		foreach (string button in new[] { "00 - Vital/add=AddVital", "01 - ATK/add=AddATK", "02 - DEF/add=AddDEF" })
+			lines.Add(Button(levelup + button.Split('=')[0], page, button.Split('=')[1]));
+		lines.Add(Button(levelup + "AddOptionObj/ok", page, "ADD_Comfirm"));
+		lines.Add(Button(levelup + "AddOptionObj/cancel", page, "ADD_Cancel"));
 	}
 
 	// Each act's star pig on the map (StageStarPigManager's "Stage1" to "Stage7", each act ten apart): the pig (clicked, its

@@ -71,6 +71,22 @@ public class MachineTests : IDisposable
 		Assert.True(Until(() => Shown("04 - SubUI/machin_page/02 - UnitMan/slot0")));
 	}
 
+	// The player, holding the essence given, started again, runs the machine's EXP mode on the first unit with the essence typed.
+	static CharactorUI EssenceRun(GameServer.Account account, int held, int typed)
+	{
+		const string M = "04 - SubUI/machin_page";
+		account.F["current_essence"] = held;
+		Again();
+		MachineMode("EXP");
+		Runner.Click(M + "/02 - UnitMan/slot0");
+		CharactorUI unit = Runner.Find(M + "/02 - UnitMan/slot0").GetComponent<MachineUnitSlot>().UnitUI;
+		Runner.Type(M + "/LevelScreen/InputButton/selectXPessenceInput", typed.ToString());
+		Runner.Frames(2);
+		Runner.Click(M + "/ActiveButton");
+		Runner.Click("04 - SubUI/00 - Confirm/yes");
+		return unit;
+	}
+
 	// The experience the machine's result page shows as added ("+N XP"), on its level-up page or the other.
 	static int Added()
 	{
@@ -249,17 +265,9 @@ public class MachineTests : IDisposable
 	[Fact]
 	public void MachineTurnsTheEssenceTypedIntoTheUnitsExperience()
 	{
-		const string M = "04 - SubUI/machin_page", Result = "04 - SubUI/MachineResult";
+		const string Result = "04 - SubUI/MachineResult";
 		GameServer.Account account = Lobby();
-		account.F["current_essence"] = 500;
-		Again();
-		MachineMode("EXP");
-		Runner.Click(M + "/02 - UnitMan/slot0");
-		CharactorUI unit = Runner.Find(M + "/02 - UnitMan/slot0").GetComponent<MachineUnitSlot>().UnitUI;
-		Runner.Type(M + "/LevelScreen/InputButton/selectXPessenceInput", "200");
-		Runner.Frames(2);
-		Runner.Click(M + "/ActiveButton");
-		Runner.Click("04 - SubUI/00 - Confirm/yes");
+		CharactorUI unit = EssenceRun(account, 500, 200);
 		// After the machine's run, the server's usable essence (202) becomes experience on the result page.
 		Assert.True(Until(() => Shown(Result + "/close")));
 		int added = Added();
@@ -269,6 +277,36 @@ public class MachineTests : IDisposable
 		Assert.True(Until(() => (int?)account.F["readyslotexp"][0] == added));
 		Assert.Equal(300, PlayerData.instance.current_Essence);
 		Assert.True(Until(() => (int?)account.F["current_essence"] == 300));
+	}
+
+	// A level-up in the machine (150 essence: level 1 to 3) gives two stat points: one to attack then cancel gives it back; two
+	// to attack then ok raise the unit's attack by 2, kept at the next start.
+	[Fact]
+	public void MachinesLevelUpPointsGoToTheStatsChosen()
+	{
+		const string Up = "04 - SubUI/MachineResult/Success_levelup/";
+		GameServer.Account account = Lobby();
+		CharactorUI unit = EssenceRun(account, 150, 150);
+		Assert.True(Until(() => Shown(Up + "01 - ATK/add")));
+		Assert.Equal(2, unit.addPoint);
+		int atk = int.Parse(Label(Up + "01 - ATK/val"));
+		float added = unit.ATK_ADD;
+		Runner.Click(Up + "01 - ATK/add");
+		Runner.Click(Up + "AddOptionObj/cancel");
+		Assert.Equal(2, unit.addPoint);
+		Runner.Click(Up + "01 - ATK/add");
+		Runner.Click(Up + "01 - ATK/add");
+		Assert.False(Shown(Up + "01 - ATK/add"));
+		Runner.Click(Up + "AddOptionObj/ok");
+		Assert.Equal((atk + 2).ToString(), Label(Up + "01 - ATK/val"));
+		Assert.Equal(0, unit.addPoint);
+		Assert.False(Shown(Up + "AddOptionObj"));
+		Assert.True(Until(() => (double?)account.F["readyslotATK_ADD"][0] == added + 2 && (int?)account.F["readyslotAddPoint"][0] == 0));
+		Runner.Click("04 - SubUI/MachineResult/close");
+		Again();
+		CharactorUI kept = PlayerData.instance.masterUnitDic[unit.WholeIdx];
+		Assert.Equal(added + 2, kept.ATK_ADD);
+		Assert.Equal(0, kept.addPoint);
 	}
 
 	[Fact]
