@@ -226,8 +226,13 @@ public static partial class Scenes
 	// unit creator makes) from level 30 for 1000 gold to its paragon.
 	static string Careers()
 	{
+		// Every other class ends its line (no careers: the class details show the end-of-line description, no exam).
+		string ends = "";
+		foreach (string id in Enum.GetNames(typeof(UnitID)))
+			if (id != "swordsman" && id != "demolisher")
+				ends += ", {unitID=" + id + "}";
 		return "[{unitID=swordsman, availableCareers=[warrior, destroyer], availableLevels=[10, 10], ExamPriceType=[gameGold, gameGold], ExamPrice=[1000, 1000]}, "
-			+ "{unitID=demolisher, availableCareers=[paragon_demolisher], availableLevels=[30], ExamPriceType=[gameGold], ExamPrice=[1000]}]";
+			+ "{unitID=demolisher, availableCareers=[paragon_demolisher], availableLevels=[30], ExamPriceType=[gameGold], ExamPrice=[1000]}" + ends + "]";
 	}
 
 	// PartyAct's inspector links to this part's objects (its line stands in MainScene.cs).

@@ -260,6 +260,11 @@ public class MachineTests : IDisposable
 		Assert.Equal(UnitID.archer, Runner.Find(Book + "/slot0").GetComponent<CollectBookSlot>().unitID);
 		Assert.Equal(1f, Runner.Find(Book + "/slot0/unit_icon").GetComponent<UISprite>().alpha);
 		Assert.Equal(0.2f, Runner.Find(Book + "/slot1/unit_icon").GetComponent<UISprite>().alpha);
+		// A slot's class details: the drill shooter's line ends there (no next class shown); and their close.
+		Runner.Click(Book + "/slot1");
+		Assert.False(Shown("04 - SubUI/CareersDetail/NotEnd_ClassUPDesc"));
+		Runner.Click("04 - SubUI/CareersDetail/close");
+		Assert.False(Shown("04 - SubUI/CareersDetail"));
 	}
 
 	[Fact]
