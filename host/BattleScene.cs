@@ -219,7 +219,7 @@ public static partial class Scenes
 		"Act1_9: C_Rebel_SWORDSMAN 9 24/22/20, C_Rebel_SWORDSMAN 9 24/22/20, C_Rebel_SWORDSMAN 9 24/22/20, C_Rebel_ARCHER 9 20/22/16, C_Rebel_ARCHER 9 20/22/16",
 		"Act1_10: C_Rebel_SWORDSMAN 10 26/24/22, C_Rebel_SWORDSMAN 10 26/24/22, C_Rebel_SWORDSMAN 10 26/24/22, C_Rebel_ARCHER 10 22/24/18, C_Rebel_ARCHER 10 22/24/18",
 		"Act1_11: C_Rebel_SWORDSMAN 11 28/26/24, C_Rebel_SWORDSMAN 11 28/26/24, C_Rebel_SWORDSMAN 11 28/26/24, C_Rebel_ARCHER 11 24/26/20, C_Rebel_ARCHER 11 24/26/20",
-		"Act1_12: C_Rebel_SWORDSMAN 12 30/28/26, C_Rebel_SWORDSMAN 12 30/28/26, C_Rebel_SWORDSMAN 12 30/28/26, C_Rebel_ARCHER 12 26/28/22, C_Rebel_ARCHER 12 26/28/22",
+		"Act1_12: C_Act_Boss_1 12 30/28/26, C_Rebel_SWORDSMAN 12 30/28/26, C_Rebel_SWORDSMAN 12 30/28/26, C_Rebel_ARCHER 12 26/28/22, C_Rebel_ARCHER 12 26/28/22",
 	};
 
 	// Acts 2-7 and the seven dungeons (DungeonDB, PlayerData's inspector data): "act or dungeon: front rank, back rank", each
@@ -235,7 +235,8 @@ public static partial class Scenes
 		"7: C_Rebel_SUPPRESSOR C_Rebel_HAWKEYE",
 	};
 
-	// ActEnemies as StageEnemies lines: Act2_1 ... Act7_12, then Dungeon_1 ... Dungeon_7 (Dungeon_1 with Act 1's pair).
+	// ActEnemies as StageEnemies lines: Act2_1 ... Act7_12, then Dungeon_1 ... Dungeon_7 (Dungeon_1 with Act 1's pair); an act's
+	// last stage has its act's boss (C_Act_Boss_<act>) and a dungeon its own (C_Dungeon_Boss_<act>) in place of one of the front rank.
 	static List<string> Enemies()
 	{
 		List<string> lines = new List<string>(StageEnemies);
@@ -246,9 +247,9 @@ public static partial class Scenes
 			{
 				int n = 12 * (act - 1) + stage;
 				string front = pair[0] + " " + n + " " + (2 * n + 6) + "/" + (2 * n + 4) + "/" + (2 * n + 2), back = pair[1] + " " + n + " " + (2 * n + 2) + "/" + (2 * n + 4) + "/" + (2 * n - 2);
-				string units = string.Join(", ", front, front, front, back, back);
-				if (act > 1) lines.Add("Act" + act + "_" + stage + ": " + units);
-				if (stage == 12) lines.Add("Dungeon_" + act + ": " + units);
+				string units = string.Join(", ", front, front, back, back);
+				if (act > 1) lines.Add("Act" + act + "_" + stage + ": " + (stage == 12 ? front.Replace(pair[0], "C_Act_Boss_" + act) : front) + ", " + units);
+				if (stage == 12) lines.Add("Dungeon_" + act + ": " + front.Replace(pair[0], "C_Dungeon_Boss_" + act) + ", " + units);
 			}
 		}
 		return lines;

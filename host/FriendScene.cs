@@ -9,6 +9,7 @@ public static partial class Scenes
 
 	static string[] FriendTable()
 	{
+		string none = "[" + string.Join(", ", System.Linq.Enumerable.Repeat("null", 14)) + "]";
 		List<string> lines = new List<string>
 		{
 			// The friends page: its tabs (the friend list stays open beside them), the notice, and close.
@@ -55,8 +56,15 @@ public static partial class Scenes
 			Anchor + "/Pause: GamePause_Event, UIButtonMessage; UIButtonMessage.target=" + Anchor + "/Pause; UIButtonMessage.functionName=OnPause",
 			Anchor + "/PausePage/resume: UIButtonMessage; UIButtonMessage.target=" + Anchor + "/PausePage; UIButtonMessage.functionName=OnResume",
 			Anchor + "/PausePage/giveup: UIButtonMessage; UIButtonMessage.target=" + Anchor + "/PausePage; UIButtonMessage.functionName=OnGiveUp",
-			Anchor + "/Panel/TauntDesc: BossTauntDesc; BossTauntDesc.message=" + Anchor + "/Panel/TauntDesc/Message",
+			// The taunt: the boss's name, message and background, a tap on it skips it; a blank voice and effect for each of the
+			// fourteen bosses (BossTauntDesc.Set indexes them from C_Act_Boss_1).
+			Anchor + "/Panel/TauntDesc: BossTauntDesc; BossTauntDesc.message=" + Anchor + "/Panel/TauntDesc/Message; BossTauntDesc._Name=" + Anchor + "/Panel/TauntDesc/Name"
+				+ "; BossTauntDesc.background=" + Anchor + "/Panel/TauntDesc/Background; BossTauntDesc._Collider=" + Anchor + "/Panel/TauntDesc/Collider"
+				+ "; BossTauntDesc.ListVoiceObj=" + none + "; BossTauntDesc.ListEffectObj=" + none,
 			"-" + Anchor + "/Panel/TauntDesc/Message: UILabel",
+			"-" + Anchor + "/Panel/TauntDesc/Name: UILabel",
+			"-" + Anchor + "/Panel/TauntDesc/Background: UISprite",
+			Button("-" + Anchor + "/Panel/TauntDesc/Collider", Anchor + "/Panel/TauntDesc", "SkipTaunt", "BoxCollider, UIButtonMessage"),
 			// Options: the game settings (each a row with left and right), game info, language, close (saves).
 			"-" + SetupPage + ": Setup; Setup.vernum=" + SetupPage + "/GameInfoObj/vernum; Setup.m_phonUID=" + SetupPage + "/GameInfoObj/m_phonUID",
 			SetupPage + "/GameSet_tab: UISprite, UIButtonMessage; UIButtonMessage.target=" + SetupPage + "; UIButtonMessage.functionName=OnGameSet",

@@ -183,6 +183,24 @@ public class BattleTests : IDisposable
 		Assert.True(Until(() => (int)account.F["Tutorial_doneIdx"][109] == 5));
 	}
 
+	// Act 1's last stage: its boss taunts before the fight (its name and message keys), a tap skips the taunt, and the fight ends.
+	[Fact]
+	public void TheActBossTauntsATapSkipsItAndTheBattleEnds()
+	{
+		account = Play.ToLobby(progress: a => a.F["currentStageidx"] = 12);
+		OpenStage(1, 12);
+		StartStage();
+		const string Taunt = Anchor + "/Panel/TauntDesc";
+		Assert.True(Until(() => Shown(Taunt + "/Message")));
+		Assert.Equal(EBattleState.BS_BOSSTAUNT, Battle.BATTLESTATE);
+		Assert.Equal("C_Act_Boss_1_Name", Label(Taunt + "/Name"));
+		Assert.Equal("C_Act_Boss_1_Taunt", Label(Taunt + "/Message"));
+		Runner.Click(Taunt + "/Collider");
+		Assert.False(Shown(Taunt + "/Message"));
+		Assert.Equal(EBattleState.BS_CLASSCOMBO, Battle.BATTLESTATE);
+		Fight();
+	}
+
 	// A started fight against Act1_2 (three enemies), stopped before the first blow.
 	void Arena()
 	{
