@@ -76,6 +76,8 @@ namespace UnityEngine
 		internal readonly List<AnimationState> m_States = new List<AnimationState>();
 		// The clips by name, shared by a prefab and its copies as clip assets are.
 		internal Dictionary<string, AnimationClip> m_Clips = new Dictionary<string, AnimationClip>();
+		// The names of the clips the prefab holds, shared with its copies: GetClip gives null for any other, as the engine does.
+		internal HashSet<string> m_Held = new HashSet<string>();
 		public AnimationClip clip;
 		public bool playAutomatically = true;
 		public WrapMode wrapMode;
@@ -111,7 +113,7 @@ namespace UnityEngine
 			return new List<AnimationState>(m_States).GetEnumerator();
 		}
 
-		public AnimationClip GetClip(string name) { return State(name).clip; }
+		public AnimationClip GetClip(string name) { return m_Held.Contains(name) ? State(name).clip : null; }
 
 		public bool isPlaying
 		{
