@@ -1,7 +1,6 @@
 // Tests of a stage battle (jobs 10-14) from the lobby, as the player clicks, and of the rules the fight rests on.
 using System;
 using System.Collections.Generic;
-using System.IO;
 using UnityEngine;
 using Xunit;
 
@@ -125,16 +124,7 @@ public class BattleTests : IDisposable
 	{
 		account = Play.ToLobby(progress: a => a.F["currentStageidx"] = 49);
 		OpenStage(5, 1);
-		TextWriter console = Console.Out;
-		StringWriter log = new StringWriter();
-		Console.SetOut(log);
-		try
-		{
-			StartStage();
-			Fight();
-		}
-		finally { Console.SetOut(console); }
-		Assert.DoesNotContain("Exception:", log.ToString());
+		Assert.DoesNotContain("Exception:", Play.Logged(() => { StartStage(); Fight(); }));
 	}
 
 	[Fact]

@@ -1,7 +1,6 @@
 // Tests of the lobby (job 6): "Main" opens through sign-in and loading, Main.Start's requests are answered, the top bar
 // shows the account's counters, and a new player's starting grant reaches the server.
 using System;
-using System.IO;
 using System.Text.Json.Nodes;
 using UnityEngine;
 using Xunit;
@@ -95,16 +94,7 @@ public class LobbyTests : IDisposable
 		a.ServerGifts.Add(JsonNode.Parse("{\"index\":1,\"why_ID\":1,\"what_ID\":1,\"itemID\":0,\"itemStar\":0,\"charID\":0,\"rarity\":0,\"Amount\":100}").AsObject());
 
 		// The same device again: straight to the lobby, which then runs for five seconds without an exception.
-		TextWriter console = Console.Out;
-		StringWriter log = new StringWriter();
-		Console.SetOut(log);
-		try
-		{
-			ToLobby(uid, dir);
-			Runner.Frames(150);
-		}
-		finally { Console.SetOut(console); }
-		string lobby = log.ToString();
+		string lobby = Play.Logged(() => { ToLobby(uid, dir); Runner.Frames(150); });
 		Assert.DoesNotContain("Exception:", lobby.Substring(lobby.LastIndexOf("scene: Main")));
 
 		Assert.Equal("12345", Label("01 - Menu/top_Manager/Gold/gold_val"));

@@ -62,6 +62,17 @@ static class Play
 
 	public static string Label(string path) { return Runner.Find(path).GetComponent<UILabel>().text; }
 
+	// What the game prints (Debug.Log, the host's lines) while the steps given run.
+	public static string Logged(Action steps)
+	{
+		TextWriter console = Console.Out;
+		StringWriter log = new StringWriter();
+		Console.SetOut(log);
+		try { steps(); }
+		finally { Console.SetOut(console); }
+		return log.ToString();
+	}
+
 	// Every tutorial step behind the player (tutorial_doneIdx, 111 chains), so no tutorial holds the lobby (OpeningTests plays them).
 	public static void TutorialsDone(GameServer.Account account)
 	{
