@@ -53,9 +53,12 @@ namespace GameServer
 				return true;
 			}
 			case 65:	// invitations received, the page asked for
-				Players(r, a, Page(a.Invites, p).Select(ByName).Where(x => x != null), "names", null, "unitIDs", "unitLvls");
-				r["friendscount"] = Each(Page(a.Invites, p), x => x.Friends.Count);
+			{
+				List<string> invites = Page(a.Invites, p);
+				Players(r, a, invites.Select(ByName).Where(x => x != null), "names", null, "unitIDs", "unitLvls");
+				r["friendscount"] = Each(invites, x => x.Friends.Count);
 				return true;
+			}
 			case 66:
 			case 67:	// accept / reject an invitation
 				if (o == null || !a.Invites.Remove(o.Name))
