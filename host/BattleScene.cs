@@ -59,24 +59,24 @@ public static partial class Scenes
 		}
 		lines.Add("-04 - SubUI/00 - Warning: Warning");
 		lines.Add("04 - SubUI/00 - Warning/close: UIButtonMessage; UIButtonMessage.target=04 - SubUI/00 - Warning; UIButtonMessage.functionName=OnClose");
-		// The spawn markers: team 1 on the west, team 2 on the east of the field's middle, six rows apart.
+		// The spawn markers: team 1 on the east, team 2 on the west of the field's middle (BattleMain turns team 1 west, team 2 east), six rows apart.
 		for (int i = 1; i <= 6; i++)
 		{
-			lines.Add("InGame Root/BattleProto03/SpawnLoc_Team1" + i + "; Transform.position=(172, 0, " + (165 + 5 * i) + ")");
-			lines.Add("InGame Root/BattleProto03/SpawnLoc_Team2" + i + "; Transform.position=(188, 0, " + (165 + 5 * i) + ")");
+			lines.Add("InGame Root/BattleProto03/SpawnLoc_Team1" + i + "; Transform.position=(188, 0, " + (165 + 5 * i) + ")");
+			lines.Add("InGame Root/BattleProto03/SpawnLoc_Team2" + i + "; Transform.position=(172, 0, " + (165 + 5 * i) + ")");
 		}
 		// The knights' retreat points (BattleMain gives each knight its team's; Knight.DistanceToRetreatPoint reads their x): behind each team's line.
-		lines.Add("InGame Root/BattleProto03/KnightRetreatPoint_T1; Transform.position=(165, 0, 180)");
-		lines.Add("InGame Root/BattleProto03/KnightRetreatPoint_T2; Transform.position=(195, 0, 180)");
-		// The formation markers (BattleMain.SetPartyPositions): a column a class, melee in front, ranged behind; team 2 mirrored.
+		lines.Add("InGame Root/BattleProto03/KnightRetreatPoint_T1; Transform.position=(195, 0, 180)");
+		lines.Add("InGame Root/BattleProto03/KnightRetreatPoint_T2; Transform.position=(165, 0, 180)");
+		// The formation markers (BattleMain.SetPartyPositions): a column a class, melee in front, ranged behind; team 1 mirrored.
 		string[] classes = { "Goliath", "Knight", "Defender", "Spearman", "Swordsman", "Rogue", "Elementalist", "Mage", "Archer" };
 		float[] column = { 176, 175, 174, 173, 172, 171, 169, 167, 165 };
 		for (int c = 0; c < classes.Length; c++)
 			for (int i = 1; i <= (c == 0 ? 1 : 6); i++)
 			{
 				string n = classes[c] + (c == 0 ? "" : i.ToString()), z = (165 + 3 * i) + ")";
-				lines.Add("InGame Root/BattleProto03/NC_Team1_" + n + "; Transform.position=(" + column[c] + ", 0, " + z);
-				lines.Add("InGame Root/BattleProto03/NC_Team2_" + n + "; Transform.position=(" + (360 - column[c]) + ", 0, " + z);
+				lines.Add("InGame Root/BattleProto03/NC_Team1_" + n + "; Transform.position=(" + (360 - column[c]) + ", 0, " + z);
+				lines.Add("InGame Root/BattleProto03/NC_Team2_" + n + "; Transform.position=(" + column[c] + ", 0, " + z);
 			}
 		lines.AddRange(new[]
 		{
