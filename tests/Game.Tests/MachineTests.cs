@@ -267,6 +267,25 @@ public class MachineTests : IDisposable
 		Assert.False(Shown("04 - SubUI/CareersDetail"));
 	}
 
+	// Back closes the page on top first: the book's class details, then the achievement page with the book under them.
+	[Fact]
+	public void BackClosesTheBooksClassDetailsBeforeTheBook()
+	{
+		const string Book = "04 - SubUI/14 - AchivementPage/CollectBook", Detail = "04 - SubUI/CareersDetail";
+		Action back = () => { Input.Press(KeyCode.Escape); Runner.Frames(1); };
+		Lobby();
+		back();	// the first Back of a start closes the building menu the lobby leaves parked
+		Runner.Click("01 - Menu/bottom/Achivement");
+		Runner.Click("04 - SubUI/14 - AchivementPage/collectbook");
+		Runner.Click(Book + "/slot0");
+		Assert.True(Shown(Detail));
+		back();
+		Assert.False(Shown(Detail));
+		Assert.True(Shown(Book));
+		back();
+		Assert.False(Shown(Book));
+	}
+
 	[Fact]
 	public void MachineTurnsTheEssenceTypedIntoTheUnitsExperience()
 	{
