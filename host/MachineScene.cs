@@ -82,7 +82,7 @@ public static partial class Scenes
 	// The curtain Main's menu pages close behind (MagicCurtain.instance): its two halves.
 	// Recruiting (Main.OnSearchUnit): the search kinds (each a PackUI button with its price), search and close; the places
 	// (SearchUnitPlace, a button a SearchPlaceID with its rarity, lock and label icons) and their question (Confirm_Place);
-	// the draw's fading page (RandomSlotPackManager) and the found unit's page (RandomSlotPack) with its effects, close and retry (asked through the shared confirm).
+	// the draw's fading page (RandomSlotPackManager) and the found unit's page (RandomSlotPack) with its items, effects, close and retry (asked through the shared confirm).
 	static void Recruiting(List<string> lines)
 	{
 		lines.Add(Button("01 - Menu/bottom/Search", "01 - Menu", "OnSearchUnit"));
@@ -127,7 +127,10 @@ public static partial class Scenes
 		lines.Add(pack2 + "/Unit_ObjMan: UnitInfo_ObjManager");
 		lines.Add(pack2 + "/atkspeed/label: UILabel");
 		lines.Add(pack2 + "/movespeed/label: UILabel");
-		lines.Add(pack2 + "/Unit_invenMan: InventoryManager");
+		// The found unit's items (its class's, CharactorUI.Set_DefaultItem) in the unit page's six places.
+		lines.Add(pack2 + "/Unit_invenMan: InventoryManager; InventoryManager.slot=" + Slots(lines, pack2 + "/Unit_invenMan/slot", "button", "ItemSlot, BoxCollider", 6));
+		for (int i = 0; i < 6; i++)
+			ItemParts(lines, pack2 + "/Unit_invenMan/slot" + i);
 		lines.Add(Button(pack2 + "/Unit_invenMan/up", pack2 + "/Unit_invenMan", "pageUP"));
 		lines.Add(Button(pack2 + "/Unit_invenMan/down", pack2 + "/Unit_invenMan", "pageDown"));
 		lines.Add(pack2 + "; RandomSlotPack.charinfoPage=04 - SubUI/PersonaPage");

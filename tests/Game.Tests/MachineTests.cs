@@ -215,6 +215,10 @@ public class MachineTests : IDisposable
 		Assert.Equal(0, (int)account.F["lastSearch"]["rarity"]);
 		// Named by its class's gender (the swordsman and archer male, the mage female), as RandomSlotPackManager names a recruit.
 		Assert.Matches(found == 132 ? "^name_female_[0-9]+$" : "^name_male_[0-9]+$", PlayerData.instance.masterUnitDic[(int)account.F["readyslotWholeidx"][1]].Name);
+		// Its page shows its class's items (CharactorUI.Set_DefaultItem, each militia's boots in place 2): a tap opens the tooltip.
+		Assert.True(Until(() => Shown("04 - SubUI/RandomSlotPack/Unit_invenMan/slot2/button")));
+		Runner.Click("04 - SubUI/RandomSlotPack/Unit_invenMan/slot2/button");
+		Assert.Equal("boots", Label("04 - SubUI/00 - Tooltip/_title"));
 	}
 
 	// A unit's page (its own inventory, UnitInfoPage.Unit_invenMan) leaves the lobby's inventory whole, so the machine, opened
