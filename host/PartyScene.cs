@@ -186,7 +186,8 @@ public static partial class Scenes
 				lines.Add(page + "/" + part);
 			lines.Add(page + "/ok: UIButtonMessage; UIButtonMessage.target=" + exam + "; UIButtonMessage.functionName=" + result.Substring(result.IndexOf(':') + 2));
 		}
-		// The class choice after a pass: each side's preview, name, skills (no power-skill slot) and description, the detail page, OK.
+		// The class choice after a pass: each side's preview, name, skills (no power-skill slot, so no paragon skill description: the
+		// page opens with all its children, and its sides are never paragons) and description, the detail page, OK.
 		// Every page holding a preview or a skill list links its own by path (UnitInfoPage here, the machine's and the loading pages),
 		// so none picks up another's by type.
 		string careers = exam + "/17 - CareersChoice";
@@ -195,8 +196,7 @@ public static partial class Scenes
 		{
 			lines.Add(careers + "/" + side + "Button: BoxCollider, UIButtonMessage; UIButtonMessage.target=" + careers + "; UIButtonMessage.functionName=On" + side);
 			lines.Add(careers + "/" + side + "Button/unitobj: UnitInfo_ObjManager");
-			lines.Add(careers + "/" + side + "Button/UnitSkill: SkillInventoryManager; SkillInventoryManager.m_kPSkillSlot=null");
-			lines.Add(Button(careers + "/" + side + "Button/UnitSkill/m_goParagonSkillDesc", careers + "/" + side + "Button/UnitSkill", "OnClickParagonSkillDesc", "BoxCollider, UIButtonMessage"));
+			lines.Add(careers + "/" + side + "Button/UnitSkill: SkillInventoryManager; SkillInventoryManager.m_kPSkillSlot=null; SkillInventoryManager.m_goParagonSkillDesc=null");
 			lines.Add(careers + "/" + side + "Button/name: UILabel");
 			lines.Add(careers + "/" + side + "Button/desc: UILabel");
 		}

@@ -455,6 +455,7 @@ public class PartyTests : IDisposable
 			Assert.True(Play.Until(() => (int?)account.F["gold"] == gold - 2000 && (int?)account.F["wholeidx"] == (add > 0 ? 0 : -1)));
 		}
 		Runner.Click(exam + "05 - Success/ok");
+		Assert.False(Play.Shown(exam + "17 - CareersChoice/LeftButton/UnitSkill/m_goParagonSkillDesc") || Play.Shown(exam + "17 - CareersChoice/RightButton/UnitSkill/m_goParagonSkillDesc"));
 		Runner.Click(exam + "17 - CareersChoice/LeftButton");
 		Runner.Click(exam + "17 - CareersChoice/ok");
 		Assert.True(Play.Until(() => (int?)account.F["readyslot"][0] == (int)EUnitID.C_WARRIOR && (int?)account.F["wholeidx"] == -1));
