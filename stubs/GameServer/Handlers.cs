@@ -112,19 +112,19 @@ namespace GameServer
 					f["InventorySlotCount"] = Math.Max(1, I(f["InventorySlotCount"])) + 1;
 				}
 				return true;
-			case 300:	// the party slot price, priced like the inventory page: 10 rubies for each slot already open
+			case 300:	// the party slot price, priced like the inventory page: 10 rubies a slot
 				r["ProductIDs"] = new JsonArray(50);
-				r["ProductPrices"] = new JsonArray(SlotPrice(f));
+				r["ProductPrices"] = new JsonArray(10);
 				return true;
 			case 301:
 			{
 				JsonArray open = Arr(f["party_lock"]);
 				int slot = open.ToList().FindIndex(x => x == null || x.GetValueKind() != System.Text.Json.JsonValueKind.True);
-				if (slot < 0 || I(f["cash"]) < SlotPrice(f))
+				if (slot < 0 || I(f["cash"]) < 10)
 					r["R"] = NOTENOUGHCASH;
 				else
 				{
-					f["cash"] = I(f["cash"]) - SlotPrice(f);
+					f["cash"] = I(f["cash"]) - 10;
 					open[slot] = true;
 				}
 				r["newCash"] = I(f["cash"]);
@@ -429,11 +429,6 @@ namespace GameServer
 			if (stage == 84)
 				return 90;
 			return stage >= 1 && stage <= 84 ? 20 + 10 * ((stage - 1) / 12 + 1) : 15;
-		}
-
-		static int SlotPrice(JsonObject f)
-		{
-			return 10 * Math.Max(1, Arr(f["party_lock"]).Count(x => x != null && x.GetValueKind() == System.Text.Json.JsonValueKind.True));
 		}
 
 		static int DungeonGold(int d)

@@ -203,6 +203,25 @@ public class PartyTests : IDisposable
 		Assert.True(Play.Until(() => Play.Shown(Act + "/party_name") && PlayerData.instance.partyActMode));
 	}
 
+	// Job 24: the price is asked once, at load (PlayerData.Load_GetStorSlot_NET), so the third slot, bought after the second, costs
+	// what its confirm shows.
+	[Fact]
+	public void TheThirdPartySlotCostsWhatItsConfirmShows()
+	{
+		account = Player();
+		CloseDayPages();
+		Assert.True(Play.Until(() => (int?)account.F["cash"] == PlayerData.instance.cash));
+		account.F["cash"] = 30;
+		OpenParty("Sub1Slot");
+		Yes("00 - UseConfirm");
+		Assert.True(Play.Until(() => PlayerData.instance.PartySlotLock[1]));
+		OpenParty("Sub2Slot");
+		Assert.Equal("10", Play.Label("04 - SubUI/00 - UseConfirm/_pricelabel"));
+		Yes("00 - UseConfirm");
+		Assert.True(Play.Until(() => PlayerData.instance.PartySlotLock[2]));
+		Assert.Equal(10, (int)account.F["cash"]);
+	}
+
 	// Job 24: the second party (two units of its own) made the main one through Main and its confirm (PartyAct.Set_Main, Confirm_Yes):
 	// the server keeps it (26), the lobby's marker moves to its slot and the dungeon page takes it as its main force; Main on it
 	// again only warns.
