@@ -127,12 +127,7 @@ public static partial class Scenes
 		lines.Add(pack2 + "/Unit_ObjMan: UnitInfo_ObjManager");
 		lines.Add(pack2 + "/atkspeed/label: UILabel");
 		lines.Add(pack2 + "/movespeed/label: UILabel");
-		// The found unit's items (its class's, CharactorUI.Set_DefaultItem) in the unit page's six places.
-		lines.Add(pack2 + "/Unit_invenMan: InventoryManager; InventoryManager.slot=" + Slots(lines, pack2 + "/Unit_invenMan/slot", "button", "ItemSlot, BoxCollider", 6));
-		for (int i = 0; i < 6; i++)
-			ItemParts(lines, pack2 + "/Unit_invenMan/slot" + i);
-		lines.Add(Button(pack2 + "/Unit_invenMan/up", pack2 + "/Unit_invenMan", "pageUP"));
-		lines.Add(Button(pack2 + "/Unit_invenMan/down", pack2 + "/Unit_invenMan", "pageDown"));
+		UnitItems(lines, pack2);	// the found unit's items (its class's, CharactorUI.Set_DefaultItem), as the unit page's
 		lines.Add(pack2 + "; RandomSlotPack.charinfoPage=04 - SubUI/PersonaPage");
 		lines.Add(Button(pack2 + "/CharInfoButton", pack2, "OnCharInfo"));
 		lines.Add(Button(pack2 + "/Unit_SkillinvenMan/m_goParagonSkillDesc", pack2 + "/Unit_SkillinvenMan", "OnClickParagonSkillDesc", "BoxCollider, UIButtonMessage"));
@@ -287,6 +282,18 @@ public static partial class Scenes
 		for (int i = 0; i <= 5; i++)
 			lines.Add(ib + "/Result/Item/Stars/Star" + i + ": UISprite");
 		lines.Add(Button(ib + "/Result/close", table, "CloseResult"));
+	}
+
+	// A unit's own inventory (not the lobby's), on the unit page and the found unit's: its six places (five items and the skill),
+	// each showing the item at its idx, and its arrows.
+	static void UnitItems(List<string> lines, string page)
+	{
+		string inv = page + "/Unit_invenMan";
+		lines.Add(inv + ": InventoryManager; InventoryManager.slot=" + Slots(lines, inv + "/slot", "button", "ItemSlot, BoxCollider", 6));
+		for (int i = 0; i < 6; i++)
+			ItemParts(lines, inv + "/slot" + i);
+		lines.Add(Button(inv + "/up", inv, "pageUP"));
+		lines.Add(Button(inv + "/down", inv, "pageDown"));
 	}
 
 	// What ItemSlot finds beside itself: the icon, six stars and the stack count; its durability labels (a linked child).

@@ -98,12 +98,7 @@ public static partial class Scenes
 		lines.Add("-" + info + ": UnitInfoPage; UnitInfoPage.Rollback_cost=10; UnitInfoPage.m_kItemEquip=04 - SubUI/ItemEquip; UnitInfoPage.m_kPSkillUpgrade=04 - SubUI/PowerSkillUp"
 			+ "; UnitInfoPage._SetUnit_ATKSPEED=" + info + "/atkspeed/value; UnitInfoPage._SetUnit_MOVESPEED=" + info + "/movespeed/value; UnitInfoPage._SetUnit_salary=" + info + "/salary/value"
 			+ "; UnitInfoPage.Unit_SkillinvenMan=" + info + "/Unit_SkillinvenMan; UnitInfoPage.Unit_ObjMan=" + info + "/Unit_ObjMan; UnitInfoPage.Unit_invenMan=" + info + "/Unit_invenMan");
-		// Its own inventory (not the lobby's): the unit's six places (five items and the skill), each showing the item at its idx.
-		lines.Add(info + "/Unit_invenMan: InventoryManager; InventoryManager.slot=" + Slots(lines, info + "/Unit_invenMan/slot", "button", "ItemSlot, BoxCollider", 6));
-		for (int i = 0; i < 6; i++)
-			ItemParts(lines, info + "/Unit_invenMan/slot" + i);
-		lines.Add(Button(info + "/Unit_invenMan/up", info + "/Unit_invenMan", "pageUP"));
-		lines.Add(Button(info + "/Unit_invenMan/down", info + "/Unit_invenMan", "pageDown"));
+		UnitItems(lines, info);
 		lines.Add(info + "/Unit_SkillinvenMan: SkillInventoryManager");
 		lines.Add(info + "/Unit_ObjMan: UnitInfo_ObjManager");
 		lines.Add(info + "/atkspeed/value: UILabel");	// rows Rebuild hides for a unit of the player's own
