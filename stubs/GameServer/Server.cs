@@ -294,7 +294,10 @@ namespace GameServer
 		/// begins the tutorial), no dungeon yet (DungeonID.Start = -1; the client refuses 0), PlayerData.CheckInitHaveSlot's
 		/// 30 keys and 10000 gold, the five party slots and five work parties (PartyDB, Save_PartyWork_NET), the
 		/// milestone counts Achievements_LoadPass reads, one building level a stage (84 stages, 7 special buildings),
-		/// elo 900 (PlayerData.elo), no last exam unit (-1).
+		/// elo 900 (PlayerData.elo), no last exam unit (-1). Its first inventory (21) holds two Destruction books (2001) as the
+		/// game makes one on easy (BattleMain.CreateCapturePowerSkill: star 0, level 1; ItemUI's slot 5 and durability 100):
+		/// the equipment tutorial (Event_90) has a book pressed and equipped at steps 6-7 and upgraded with the second at
+		/// steps 12-13, and nothing in the client gives an item before it.
 		/// </summary>
 		void Defaults(Account a)
 		{
@@ -304,6 +307,9 @@ namespace GameServer
 			f["key"] = 30;
 			f["gold"] = 10000;
 			f["InventorySlotCount"] = 1;
+			f["InventoryHaveCount"] = 2;
+			foreach (string k in "ID:2001 Index:5 Star:0 Durability:100 Level:1".Split(' '))
+				f["InventoryHave" + k.Split(':')[0]] = Rep(int.Parse(k.Split(':')[1]), 2);
 			f["PartyslotCount"] = 5;
 			foreach (string k in "PartyslotStat party_guardian WorkData_State WorkData_AVG_Level WorkData_AVG_Diligence WorkData_AVG_Intelligence WorkData_AVG_Physical WorkData_AVG_Courage WorkData_AVG_Worklevel WorkData_AVG_Seconds traning adventure study submission1 submission2 submission3".Split(' '))
 				f[k] = Rep(0, 5);

@@ -291,4 +291,34 @@ public class OpeningTests : IDisposable
 		Assert.False(Shown(Guide + "/TutoObj/message"));
 		Assert.True(Until(() => Saved(a, 108) == 5));
 	}
+
+	// Event_2's recruit ends in the equipment tutorial (Event_90): the leader's equipment list holds the new account's two books
+	// (its first inventory, 21), and pressing one and equipping it moves the tutorial from step 6 to 8.
+	[Fact]
+	public void TheEquipmentTutorialEquipsABookOfTheNewAccountsInventory()
+	{
+		string uid = NewAccount();
+		Account(uid).F["Tutorial_doneIdx"] = new JsonArray(15, -1, -1, 6);	// the first battle's and Act1_2's tutorials behind
+		Lobby(uid);
+		Assert.True(Until(() => Shown(Step) && Label(Step) == "tutorial_Event_2_0"));
+		string equip = "04 - SubUI/ItemEquip/", slot = equip + "Inventory/ItemSlot/slot", party = "01 - Menu/bottom/List/01 - Knightage/00 - PartySlot/MainSlot/01 - Stateicon/button";
+		foreach (string[] press in new[] { new[] { Ok, "Event_2_1" }, new[] { "01 - Menu/bottom/Search", "Event_2_2" }, new[] { "04 - SubUI/SearchUnit/SelectMode/NormalSearch", "Event_2_3", "04 - SubUI/SearchUnit/CloseObj" },
+			new[] { "04 - SubUI/SearchUnit/SearchCloseObj", "Event_2_4" }, new[] { "04 - SubUI/SearchUnitPlace/Kingdom/icon", "Event_2_5" }, new[] { "04 - SubUI/Confirm_Place/yes", "Event_2_7" },
+			new[] { "04 - SubUI/RandomSlotPack/close", "Event_2_7" }, new[] { "04 - SubUI/00 - Confirm/yes", "Event_2_9" }, new[] { Ok, "Event_90_0" }, new[] { Ok, "Event_90_1" },
+			new[] { party, "Event_90_2" }, new[] { "Knight Root/UI/Units/unit0/info", "Event_90_3" }, new[] { "04 - SubUI/04 - Unit Info/IventoryEditButton", "Event_90_4" },
+			new[] { Ok, "Event_90_5" }, new[] { Ok, "Event_90_6" } })
+		{
+			Assert.True(Until(() => Play.Touchable(press[0]) && (press.Length < 3 || Shown(press[2]))));	// the recruit's prices come first (203)
+			Runner.Click(press[0]);
+			Runner.Frames(2);	// a player's next touch comes a frame or more later (the places' page takes its replies from Start)
+			Assert.True(Until(() => Label(Step) == "tutorial_" + press[1]), press[0]);
+		}
+		Assert.Equal("power_destruction", Runner.Find(slot + "1/Item/icon").GetComponent<UISprite>().spriteName);
+		Assert.True(Shown(slot + "0/Item") && !Shown(slot + "2/Item"));
+		Runner.Drag(slot + "0/Item", slot + "0/Item");
+		Assert.Equal("tutorial_Event_90_7", Label(Step));
+		Runner.Click(equip + "Confirm/ok");
+		Assert.Equal("tutorial_Event_90_8", Label(Step));
+		Assert.Equal(PowerSkillID.Destruction, PlayerData.instance.masterUnitDic[0].m_ePSkillID);
+	}
 }
