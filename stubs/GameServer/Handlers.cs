@@ -177,27 +177,23 @@ namespace GameServer
 			case 176:
 				f["lastStageResult"] = new JsonObject { ["stageID"] = I(p["stageID"]), ["result"] = I(p["result"]) };
 				return true;
-			case 177:	// a won stage: StageDB.Get_reward (x2 on hard) and an essence drop by StageDB.Get_specialItem's chances
+			case 177:	// a won stage: StageDB.Get_reward (x2 on hard), an essence drop by StageDB.Get_specialItem's chances, the items and map (WinItems)
 			{
 				int stage = I(p["stageID"]);
 				r["stageID"] = stage;
 				r["gold"] = 400 * stage * (I(p["difficulty"]) == 2 ? 2 : 1);
-				r["itemIDs"] = new JsonArray();
-				r["itemStars"] = new JsonArray();
 				r["special"] = StageEssence(stage);
-				r["map"] = 0;
+				WinItems(r, I(p["difficulty"]));
 				f["lastReward"] = r.DeepClone();
 				return true;
 			}
-			case 185:	// a won dungeon: DungeonDB.Get_reward and DungeonDB's essence chances
+			case 185:	// a won dungeon: DungeonDB.Get_reward, DungeonDB's essence chances, the items and map (WinItems)
 			{
 				int d = I(p["dungeonID"]);
 				r["dungeonID"] = d;
 				r["gold"] = DungeonGold(d);
-				r["itemIDs"] = new JsonArray();
-				r["itemStars"] = new JsonArray();
 				r["special"] = DungeonEssence(d);
-				r["map"] = 0;
+				WinItems(r, I(p["difficulty"]));
 				f["lastReward"] = r.DeepClone();
 				return true;
 			}
@@ -449,6 +445,31 @@ namespace GameServer
 			if (act >= 6) rate[5] = rate[1] / 5f;
 			if (act >= 7) rate[6] = rate[5] / 2f;
 			return Draw(rate);
+		}
+
+		/// <summary>ItemDB.Get_tier1_Item, Get_tier2_Item and Get_tier3_Item as ItemIDs.</summary>
+		static readonly int[][] TierItems = {
+			new[] { 2, 5, 9, 10, 14, 16, 19, 53, 88, 122, 123, 158, 161 },
+			new[] { 3, 6, 7, 11, 12, 17, 20, 54, 89, 124, 159, 162, 165 },
+			new[] { 4, 8, 13, 18, 21, 55, 56, 90, 125, 126, 160, 163, 164, 166 } };
+
+		/// <summary>A win's items and map by WinPage.Set_Reward's ratio form: item and map chance 0.5, scaled as BattleUI.OnVictory(DungeonID)
+		/// scales them (Difficulty normal 1: / 5, hard 2: x 2); three item places, each an item when two rolls fall under the chance, its tier and
+		/// its star (Base, Star1, Star2) each one of three alike; a map when a roll does, its level (MapID) one of five alike.</summary>
+		static void WinItems(JsonObject r, int difficulty)
+		{
+			double chance = difficulty == 1 ? 0.1 : difficulty == 2 ? 1.0 : 0.5;
+			JsonArray ids = new JsonArray(), stars = new JsonArray();
+			for (int i = 0; i < 3; i++)
+				if (rnd.NextDouble() < chance && rnd.NextDouble() < chance)
+				{
+					int[] tier = TierItems[rnd.Next(3)];
+					ids.Add(tier[rnd.Next(tier.Length)]);
+					stars.Add(rnd.Next(3));
+				}
+			r["itemIDs"] = ids;
+			r["itemStars"] = stars;
+			r["map"] = rnd.NextDouble() < chance ? rnd.Next(1, 6) : 0;
 		}
 
 		/// <summary>EssenseID drawn with DungeonDB.Get_specialItem's chances.</summary>

@@ -98,6 +98,46 @@ public class BattleTests : IDisposable
 		Assert.True(Until(() => (int?)account.F["gold"] == gold + 400));
 	}
 
+	// A stage won on hard, where the server's item and map chances are 1.0 (177): three items and a treasure map on the win page.
+	// With auto-equip off (the options page), each item comes up in the lobby and goes to the inventory; the map is counted and saved (52).
+	[Fact]
+	public void AHardWinGivesThreeItemsAndAMapThatThePlayerKeeps()
+	{
+		account = Play.ToLobby(progress: a => a.F["stageDifficulty"] = 2);
+		Assert.True(Until(() =>
+		{
+			foreach (string close in Play.DayPages)
+				if (Play.Touchable(close)) Runner.Click(close);
+			if (!Shown("04 - SubUI/Setup")) Runner.Click("01 - Menu/bottom/Setup");
+			return Shown("04 - SubUI/Setup");
+		}));
+		Runner.Click("04 - SubUI/Setup/GameSetObj/AutoEquip/right");
+		Runner.Click("04 - SubUI/Setup/close");
+		OpenStage(1, 1);
+		Runner.Click(Info + "/difficulty");	// easy, normal, hard
+		Runner.Click(Info + "/difficulty");
+		Assert.Equal("hardLevel_Setup", Label(Info + "/difficulty/_val"));
+		Assert.True(Until(() => Shown(Info + "/start")));	// the page asks for the stage's costs again
+		StartStage();
+		Fight();
+		WinPage page = Runner.Find(Win).GetComponent<WinPage>();
+		List<ItemUI> items = new List<ItemUI>(page.reward_item);
+		MapID map = page.reward_map;
+		Assert.Equal(3, items.Count);
+		Assert.Equal("level" + (int)map + "_treasuremap", Label(Win + "/MapList/label"));
+		Runner.Click(Shown(Win + "/OkButton") ? Win + "/OkButton" : Win + "/OkButton_retry/ok");
+		Assert.True(Until(() => SceneChangeManager.instance.CurrentSceneID == SceneID.MainScene));
+		PlayerData p = PlayerData.instance;
+		Assert.True(Until(() =>
+		{
+			foreach (string close in Play.DayPages)
+				if (Play.Touchable(close)) Runner.Click(close);
+			return items.TrueForAll(i => p.Have_inventory.item.Exists(h => h.itemID == i.itemID && h.star == i.star));
+		}));
+		Assert.Equal(1, p.lev1_treasuremap + p.lev2_treasuremap + p.lev3_treasuremap + p.lev4_treasuremap + p.lev5_treasuremap);
+		Assert.True(Until(() => (int?)account.F["lev" + (int)map + "_treasuremap"] == 1));
+	}
+
 	[Fact]
 	public void LoseShowsTheLosePageAndTheServerKeepsTheResult()
 	{
