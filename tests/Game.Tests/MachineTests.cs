@@ -315,7 +315,9 @@ public class MachineTests : IDisposable
 		const string Up = "04 - SubUI/MachineResult/Success_levelup/";
 		GameServer.Account account = Lobby();
 		CharactorUI unit = EssenceRun(account, 150, 150);
-		Assert.True(Until(() => Shown(Up + "01 - ATK/add")));
+		// GameMain.TimeEventPromotionUpdate's weekday 08:00-10:00 essence bonus (1.5 times, by the device's clock; EventPromotion
+		// sets it again every ten seconds) off, as outside those hours, before each frame up to the one the result is worked out in.
+		Assert.True(Until(() => { PlayerData.instance.m_TimeEventPromotion_Essence = string.Empty; return Shown(Up + "01 - ATK/add"); }));
 		Assert.Equal(2, unit.addPoint);
 		int atk = int.Parse(Label(Up + "01 - ATK/val"));
 		float added = unit.ATK_ADD;
