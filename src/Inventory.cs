@@ -346,10 +346,8 @@ public class Inventory
 			newitemUI.Set_MaxDurability(MaxDur);
 			
 			if(kLevel != null)
-			{
 				newitemUI.m_iLevel = kLevel[i];
-				item.Add(newitemUI);
-			}
+			item.Add(newitemUI);
 		}
 		
 		if(parantMan != null && parantMan.inventory != null)

@@ -1,6 +1,7 @@
 // Tests of the lobby (job 6): "Main" opens through sign-in and loading, Main.Start's requests are answered, the top bar
 // shows the account's counters, and a new player's starting grant reaches the server.
 using System;
+using System.Collections.Generic;
 using System.Text.Json.Nodes;
 using UnityEngine;
 using Xunit;
@@ -112,5 +113,33 @@ public class LobbyTests : IDisposable
 
 		// Party slots open with progress: three from stage 26 on.
 		Assert.Equal(new[] { true, true, true, false, false }, PlayerData.instance.PartyslotCanUse);
+	}
+
+	// The reward stack the server holds (23, without levels, as 24 saves it) comes back at the next start: each item on its
+	// own page, one after the other, and the server's stack ends empty (the day's reward and card taken, so no other item comes).
+	[Fact]
+	public void TheRewardStackTheServerHoldsComesBackItemByItemAtTheNextStart()
+	{
+		GameServer.Account a = Play.ToLobby(null, f =>
+		{
+			f.F["dailyDate"] = DateTime.Now.ToString("yyyyMMdd");
+			f.F["bSelect_todayChance"] = 1;
+			f.F["InventoryCount"] = 2;
+			f.F["InventoryID"] = new JsonArray((int)ItemID.column, (int)ItemID.leatherarmor);
+			f.F["InventoryIndex"] = new JsonArray(0, 1);
+			f.F["InventoryStar"] = new JsonArray(1, 2);
+			f.F["InventoryDurability"] = new JsonArray(50, 50);
+		});
+		const string page = "04 - SubUI/10 - AddItemResult";
+		List<ItemID> shown = new List<ItemID>();
+		Assert.True(LoginTests.Until(() =>
+		{
+			if (Shown(page)) shown.Add(Runner.Find(page).GetComponent<AddItemResult>().targetItem.itemID);
+			foreach (string close in Play.DayPages)
+				if (Play.Touchable(close)) Runner.Click(close);
+			return shown.Count == 2;
+		}));
+		Assert.Equal(new[] { ItemID.column, ItemID.leatherarmor }, shown);
+		Assert.True(LoginTests.Until(() => (int?)a.F["InventoryCount"] == 0));
 	}
 }
