@@ -1255,9 +1255,9 @@ public class BaseUnit : MonoBehaviour
 			if (unit.unitState == EUnitState.US_DEAD)
 				continue;
 			
-			// This skips flying enemies when the flag is set, so a unit that can attack flying
+			// This skips flying enemies unless the flag is set, so a unit that cannot attack flying
 			// ignores flyers here; the same test appears in both finder methods.
-			if (unit.bIsFlying && bCanAttackFlying)
+			if (unit.bIsFlying && !bCanAttackFlying)
 				continue;
 			
 			if (unit.bCanBeSeen == false)
@@ -1284,7 +1284,7 @@ public class BaseUnit : MonoBehaviour
 			if (unit.unitState == EUnitState.US_DEAD)
 				continue;
 			
-			if (unit.bIsFlying && bCanAttackFlying)
+			if (unit.bIsFlying && !bCanAttackFlying)
 				continue;
 			
 			if (unit.bCanBeSeen == false)
@@ -1319,7 +1319,7 @@ public class BaseUnit : MonoBehaviour
 			if (unit.bCanBeSeen == false)
 				continue;
 			
-			if (unit.bIsFlying && bCanAttackFlying)
+			if (unit.bIsFlying && !bCanAttackFlying)
 				continue;
 			
 			if (!attackPriority.Contains(unit.unitClass))
