@@ -277,6 +277,10 @@ public partial class BattleMain : MonoBehaviour {
 			Vector3 spawnPos2 = mid + (point_02.transform.position - mid).normalized * length * 0.5f;
 			// The enemy is spawned on the second point and turned to face the first, where the
 			// controlled unit is then moved and turned back, so the two face each other.
+			if(editorEnemy) {
+				DestroyEditorUnit(editorEnemy, 0f);
+				editorEnemy = null;
+			}
 			editorEnemy = SpawnUnit( editorTBEnemyIndex, spawnPos2, Quaternion.identity ).GetComponent<BaseUnit>();
 			if(editorEnemy) {
 				GameObject go = editorEnemy.gameObject;
