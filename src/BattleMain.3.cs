@@ -459,7 +459,7 @@ public partial class BattleMain : MonoBehaviour
                      oppLeagueItems.Clear();
                     // Every team-2 unit receives all the league items of the current stage's
                     // opponent.
-                    oppLeagueItems = PlayerData.instance.currentStageOppLeagueItem;
+                    oppLeagueItems = new List<LeagueItem>(PlayerData.instance.currentStageOppLeagueItem);
                     foreach (LeagueItem tmp in oppLeagueItems)
                     {
                         LeagueItemData leagueitem = PlayerData.instance.leagueItemDB.GetLeagueItemData(tmp.leagueitemID);
@@ -505,18 +505,18 @@ public partial class BattleMain : MonoBehaviour
                         }
                        else if(leagueitem.StatEffected == EUnitStatistic.USTAT_LIFEREGEN)
                        {
-                           // For this team, the life-regen star value is added as a flat amount,
-                           // with no scaling by maxHitPoints.
+                           // For this team, the life-regen star value is also multiplied by the
+                           // unit's maxHitPoints, matching team 1.
                            if (tmp.lev == 1)
-                               unit.hpRegenAmount += leagueitem.Stat1Star;
+                               unit.hpRegenAmount += (leagueitem.Stat1Star * unit.maxHitPoints);
                            else if (tmp.lev == 2)
-                               unit.hpRegenAmount += leagueitem.Stat2Star;
+                               unit.hpRegenAmount += (leagueitem.Stat2Star * unit.maxHitPoints);
                            else if (tmp.lev == 3)
-                               unit.hpRegenAmount += leagueitem.Stat3Star;
+                               unit.hpRegenAmount += (leagueitem.Stat3Star * unit.maxHitPoints);
                            else if (tmp.lev == 4)
-                               unit.hpRegenAmount += leagueitem.Stat4Star;
+                               unit.hpRegenAmount += (leagueitem.Stat4Star * unit.maxHitPoints);
                            else if (tmp.lev == 5)
-                               unit.hpRegenAmount += leagueitem.Stat5Star;
+                               unit.hpRegenAmount += (leagueitem.Stat5Star * unit.maxHitPoints);
                        }
                     }
                 //ITEM Effect
