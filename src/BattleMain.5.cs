@@ -397,16 +397,16 @@ public partial class BattleMain : MonoBehaviour
 
         else if (tempUnit.unitID == EUnitID.C_BASHER || tempUnit.unitID == EUnitID.P_BASHER)
         {
-            // This branch assigns the T2 retreat point directly and never reads teamType. Units of
-            // either team with this unitID end up with the same point.
+            // This branch picks the retreat point by teamType in a single expression, like the
+            // other mounted branches.
             tempUnit.controller.SetBehavior(new AIBehaviorKnight(tempUnit, 8f));
-            ((Knight)tempUnit).retreatPoint = GameObject.Find("KnightRetreatPoint_T2");
+            ((Knight)tempUnit).retreatPoint = GameObject.Find(tempUnit.teamType == ETeamType.TT_TEAM1 ? "KnightRetreatPoint_T1" : "KnightRetreatPoint_T2");
         }
         else if (tempUnit.unitID == EUnitID.C_Rebel_BASHER)
         {
-            // As in the branch above, the T2 point is assigned here without a team check.
+            // As in the branch above, the point is chosen by teamType.
             tempUnit.controller.SetBehavior(new AIBehaviorKnight(tempUnit, 8f));
-            ((Knight)tempUnit).retreatPoint = GameObject.Find("KnightRetreatPoint_T2");
+            ((Knight)tempUnit).retreatPoint = GameObject.Find(tempUnit.teamType == ETeamType.TT_TEAM1 ? "KnightRetreatPoint_T1" : "KnightRetreatPoint_T2");
         }
 
         else if (tempUnit.unitID == EUnitID.C_DEFENDER || tempUnit.unitID == EUnitID.M_DEFENDER)
