@@ -253,6 +253,10 @@ public partial class BattleMain : MonoBehaviour
                 Delta_WaitForClasCombo -= Time.deltaTime;
                 if( Delta_WaitForClasCombo < 0f )
                 {
+                    for( int i = 0; i < SupportingFireUnits.Count ; ++i )
+                    {
+                        SupportingFireUnits[i].attackRange_SCALED = SupportingFireUnits[i].Orign_attackRange;
+                    }
                     SetTeam1AI();
                     SetTeam2AI();
 
@@ -835,7 +839,7 @@ public partial class BattleMain : MonoBehaviour
 
             // This is the defeat branch. On the first frame, the result is delayed by
             // delay_victoryanimTick seconds so the victory animation can play.
-            if( team1Health == 0f || bTeam1Flee == true )
+            if( team1Health <= 0f || bTeam1Flee == true )
             {
                 if( bEndMatch == false)
                 {
@@ -861,6 +865,8 @@ public partial class BattleMain : MonoBehaviour
                         if( PlayerData.instance.GetSetChallengeModeBattleFalg )
                         {
                             battleUI.OnDefeatChallengeModeBattle(); 
+                            bEndMatch = true;
+                            bEndBgmPlay = true;
                         }
 
                         else if (PlayerData.instance.bLeague)
@@ -961,7 +967,7 @@ public partial class BattleMain : MonoBehaviour
                 }
             }
 
-            else if ( team2Health == 0f || bTeam2Flee == true )
+            else if ( team2Health <= 0f || bTeam2Flee == true )
             {
                 // This is the victory branch. It uses the same delay, then reports PvP, requests
                 // the mode-specific reward, and updates achievements.
