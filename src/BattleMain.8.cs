@@ -946,10 +946,10 @@ public partial class BattleMain : MonoBehaviour
 		
 		for(int i = 0; i < verNum; i++)
 		{
-			float z = 6.75f;
+			float z = i*tileHeight * patchSize + 6.75f;
 			for(int j = 0; j < horNum; j++)
 			{
-				float x = 6.75f;
+				float x = j*tileWidth * patchSize + 6.75f;
 				// The raycast only sees layer 18.
 				int layer = 1 << 18;
 				
