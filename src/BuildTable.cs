@@ -156,13 +156,15 @@ public class BuildTable : MonoBehaviour
 			// Description key is the item id, then the star number, then "_desc".
 			kAttribName.text = Localization.instance.Get( kItem.itemID.ToString() + ((int)kItem.star).ToString() + "_desc" );
 
-			// The star value indexes the price table, so it must stay within 0 to 4.
-			m_iPrice = m_iBuildUpPrice[(byte)kItem.star];
+			// The star value indexes the price table; a star past its end keeps the price at 0.
+			if( (byte)kItem.star < m_iBuildUpPrice.Length )
+				m_iPrice = m_iBuildUpPrice[(byte)kItem.star];
 			szPath = "BuildUp/price";
 		}
 		else
 		{
-			m_iPrice = m_iSynthesizePrice[(byte)kItem.star];
+			if( (byte)kItem.star < m_iSynthesizePrice.Length )
+				m_iPrice = m_iSynthesizePrice[(byte)kItem.star];
 			szPath = "Synthesize/price";
 		}
 		
@@ -299,10 +301,6 @@ public class BuildTable : MonoBehaviour
 		if( is_StartButtonClick == true )
 			return;
 		
-		// Set before the checks below, so an early return leaves the table locked until
-		// CloseResult.
-		is_StartButtonClick = true;
-		
 		InventoryItem kBaseItem = GetBaseItem();
 		if( kBaseItem == null )
 			return;
@@ -336,6 +334,8 @@ public class BuildTable : MonoBehaviour
 					ItemID itemID = (ItemID)System.Enum.Parse(typeof(ItemID), sz);
 					ItemUI kHonor = new ItemUI( itemID, kTemp.idx );
 					kHonor.Set_Star( ItemStar.Star5 );
+					PlayerData.instance.Have_inventory.item.Remove( kTemp );
+					PlayerData.instance.Have_inventory.item.Add( kHonor );
 					kTemp = kHonor;
 				}
 				
@@ -385,6 +385,9 @@ public class BuildTable : MonoBehaviour
 		
 		if( !bStart )
 			return;
+		
+		// Set once the checks above pass, so the table stays locked until CloseResult.
+		is_StartButtonClick = true;
 		
 		kReturnItem.m_bNew = true;
 
