@@ -57,6 +57,10 @@ public class CameraSmoothMove : MonoBehaviour {
 		m_camera = transform.GetComponent<Camera>();
 		m_mainMainCamera = transform.GetComponent<Main_MainCamea>();
 		m_CurrentStage = EcurrentStage.None;
+		cameraPos = transform.position;
+		cameraAngles = transform.eulerAngles;
+		m_fieldOfView = m_camera.fieldOfView;
+		StopLateUpdte = true;
 	}
 
 	/// <summary>
