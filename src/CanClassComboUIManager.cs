@@ -189,7 +189,7 @@ public class CanClassComboUIManager : MonoBehaviour
 			_UnitID == EUnitID.C_Rebel_SMASHER 		||
 			_UnitID == EUnitID.C_Rebel_SUPPRESSOR 		||
 			_UnitID == EUnitID.C_Rebel_HASTATI 		||
-			_UnitID == EUnitID.C_Rebel_SPEARMAN 		
+			_UnitID == EUnitID.C_Rebel_SPARTAN 		
 			
 			)
 		{

@@ -439,10 +439,10 @@ public class CareersDetailUIManager : MonoBehaviour, IpanelDepthManager
              || _UnitID == EUnitID.C_Rebel_SMASHER
              || _UnitID == EUnitID.C_Rebel_SUPPRESSOR
              || _UnitID == EUnitID.C_Rebel_HASTATI
-             || _UnitID == EUnitID.C_Rebel_SPEARMAN
+             || _UnitID == EUnitID.C_Rebel_SPARTAN
             )
 		{
-			// C_Rebel_SPEARMAN is listed under Testudo here as well as under Phalanx below.
+			// C_Rebel_SPARTAN is listed under Testudo here as well as under Phalanx below.
 			ClassComboIDList.Add(ClassComboID.Testudo);
 		}
 
