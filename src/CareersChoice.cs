@@ -335,11 +335,12 @@ public class CareersChoice : MonoBehaviour
 		foreach (ItemUI saveitem in Med_List)
 		{
 			Debug.Log("Add Stack_rewardItem - " + saveitem.ToString());
-			PlayerData.instance.Stack_rewardItem.item.Add(saveitem);
+			// If the chosen copy came from the unit's own inventory, the unit keeps it and the stack
+			// does not gain it.
+			if (PlayerData.instance.Have_inventory.item.Contains(saveitem))
+				PlayerData.instance.Stack_rewardItem.item.Add(saveitem);
 
 			Debug.Log("Remove Have_inventory - " + saveitem.ToString());
-			// If the chosen copy came from the unit's own inventory, Remove finds nothing here and
-			// only the stack gains it.
 			PlayerData.instance.Have_inventory.item.Remove(saveitem);
 
             PlayerData.instance.ReSortHaveInventory();

@@ -1055,7 +1055,7 @@ public class RandomSlotPack : MonoBehaviour , IpanelDepthManager
 
         // Moves, at most once per itemID, owned inventory items that Can_Check_Item accepts for
         // this unit into Stack_rewardItem. Where the unit's default gear has the same ID at a
-        // higher star, or the same star and durability, that gear entry is moved instead.
+        // higher star, or the same star and durability, nothing of that ID is moved.
         for(int i = 0; i < PlayerData.instance.Have_inventory.item.Count; ++i)
         {
             bool avoidSameItem = false;
@@ -1096,12 +1096,13 @@ public class RandomSlotPack : MonoBehaviour , IpanelDepthManager
             }
         }
 
-        // When the chosen entry came from heroinven, Remove finds no such object in
-        // Have_inventory, so nothing is taken out there.
+        // When the chosen entry came from heroinven, it is neither added to the stack nor
+        // taken out of Have_inventory.
         foreach(ItemUI hovatt in AddList)
         {
                 Debug.Log("Add Stack_rewardItem - " + hovatt.ToString());
-            PlayerData.instance.Stack_rewardItem.item.Add(hovatt);
+            if (PlayerData.instance.Have_inventory.item.Contains(hovatt))
+                PlayerData.instance.Stack_rewardItem.item.Add(hovatt);
                 Debug.Log("Remove Have_inventory - " + hovatt.ToString());
             PlayerData.instance.Have_inventory.item.Remove(hovatt);
             PlayerData.instance.ReSortHaveInventory();
@@ -1260,7 +1261,8 @@ public class RandomSlotPack : MonoBehaviour , IpanelDepthManager
         foreach(ItemUI hovatt in AddList)
         {
                 Debug.Log("Add Stack_rewardItem - " + hovatt.ToString());
-            PlayerData.instance.Stack_rewardItem.item.Add(hovatt);
+            if (PlayerData.instance.Have_inventory.item.Contains(hovatt))
+                PlayerData.instance.Stack_rewardItem.item.Add(hovatt);
                 Debug.Log("Remove Have_inventory - " + hovatt.ToString());
             PlayerData.instance.Have_inventory.item.Remove(hovatt);
             PlayerData.instance.ReSortHaveInventory();
