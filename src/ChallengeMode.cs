@@ -899,19 +899,21 @@ public class ChallengeMode : MonoBehaviour, IpanelDepthManager
     //상대방 선택 함수.
     private void RandomSelectEnemy()
     {
-        // The upper bound of Random.Range(int, int) is exclusive, so the last key index is never
-        // drawn; with fewer than two entries the range collapses to 0. Keys are list positions
-        // with the player's own entry left out, so a missing key gives an empty name and the
-        // method retries itself recursively until it hits a present key.
-        int _randomIdx = UnityEngine.Random.Range(0, m_randEnemyPlayerDic.Count - 1);
+        // Keys are list positions with the player's own entry left out, so the draw is made
+        // among the keys actually present; the upper bound of Random.Range(int, int) is exclusive.
+        List<int> _keys = new List<int>(m_randEnemyPlayerDic.Keys);
+
+        if (_keys.Count <= 0)
+            return;
+
+        int _randomIdx = _keys[UnityEngine.Random.Range(0, _keys.Count)];
 
         string _netWorkPlayerName = string.Empty;
 
         if (m_randEnemyPlayerDic.ContainsKey(_randomIdx))
             m_randEnemyPlayerDic.TryGetValue(_randomIdx, out _netWorkPlayerName);
 
-        // Retrying on an empty name relies on the dictionary holding at least one key below Count
-        // - 1; if none exists this recursion never ends.
+        // Retrying on an empty name draws again from the present keys.
         if (string.IsNullOrEmpty(_netWorkPlayerName))
         {
             RandomSelectEnemy();
