@@ -1267,6 +1267,7 @@ public class CharacterCreate : MonoBehaviour
                     PlayerData.instance.Stack_rewardItem.item.Add(PlayerData.instance.Have_inventory.item[i]);
                     PlayerData.instance.Have_inventory.item.RemoveAt(i);
                     PlayerData.instance.ReSortHaveInventory();
+                    i = -1;
 
                     // Both lists are saved after every single move, not once after the loop.
                     if (GameMain.instance.bNetworkPlayerData == true)
@@ -1390,8 +1391,8 @@ public class CharacterCreate : MonoBehaviour
                         // When the unit already holds the same itemID at a higher star, or at an
                         // equal star and equal durability, the unit's own item is queued instead
                         // of the inventory entry. Removing that one from Have_inventory only
-                        // succeeds if the same object is in that list. If not, it is added to the
-                        // reward stack without being removed.
+                        // succeeds if the same object is in that list. If not, it is neither added
+                        // to the reward stack nor removed.
                         for (int c = 0; c < U_unit.heroinven.item.Count; c++)
                         {
                             if (U_unit.heroinven.item[c].itemID ==
@@ -1420,7 +1421,8 @@ public class CharacterCreate : MonoBehaviour
         foreach (ItemUI _itemui in plusitemlist)
         {
             UnityEngine.Debug.Log("Add Stack_rewardItem - " + _itemui.ToString());
-            PlayerData.instance.Stack_rewardItem.item.Add(_itemui);
+            if (PlayerData.instance.Have_inventory.item.Contains(_itemui))
+                PlayerData.instance.Stack_rewardItem.item.Add(_itemui);
 
             UnityEngine.Debug.Log("Remove Have_inventory - " + _itemui.ToString());
             PlayerData.instance.Have_inventory.item.Remove(_itemui);
