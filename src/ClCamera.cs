@@ -248,8 +248,10 @@ public class ClCamera : MonoBehaviour
     void LateUpdate()
     {
         // Dispatch runs in LateUpdate so the camera is placed after targets have moved this frame.
-        // Only the states registered in Start have an entry here.
-        this.dicCameraProcess[cameraState].Invoke();
+        // Only the states registered in Start have an entry here; any other state places nothing.
+        CameraProcess process;
+        if (this.dicCameraProcess.TryGetValue(cameraState, out process))
+            process.Invoke();
 
         // Only the counts of these lists matter, not their contents. A big shake takes precedence
         // over a small one, and the amount is rewritten every frame while an entry remains.
@@ -480,10 +482,6 @@ public class ClCamera : MonoBehaviour
     {
         if (cameraState != ClCameraState.CLCAM_FREE)
         {
-            // The position is recorded before moving, so with bFollowTarget off, newCamPos is last
-            // frame's position and the camera holds still.
-            this.lastCamPos = this.transform.position;
-
             if (bSmooth)
             {
                 wantedRotationAngle = this.rotateAboutAngle;
@@ -507,9 +505,9 @@ public class ClCamera : MonoBehaviour
                 currentZ = Mathf.Lerp(currentZ, wantedZ, this.zDamping * Time.deltaTime);
 
                 currentRotation = Quaternion.Euler(0, currentRotationAngle, 0);
-                // The smoothed path dereferences LOOKAT_OBJECT even in LOOKAT_SOMEPOSITION mode,
-                // so an object must be assigned whenever bSmooth is on.
-                this.transform.position = this.LOOKAT_OBJECT.transform.position;
+                // The smoothed path starts from targetPos; the components below set the final
+                // position.
+                this.transform.position = targetPos;
                 this.transform.position -= currentRotation * Vector3.forward;
 
                 tempCamPos = this.transform.position;
@@ -532,6 +530,10 @@ public class ClCamera : MonoBehaviour
             {
                 this.transform.RotateAround(targetPos, Vector3.up, this.rotateAboutAngle);
             }
+
+            // The position is recorded after moving, so with bFollowTarget off, newCamPos is the
+            // position placed last frame and the camera holds still.
+            this.lastCamPos = this.transform.position;
 
         }
 
@@ -657,7 +659,7 @@ public class ClCamera : MonoBehaviour
         // compared with 1.
         while ((pos - this.targetPos).sqrMagnitude > 1.0f)
         {
-            Vector3 dir = pos - this.targetPos;
+            Vector3 dir = this.targetPos - pos;
             dir.Normalize();
 
             pos = pos + dir * moveSpeed * Time.deltaTime;
