@@ -164,6 +164,25 @@ public class CutsceneManager : MonoBehaviour {
                     SoundManager.instance.StopBGMAudio();
                 }
 			}
+
+			if(storeicon != null && PlayerData.instance.StoreTutorialDone == true){
+				storeicon.OnShow();
+			}
+			if(friendicon != null){
+				friendicon.OnShow();
+			}
+			if(achivementicon != null){
+				achivementicon.OnShow();
+			}
+			if(Inventory_Button != null){
+				Inventory_Button.OnShow();
+			}
+			if(taxcollectMan != null){
+				taxcollectMan.OnShow();
+			}
+			if(serverGift_Button != null){
+				serverGift_Button.OnShow();
+			}
         }
 
 
@@ -312,7 +331,7 @@ public class CutsceneManager : MonoBehaviour {
         // Each step takes 0.01 off the tick and then waits at least 0.01 s, so the fade can take
         // longer than FadeTime when frames are slow. Alpha falls as FadeTick / FadeTime. For
         // example, with FadeTime 1 the alpha is 0.5 after about 50 steps. A FadeTime of 0 skips
-        // the loop.
+        // the loop. Either way the sprite ends fully clear.
         fadealpha.alpha = 1;
 
 
@@ -325,6 +344,7 @@ public class CutsceneManager : MonoBehaviour {
             fadealpha.alpha = (FadeTick / FadeTime);
             yield return new WaitForSeconds(0.01f);
         }
+        fadealpha.alpha = 0;
 
     }
     //Fadeout
