@@ -632,6 +632,7 @@ public class DailyRewardPage : MonoBehaviour, IpanelDepthManager
 					{
 						PlayerData.instance.Stack_rewardItem.item.Add(PlayerData.instance.Have_inventory.item[i]);
 						PlayerData.instance.Have_inventory.item.RemoveAt(i);
+						i = -1;
 
 						PlayerData.instance.ReSortHaveInventory();
 						if (GameMain.instance.bNetworkPlayerData)
@@ -730,6 +731,7 @@ public class DailyRewardPage : MonoBehaviour, IpanelDepthManager
 					{
 						PlayerData.instance.Stack_rewardItem.item.Add(PlayerData.instance.Have_inventory.item[i]);
 						PlayerData.instance.Have_inventory.item.RemoveAt(i);
+						i = -1;
 
 						PlayerData.instance.ReSortHaveInventory();
 						if (GameMain.instance.bNetworkPlayerData)
