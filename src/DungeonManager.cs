@@ -260,9 +260,9 @@ public class DungeonManager : MonoBehaviour
 
     public void LandDungeonClick(GameObject _go)
     {
-        // With no braces, this long condition only guards the SubUI lookup. The dungeon info code
-        // below runs whatever the UI modes are.
-        if (PlayerData.instance.stackitem_showing == false &&
+        // Clicks are ignored while any other UI mode is open; SubUI is looked up once when
+        // it is still missing.
+        if (!(PlayerData.instance.stackitem_showing == false &&
             PlayerData.instance.stackunit_showing == false &&
             PlayerData.instance.partyActMode == false &&
             PlayerData.instance.partyEditorMode == false &&
@@ -295,8 +295,10 @@ public class DungeonManager : MonoBehaviour
             PlayerData.instance.DailyRewardmode == false &&
             PlayerData.instance.Setupmode == false &&
             PlayerData.instance.InvasionListmode == false &&
-            PlayerData.instance.PVPListmode == false &&
-            PlayerData.instance.SubUI == null)
+            PlayerData.instance.PVPListmode == false))
+            return;
+
+        if (PlayerData.instance.SubUI == null)
             PlayerData.instance.SubUI = GameObject.Find("04 - SubUI");
 
         m_Dungeoninfo = Utilities.FindComponent<DungeonInfo>(PlayerData.instance.SubUI.transform, "31 - Dungeon Info");
