@@ -79,9 +79,15 @@ public class EarthProtection_Skill : AuraBase {
             return;
         // check if unit is on the same team as aura owner
         if(unit.teamType == skillOwner.teamType) {
-            // On exit this looks up a ForestProtection_Buff, not the EarthProtection_Buff added on
-            // entry, and does nothing if none is found.
-            ForestProtection_Buff damageBuff = unit.GetComponentInChildren<ForestProtection_Buff>();
+            // On exit this looks up the EarthProtection_Buff this aura's owner added on entry, and
+            // does nothing if none is found.
+            EarthProtection_Buff damageBuff = null;
+            foreach(EarthProtection_Buff found in unit.GetComponentsInChildren<EarthProtection_Buff>()) {
+                if(found.skillOwner == skillOwner) {
+                    damageBuff = found;
+                    break;
+                }
+            }
             if(damageBuff == null)
                 return;
             damageBuff.Destroy();
