@@ -27,9 +27,12 @@ public class EmailTyping : MonoBehaviour
             Instance = this;
         }
 
-        // Duplicates are destroyed, but the response handler below is still subscribed first.
+        // Duplicates are destroyed before the response handler below is subscribed.
         if (Instance != this)
+        {
             Destroy(gameObject);
+            return;
+        }
         Singleton<MDNetwork>.Instance.AccountSetEmail_Response += new MDNetwork.Callback_AccountSetEmailResponse(SetEmail_Return);
     }
 
