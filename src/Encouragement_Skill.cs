@@ -51,7 +51,7 @@ public class Encouragement_Skill : AuraBase {
         // check if unit is on the same team as aura owner
         if(unit.teamType == skillOwner.teamType) {
             // Every entry creates a new buff, so repeated entries stack instances. Exit removes
-            // only the first one it finds.
+            // only the first one this aura's owner gave.
             Encouragement_Buff attackSpeedBuff = ((GameObject)(Instantiate(Resources.Load("Prefabs/Buffs/Encouragement_Buff")))).GetComponent<Encouragement_Buff>();
             if(Effect_Obj != null) {
                 attackSpeedBuff.Effect_Obj = Effect_Obj;
@@ -73,7 +73,14 @@ public class Encouragement_Skill : AuraBase {
             return;
         // check if unit is on the same team as aura owner
         if(unit.teamType == skillOwner.teamType) {
-            Encouragement_Buff attackSpeedBuff = unit.GetComponentInChildren<Encouragement_Buff>();
+            // Only a buff given by this aura's owner is removed.
+            Encouragement_Buff attackSpeedBuff = null;
+            foreach(Encouragement_Buff found in unit.GetComponentsInChildren<Encouragement_Buff>()) {
+                if(found.skillOwner == skillOwner) {
+                    attackSpeedBuff = found;
+                    break;
+                }
+            }
             if(attackSpeedBuff == null)
                 return;
             attackSpeedBuff.Destroy();

@@ -108,8 +108,16 @@ public class ForestProtection_Skill : AuraBase
 
 		if(GO.teamType == skillOwner.teamType)
 		{
-			// Only the first ForestProtection_Buff found under the unit is removed on exit.
-			ForestProtection_Buff Buff = GO.GetComponentInChildren<ForestProtection_Buff>();
+			// Only the first ForestProtection_Buff under the unit given by this aura's owner is removed on exit.
+			ForestProtection_Buff Buff = null;
+			foreach(ForestProtection_Buff found in GO.GetComponentsInChildren<ForestProtection_Buff>())
+			{
+				if(found.skillOwner == skillOwner)
+				{
+					Buff = found;
+					break;
+				}
+			}
 
 			if(Buff == null)
 			{

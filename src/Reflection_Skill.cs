@@ -85,8 +85,16 @@ public class Reflection_Skill : AuraBase
     
     if (colliderUnit.teamType == skillOwner.teamType)
     {
-      // Removes only the first Reflection_Buff found among the ally's children.
-      Reflection_Buff buff = (Reflection_Buff)colliderUnit.gameObject.GetComponentInChildren<Reflection_Buff>();
+      // Removes only the first Reflection_Buff among the ally's children given by this aura's owner.
+      Reflection_Buff buff = null;
+      foreach (Reflection_Buff found in colliderUnit.gameObject.GetComponentsInChildren<Reflection_Buff>())
+      {
+        if (found.skillOwner == skillOwner)
+        {
+          buff = found;
+          break;
+        }
+      }
       if (buff == null)
       {
         return;

@@ -76,8 +76,16 @@ public class ShieldAura_Skill : AuraBase
     
     if (colliderUnit.teamType == skillOwner.teamType)
     {
-      // Only the first ShieldAura_Buff in the ally's children is destroyed on exit.
-      ShieldAura_Buff buff = (ShieldAura_Buff)colliderUnit.gameObject.GetComponentInChildren<ShieldAura_Buff>();
+      // Only the first ShieldAura_Buff in the ally's children given by this aura's owner is destroyed on exit.
+      ShieldAura_Buff buff = null;
+      foreach (ShieldAura_Buff found in colliderUnit.gameObject.GetComponentsInChildren<ShieldAura_Buff>())
+      {
+        if (found.skillOwner == skillOwner)
+        {
+          buff = found;
+          break;
+        }
+      }
       if (buff == null)
       {
         return;
