@@ -41,7 +41,9 @@ public class FriendInviteList : BaseManager
 
 	public void OnDestroy()
 	{
-
+		Singleton<MDNetwork>.Instance.FriendInviteList_LoadPass 				-= CallBack_Data;
+		Singleton<MDNetwork>.Instance.FriendInviteList_Accept_LoadPass  		-= CallBack_Data_Accept;
+		Singleton<MDNetwork>.Instance.FriendInviteList_Reject_LoadPass  		-= CallBack_Data_Reject;
 	}
 
 	public override void OnOpen()
