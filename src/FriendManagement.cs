@@ -54,6 +54,15 @@ public class FriendManagement : MonoBehaviour,IpanelDepthManager
 
     private void OnDestroy()
     { 
+		if (Singleton<MDNetwork>.Instance == null)
+		{
+			return;
+		}
+		Singleton<MDNetwork>.Instance.Check_FriendInvite_LoadPass 
+			-= new MDNetwork.Callback_Check_FriendInvite_Load(this.Check_FriendInvite);
+		
+		Singleton<MDNetwork>.Instance.Check_FriendGift_LoadPass 
+			-= new MDNetwork.Callback_Check_FriendGift_Load(this.Check_FriendGift);
     }
 
 	/// <summary>
