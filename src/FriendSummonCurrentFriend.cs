@@ -15,6 +15,7 @@ public class FriendSummonCurrentFriend : FriendSummonManagement {
 	public GameObject	None_Obj				= null;
 	bool				ready_reciveData		= false;
 	bool				alreadycheckLastPage	= false;
+	int					serverFetchedCount		= 0;
 	
 	public FriendData	selectFriendData		= null;
 	
@@ -53,6 +54,7 @@ public class FriendSummonCurrentFriend : FriendSummonManagement {
 		None_Obj.SetActiveRecursively(false);
 		
 		FriendList.Clear();
+		serverFetchedCount		= 0;
 		
 		Wait();
 		
@@ -143,6 +145,7 @@ public class FriendSummonCurrentFriend : FriendSummonManagement {
     public override void CallBack_Data(List<FriendData> _ListData)
     {
     	firsttime_rebuild = false;
+    	serverFetchedCount += _ListData.Count;
     	
     	if(_ListData.Count > 0)
     	{
@@ -368,7 +371,7 @@ public class FriendSummonCurrentFriend : FriendSummonManagement {
 	    			Wait();
 					// Asks for one more than a page so that the reply size shows whether a further
 					// page exists.
-					WebRequest(currentIndex*Slots.Count , Slots.Count+1);
+					WebRequest(serverFetchedCount , Slots.Count+1);
 	    		}
 			}
 			
