@@ -66,10 +66,9 @@ public class FriendSummonRecommandFriend : FriendSummonManagement {
 	
     public override void CallBack_Data(List<FriendData> _ListData)
     {
-    	// FriendList is replaced by the reply itself, so the dedupe loop below always finds each
-    	// friend already present and adds nothing. The received order and contents are shown
-    	// unfiltered.
-    	FriendList = _ListData;
+    	// FriendList is rebuilt from the reply, so the dedupe loop below drops repeated names and
+    	// friends that cannot be summoned.
+    	FriendList = new List<FriendData>();
     	
     	firsttime_rebuild = false;
     	
@@ -283,8 +282,8 @@ public class FriendSummonRecommandFriend : FriendSummonManagement {
     		
 	    	UpButton.SetActiveRecursively(true);
 	    	
-	    	// The next page is not already loaded, so this only shows the waiting object. No
-	    	// further request is sent from here.
+	    	// When the next page is not already loaded, this shows the waiting object and
+	    	// requests the list again.
 	    	if(!alreadycheckLastPage)
 	    	{
 		    	bool bcantshow = false;
@@ -293,7 +292,7 @@ public class FriendSummonRecommandFriend : FriendSummonManagement {
 	    			int num = currentIndex*Slots.Count+i;
 	    			if(FriendList.Count > num)
 	    				bcantshow = true;
-	    			else
+	    			else if(i == 0)
 	    				bcantshow = false;
 	    		}
 	    		
@@ -317,6 +316,7 @@ public class FriendSummonRecommandFriend : FriendSummonManagement {
 	    		else
 	    		{
 	    			Wait();
+	    			WebRequestList();
 	    		}
 			}
 			
