@@ -328,7 +328,7 @@ public class GameCameraSlider : MonoBehaviour
 			
 			if(battleMain.isEditorMode == false)
 			{
-				if(StartMoveDone)
+				if(StartMoveDone && !TauntRotate)
 				{
 					if(iso_mode == false)
 					{
