@@ -1191,11 +1191,11 @@ public class GameMain : MonoBehaviour
                     // This check leaves out today_etc_addgold and today_etc_subgold, unlike
                     // income_GainTotal. Those amounts only decide the TopCEO achievement and never
                     // reach gold. If the balance would go below zero, gold is set to 0 and the
-                    // amount reported to the server is 0.
+                    // amount reported to the server is the negative of the gold removed.
                     if (PlayerData.instance.gold + (PlayerData.instance.today_tax_addgold + ExtraGold - MinusGold + MoreTaxGold - PlayerData.instance.today_salary_subgold) < 0)
                     {
+                        test_GoldForServerNet = -PlayerData.instance.gold;
                         PlayerData.instance.gold = 0;
-                        test_GoldForServerNet = PlayerData.instance.gold;
                     }
                     else
                     {
@@ -1213,8 +1213,8 @@ public class GameMain : MonoBehaviour
                     // 게임 정보 갱신 [ etc value  ]
                     if (instance.bNetworkPlayerData)
                     {
-                        // test_GoldForServerNet can only be negative when the net was negative but
-                        // gold stayed at or above zero. For example, gold 500 with a net of -200
+                        // test_GoldForServerNet is negative whenever gold went down, including
+                        // when it was clamped to zero. For example, gold 500 with a net of -200
                         // sends GS_SALARY_MINUS with -200.
                         if (test_GoldForServerNet >= 0)
                         {
@@ -1301,11 +1301,11 @@ public class GameMain : MonoBehaviour
             int test_GoldForServerNet = 0;
             // The clamp rule is the same as in the branch for the main scene: the net is tax plus
             // bonuses minus the penalty minus salary, with etc amounts excluded. For example, gold
-            // 100, tax 50 and salary 400 give -250, so gold becomes 0 and 0 is reported.
+            // 100, tax 50 and salary 400 give -250, so gold becomes 0 and -100 is reported.
             if (PlayerData.instance.gold + (PlayerData.instance.today_tax_addgold + ExtraGold - MinusGold + MoreTaxGold - PlayerData.instance.today_salary_subgold) < 0)
             {
+                test_GoldForServerNet = -PlayerData.instance.gold;
                 PlayerData.instance.gold = 0;
-                test_GoldForServerNet = PlayerData.instance.gold;
             }
             else
             {
