@@ -248,7 +248,7 @@ public class GuardianManager : MonoBehaviour
 			guardian_icon.alpha = 0.0f;
 			icon_collider.enabled = false;
 			Focus_Obj.SetActiveRecursively(false);
-			delta_tick_cancel = tick_cancel;
+			delta_tick_cancel = 0.0f;
 			
 			bUsed = true;
 			bool mimicBool = false;
