@@ -197,7 +197,10 @@ public class Inventory
 	void UnitOppInv_Load(int WholeIdx, int InventoryCount, List<int> InventoryID, List<int> InventoryIndex, List<int> InventoryStar, List<float> InventoryDurability,List<int> kLevel, int iXp)
 	{
 		if(WholeIdx == OwnerIdx)
+		{
+			Singleton<MDNetwork>.Instance.UnitInv_LoadOppPass -= UnitOppInv_Load;
 			Load_Inventory_NET(InventoryCount, InventoryID, InventoryIndex, InventoryStar, InventoryDurability,kLevel);
+		}
 	}
 	void UnitOppInvasion_LoadForLeague(int WholeIdx, int InventoryCount, List<int> InventoryID, List<int> InventoryIndex, List<int> InventoryStar, List<float> InventoryDurability,List<int> kLevel, int iXp)
 	{
