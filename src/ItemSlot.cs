@@ -216,7 +216,7 @@ public class ItemSlot : MonoBehaviour
 						}
 					}
 				}
-				else if ((int)ItemData.itemID > 2000)
+				else if (null != Transform_durability && (int)ItemData.itemID > 2000)
 				{
 					dur_max.alpha = 0;
 					dur_now.alpha = 0;
