@@ -25,7 +25,9 @@ public class KeyTimeManager {
 					_seconds += deltaTime;
 					if (_seconds >= 3 * 60) {
 						_seconds = 0;
-						KeyTimerEvent();
+						if (KeyTimerEvent != null) {
+							KeyTimerEvent();
+						}
 					}
 				}
 			}
