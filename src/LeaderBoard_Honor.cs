@@ -146,7 +146,7 @@ public class LeaderBoard_Honor : MonoBehaviour
 
 	public void PageDown_Click()
 	{
-		if (mCurrentPage != mTotalPage)
+		if (mCurrentPage < mTotalPage)
 		{
 			mCurrentPage++;
 		}
