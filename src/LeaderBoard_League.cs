@@ -99,9 +99,9 @@ public class LeaderBoard_League : MonoBehaviour
 		mCurrentPage = 1;
 		mUserListCount = 0;
 		mPlayerNearListCount = 0;
-		// Starts at league 1, and SelectLeague below requests that tier's top list as well, so the
-		// first response may come from either request.
-		mLeagueCurrent = 1;
+		// Starts at the player's own league, so SelectLeague below requests the same tier's top
+		// list and either response matches the mark.
+		mLeagueCurrent = PlayerData.instance.PVPtier;
 		sprite_PlayerLeagueMark.spriteName = "tier_" + PlayerData.instance.PVPtier;
 		UndoLeagueList(true);
 		SelectLeague(mLeagueCurrent);
