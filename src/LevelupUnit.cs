@@ -322,6 +322,8 @@ public class LevelupUnit : MonoBehaviour, IpanelDepthManager
     /// </summary>
     public void Confirm()
     {
+        CharactorUI confirmedUnit = m_kUnitUI;
+
         if (currentIdx >= LevelUpUnitList.Count - 1)
         {
             LevelUpUnitList[currentIdx].VITAL_ADD += temp_ADDVITAL;
@@ -370,9 +372,9 @@ public class LevelupUnit : MonoBehaviour, IpanelDepthManager
             }
         }
 
-        // m_kUnitUI still holds the unit shown before advancing, so the level 40 check applies to
+        // confirmedUnit holds the unit shown before advancing, so the level 40 check applies to
         // the unit just confirmed.
-        if (m_kUnitUI.lev >= 40)
+        if (confirmedUnit.lev >= 40)
         {
             PlayerData.instance.Achivement_value[29]++;
             PlayerData.instance.Save_Achvmnt_MasterSoldier_NET();
