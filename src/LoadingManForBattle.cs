@@ -256,7 +256,7 @@ public class LoadingManforBattle : MonoBehaviour
             this.StartCoroutine( this.StartLoad() );
         }
 
-        progressbar.fillAmount = posX*0.1f;
+        progressbar.fillAmount = posX*0.01f;
         progressbar_label.text = posX.ToString() ;
     }
 
