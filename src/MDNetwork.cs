@@ -506,6 +506,7 @@ public partial class MDNetwork : Singleton<MDNetwork>
             ProcessWebRequestFailed("TimeOut");
         }
 
+        send_newRequest = false;
         yield return null;
     }
 
