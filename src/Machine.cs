@@ -1024,7 +1024,8 @@ public class Machine : MonoBehaviour, IpanelDepthManager {
 
 	/// <summary>
 	/// Handles the server's usable essence and ratio. The final exp is the usable essence ×
-	/// physical multiplier × ratio. For example, 500 × 1.05 × 1.2 = 630.
+	/// physical multiplier × ratio. For example, 500 × 1.05 × 1.2 = 630. In mix mode the usable
+	/// essence already holds the multiplier from Set_Unit2_Mix, so only the ratio applies.
 	/// </summary>
 	public void Show_Result(float _canuse_essence, float _essence_ratio) {
 		Singleton<MDNetwork>.Instance.Machine_EssenceRatio_Load_Pass
@@ -1038,6 +1039,7 @@ public class Machine : MonoBehaviour, IpanelDepthManager {
 		// rest is Standard. It picks only the result type and does not change selectXPessence.
 		float f = UnityEngine.Random.Range(0f, 1f);
 		
+		if(!mixMode)
 		if(_selectUnit.physical == Physical.Athletic)
 			_canuse_essence *= 1.1f;
 		else if(_selectUnit.physical == Physical.Active)
