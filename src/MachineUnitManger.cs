@@ -1360,7 +1360,7 @@ public class MachineUnitManger : MonoBehaviour
 
         // The whole page is empty or null, which is how a busy party's block appears. The party
         // number and its PartyState are shown in place of units.
-        if (noreadyInParty)
+        if (noreadyInParty && partyidx >= 0)
         {
             mission_partynum.alpha = 1.0f;
 
@@ -1375,8 +1375,8 @@ public class MachineUnitManger : MonoBehaviour
                 #endregion
             }
             
-            // partyidx is used directly as an index. When no party matched the page, it is -1
-            // here.
+            // partyidx is used directly as an index. When no party matched the page, this block is
+            // skipped.
             PartyState state = (PartyState)PlayerData.instance.PartyslotStat[partyidx];
 
             mission_icon.alpha = 1.0f;
