@@ -49,7 +49,7 @@ public class MageKiller_Skill : MeleeAttackSkillBase
     public override float GiveDamage(BaseUnit targetUnit)
     {
         damageDealt = 0.0f;
-        nonCritDamage = targetUnit.maxHitPoints * 0.5f;
+        nonCritDamage = targetUnit != null ? targetUnit.maxHitPoints * 0.5f : 0.0f;
         yOffset = 0.0f;
 
         if (targetUnit != null)
