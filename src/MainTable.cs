@@ -19,6 +19,7 @@ public class MainTable : MonoBehaviour {
     void Awake()
     {
         _instance = this;
+        zoomInOutBaseDistance = Screen.width * 10;
     }
 
 	Vector3 m_v3OnetouchPos;
@@ -27,10 +28,10 @@ public class MainTable : MonoBehaviour {
 	Vector2 prev_touchPos	= new Vector2();
 	Vector2[] touchPos		= new Vector2[2];
 	/// <summary>
-	/// Field initializers run on the main thread when the component is created, so Screen.width is
-	/// read once here; line 152 rereads it each call.
+	/// Screen.width cannot be read from a field initializer, so it is read once in Awake;
+	/// MultiTouchZoomInProcess rereads it each call.
 	/// </summary>
-	float zoomInOutBaseDistance = Screen.width * 10;
+	float zoomInOutBaseDistance;
 	float firstZoomInOutDistance;
 
 	public float movePositionCheckMaxDistance = 2f;
@@ -111,10 +112,10 @@ public class MainTable : MonoBehaviour {
 			}
 
 			// m_v3OnetouchPosNew is only set on Ended, so during Began or Moved this compares
-			// against the previous touch's end point. A stage raycast can run on any phase where
+			// against the previous touch's end point. A stage raycast runs only on Ended when
 			// that distance is 3 or less.
 			float	f = Vector3.Distance( m_v3OnetouchPos, m_v3OnetouchPosNew );
-			if( f <= 3 ) {
+			if( curTouchPos.phase == TouchPhase.Ended && f <= 3 ) {
 				if( GameObject.Find( "00 - Main Camera" ) ) {
 					Camera mainCamera = GameObject.Find( "00 - Main Camera" ).GetComponent< Camera >();
 					CameraSmoothMove cameraControl = mainCamera.gameObject.GetComponent< CameraSmoothMove >();
