@@ -52,9 +52,9 @@ public class MiniReport : MonoBehaviour {
 		int	note_vaue = 0;																	// missionlog_290
 
 		// Gold is floored at zero. For example with 50 gold, tax 10 and salary 100, gold becomes 0
-		// and the logged amount is 50.
+		// and the logged amount is -50.
 		if( PlayerData.instance.gold + ( tax_addgold - salary_subgold ) < 0 ) {				// 이번 결산으로 골드가 음수가 되면 밑바닥..만 저장
-			note_vaue = PlayerData.instance.gold;
+			note_vaue = -PlayerData.instance.gold;
 			PlayerData.instance.gold = 0;
 		}
 		else {
