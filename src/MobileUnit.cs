@@ -518,11 +518,15 @@ public class MobileUnit : BaseUnit // 기동 가능 유닛
 				{
 					continue;
 				}
-				else if(battleMain.smallTileInfo[(int)(transform.position.z / battleMain.smallTileSize), (int)(transform.position.x / battleMain.smallTileSize)].standingUnit == null)
+				else if(curX + _Dir8[i, 0] < 0 || curX + _Dir8[i, 0] >= battleMain.smallTileWidthNum || curZ + _Dir8[i, 1] < 0 || curZ + _Dir8[i, 1] >= battleMain.smallTileHeightNum)
 				{
 					continue;
 				}
-				else if(battleMain.smallTileInfo[(int)(transform.position.z / battleMain.smallTileSize), (int)(transform.position.x / battleMain.smallTileSize)].standingUnit.bCanBlockFlying == true)
+				else if(battleMain.smallTileInfo[curZ + _Dir8[i, 1], curX + _Dir8[i, 0]].standingUnit == null)
+				{
+					continue;
+				}
+				else if(battleMain.smallTileInfo[curZ + _Dir8[i, 1], curX + _Dir8[i, 0]].standingUnit.bCanBlockFlying == true)
 				{
 					continue;
 				}
@@ -590,6 +594,11 @@ public class MobileUnit : BaseUnit // 기동 가능 유닛
 					{
 						PushOpenQueue(bestNode_);
 						bestNode_.onOpen = true; // 현재 bestNode로 접근한 경로노드를 open true로 한다.
+					}
+					else
+					{
+						queueOpen.Remove(bestNode_);
+						PushOpenQueue(bestNode_);
 					}
 				}
 			}
