@@ -221,7 +221,7 @@ public class ObjectFactory : MonoBehaviour {
         if(effectToAdd == null)
         {
             Debug.LogError(effectID.ToString() + " objectfactory is null");
-            
+            return null;
         }
 
 		_tFacObj.obj = Instantiate(effectToAdd) as GameObject;
@@ -263,6 +263,11 @@ public class ObjectFactory : MonoBehaviour {
 		}
 		
 		FactoryObject _tFacObj = AddFactoryEffect(effectID);
+		if (_tFacObj == null)
+		{
+			effectRef = null;
+			return;
+		}
 		_tFacObj.bInUse = true;
 		_tFacObj.obj.SetActiveRecursively(true);
 		
