@@ -52,8 +52,8 @@ public class PartyWorkManager
 		}
 
 		// Runs once per job: it reports, sets the state to Wait, clears the slot stat and saves.
-		// For example, with startTime 600 and bad_seconds 200, workRatio is 2.0. With no bad
-		// seconds it is 1.0.
+		// For example, with startTime 600 and bad_seconds 200, workRatio is (600 - 200) / 600.
+		// With no bad seconds it is 1.0.
 		if (this.State != PartyState.Wait && _workdata.seconds <= 0) {
 			float workRatio = 0f;
 			float startTime = WorkData.Get_StartTime(this.State, Worklevel);
@@ -61,7 +61,7 @@ public class PartyWorkManager
             if (_workdata.bad_seconds <= 0)
                 workRatio = 1.0f;
             else
-                workRatio = (startTime - _workdata.bad_seconds) / _workdata.bad_seconds;
+                workRatio = (startTime - _workdata.bad_seconds) / startTime;
 
 			if(this.PartyWorkTimerEvent != null) {
                 // 캐릭터가 완료되었음을 알리는 이벤트 호출
