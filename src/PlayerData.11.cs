@@ -118,9 +118,6 @@ public partial class PlayerData : MonoBehaviour {
             aRestoreSeconds.Add(RestoreStage_List[i].Seconds);
             aRestoreDeltaseconds.Add(RestoreStage_List[i].Deltaseconds);
 
-            aRestoreDeltaseconds.Add(RestoreStage_List[i].Deltaseconds);
-            aRestoreDeltaseconds.Add(RestoreStage_List[i].GetRemainTime());
-
             Debug.LogWarning("Total Time : " + RestoreStage_List[i].GetRemainTime().ToString());
         }
 
