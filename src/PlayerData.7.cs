@@ -909,9 +909,9 @@ public partial class PlayerData : MonoBehaviour
 
 	public void PartyWorkGetServerTime(List<long> _traningList, List<long> _adventureList, List<long> _examList, List<long> _submission1List, List<long> _submission2List, List<long> _submission3List)
 	{
-		// Entries are appended, never cleared, so calling this twice doubles the list and the
-		// lookups by party position keep using the first set. All six lists must be at least as
-		// long as the training list.
+		// The list is rebuilt on each call, so lookups by party position use the latest set. All
+		// six lists must be at least as long as the training list.
+		GameMain.instance._partyGetServerTime.Clear();
 		for(int i=0 ; i<_traningList.Count ; i++)
 		{
 			WorkDataGetServerTime pWorkTimer = new WorkDataGetServerTime();
