@@ -195,6 +195,9 @@ public partial class PlayerData : MonoBehaviour {
 		InvasionStage_Count = _InvasionStage_Count;
 		InvasionStage_List.Clear();
 		// Every per-stage list must have at least InvasionStage_Count entries.
+		int partyPos = 0;
+		int itemPos = 0;
+		int leaguePos = 0;
 		for(int i = 0; i < InvasionStage_Count; i++)
 		{
 			InvasionData invasionData = new InvasionData((StageID) _InvasionStage_ID[i], _InvasionStage_AttackName[i]);
@@ -207,19 +210,20 @@ public partial class PlayerData : MonoBehaviour {
 			{
 				CharactorUI oppUiUnit = new CharactorUI (-1, EUnitID.C_NONE, Rarity.Common, 1);
 				
-				// Unit fields are read at offset j + i, the stage index plus the unit index, so
-				// the flat lists must be laid out to match that sum.
-				oppUiUnit.unitID = (EUnitID) _InvasionStage_party_ID[j + i];
-				oppUiUnit.rarity = (Rarity) _InvasionStage_party_rarity[j + i];
-				oppUiUnit.Name = _InvasionStage_party_name[j + i];
-				oppUiUnit.lev = _InvasionStage_party_lev[j + i];
-				oppUiUnit.idx = _InvasionStage_party_idx[j + i];
-				oppUiUnit.VITAL = _InvasionStage_party_vital[j + i];
-				oppUiUnit.VITAL_ADD = _InvasionStage_party_vital_add[j + i];
-				oppUiUnit.ATK = _InvasionStage_party_atk[j + i];
-				oppUiUnit.ATK_ADD = _InvasionStage_party_atk_add[j + i];
-				oppUiUnit.DEF = _InvasionStage_party_def[j + i];
-				oppUiUnit.DEF_ADD = _InvasionStage_party_def_add[j + i];
+				// Unit fields are read at a running position that advances over all units of
+				// all stages in order.
+				oppUiUnit.unitID = (EUnitID) _InvasionStage_party_ID[partyPos];
+				oppUiUnit.rarity = (Rarity) _InvasionStage_party_rarity[partyPos];
+				oppUiUnit.Name = _InvasionStage_party_name[partyPos];
+				oppUiUnit.lev = _InvasionStage_party_lev[partyPos];
+				oppUiUnit.idx = _InvasionStage_party_idx[partyPos];
+				oppUiUnit.VITAL = _InvasionStage_party_vital[partyPos];
+				oppUiUnit.VITAL_ADD = _InvasionStage_party_vital_add[partyPos];
+				oppUiUnit.ATK = _InvasionStage_party_atk[partyPos];
+				oppUiUnit.ATK_ADD = _InvasionStage_party_atk_add[partyPos];
+				oppUiUnit.DEF = _InvasionStage_party_def[partyPos];
+				oppUiUnit.DEF_ADD = _InvasionStage_party_def_add[partyPos];
+				partyPos++;
 				
 				// Every unit in every invasion party takes the same item count, the single value
 				// passed for the whole reply, not one count per unit.
@@ -229,11 +233,12 @@ public partial class PlayerData : MonoBehaviour {
 				for(int k = 0; k < _InvasionStage_party_itemCountTmp; k++)
 				{
 					ItemUI itemUi = new ItemUI(ItemID.none, -1);
-					// Item values are read at offset k + j + i, so each item index depends on the
-					// sum of the stage, unit and item counters rather than on a running position;
-					// changing the reply layout means changing this arithmetic too.
-					itemUi.itemID = (ItemID) _InvasionStage_party_item_id[k + j + i];
-					itemUi.star = (ItemStar) _InvasionStage_party_item_star[k + j + i];
+					// Item values are read at a running position that advances over all items of
+					// all units and stages in order; changing the reply layout means changing
+					// this too.
+					itemUi.itemID = (ItemID) _InvasionStage_party_item_id[itemPos];
+					itemUi.star = (ItemStar) _InvasionStage_party_item_star[itemPos];
+					itemPos++;
 					// The slot index is one less than the item's category value, so a category of
 					// 1 gives slot 0.
 					itemUi.idx = (int) ItemDB.Get_ItemCategory(itemUi.itemID) - 1;
@@ -249,10 +254,11 @@ public partial class PlayerData : MonoBehaviour {
 			int _InvasionStage_LeagueItemCountTmp = _InvasionStage_LeagueItemCount[i];
 			for(int j = 0; j < _InvasionStage_LeagueItemCountTmp; j++)
 			{
-				// League items are read at offset i + j in the flat lists, in the same way as
-				// party units.
-				LeagueItemID _id = ((LeagueItemID) _InvasionStage_LeagueItemID[i + j]);
-				int lv = _InvasionStage_LeagueItemLev[i + j];
+				// League items are read at a running position in the flat lists, in the same
+				// way as party units.
+				LeagueItemID _id = ((LeagueItemID) _InvasionStage_LeagueItemID[leaguePos]);
+				int lv = _InvasionStage_LeagueItemLev[leaguePos];
+				leaguePos++;
 				LeagueItem league = new LeagueItem (_id);
 				league.lev = lv;
 				invasionData.oppLeagueItem.Add ( league );
