@@ -19,6 +19,8 @@ public class PowerSkill
 	string m_strEffectOwner = string.Empty;
 	string m_strEffectTarget = string.Empty;
 	List<BaseUnit> m_kTarget;
+	List<float> m_kTargetBuff = new List<float>();
+	float m_fAddedSpeed = 0f;
 
 	GameObject m_kIconEffect;
 	SkillIcon m_kSkillIcon;
@@ -316,11 +318,12 @@ public class PowerSkill
 				if( fDistance < 5f )
 				{
 					// m_fBuffAmount is overwritten per companion, so after the loop it holds only
-					// the last one; DeSaint does not rely on it for that reason and recomputes
-					// from m_kTarget.
+					// the last one; DeSaint does not rely on it for that reason and uses the value
+					// kept per companion in m_kTargetBuff.
 					kSkill.m_fBuffAmount = kCompanion.armor * kSkill.m_fAmount;
 					kCompanion.armor += kSkill.m_fBuffAmount;
 					kSkill.m_kTarget.Add(kCompanion);
+					kSkill.m_kTargetBuff.Add(kSkill.m_fBuffAmount);
 					Debug.LogWarning("Saint : " + kCompanion.armor.ToString());
 				}
 			}
@@ -328,15 +331,17 @@ public class PowerSkill
 
 		public static void DeSaint(PowerSkill kSkill)
 		{	
-			foreach( BaseUnit kComp in kSkill.m_kTarget )
+			for( int i = 0; i < kSkill.m_kTargetBuff.Count; i++ )
 			{	
-				// Undoes the raise by dividing out (1 + amount) rather than subtracting, so a buff
+				BaseUnit kComp = kSkill.m_kTarget[i];
+				// Undoes the raise by subtracting the amount added to this companion, so a buff
 				// of 20% on armor 50 (raised to 60) returns to 50. Any armor change made to the
-				// companion meanwhile is scaled too.
-				kSkill.m_fBuffAmount = kComp.armor / (1f + kSkill.m_fAmount);
-				kComp.armor = kSkill.m_fBuffAmount;
+				// companion meanwhile is left as it is.
+				kSkill.m_fBuffAmount = kSkill.m_kTargetBuff[i];
+				kComp.armor -= kSkill.m_fBuffAmount;
 				Debug.LogWarning("DeSaint : " + kComp.armor.ToString());
 			}
+			kSkill.m_kTargetBuff.Clear();
 		}
 
 		// Commander
@@ -353,6 +358,7 @@ public class PowerSkill
 					kSkill.m_fBuffAmount = kCompanion.baseAttackDamage * kSkill.m_fAmount;
 					kCompanion.baseAttackDamage += kSkill.m_fBuffAmount;
 					kSkill.m_kTarget.Add(kCompanion);
+					kSkill.m_kTargetBuff.Add(kSkill.m_fBuffAmount);
 					Debug.LogWarning("Commander : " + kCompanion.baseAttackDamage.ToString());
 				}
 			}
@@ -360,14 +366,16 @@ public class PowerSkill
 
 		public static void DeCommander(PowerSkill kSkill)
 		{	
-			foreach( BaseUnit kComp in kSkill.m_kTarget )
+			for( int i = 0; i < kSkill.m_kTargetBuff.Count; i++ )
 			{	
-				// Same divide-out as DeSaint: attack 100 raised by 0.2 to 120 goes back to 100 via
-				// 120 / 1.2.
-				kSkill.m_fBuffAmount = kComp.baseAttackDamage / (1f + kSkill.m_fAmount);
-				kComp.baseAttackDamage = kSkill.m_fBuffAmount;
+				BaseUnit kComp = kSkill.m_kTarget[i];
+				// Same as DeSaint: attack 100 raised by 0.2 to 120 goes back to 100 by subtracting
+				// the stored 20.
+				kSkill.m_fBuffAmount = kSkill.m_kTargetBuff[i];
+				kComp.baseAttackDamage -= kSkill.m_fBuffAmount;
 				Debug.LogWarning("DeCommander : " + kComp.baseAttackDamage.ToString());
 			}
+			kSkill.m_kTargetBuff.Clear();
 		}
 
 		// Thunder
@@ -486,16 +494,19 @@ public class PowerSkill
 		{	
 			// Attack speed is only raised while below 4, and the raise is applied on every call
 			// during the skill, so the result can stop just above 4. DeLighterning resets the step
-			// but does not take back the added speed.
+			// and takes back the added speed.
 			if( kSkill.m_kOwner.attackSpeed < 4f)
 			{	
 				kSkill.m_kOwner.attackSpeed += kSkill.m_fBuffAmount;
+				kSkill.m_fAddedSpeed += kSkill.m_fBuffAmount;
 			}
 			return 0f;
 		}
 		
 		public static void DeLighterning(PowerSkill kSkill)
 		{
+			kSkill.m_kOwner.attackSpeed -= kSkill.m_fAddedSpeed;
+			kSkill.m_fAddedSpeed = 0f;
 			kSkill.m_fBuffAmount = 0f;
 			Debug.LogWarning("DeLighterning : " + kSkill.m_kOwner.attackSpeedMultiplier.ToString());
 		}
@@ -595,6 +606,7 @@ public class PowerSkill
 		// Ally-targeting starts and Thunder fill m_kTarget, so it is emptied before the start
 		// action.
 		m_kTarget.Clear();
+		m_kTargetBuff.Clear();
 		
 		if( m_kSkillStart[(int)m_kOwner.m_ePSkillID] != null )
 		{
@@ -667,7 +679,7 @@ public class PowerSkill
 			
 			// Thunder shows its own effect on the unit it strikes, so the generic target effect is
 			// skipped for it.
-			if( string.IsNullOrEmpty(m_strEffectTarget) == false && m_kOwner.m_ePSkillID != PowerSkillID.Thunder )
+			if( string.IsNullOrEmpty(m_strEffectTarget) == false && m_kOwner.m_ePSkillID != PowerSkillID.Thunder && m_kOwner.targetUnit != null )
 			{
 				Vector3 vecEnd = Vector3.zero;
 				if( m_eActivePos == PowerSkillInfo.ActivePos.Center )
