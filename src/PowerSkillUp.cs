@@ -9,6 +9,7 @@ public class PowerSkillUp : MonoBehaviour , IpanelDepthManager
 
     private List<ItemUI> m_kItems;
     private int m_iPrice = 0;
+    private bool m_bUpgrading = false;
 
 	public GameObject m_kPSkillSlot;
 
@@ -23,6 +24,7 @@ public class PowerSkillUp : MonoBehaviour , IpanelDepthManager
 
     private void OnEnable()
     {
+        m_bUpgrading = false;
         Initalize();
     }
 
@@ -150,7 +152,7 @@ public class PowerSkillUp : MonoBehaviour , IpanelDepthManager
     {
         // Checked again on press because gold or scrolls may have changed since the panel was
         // built.
-        if (PlayerData.instance.gold < m_iPrice || m_kItems.Count < 1)
+        if (m_bUpgrading || PlayerData.instance.gold < m_iPrice || m_kItems.Count < 1)
         {
             return;
         }
@@ -165,6 +167,7 @@ public class PowerSkillUp : MonoBehaviour , IpanelDepthManager
             TutorialManager.instance.OnOk();
         }
 
+        m_bUpgrading = true;
         StartCoroutine( StartResult() );
     }
 
@@ -182,6 +185,7 @@ public class PowerSkillUp : MonoBehaviour , IpanelDepthManager
         kResult.gameObject.SetActive(false);
         
         PowerSkillUpgrade_Return();
+        m_bUpgrading = false;
 	    yield break;
     }
     
