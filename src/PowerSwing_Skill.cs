@@ -80,7 +80,7 @@ public class PowerSwing_Skill : MeleeAttackSkillBase
 					}
 				}
 							
-				if(newParticles.audio != null)
+				if(newParticles != null && newParticles.audio != null)
 				{
 					newParticles.audio.Play();
 				}

@@ -115,7 +115,7 @@ public class ShieldDash_Skill : MeleeAttackSkillBase
 				}
 			}
 			
-			if(newParticles.audio != null)
+			if(newParticles != null && newParticles.audio != null)
 			{
 				newParticles.audio.Play();
 			}
