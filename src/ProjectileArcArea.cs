@@ -45,20 +45,20 @@ public class ProjectileArcArea : ProjectileBase //메테오..
 			return;
 		}
 
-		// This hits whichever enemy unit it collides with, not only targetUnit. However, the
-		// effect placement below still uses targetUnit.
+		// This hits whichever enemy unit it collides with, not only targetUnit. The
+		// effect placement below also uses that unit.
 		damageDealt = SingleTargetDamage_Delegate(target); // 스킬데미지 대리자.
 
 		// The hit point sits half a radius behind the projectile. The FEET and NONE branches
 		// overwrite it; only the y value is replaced for BODY.
-		Vector3 pos = -0.5f * targetUnit.unitRadius * transform.forward; //투사체와 타겟 유닛 중심 사이 공간.
+		Vector3 pos = -0.5f * target.unitRadius * transform.forward; //투사체와 타겟 유닛 중심 사이 공간.
 
 		GameObject go = null;
 
 		if(attackHit_Loc == HITEFFECTLOC.HE_FEET || attackHit_Loc == HITEFFECTLOC.HE_NOTSET)
 		{
 			pos   = transform.position;
-			pos.y = targetUnit.transform.position.y;
+			pos.y = target.transform.position.y;
 
 			if(explosionEffectID == EEffectID.EID_NOTESET)
 			{
@@ -71,15 +71,15 @@ public class ProjectileArcArea : ProjectileBase //메테오..
 		}
 		else if(attackHit_Loc == HITEFFECTLOC.HE_BODY)
 		{
-			pos.y = targetUnit.unitHeight * 0.5f;
+			pos.y = target.unitHeight * 0.5f;
 
 			if(explosionEffectID == EEffectID.EID_NOTESET)
 			{
-				go = ParticleHelper.StartParticleEffect(targetUnit.transform, explosionEffect, pos); //타겟 몸통 높이에 배치
+				go = ParticleHelper.StartParticleEffect(target.transform, explosionEffect, pos); //타겟 몸통 높이에 배치
 			}
 			else
 			{
-				go = ParticleHelper.StartParticleEffect(targetUnit.transform, explosionEffectID, pos); //타겟 몸통 높이에 배치
+				go = ParticleHelper.StartParticleEffect(target.transform, explosionEffectID, pos); //타겟 몸통 높이에 배치
 			}
 		}
 
