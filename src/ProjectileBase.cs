@@ -374,7 +374,14 @@ public class ProjectileBase : MonoBehaviour
 				Destroy(comp);
 			}
 
-			GameMain.instance.OBJFACTORY.ReturnProjectile(projID_, ref projGO); // 팩토리 내 발사체 반환 처리.
+			if(GameMain.instance != null)
+			{
+				GameMain.instance.OBJFACTORY.ReturnProjectile(projID_, ref projGO); // 팩토리 내 발사체 반환 처리.
+			}
+			else
+			{
+				GameObject.Find("BattleManager").GetComponent<BattleMain>().OBJFACTORY.ReturnProjectile(projID_, ref projGO); // 팩토리 내 발사체 반환 처리.
+			}
 		}
 	}
 
