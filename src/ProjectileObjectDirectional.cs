@@ -17,7 +17,7 @@ public class ProjectileObjectDirectional : ProjectileBase
 
 		// Starts as an offset half the target's radius back along the flight direction; the body
 		// branch keeps its x and z.
-		Vector3 tmpPos = -0.5f*targetUnit.unitRadius*gameObject.transform.forward;
+		Vector3 tmpPos = -0.5f*tmpUnit.unitRadius*gameObject.transform.forward;
 		
 		GameObject hitEffectObj = null;
 
@@ -26,7 +26,7 @@ public class ProjectileObjectDirectional : ProjectileBase
 			// Feet and none place the effect at the projectile's position, dropped to the target's
 			// ground height, with no parent.
 			tmpPos = this.transform.position;
-			tmpPos.y = targetUnit.transform.position.y;
+			tmpPos.y = tmpUnit.transform.position.y;
 			
 			if(explosionEffectID == 0)
 			{ hitEffectObj = ParticleHelper.StartParticleEffect(null, explosionEffect, tmpPos); }
@@ -37,12 +37,12 @@ public class ProjectileObjectDirectional : ProjectileBase
 		{
 			// Parented to the target, so this is a local offset halfway up the unit; a height of 2
 			// gives y = 1.
-			tmpPos.y = targetUnit.unitHeight*0.5f;
+			tmpPos.y = tmpUnit.unitHeight*0.5f;
 			
 			if(explosionEffectID == 0)
-			{ hitEffectObj = ParticleHelper.StartParticleEffect(targetUnit.transform, explosionEffect, tmpPos); }
+			{ hitEffectObj = ParticleHelper.StartParticleEffect(tmpUnit.transform, explosionEffect, tmpPos); }
 			else
-			{ hitEffectObj = ParticleHelper.StartParticleEffect(targetUnit.transform, explosionEffectID, tmpPos); }
+			{ hitEffectObj = ParticleHelper.StartParticleEffect(tmpUnit.transform, explosionEffectID, tmpPos); }
 		}
 
 		if(hitEffectObj.audio != null)
