@@ -14,8 +14,8 @@ public class Projectile_Directional : ProjectileMovementBase
 		transform.position += moveVec.normalized * flyingSpeed * Time.deltaTime;
 		transform.rotation = Quaternion.LookRotation(moveVec);
 		
-		// Destroyed within 0.5 units of a point 20 units ahead of the owner.
-		if((transform.localPosition - targetDest).magnitude < 0.5f)
+		// Destroyed within 0.5 units of a point 20 units ahead of the owner, or once the next step would reach it.
+		if((transform.localPosition - targetDest).magnitude < 0.5f || (transform.localPosition - targetDest).magnitude <= flyingSpeed * Time.deltaTime)
 		{
 			Destroy(projectileBase.gameObject);	
 		}

@@ -14,9 +14,9 @@ public class Projectile_FromAbove : ProjectileMovementBase
 		
         dir = target_pos - transform.position;
         dis = Mathf.Sqrt(dir.x * dir.x + dir.y * dir.y + dir.z * dir.z);
-        // Impact fires within 0.1 units, but movement continues the same frame; nothing here stops
+        // Impact fires within 0.1 units or when this frame's step reaches the destination, but movement continues the same frame; nothing here stops
         // repeated calls.
-        if (dis <= 0.1f)
+        if (dis <= 0.1f || dis <= flyingSpeed * Time.deltaTime)
         {
             projectileBase.ManualCollisionEnter();
         }
