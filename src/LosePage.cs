@@ -164,9 +164,9 @@ public class LosePage : MonoBehaviour , IpanelDepthManager{
 					__item.durability = PlayerData.instance.Have_inventory.item[j].durability;
 					__item.star = PlayerData.instance.Have_inventory.item[j].star;
 					__item.isbaseitem = ItemUI.Check_BaseItem(PlayerData.instance.Have_inventory.item[j].itemID);
-					// Matching uses the broken item's own id, not the id derived above, so a spare
-					// must be an exact copy.
-					if(__item.itemID == PlayerParty[ii].heroinven.item[i].itemID){
+					// Matching uses the id derived above, so a broken item of that range takes its
+					// inventory counterpart as the spare.
+					if(__item.itemID == itemid){
 						bexist=true;
 						bool bfind = false;
 						int idx = j;
@@ -192,14 +192,6 @@ public class LosePage : MonoBehaviour , IpanelDepthManager{
 								}
 							}
 						}
-						// The save runs before the spare is removed from Have_inventory, so the
-						// saved inventory still holds that entry.
-						if(GameMain.instance.bNetworkPlayerData){
-							PlayerData.instance.Save_HaveInventory_NET();
-						}
-						else{
-							PlayerData.instance.Save_Have_inventory();
-						}
 						// idx holds the equipment slot, taken as the item category minus one.
 						__item.idx = (int)ItemDB.Get_ItemCategory(__item.itemID)-1;
 						Debug.Log("Add Item - "+__item.ToString());
@@ -208,6 +200,14 @@ public class LosePage : MonoBehaviour , IpanelDepthManager{
 						// different copy would leave the inventory.
 						PlayerData.instance.Have_inventory.item.RemoveAt(idx);
 						PlayerData.instance.ReSortHaveInventory();
+						// The save runs after the spare is removed from Have_inventory, so the
+						// saved inventory no longer holds that entry.
+						if(GameMain.instance.bNetworkPlayerData){
+							PlayerData.instance.Save_HaveInventory_NET();
+						}
+						else{
+							PlayerData.instance.Save_Have_inventory();
+						}
 						// At most one spare is taken per broken item.
 						break;
 					}
@@ -283,7 +283,7 @@ public class LosePage : MonoBehaviour , IpanelDepthManager{
 					__item.durability = PlayerData.instance.Have_inventory.item[j].durability;
 					__item.star = PlayerData.instance.Have_inventory.item[j].star;
 					__item.isbaseitem = ItemUI.Check_BaseItem(PlayerData.instance.Have_inventory.item[j].itemID);
-					if(__item.itemID == PlayerParty[ii].heroinven.item[i].itemID){
+					if(__item.itemID == itemid){
 						bexist=true;
 						bool bfind = false;
 						int idx = j;
@@ -306,17 +306,17 @@ public class LosePage : MonoBehaviour , IpanelDepthManager{
 								}
 							}
 						}
+						__item.idx = (int)ItemDB.Get_ItemCategory(__item.itemID)-1;
+						Debug.Log("Add Item - "+__item.ToString());
+						PlayerParty[ii].heroinven.item.Add(__item);
+						PlayerData.instance.Have_inventory.item.RemoveAt(idx);
+						PlayerData.instance.ReSortHaveInventory();
 						if(GameMain.instance.bNetworkPlayerData){
 							PlayerData.instance.Save_HaveInventory_NET();
 						}
 						else{
 							PlayerData.instance.Save_Have_inventory();
 						}
-						__item.idx = (int)ItemDB.Get_ItemCategory(__item.itemID)-1;
-						Debug.Log("Add Item - "+__item.ToString());
-						PlayerParty[ii].heroinven.item.Add(__item);
-						PlayerData.instance.Have_inventory.item.RemoveAt(idx);
-						PlayerData.instance.ReSortHaveInventory();
 						break;
 					}
 				}

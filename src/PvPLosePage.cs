@@ -81,7 +81,7 @@ public class PvPLosePage : MonoBehaviour, IpanelDepthManager
                         new_item.star = PlayerData.instance.Have_inventory.item[k].star;
                         new_item.isbaseitem = ItemUI.Check_BaseItem(PlayerData.instance.Have_inventory.item[k].itemID);
 
-                        if (new_item.itemID == PlayerParty[i].heroinven.item[j].itemID)
+                        if (new_item.itemID == item_id)
                         {
                             isHave = true;
 
@@ -116,17 +116,17 @@ public class PvPLosePage : MonoBehaviour, IpanelDepthManager
                                 }
                             }
 
-                            // The inventory save runs before the chosen item is moved out of it.
-                            if (GameMain.instance.bNetworkPlayerData)
-                                PlayerData.instance.Save_HaveInventory_NET();
-                            else
-                                PlayerData.instance.Save_Have_inventory();
+                            // The inventory is saved after the chosen item is moved out of it.
                             
                             new_item.idx = (int)ItemDB.Get_ItemCategory(new_item.itemID) - 1;
                             Debug.Log("Add Item - " + new_item.ToString());
                             PlayerParty[i].heroinven.item.Add(new_item);    //착용
                             PlayerData.instance.Have_inventory.item.RemoveAt(change_item_index);    //인벤에서 삭제
                             PlayerData.instance.ReSortHaveInventory();
+                            if (GameMain.instance.bNetworkPlayerData)
+                                PlayerData.instance.Save_HaveInventory_NET();
+                            else
+                                PlayerData.instance.Save_Have_inventory();
                             // Only one replacement per broken item.
                             break;
                         }
@@ -144,9 +144,10 @@ public class PvPLosePage : MonoBehaviour, IpanelDepthManager
                     }
 
                     Debug.Log("Remove Item - " + PlayerParty[i].heroinven.item[j].ToString());
-                    // Removing at j shifts the next item into slot j, and j is then incremented,
-                    // so the item right after a broken one is skipped this pass.
+                    // Removing at j shifts the next item into slot j, so j is stepped back
+                    // and the item right after a broken one is checked too.
                     PlayerParty[i].heroinven.item.RemoveAt(j);  //기존꺼 파괴
+                    --j;
                 }
             }
 
@@ -187,6 +188,9 @@ public class PvPLosePage : MonoBehaviour, IpanelDepthManager
 
     public void OnOk()
     {
+        if (selectClose)
+            return;
+
         // Stops the auto-close from calling this again.
         selectClose = true;
 
