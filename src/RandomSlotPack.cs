@@ -627,6 +627,13 @@ public class RandomSlotPack : MonoBehaviour , IpanelDepthManager
     /// </summary>
     public void Confirm_Yes()
     {
+        // Until the drawn unit is stored, the answer waits, so closing cannot stop OnBuy.
+        if (!canCloseButtonClick)
+        {
+            StartCoroutine(Confirm_YesAfterStore());
+            return;
+        }
+
         if (tryClose)
         {
             OnClose();
@@ -738,6 +745,13 @@ public class RandomSlotPack : MonoBehaviour , IpanelDepthManager
         
         MDNetwork.Instance.WebRequestProcessSearch(RandomSlotPackMan.selectModeID,
                                 RandomSlotPackMan._selectPlaceID, false);
+    }
+    
+    IEnumerator Confirm_YesAfterStore()
+    {
+        while (!canCloseButtonClick)
+            yield return null;
+        Confirm_Yes();
     }
     
     public void Confirm_No()
