@@ -45,6 +45,9 @@ public class RestoreData
 		{
 			// Clamped so the remaining time never stays below zero after this call.
 			m_fRemainTime = 0f;
+			// The full 600-second restore has elapsed, so stage HP is set to its full value in minutes.
+			PlayerData.instance.StageCurrentHP[(int)stageID] = (600f / 60.0f);
+			Deltaseconds = 0f;
 		}
     }
 
