@@ -273,7 +273,8 @@ public class RewordBoxManager : MonoBehaviour {
 		float f_point4 = 0;
 
 		// Difficulty is forced to 1 here before any of the comparisons below, so only the branch
-		// equal to that value is ever reached.
+		// equal to that value is ever reached. The player's own value is put back after the roll.
+		var savedDifficulty = PlayerData.instance.stageDifficulty;
 		PlayerData.instance.stageDifficulty = 1;
 		
 		ItemUI _itemUI = new ItemUI(ItemID.none,-1);
@@ -515,6 +516,8 @@ public class RewordBoxManager : MonoBehaviour {
 			}
 		}
 
+
+		PlayerData.instance.stageDifficulty = savedDifficulty;
 
 		if(_itemUI.itemID!=ItemID.none)
 		{
