@@ -50,6 +50,10 @@ public class SceneChangeManager : MonoBehaviour
 			Destroy(gameObject);
 		}
 		
+		if( stageManager == null ) {
+			stageManager = GameObject.Find("StageManager").GetComponent<StageManager>();	
+		}
+		
 		SceneChange( SceneID.MainScene );
 	}
 	
@@ -217,7 +221,7 @@ public class SceneChangeManager : MonoBehaviour
 		// so the next battle starts fresh.
 		if( !GameMain.instance.bLoadingInitCalled || GameMain.instance.bNetworkPlayerData) {
 			// The battle light is destroyed only when it differs from the default light.
-			if( Light_Default_Obj.gameObject != battlemain.LightObj.gameObject )  {
+			if( Light_Default_Obj != null && battlemain.LightObj != null && Light_Default_Obj.gameObject != battlemain.LightObj.gameObject )  {
 				Destroy( battlemain.LightObj.gameObject );
 			}												
 			
