@@ -160,7 +160,7 @@ public class SearchUnitPlace : MonoBehaviour , IpanelDepthManager
 			if (Utilities.FindComponent<UISprite>(PlaceButtons [1], "rarity").spriteName == "star3") {
 				iselite = true;
 			} else {
-				iselite = true;
+				iselite = false;
 			}
 		} else {
 			iselite = false;
@@ -176,7 +176,7 @@ public class SearchUnitPlace : MonoBehaviour , IpanelDepthManager
 			if (Utilities.FindComponent<UISprite>(PlaceButtons [2], "rarity").spriteName == "star3") {
 				iselite = true;
 			} else {
-				iselite = true;
+				iselite = false;
 			}
 		} else {
 			iselite = false;
@@ -192,7 +192,7 @@ public class SearchUnitPlace : MonoBehaviour , IpanelDepthManager
 			if (Utilities.FindComponent<UISprite>(PlaceButtons [3], "rarity").spriteName == "star3") {
 				iselite = true;
 			} else {
-				iselite = true;
+				iselite = false;
 			}
 		} else {
 			iselite = false;
@@ -208,7 +208,7 @@ public class SearchUnitPlace : MonoBehaviour , IpanelDepthManager
 			if (Utilities.FindComponent<UISprite>(PlaceButtons [4], "rarity").spriteName == "star3") {
 				iselite = true;
 			} else {
-				iselite = true;
+				iselite = false;
 			}
 		} else {
 			iselite = false;
@@ -224,7 +224,7 @@ public class SearchUnitPlace : MonoBehaviour , IpanelDepthManager
 			if (Utilities.FindComponent<UISprite>(PlaceButtons [5], "rarity").spriteName == "star3") {
 				iselite = true;
 			} else {
-				iselite = true;
+				iselite = false;
 			}
 		} else {
 			iselite = false;
@@ -240,7 +240,7 @@ public class SearchUnitPlace : MonoBehaviour , IpanelDepthManager
 			if (Utilities.FindComponent<UISprite>(PlaceButtons [6], "rarity").spriteName == "star3") {
 				iselite = true;
 			} else {
-				iselite = true;
+				iselite = false;
 			}
 		} else {
 			iselite = false;
