@@ -110,9 +110,9 @@ public class SelectTraining : MonoBehaviour {
 		}		
 		#endregion
 		
-		// The stat-specific prefix is chosen by truncated physical; for values outside 1 to 5 no
-		// branch runs and the confirm page stays open without new text.
-		if((int)AVG_Physical == 1){
+		// The stat-specific prefix is chosen by truncated physical; values below 1 use the first
+		// prefix and values above 5 use the last.
+		if((int)AVG_Physical <= 1){
 			useconfirmPage.Set(Localization.instance.Get("confirm_title_SelectTraining_" + _selectWorkLevel.ToString()), 
 			                   Localization.instance.Get("confirm_desc_SelectTraining_AVG1") + string.Format(Localization.instance.Get("confirm_desc_SelectTraining_"+_selectWorkLevel.ToString()),(int)current), 
 			                    Buytype.gameGold, (int)WorkData.Get_Price(PartyState.Training, selectWorkLevel));
@@ -128,7 +128,7 @@ public class SelectTraining : MonoBehaviour {
 			useconfirmPage.Set(Localization.instance.Get("confirm_title_SelectTraining_" + _selectWorkLevel.ToString()), 
 			                   Localization.instance.Get("confirm_desc_SelectTraining_AVG4") + string.Format(Localization.instance.Get("confirm_desc_SelectTraining_"+_selectWorkLevel.ToString()),(int)current), 
 			                    Buytype.gameGold, (int)WorkData.Get_Price(PartyState.Training, selectWorkLevel));	
-		}else if((int)AVG_Physical == 5){
+		}else if((int)AVG_Physical >= 5){
 			useconfirmPage.Set(Localization.instance.Get("confirm_title_SelectTraining_" + _selectWorkLevel.ToString()), 
 			                   Localization.instance.Get("confirm_desc_SelectTraining_AVG5") + string.Format(Localization.instance.Get("confirm_desc_SelectTraining_"+_selectWorkLevel.ToString()),(int)current), 
 			                    Buytype.gameGold, (int)WorkData.Get_Price(PartyState.Training, selectWorkLevel));	
