@@ -548,7 +548,7 @@ public class DailyRewardPage : MonoBehaviour, IpanelDepthManager
 		if (Can_UseReadySlot())
 		{
 			// Takes the first free slot in the chosen party's five slots. For example, party 2
-			// scans 10 to 14.
+			// scans 10 to 14. If none is free, the recruit goes to storage.
 			for (int i = partyidx * 5; i < 5 + partyidx * 5; i++)
 			{
 				bool canstore = true;
@@ -573,6 +573,7 @@ public class DailyRewardPage : MonoBehaviour, IpanelDepthManager
 					return;
 				}
 			}
+			Store_HaveSlot(_selectChar);
 		}
 		else
 		{

@@ -18,6 +18,10 @@ public class ServerGiftPage : BaseManager, IpanelDepthManager
 
     public void OnDestroy()
     {
+        MDNetwork.Instance.AcceptSeverGift_LoadPass -= new MDNetwork.Callback_AcceptSeverGift_Load(this.CallBack_AcceptServerGift);
+        MDNetwork.Instance.bigtalismanCount_Add -= new MDNetwork.Callback_bigtalismanCount_Add(this.bigtalismanCount_Add);
+        MDNetwork.Instance.KnightSupportCount_Add -= new MDNetwork.Callback_KnightSupportCount_Add(this.KnightSupportCount_Add);
+        MDNetwork.Instance.HeroSupportCount_Add -= new MDNetwork.Callback_HeroSupportCount_Add(this.HeroSupportCount_Add);
     }
 
     public override void OnOpen()
@@ -200,6 +204,14 @@ public class ServerGiftPage : BaseManager, IpanelDepthManager
                     ItemUI itemUI = new ItemUI(this.selectGift.itemID, -1);
                     itemUI.Set_Star(this.selectGift.itemStar);
                     PlayerData.instance.Stack_rewardItem.item.Add(itemUI);
+                }
+                if (GameMain.instance.bNetworkPlayerData)
+                {
+                    PlayerData.instance.Save_StackRewardItem_NET();
+                }
+                else
+                {
+                    PlayerData.instance.Stack_rewardItem.Save();
                 }
             }
             else if (this.selectGift.what_ID == What_ServerGift.Charactor)
@@ -674,8 +686,8 @@ public class ServerGiftPage : BaseManager, IpanelDepthManager
         if (this.Can_UseReadySlot())
         {
             // This searches the chosen party's five slots, partyidx * 5 to partyidx * 5 + 4, for
-            // the first one no ready character holds. If none is free, the character is not
-            // stored.
+            // the first one no ready character holds. If none is free, the character goes to the
+            // roster.
             for (int i = this.partyidx * 5; i < 5 + this.partyidx * 5; i++)
             {
                 bool flag = true;
@@ -691,9 +703,10 @@ public class ServerGiftPage : BaseManager, IpanelDepthManager
                 if (flag)
                 {
                     this.Store_ReadySlot(_selectChar, i);
-                    break;
+                    return;
                 }
             }
+            this.Store_HaveSlot(_selectChar);
         }
         else
         {
@@ -753,6 +766,7 @@ public class ServerGiftPage : BaseManager, IpanelDepthManager
                 {
                     PlayerData.instance.Stack_rewardItem.item.Add(PlayerData.instance.Have_inventory.item[i]);
                     PlayerData.instance.Have_inventory.item.RemoveAt(i);
+                    i--;
                     PlayerData.instance.ReSortHaveInventory();
                     if (GameMain.instance.bNetworkPlayerData)
                     {
@@ -842,6 +856,7 @@ public class ServerGiftPage : BaseManager, IpanelDepthManager
                 {
                     PlayerData.instance.Stack_rewardItem.item.Add(PlayerData.instance.Have_inventory.item[i]);
                     PlayerData.instance.Have_inventory.item.RemoveAt(i);
+                    i--;
                     PlayerData.instance.ReSortHaveInventory();
                     if (GameMain.instance.bNetworkPlayerData)
                     {
