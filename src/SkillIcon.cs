@@ -49,6 +49,8 @@ public class SkillIcon : MonoBehaviour
     // -- Button Event -- //
     public void OnPress(bool bPressed)
     {
+        if (!bPressed) return;
+
         //25-1. 스킬 아이콘을 누를 경우 튜토리얼 다음으로 넘어가는 것 처리 (하드코딩)
         if( SceneChangeManager.instance.battleUI.CameraEvent.m_kPSkillTutorial != null && PlayerData.instance != null && PlayerData.instance.tutorial_doneIdx [109] == 1 ) 
             SceneChangeManager.instance.battleUI.CameraEvent.m_kPSkillTutorial.OnNext();
