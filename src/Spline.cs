@@ -72,9 +72,9 @@ public class Spline : MonoBehaviour
         {
             tParam += Time.deltaTime * speed;
 
-            x_cur   = Mathf.Lerp(startPos.x, endPos.x, 1.0f);
-            y_cur   = Mathf.Lerp(startPos.y, endPos.y, 1.0f);
-            z_cur   = Mathf.Lerp(startPos.z, endPos.z, 1.0f);
+            x_cur   = Mathf.Lerp(startPos.x, endPos.x, tParam / tParamThreshold);
+            y_cur   = Mathf.Lerp(startPos.y, endPos.y, tParam / tParamThreshold);
+            z_cur   = Mathf.Lerp(startPos.z, endPos.z, tParam / tParamThreshold);
 
             curPos.Set(x_cur, y_cur, z_cur);
         }
@@ -102,8 +102,12 @@ public class Spline : MonoBehaviour
             }
 
             dir = (endPos - startPos);
-            // The rotation faces along the new segment, from startPos toward endPos.
-            curRotation = Quaternion.LookRotation(dir);
+            // The rotation faces along the new segment, from startPos toward endPos. At the last
+            // node the segment is empty and the previous rotation is kept.
+            if (dir != Vector3.zero)
+            {
+                curRotation = Quaternion.LookRotation(dir);
+            }
         }
 
         return curPos;
