@@ -355,10 +355,10 @@ public class DungeonDB_Hardmode : DungeonDB
 	}
 	
 	/// <summary>
-	/// Declared virtual instead of override, so it hides the base method; a call made through a
-	/// DungeonDB reference runs the base lookup.
+	/// Overrides the base method, so a call made through a DungeonDB reference reaches the
+	/// normal-mode lookup.
 	/// </summary>
-	public virtual bool GetStage_ColorCustom(DungeonID _stageID)
+	public override bool GetStage_ColorCustom(DungeonID _stageID)
 	{
 		return PlayerData.instance.dungeonDB_normal.GetStage_ColorCustom(_stageID);
 	}

@@ -783,7 +783,7 @@ public class StageDB_Hardmode : StageDB
         return PlayerData.instance.stageDB_normal.GetStage_LightObj( _stageID );
     }
     
-    public virtual bool GetStage_ColorCustom( StageID _stageID )
+    public override bool GetStage_ColorCustom( StageID _stageID )
     {
         return PlayerData.instance.stageDB_normal.GetStage_ColorCustom( _stageID );
     }
