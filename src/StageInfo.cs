@@ -497,8 +497,9 @@ public class StageInfo : MonoBehaviour, IpanelDepthManager {
         // 스탯표현
 		EnemyStat.SetParty(enemys);
 		
-		// Opponent league bonuses use the same level table as the player's. oppLeagueItems is only
-		// assigned further down, so this loop uses the list as it stands at this point.
+		// Opponent league bonuses use the same level table as the player's. oppLeagueItems is
+		// taken from the invasion data before this loop.
+		oppLeagueItems = _invasionData.oppLeagueItem;
 		foreach(LeagueItem _LI in oppLeagueItems)
 		{
 			LeagueItemData data = PlayerData.instance.leagueItemDB.GetLeagueItemData(_LI.leagueitemID);
@@ -1090,12 +1091,12 @@ public class StageInfo : MonoBehaviour, IpanelDepthManager {
 	}
 
     /// <summary>
-    /// Does nothing but shrink the panel while a restore timer is already running. In that case
+    /// Does nothing while a restore timer is already running. Otherwise it shrinks the panel, and
     /// Confirm_Yes or Confirm_No must restore the scale.
     /// </summary>
     public void OnRestore()
     {
-		StageInfoScaleMini(true);
+		StageInfoScaleMini(!check_doingRestore);
 		if (!check_doingRestore)
 		{	
 	        startconfirm = false;
@@ -2246,6 +2247,7 @@ public class StageInfo : MonoBehaviour, IpanelDepthManager {
 		if (fixRestore)
 		{
 			OnClose();
+			fixRestore = false;
 		}
     }
 
