@@ -1002,6 +1002,7 @@ public class StageManager : Singleton<StageManager>
 	
 		if(m_UpgradeFinishBuildingList.Count > 0)
 		{
+			PlayerData.instance.firstzoomin = false;
 			Set_BuildingUpgradeDoneZoom(m_UpgradeFinishBuildingList[0]);
 		}
 		
