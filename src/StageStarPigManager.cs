@@ -45,10 +45,9 @@ public class StageStarPigManager : MonoBehaviour {
         // The int Range gives 1 to 99, so a result of 99 or more always succeeds.
         int randValue       = UnityEngine.Random.Range(1, 100);
         if(randValue <= resultProb) {
-            // Pig keys are assumed to run from 1 to Count with no gaps; a missing stage would
-            // throw.
-            for(int i = 1; i <= m_starPigDic.Count; i++) {
-                StarPig _starPig        = m_starPigDic[i].GetComponent<StarPig>();
+            // Every registered pig is visited, whatever its stage key.
+            foreach(KeyValuePair<int, StarPig> _pigEntry in m_starPigDic) {
+                StarPig _starPig        = _pigEntry.Value.GetComponent<StarPig>();
                 if(_starPig.GetIsAlive) {
                     List<int> _starIdxs = new List<int>();
                     // Each stage has star slots 0 to 4. Every one must exist in the dictionary or
