@@ -950,6 +950,10 @@ public class TutorialManager : MonoBehaviour
             {
                 PlayerData.instance.SaveCampaignData();
             }
+            else
+            {
+                PlayerData.instance.Save_CampaignData_NET();
+            }
 
             Set(currentTutorialData.type, PlayerData.instance.tutorial_doneIdx[(int)currentTutorialData.type]);
             bCallTutorialSave = nextoneis_Last(TutorialType.Event_2, 8);
