@@ -143,9 +143,6 @@ public class UIAnchor_GuardianSkillEffect : MonoBehaviour
 				v = uiCamera.ScreenToWorldPoint(v);
 			}
 			
-			v.x = Mathf.Round(v.x);
-			v.y = Mathf.Round(v.y);
-			
 			Vector3 targetLocalPos = Vector3.zero;
 			
 			// A blocked axis keeps its current world value. With both axes blocked the position is
