@@ -73,9 +73,10 @@ public class UiFadeInOutManager : MonoBehaviour {
 		}
 		else
 		{
-			// ShowImmediate does not clear StartFadeInout, so the next Update sees bshow true and
-			// starts fading out again.
+			// ShowImmediate does not clear StartFadeInout, so the fade request is cleared here
+			// once the fade-in completes.
 			ShowImmediate();
+			StartFadeInout = false;
 			
 		}		
 	}
@@ -116,7 +117,7 @@ public class UiFadeInOutManager : MonoBehaviour {
 			
 		}
 		
-		// Hiding is the only place the fade request is cleared.
+		// Hiding clears the fade request.
 		StartFadeInout = false;
 		alpha_value = 0;
 		bshow = false;
