@@ -64,7 +64,7 @@ public class UiImageShow_HPBAR : MonoBehaviour
 
 	private void Update()
 	{
-		if (BattleManager.BATTLESTATE != EBattleState.BS_COMBAT)
+		if ((bool)BattleManager && BattleManager.BATTLESTATE != EBattleState.BS_COMBAT)
 		{
 			uiSprite.alpha = 0f;
 			return;
