@@ -146,6 +146,7 @@ public class UnitExam : MonoBehaviour, IpanelDepthManager
         // The unit is fetched again by index, so the result uses the stored unit and not the
         // caller's copy. If the lookup fails, nothing is shown.
         ExamUnit = null;
+        Noticeindex = -1;
         if (PlayerData.instance.GetCharactorUI(UnitStaticIdx, ref ExamUnit))
         {
             float RandomExamRatio = Random.Range(0.0f, 1.0f);
@@ -238,8 +239,7 @@ public class UnitExam : MonoBehaviour, IpanelDepthManager
                     unitRatioDesc.alpha = 1;
                 }
 
-                // Uses the notice index from the last notice-driven exam. After talisman-only use
-                // it is still -1.
+                // Talisman exams are not notice-driven, so the notice index is -1 here.
                 NoticeListManager.instance.noticLists.RemoveExamNotice(Noticeindex);
                 PlayerData.instance.Stack_ExamNotice_Save();
                 if (GameMain.instance.bNetworkPlayerData)
@@ -275,6 +275,7 @@ public class UnitExam : MonoBehaviour, IpanelDepthManager
         Success.SetActiveRecursively(false);
 
         ExamUnit = null;
+        Noticeindex = -1;
         if (PlayerData.instance.GetCharactorUI(UnitStaticIdx, ref ExamUnit))
         {
             float RandomExamRatio = Random.Range(0.0f, 1.0f);
