@@ -364,8 +364,6 @@ public class UnitInfoPage:MonoBehaviour,IpanelDepthManager {
 					itemDataValue.star = ItemStar.Star5;
 				}
 
-				Unit_invenMan.OpenStart_Enemy();
-
 				if(_itemValue.StatEffected == EUnitStatistic.USTAT_VITATLITY)
 				{
 					if(itemDataValue.star == ItemStar.Base)
@@ -445,6 +443,8 @@ public class UnitInfoPage:MonoBehaviour,IpanelDepthManager {
 		}
 
         
+
+		Unit_invenMan.OpenStart_Enemy();
 
         OwnedLeagueItems_Unit.Clear();
         // The opponent's list is used directly rather than copied, so a later Clear on this field
@@ -1075,6 +1075,9 @@ public class UnitInfoPage:MonoBehaviour,IpanelDepthManager {
 			_SetUnit_Data.VITAL_ADD = 0;
 			_SetUnit_Data.ATK_ADD = 0;
 			_SetUnit_Data.DEF_ADD = 0;
+			temp_ADDVITAL = 0;
+			temp_ADDATK = 0;
+			temp_ADDDEF = 0;
 			
 			// Reset refund formula: one point per level above 1 plus five per rarity step, using
 			// the enum's underlying integer. Example: a level 12 unit whose rarity casts to 2 gets
