@@ -135,17 +135,17 @@ public static class Utilities {
 	// 테이블 값들을 랜덤으로 섞어준다.
 	public static void Shuffle<T>(IList<T> list)
 	{
-		// Fisher-Yates shuffle drawing one random byte per step. The rejection loop discards bytes
-		// at or above n*(255/n) so the modulo stays unbiased. Example: n=10 keeps bytes below 250.
-		// Lists longer than 255 would never leave the loop because the bound becomes 0.
+		// Fisher-Yates shuffle drawing four random bytes per step. The rejection loop discards values
+		// at or above n*(UInt32.MaxValue/n) so the modulo stays unbiased.
 		RNGCryptoServiceProvider provider = new RNGCryptoServiceProvider();
 		int n = list.Count;
 		while (n > 1) 
 		{
-			byte[] box = new byte[1];
-			do provider.GetBytes(box);
-			while (!(box[0] < n * (Byte.MaxValue / n)));
-			int k = (box[0] % n);
+			byte[] box = new byte[4];
+			uint r;
+			do { provider.GetBytes(box); r = BitConverter.ToUInt32(box, 0); }
+			while (!(r < (uint)n * (UInt32.MaxValue / (uint)n)));
+			int k = (int)(r % (uint)n);
 			n--;
 			T value = list[k];
 			list[k] = list[n];
