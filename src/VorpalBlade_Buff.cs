@@ -60,11 +60,12 @@ public class VorpalBlade_Buff : BuffBase
 
 	public float Hit(BaseUnit _targetUnit)
 	{
-		// Only the latest target is kept, but every hit adds one more subscription on its target.
+		// Only the latest target is kept, and a hit leaves at most one subscription on its target.
 		targetUnit = _targetUnit;
 		if(targetUnit != null)
 		{
 			// Hit returns 0, and its only work is this subscription.
+			targetUnit.Attacked_Delegate -= StealLift;
 			targetUnit.Attacked_Delegate += StealLift;
 		}
 		return 0.0f;
