@@ -47,7 +47,11 @@ public class WargodBless_Buff : BuffBase
 	
 	public override void UnAssignEvents ()
 	{
-		// DodgeAdded is not subtracted here, so the threshold keeps the bonus after the buff ends.
+		// DodgeAdded is subtracted here, so the threshold loses the bonus after the buff ends.
+		if (dodgeskill != null)
+		{
+			dodgeskill.dodgeThreshold -= DodgeAdded;
+		}
 		buffOwner.BuffUpdate_Delegate -= BuffUpdate;
 		buffOwner.buffsApplied.Remove (this);
 	}
