@@ -72,7 +72,7 @@ public class WaterShield_Buff : BuffBase
 		Destroy (gameObject);
 	}
 	/// <summary>
-	/// The return value is the damage passed on from this handler.
+	/// The return value is the damage the shield absorbs; TakeDamage subtracts it from the hit.
 	/// </summary>
 	public float Attacked(BaseUnit attacker, float damage, EDamageType damageType)
 	{
@@ -87,8 +87,8 @@ public class WaterShield_Buff : BuffBase
 		
 		float _remainDamage = damage;
 		
-		// With shieldHP 30 and damage 50, the shield ends at -20, and that -20 is what gets
-		// returned.
+		// With shieldHP 30 and damage 50, the shield ends at -20, and the 30 it held is what gets
+		// returned, so only the overflow of 20 is taken.
 		shieldHP -= damage;
 
 		if(shieldHP <= 0)
@@ -97,7 +97,7 @@ public class WaterShield_Buff : BuffBase
             // reach a dead shield.
             DeActivate();
             Destroy(gameObject);
-			_remainDamage = shieldHP;
+			_remainDamage = damage + shieldHP;
 		}
 		return _remainDamage;
 	}
