@@ -59,8 +59,8 @@ public class WhiteWizard : Healer
 		{
 			baseUnit = FindDebuffedAlly();
 		}
-		// Readiness is checked on the primary skill for both heal and cure targets.
-		if ((bool)baseUnit && primarySkill.bSkillReady)
+		// Readiness is checked on the current skill for both heal and cure targets.
+		if ((bool)baseUnit && currentSkill.bSkillReady)
 		{
 			controller.SendEvent(EEventType.EVT_SEE_TARGET, new AttackEventArgs(baseUnit));
 		}
