@@ -248,7 +248,7 @@ public class WinPage : MonoBehaviour, IpanelDepthManager
                             _item.star = PlayerData.instance.Have_inventory.item[Have_item_index].star;
                             _item.isbaseitem = ItemUI.Check_BaseItem(PlayerData.instance.Have_inventory.item[Have_item_index].itemID);
 
-                            if (_item.itemID == PlayerParty[i].heroinven.item[j].itemID)
+                            if (_item.itemID == _itemid)
                             {
                                 bIsSameItem = true;
 								
@@ -283,15 +283,6 @@ public class WinPage : MonoBehaviour, IpanelDepthManager
 									}
 								}
 								
-                                if (GameMain.instance.bNetworkPlayerData)
-                                {
-                                    PlayerData.instance.Save_HaveInventory_NET();
-                                }
-                                else
-                                {
-                                    PlayerData.instance.Save_Have_inventory();
-                                    }
-
                                 // The slot index is the item category minus one.
                                 _item.idx = (int)ItemDB.Get_ItemCategory(_item.itemID) - 1;
                                 Debug.Log("Add Item - " + _item.ToString());
@@ -300,6 +291,15 @@ public class WinPage : MonoBehaviour, IpanelDepthManager
                                 // re-sorted before the next lookup.
                                 PlayerData.instance.Have_inventory.item.RemoveAt(removeIndex);
                                 PlayerData.instance.ReSortHaveInventory();
+
+                                if (GameMain.instance.bNetworkPlayerData)
+                                {
+                                    PlayerData.instance.Save_HaveInventory_NET();
+                                }
+                                else
+                                {
+                                    PlayerData.instance.Save_Have_inventory();
+                                    }
                                 break;
                             }
                         }
@@ -318,6 +318,7 @@ public class WinPage : MonoBehaviour, IpanelDepthManager
 
                         Debug.Log("Remove Item - " + PlayerParty[i].heroinven.item[j].ToString());
                         PlayerParty[i].heroinven.item.RemoveAt(j);
+                        --j;
                     }
                 }
             }
@@ -614,9 +615,9 @@ public class WinPage : MonoBehaviour, IpanelDepthManager
         // Cash is raised locally by the full dayreward before the server request is made.
         PlayerData.instance.cash += dayreward;
 		this.dayreward = dayreward;
-        if (dayreward >= 10)
+        if (dayreward > 0)
         {
-            Singleton<MDNetwork>.Instance.WebRequestADDCash(ERubySource.RS_WINSTREAK_PLUS, 9);
+            Singleton<MDNetwork>.Instance.WebRequestADDCash(ERubySource.RS_WINSTREAK_PLUS, dayreward);
         }
 
         for (int i = 0; i < 3; ++i)
@@ -792,7 +793,7 @@ public class WinPage : MonoBehaviour, IpanelDepthManager
                             _item.star = PlayerData.instance.Have_inventory.item[Have_item_index].star;
                             _item.isbaseitem = ItemUI.Check_BaseItem(PlayerData.instance.Have_inventory.item[Have_item_index].itemID);
 
-                            if (_item.itemID == PlayerParty[i].heroinven.item[j].itemID)
+                            if (_item.itemID == _itemid)
                             {
                                 bIsSameItem = true;
 
@@ -823,6 +824,13 @@ public class WinPage : MonoBehaviour, IpanelDepthManager
 									}
 								}
 
+                                _item.idx = (int)ItemDB.Get_ItemCategory(_item.itemID) - 1;
+
+                                Debug.Log("Add Item - " + _item.ToString());
+                                PlayerParty[i].heroinven.item.Add(_item);
+                                PlayerData.instance.Have_inventory.item.RemoveAt(removeIndex);
+                                PlayerData.instance.ReSortHaveInventory();
+
                                 if (GameMain.instance.bNetworkPlayerData)
                                 {
                                     PlayerData.instance.Save_HaveInventory_NET();
@@ -831,13 +839,6 @@ public class WinPage : MonoBehaviour, IpanelDepthManager
                                 {
                                     PlayerData.instance.Save_Have_inventory();
                                 }
-
-                                _item.idx = (int)ItemDB.Get_ItemCategory(_item.itemID) - 1;
-
-                                Debug.Log("Add Item - " + _item.ToString());
-                                PlayerParty[i].heroinven.item.Add(_item);
-                                PlayerData.instance.Have_inventory.item.RemoveAt(removeIndex);
-                                PlayerData.instance.ReSortHaveInventory();
                                 break;
                             }
                         }
@@ -854,6 +855,7 @@ public class WinPage : MonoBehaviour, IpanelDepthManager
 
                         Debug.Log("Remove Item - " + PlayerParty[i].heroinven.item[j].ToString());
                         PlayerParty[i].heroinven.item.RemoveAt(j);
+                        --j;
                     }
                 }
             }
