@@ -253,6 +253,7 @@ public class WorkDoneManager : MonoBehaviour , IpanelDepthManager
             Explorer.SetActiveRecursively(true);
             Set_Explorer();
             SetUpgradeTreasureBox(false);
+            BackBlock.SetActive(true);
             Singleton<MDNetwork>.Instance.WebRequestStarPigInfoLoad(PlayerData.instance.Playername);
             PlayerPrefs.DeleteKey(PlayerData.instance.Playername + "starpig");
             yield return null;
@@ -267,6 +268,7 @@ public class WorkDoneManager : MonoBehaviour , IpanelDepthManager
             Explorer.SetActiveRecursively(true);
             Set_Explorer();
             SetUpgradeTreasureBox(false);
+            BackBlock.SetActive(true);
         }
          
     }
@@ -578,6 +580,7 @@ public class WorkDoneManager : MonoBehaviour , IpanelDepthManager
                             _unitUI[i].current_exp = _unitUI[i].exp - CharactorUI.CalcMaxEXP( after_lev-1);
                             _unitUI[i].current_exp_Max = CharactorUI.CalcMaxEXP( after_lev) - CharactorUI.CalcMaxEXP( after_lev-1);
                             _unitUI[i].addPoint+= after_lev - before_lev;
+                            _unitUI[i].lev = after_lev;
                             LevelupUnitUI.Add(_unitUI[i]);
                         }
 
@@ -628,8 +631,8 @@ public class WorkDoneManager : MonoBehaviour , IpanelDepthManager
                         _unitUI[i].current_exp = _unitUI[i].exp - CharactorUI.CalcMaxEXP( after_lev-1);
                         _unitUI[i].current_exp_Max = CharactorUI.CalcMaxEXP( after_lev) - CharactorUI.CalcMaxEXP( after_lev-1);
                         _unitUI[i].addPoint+= after_lev - before_lev;
-                        // Only this branch writes the new level back to lev, and this branch does
-                        // not save the unit itself.
+                        // The new level is written back to lev; the unit is saved after the
+                        // loop.
                         _unitUI[i].lev = after_lev;
 
                         LevelupUnitUI.Add(_unitUI[i]);
