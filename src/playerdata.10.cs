@@ -554,8 +554,8 @@ public partial class PlayerData : MonoBehaviour
 		List<int> temp_chunk2 = new List<int>();
 		List<int> temp_chunk3 = new List<int>();
 		List<int> temp_chunk4 = new List<int>();
-		// Five index lists, addressed by party position. A party position of five or more has no
-		// list here.
+		// Five index lists to start, addressed by the order of working parties, matching the flat
+		// lists. More are added if there are more working parties.
 		List<List<int>> temp_workIndices = new List<List<int>>();
 		temp_workIndices.Add(temp_chunk0);
 		temp_workIndices.Add(temp_chunk1);
@@ -583,9 +583,15 @@ public partial class PlayerData : MonoBehaviour
 				// position in the list.
 				PlayerPrefs.SetFloat("WorkData_Wait_Seconds_" + Index, GameMain.instance._partyMan[ISLOOP].Wait_Seconds);
 
+				int workPos = temp_states.Count - 1;
+				if(workPos >= temp_workIndices.Count)
+				{
+					temp_workIndices.Add(new List<int>());
+				}
+
 				for(int ISLOOP2=0; ISLOOP2<GameMain.instance._partyMan[ISLOOP]._workdata.WholindexList.Count; ISLOOP2++)
 				{
-					temp_workIndices[ISLOOP].Add(GameMain.instance._partyMan[ISLOOP]._workdata.WholindexList[ISLOOP2]);
+					temp_workIndices[workPos].Add(GameMain.instance._partyMan[ISLOOP]._workdata.WholindexList[ISLOOP2]);
 				}
 
 			}
