@@ -21,12 +21,19 @@ public class titlePagesManager : MonoBehaviour {
 	
 	public void Awake () {
 		
-		// Handlers are added on every Awake and never removed here.
+		// Handlers are added on every Awake and removed in OnDestroy.
 		Singleton<MDNetwork>.Instance.HandshakePass += HandshakeResponse_Pass;
 		Singleton<MDNetwork>.Instance.HandshakeFail += HandshakeResponse_Fail;
 		Singleton<MDNetwork>.Instance.LoginPass += LoginResponse_Pass;//webrequestlogin
 		// LoginResponse_Fail is hooked to HandshakeFail, as the code stands.
 		Singleton<MDNetwork>.Instance.HandshakeFail += LoginResponse_Fail;
+	}
+	
+	void OnDestroy () {
+		Singleton<MDNetwork>.Instance.HandshakePass -= HandshakeResponse_Pass;
+		Singleton<MDNetwork>.Instance.HandshakeFail -= HandshakeResponse_Fail;
+		Singleton<MDNetwork>.Instance.LoginPass -= LoginResponse_Pass;
+		Singleton<MDNetwork>.Instance.HandshakeFail -= LoginResponse_Fail;
 	}
 				
 	public void Start () {
