@@ -301,6 +301,50 @@ public class BattleTests : IDisposable
 		Assert.DoesNotContain(buff, mine.buffsApplied);
 	}
 
+	// WaterShield_Buff.Attacked: TakeDamage takes off what the shield returns, so the shield takes a hit whole and a
+	// breaking hit lets only what its last hit points do not hold through.
+	[Fact]
+	public void AWaterShieldHoldsAHitAndLetsOnlyTheOverflowOfTheBreakingHitThrough()
+	{
+		Arena();
+		BaseUnit mine = Battle.team1Units[0];
+		WaterShield_Buff shield = ((GameObject)UnityEngine.Object.Instantiate(Resources.Load("Prefabs/Buffs/WaterShield_Buff"))).GetComponent<WaterShield_Buff>();
+		shield.shieldHP = 30f;
+		shield.lifeTime = -1f;
+		shield.SetBuffOwner(mine);
+		shield.Activate();
+		float hp = mine.hitPoints;
+		mine.TakeDamage(10f, null, EDamageType.DT_PURE);
+		Assert.Equal(hp, mine.hitPoints, 3);
+		mine.TakeDamage(50f, null, EDamageType.DT_PURE);
+		Assert.Equal(hp - 30f, mine.hitPoints, 3);
+		Assert.DoesNotContain(shield, mine.buffsApplied);
+	}
+
+	// The executioner's power swing (its hit place left unset, as its prefab has it) hurts every enemy in its sphere.
+	[Fact]
+	public void APowerSwingWithNoHitPlaceHurtsEveryEnemyInItsSphere()
+	{
+		Arena();
+		BaseUnit mine = Battle.team1Units[0];
+		GameObject go = new GameObject("power swing");
+		go.transform.parent = mine.transform;
+		go.transform.localPosition = Vector3.zero;
+		PowerSwing_Skill swing = go.AddComponent<PowerSwing_Skill>();
+		swing.sphereCollider = go.AddComponent<SphereCollider>();
+		swing.sphereCollider.isTrigger = true;
+		swing.swingRadius = 100f;
+		swing.SetSkillOwner(mine);
+		swing.AssignEvents();
+		Runner.Frames(2);	// the sphere's touches begin
+		Dictionary<BaseUnit, float> hp = new Dictionary<BaseUnit, float>();
+		foreach (BaseUnit u in Battle.team2Units)
+			hp[u] = u.hitPoints;
+		swing.GiveDamage(Battle.team2Units[0]);
+		foreach (BaseUnit u in Battle.team2Units)
+			Assert.True(u.hitPoints < hp[u]);
+	}
+
 	[Fact]
 	public void AnArchersArrowFliesToItsTargetAndHurtsIt()
 	{

@@ -276,6 +276,16 @@ public class DungeonTests : IDisposable
 		Assert.Empty(PlayerData.instance.RestoreStage_List);
 	}
 
+	// The restore question answered no, a whole stage's fight then starts (StageInfo.Confirm_No ends the restore question).
+	[Fact]
+	public void ARestoreRefusedLeavesTheNextFightFree()
+	{
+		ToRuinedLobby();
+		Runner.Click("04 - SubUI/00 - UseConfirm/no");
+		Assert.True(Until(() => !Shown("04 - SubUI/00 - UseConfirm/yes")));
+		FightFrom(1, 8);
+	}
+
 	// A player past stage 9, the dungeon tutorial done (the invasion timer runs), of the rating given (his tier's league items
 	// taken), in the lobby with another player's party on his invasion list; then the invasion timer runs out again and
 	// again (InvasionTimerManager: an opponent loaded at 90 s, the attack at 0) until done.

@@ -161,6 +161,20 @@ public class LeagueTests : IDisposable
 		Assert.Equal(0, (int)me.F["winStreak"]);
 	}
 
+	// The loss page's ok tapped twice while the invite answer is pending: the loss reward is paid once.
+	[Fact]
+	public void ALossRewardIsPaidOnceWhenOkIsTappedTwice()
+	{
+		GameServer.Account rival, me = Rivals(true, out rival);
+		Match();
+		string lose = Anchor + "/LeagueLosePage";
+		Assert.True(Until(() => Shown(lose)));
+		int gold = PlayerData.instance.gold, reward = Runner.Find(lose).GetComponent<PvPLosePage>().reward;
+		Runner.Click(lose + "/ok");
+		Runner.Click(lose + "/ok");
+		Assert.Equal(gold + reward, PlayerData.instance.gold);
+	}
+
 	[Fact]
 	public void AMatchLeftWithoutAnEndCountsAsLostAtTheNextLoad()
 	{

@@ -145,6 +145,35 @@ public class MachineTests : IDisposable
 		Assert.Equal(1, (int)account.F["InventorySlotCount"]);
 	}
 
+	// A sale while the server is out of reach (GAME_SERVER_URL on a closed port) holds back no later request: the next sale,
+	// the server back, reaches it (MDNetwork.RequestWebCommand frees its queue after a failed request too).
+	[Fact]
+	public void ASaleAfterAFailedRequestStillReachesTheServer()
+	{
+		GameServer.Account account = Lobby(Items(2, 1, 5, 2, 8, 1));
+		Runner.Click("01 - Menu/bottom/Inventory");
+		Assert.True(Shown(Inv + "/InventoryMan/slot2/button"));
+		System.Net.Sockets.TcpListener probe = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+		probe.Start();
+		string server = Environment.GetEnvironmentVariable("GAME_SERVER_URL"), closed = "http://127.0.0.1:" + ((System.Net.IPEndPoint)probe.LocalEndpoint).Port;
+		probe.Stop();
+		Environment.SetEnvironmentVariable("GAME_SERVER_URL", closed);
+		try
+		{
+			Runner.Click(Inv + "/remove");
+			Runner.Click(Inv + "/InventoryMan/slot0/button");
+			Runner.Frames(2);
+			Runner.Click(Inv + "/RemoveObj");
+			Runner.Frames(60, true);
+		}
+		finally { Environment.SetEnvironmentVariable("GAME_SERVER_URL", server); }
+		Runner.Click(Inv + "/remove");
+		Runner.Click(Inv + "/InventoryMan/slot0/button");
+		Runner.Frames(2);
+		Runner.Click(Inv + "/RemoveObj");
+		Assert.True(Until(() => account.F["InventoryHaveID"].AsArray().Count == 1));
+	}
+
 	[Fact]
 	public void ItemBuildingRaisesTheBasesStarWithThreeMaterialsAndSynthesisGivesANewItem()
 	{
@@ -183,6 +212,31 @@ public class MachineTests : IDisposable
 		Assert.Equal(3, PlayerData.instance.Have_inventory.item.FindAll(item => item.star == ItemStar.Star2).Count);
 	}
 
+	// A four-star base raised with three four-star materials becomes its five-star honour item ("h_" + its id), kept and saved.
+	[Fact]
+	public void ItemBuildingAFourStarBaseGivesItsHonourItem()
+	{
+		const string Ib = "04 - SubUI/ItemBuild", Slot = Ib + "/Inventory/ItemSlot/slot", Table = Ib + "/ItemTable/";
+		// Four four-star swords and seven one-star items (more than a page, so the page shows the mix button).
+		GameServer.Account account = Lobby(Items(2, 4, 2, 4, 2, 4, 2, 4, 5, 1, 8, 1, 11, 1, 5, 1, 8, 1, 11, 1, 5, 1));
+		account.F["gold"] = 640000;
+		Again();
+		Runner.Click("01 - Menu/bottom/Inventory");
+		Runner.Click(Inv + "/m_goMixIconButton");
+		Assert.True(Shown(Slot + "10/Item"));
+		Runner.Drag(Slot + "0/Item", Table + "BuildUp/Base");
+		Assert.Equal("640000", Label(Table + "BuildUp/price"));
+		for (int i = 0; i < 3; i++)
+			Runner.Drag(Slot + (i + 1) + "/Item", Table + "BuildUp/Materials/" + i);
+		Runner.Frames(1);
+		Runner.Click(Table + "Buttons/btn_starton");
+		Assert.True(Until(() => Shown(Ib + "/Result/close")));
+		Assert.Contains(PlayerData.instance.Have_inventory.item, item => item.itemID == ItemID.h_sword && item.star == ItemStar.Star5);
+		Assert.DoesNotContain(PlayerData.instance.Have_inventory.item, item => item.itemID == ItemID.sword);
+		Assert.True(Until(() => (int?)account.F["gold"] == 0 && account.F["InventoryHaveID"].AsArray().Count == 8));
+		Assert.Contains(account.F["InventoryHaveID"].AsArray(), id => (int)id == (int)ItemID.h_sword);
+	}
+
 	[Fact]
 	public void RecruitingChargesTheServersPriceAndKeepsAUnitOfThePlace()
 	{
@@ -219,6 +273,28 @@ public class MachineTests : IDisposable
 		Assert.True(Until(() => Shown("04 - SubUI/RandomSlotPack/Unit_invenMan/slot2/button")));
 		Runner.Click("04 - SubUI/RandomSlotPack/Unit_invenMan/slot2/button");
 		Assert.Equal("boots", Label("04 - SubUI/00 - Tooltip/_title"));
+	}
+
+	// A recruit's page closed at once (its close and the confirm's yes) still keeps the unit found: the yes waits until
+	// RandomSlotPack.OnBuy has stored and saved it.
+	[Fact]
+	public void ARecruitClosedAtOnceIsStillKept()
+	{
+		const string Su = "04 - SubUI/SearchUnit", Place = "04 - SubUI/SearchUnitPlace";
+		GameServer.Account account = Lobby();
+		int units = PlayerData.instance.masterUnitDic.Count;
+		Runner.Click("01 - Menu/bottom/Search");
+		Assert.True(Until(() => Shown(Su + "/SelectMode/NormalSearch") && Label(Su + "/SelectMode/NormalSearch/serachprice_label") == "1000"));
+		Runner.Click(Su + "/SelectMode/NormalSearch");
+		Runner.Click(Su + "/SearchCloseObj");
+		Assert.True(Until(() => Shown(Place + "/Kingdom/icon")));
+		Runner.Frames(2);
+		Runner.Click(Place + "/Kingdom/icon");
+		Runner.Click("04 - SubUI/Confirm_Place/yes");
+		Assert.True(Until(() => Play.Touchable("04 - SubUI/RandomSlotPack/close")));
+		Runner.Click("04 - SubUI/RandomSlotPack/close");
+		Runner.Click("04 - SubUI/00 - Confirm/yes");
+		Assert.True(Until(() => !PlayerData.instance.RandomSlotmode && PlayerData.instance.masterUnitDic.Count == units + 1 && (int?)account.F["readyslotCount"] == 2));
 	}
 
 	// A unit's page (its own inventory, UnitInfoPage.Unit_invenMan) leaves the lobby's inventory whole, so the machine, opened
@@ -362,6 +438,28 @@ public class MachineTests : IDisposable
 		Assert.Equal(Added(), (int)first.exp);
 		Runner.Click(Result + "/close");
 		Assert.True(Until(() => (int?)account.F["readyslotCount"] == 1 && (int?)account.F["readyslotexp"][0] == (int)first.exp));
+	}
+
+	// The first unit of Slowcoach build (Physical 2): the mix gives the 218.5 the confirm shows (230 times 0.95; the server takes
+	// 218), its build not counted twice; MachineResult keeps 90%, all or 110% of it by the roll.
+	[Fact]
+	public void AMixGivesTheExperienceItsConfirmShows()
+	{
+		const string M = "04 - SubUI/machin_page", Result = "04 - SubUI/MachineResult";
+		GameServer.Account account = Lobby();
+		SecondUnit(account, 1, 400, 1);
+		account.F["readyslotPhysical"][0] = 2;
+		Again();
+		MachineMode("Mix");
+		Runner.Click(M + "/02 - UnitMan/slot0");
+		Runner.Click(M + "/02 - UnitMan/slot1");
+		Runner.Frames(2);
+		Runner.Click(M + "/ActiveButton");
+		Assert.Equal("218.5 XP", Label("04 - SubUI/00 - Confirm/_title"));
+		Runner.Click("04 - SubUI/00 - Confirm/yes");
+		// The weekday morning essence bonus off, as in MachinesLevelUpPointsGoToTheStatsChosen.
+		Assert.True(Until(() => { PlayerData.instance.m_TimeEventPromotion_Essence = string.Empty; return Shown(Result + "/close"); }));
+		Assert.Contains(Added(), new[] { 196, 218, 239 });
 	}
 
 	[Fact]

@@ -271,6 +271,28 @@ public class PartyTests : IDisposable
 		Assert.Equal((int)EUnitID.C_SWORDSMAN, (int)account.F["readyslot"][1]);
 	}
 
+	// Job 51: each inventory item the new party unit can wear goes to the reward stack, the second of two alike too.
+	[Fact]
+	public void TheDebugCreatorStacksEveryUsableInventoryItem()
+	{
+		account = Player();
+		Restart(f =>
+		{
+			f["InventoryHaveCount"] = 2;
+			f["InventoryHaveID"] = new JsonArray((int)ItemID.leatherarmor, (int)ItemID.leatherarmor);
+			f["InventoryHaveIndex"] = new JsonArray(0, 1);
+			f["InventoryHaveStar"] = new JsonArray(1, 1);
+			f["InventoryHaveDurability"] = new JsonArray(100, 100);
+			f["InventoryHaveLevel"] = new JsonArray(0, 0);
+		});
+		CloseDayPages();
+		Runner.Click("01 - Menu/bottom/CharacterCreate");
+		Runner.Click(Creator + "/classOne_Chk");
+		Runner.Click(Creator + "/create");
+		Assert.DoesNotContain(PlayerData.instance.Have_inventory.item, i => i.itemID == ItemID.leatherarmor);
+		Assert.Equal(2, PlayerData.instance.Stack_rewardItem.item.Count(i => i.itemID == ItemID.leatherarmor));
+	}
+
 	// Job 25: a unit dragged from the party to the reserve is kept when the party page closes (18, 20) and the next start shows it
 	// there; dismissed from the reserve, it is gone.
 	[Fact]
@@ -336,6 +358,26 @@ public class PartyTests : IDisposable
 		Runner.Click(info + "RoolBackButton");
 		Yes("00 - UseConfirm");
 		Assert.True(Play.Until(() => (int?)account.F["readyslotHP_ADD"][0] == 0 && (int?)account.F["readyslotATK_ADD"][0] == 0 && (int?)account.F["cash"] == 0));
+	}
+
+	// Job 26: a point given but not yet confirmed when the stats are rolled back is rolled back with them (UnitInfoPage.Confirm_Yes),
+	// so closing the page afterwards keeps no stat that the refunded points do not pay for.
+	[Fact]
+	public void APendingStatPointIsRolledBackToo()
+	{
+		account = Player();
+		Restart(f => { f["readyslotAddPoint"][0] = 2; f["cash"] = 10; });
+		OpenParty("MainSlot");
+		string info = "04 - SubUI/04 - Unit Info/";
+		Runner.Click(Act + "/BottomLeft/List/slot0/frame/button");
+		Assert.True(Play.Until(() => Play.Shown(info + "_SetUnit_Vital_ADD")));
+		Runner.Click(info + "_SetUnit_Vital_ADD");
+		Runner.Click(info + "RoolBackButton");
+		Yes("00 - UseConfirm");
+		Assert.True(Play.Until(() => (int?)account.F["cash"] == 0));
+		Runner.Click(info + "close");
+		Assert.Equal(0f, PlayerData.instance.masterUnitDic[0].VITAL_ADD);
+		Assert.True(Play.Until(() => (int?)account.F["readyslotHP_ADD"][0] == 0 && (int?)account.F["readyslotAddPoint"][0] == PlayerData.instance.masterUnitDic[0].addPoint));
 	}
 
 	// A player with a ruby and the items given in the inventory (no stars, level 1, whole), started again, on the first party's
