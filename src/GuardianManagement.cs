@@ -263,9 +263,9 @@ public class GuardianManagement : MonoBehaviour, IpanelDepthManager
 	{
 		int guardianIndex = (int)currentGuardianID;
 		
-		// Moving left from index 0 wraps to the highest unlocked guardian. Indices 6 to 13 open
-		// one by one with Guardian_1 to Guardian_8 tutorial flags, and 0 to 5 are always open. If
-		// no flag is set, pressing left at 0 does nothing.
+		// Moving left from index 0 wraps to the highest unlocked guardian. Index 0 is always open,
+		// the Guardian_1 tutorial flag opens 1 to 6, and Guardian_2 to Guardian_8 open 7 to 13 one
+		// by one. If no flag is set, pressing left at 0 does nothing.
 		if(guardianIndex > 0){
 			
 			guardianIndex--;

@@ -86,8 +86,8 @@ public class MachineUnitManger : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Returns the bench's own MYTEAMDATA list, not a copy. The new list made above is dropped, so
-	/// changes made by callers go straight into the bench data.
+	/// Returns the bench's MYTEAMDATA, which PartyGroup builds anew on every read, so callers get
+	/// a copy and changes they make leave the bench data whole.
 	/// </summary>
 	public List<CharactorUI> Find_HaveUnit()
 	{
@@ -370,8 +370,8 @@ public class MachineUnitManger : MonoBehaviour
         // data changes.
         tempUnits.Clear();
 
-        // From here tempUnits is the bench's live list. The Remove calls below empty the bench
-        // itself.
+        // From here tempUnits is a copy of the bench list. The Remove calls below leave the bench
+        // itself whole.
         tempUnits = Find_HaveUnit();
 
         // Selection sort by level, highest first. On equal levels the later entry wins because the
@@ -635,7 +635,7 @@ public class MachineUnitManger : MonoBehaviour
 
         tempUnits.Clear();
 
-        // As in Sort_Unit_Mix, this is the live bench list and gets emptied by the loop below.
+        // As in Sort_Unit_Mix, this is a copy of the bench list and gets emptied by the loop below.
         tempUnits = Find_HaveUnit();
 
         while (tempUnits.Count > 0)
