@@ -1,6 +1,6 @@
 
 /// <summary>
-/// Request codes of the MDNetwork.4 builders, which add them to the request without a cast, so they
+/// Request codes of the builders in MDNetwork.SaveDataRequests.cs, which add them to the request without a cast, so they
 /// are plain ints. Each is the ESendCodes value of the same request.
 /// </summary>
 public static class NetPacketKind_LOBBY

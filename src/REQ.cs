@@ -1,7 +1,7 @@
 
 /// <summary>
-/// Request codes of the MDNetwork.6 builders. Each is the ESendCodes value of the same request, so
-/// the reply is dispatched by the ESendCodes switch in MDNetwork.2.
+/// Request codes of the builders in MDNetwork.PvPAndFriendRequests.cs. Each is the ESendCodes value of the same request, so
+/// the reply is dispatched by the ESendCodes switch in MDNetwork.ProcessWebMessage.cs.
 /// </summary>
 public enum REQ
 {
