@@ -152,9 +152,9 @@ public class DungeonDB : MonoBehaviour
 		float temp_atk = aEnemy.ATK_ADD;
 		float temp_def = aEnemy.DEF_ADD;
 
-		int vital_barance = (int)0;
-		int atk_barance = (int)0;
-		int def_barance = (int)0;
+		int vital_barance = 0;
+		int atk_barance = 0;
+		int def_barance = 0;
 
 		float VITAL_Point = temp_vital + vital_barance;
 		float ATK_Point = temp_atk + atk_barance;

@@ -213,9 +213,9 @@ public class DungeonDB_Hardmode : DungeonDB
 			float ATK_raw = aEnemy.ATK_ADD;
 			float DEF_raw = aEnemy.DEF_ADD;
 			
-			int vital_barance = (int)0;
-			int atk_barance = (int)0;
-			int def_barance = (int)0;
+			int vital_barance = 0;
+			int atk_barance = 0;
+			int def_barance = 0;
 			
 			float total_stat_diff = 0f;
 			

@@ -133,9 +133,9 @@ public class DungeonDB_Normalmode : DungeonDB
 			float ATK_raw = aEnemy.ATK_ADD;
 			float DEF_raw = aEnemy.DEF_ADD;
 			
-			int vital_barance = (int)0;
-			int atk_barance = (int)0;
-			int def_barance = (int)0;
+			int vital_barance = 0;
+			int atk_barance = 0;
+			int def_barance = 0;
 			
 			if(VITAL_raw+ATK_raw+DEF_raw > 0){
 				float total_stat_diff = total_stat/(VITAL_raw+ATK_raw+DEF_raw);

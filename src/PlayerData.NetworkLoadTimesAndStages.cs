@@ -373,7 +373,7 @@ public partial class PlayerData : MonoBehaviour {
 			// Item IDs 2001 to 2020 also set the hero's power skill; subtracting 2000 gives the
 			// skill ID, so item 2005 maps to PowerSkillID 5. When several such items are present,
 			// the last one wins.
-			if ((int) _itemID > (int) 2000 && (int) _itemID < (int) 2021)
+			if ((int) _itemID > 2000 && (int) _itemID < 2021)
 			{
 				_ui.m_ePSkillID = (PowerSkillID) (((int) _itemID) - 2000);
 				_ui.m_iPSkillLevel = itemUI.m_iLevel;

@@ -154,7 +154,7 @@ public class SelectExplorer : MonoBehaviour, IpanelDepthManager
 		
 		// Courage is truncated before the comparison, so an average of 1.9 counts as 1 and fails
 		// the check of 2 here.
-		if (AVG_Level < Need_Level || (int)repa_Need < (int)2) {
+		if (AVG_Level < Need_Level || (int)repa_Need < 2) {
 			warningPage.gameObject.SetActiveRecursively(true);
 			warningPage.Set(string.Format(Localization.instance.Get("warninglevel_title_SelectExplorer"), _level), "warninglevel_desc_SelectExplorer", true);
 		} else {
@@ -188,7 +188,7 @@ public class SelectExplorer : MonoBehaviour, IpanelDepthManager
 		int Need_Level = _level;
 		float repa_Need = (float)AVG_Courage;
 
-		if (AVG_Level < Need_Level || (int)repa_Need < (int)3) {
+		if (AVG_Level < Need_Level || (int)repa_Need < 3) {
 			warningPage.gameObject.SetActiveRecursively(true);
 			warningPage.Set(string.Format(Localization.instance.Get("warninglevel_title_SelectExplorer"), _level), "warninglevel_desc_SelectExplorer", true);
 		} else {
@@ -218,7 +218,7 @@ public class SelectExplorer : MonoBehaviour, IpanelDepthManager
 		int Need_Level = _level;
 		float repa_Need = (float)AVG_Courage;
 
-		if (AVG_Level < Need_Level || (int)repa_Need < (int)4) {
+		if (AVG_Level < Need_Level || (int)repa_Need < 4) {
 			warningPage.gameObject.SetActiveRecursively(true);
 			warningPage.Set(string.Format(Localization.instance.Get("warninglevel_title_SelectExplorer"), _level), "warninglevel_desc_SelectExplorer", true);
 		} else {
@@ -248,7 +248,7 @@ public class SelectExplorer : MonoBehaviour, IpanelDepthManager
 		int Need_Level = _level;
 		float repa_Need = (float)AVG_Courage;
 		
-		if (AVG_Level < Need_Level || (int)repa_Need < (int)5) {
+		if (AVG_Level < Need_Level || (int)repa_Need < 5) {
 			warningPage.gameObject.SetActiveRecursively(true);
 			warningPage.Set(string.Format(Localization.instance.Get("warninglevel_title_SelectExplorer"), _level), "warninglevel_desc_SelectExplorer", true);
 		} else {
