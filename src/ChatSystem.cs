@@ -189,7 +189,7 @@ public class ChatSystem : MonoBehaviour, IpanelDepthManager
 		textList.Clear();
 		textList.textLabel.text = iChannel.ToString() + Localization.instance.Get("ChatRoomNumber");
 		
-		setupSocket(CONSTANT.HOST, 12000+iChannel);
+		setupSocket(CONSTANT.HOST, CONSTANT.PORT+iChannel);
 		label_channelText.text = iChannel.ToString();
 		
 		go_mChannelMoving.gameObject.SetActive(false);
@@ -197,7 +197,7 @@ public class ChatSystem : MonoBehaviour, IpanelDepthManager
 	
 	int GetRandomChatRoomJoinSeed()
 	{
-		int _minVal = 799;
+		int _minVal = CONSTANT.CHAT_RAND_STARTSEED;
 		int _maxVal = 1000;
 
 		// Int RandomRange excludes the max, so the channel is 799 to 999 and the port is 12799 to
@@ -212,7 +212,7 @@ public class ChatSystem : MonoBehaviour, IpanelDepthManager
 		closeSocket();
 		
 		int rand = GetRandomChatRoomJoinSeed();
-		int dPort = 12000 + rand;
+		int dPort = CONSTANT.PORT + rand;
 		
 		label_channelText.text = rand.ToString();
 		
@@ -431,7 +431,7 @@ public class ChatSystem : MonoBehaviour, IpanelDepthManager
 
 			Debug.Log("Reconnect Rooom ID : " + sSubRoomID);
 			
-			OnConnectEx(12000+iRoomID);
+			OnConnectEx(CONSTANT.PORT+iRoomID);
 		}
 
 		return true;;

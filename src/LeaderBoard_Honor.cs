@@ -83,7 +83,7 @@ public class LeaderBoard_Honor : MonoBehaviour
 			}
 		}
 		// Ten entries per page; e.g. 23 entries give 3 pages.
-		mTotalPage = Mathf.CeilToInt((float)m_userData.Count / 10f);
+		mTotalPage = Mathf.CeilToInt((float)m_userData.Count / CONSTANT.NUM_PER_PAGE);
 		AddUserItem(FirstPage, LastPage, m_userData);
 	}
 

@@ -118,7 +118,7 @@ public class LeaderBoard_League : MonoBehaviour
 	{
 		mUserListCount = _list.Count;
 		// Ten rows per page; e.g. 50 players give 5 pages.
-		mTotalPage = Mathf.CeilToInt((float)mUserListCount / 10f);
+		mTotalPage = Mathf.CeilToInt((float)mUserListCount / CONSTANT.NUM_PER_PAGE);
 		mUserObjList = new List<object>();
 		foreach (Dictionary<string, object> item in _list)
 		{
@@ -170,7 +170,7 @@ public class LeaderBoard_League : MonoBehaviour
 	{
 		// Switches paging to the near list; LastPage and the page buttons follow this flag.
 		mChkNearList = true;
-		mPlayerNearTotalPage = Mathf.CeilToInt((float)mPlayerNearListCount / 10f);
+		mPlayerNearTotalPage = Mathf.CeilToInt((float)mPlayerNearListCount / CONSTANT.NUM_PER_PAGE);
 		mNearObjList = new List<object>();
 		foreach (Dictionary<string, object> item in mPlayerObjList)
 		{

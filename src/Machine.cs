@@ -1084,7 +1084,7 @@ public class Machine : MonoBehaviour, IpanelDepthManager {
       	if(canClose) 
       	{		
 			// Units at level 40 or higher are refused for mix.
-			if(_selectUI.lev >= 40) {
+			if(_selectUI.lev >= CONSTANT.MIX_MAX_LEVEL) {
 				warningPage.gameObject.SetActiveRecursively(true);
 				warningPage.Set("machine_max_level_title", "machine_max_level_desc", true);
 			} else {
@@ -1162,7 +1162,7 @@ public class Machine : MonoBehaviour, IpanelDepthManager {
 	  			warningPage.gameObject.SetActiveRecursively(true);
 				warningPage.Set("machine_dontMilitia_desc",
 						"machine_use_mili", true);
-			} else if(_selectUI.lev < 30) {
+			} else if(_selectUI.lev < CONSTANT.MIX_MILITIA_MAX_LEVEL) {
 				warningPage.gameObject.SetActiveRecursively(true);
 				warningPage.Set("machine_max_level_title", "machine_maxlevel_desc",
 						true);
