@@ -294,9 +294,9 @@ public partial class BattleMain : MonoBehaviour
                  unit.itemsEquiped.Clear();
                 // Equipment is replaced by the hero's inventory. The star count is cast to the
                 // item rank, so the two value ranges must line up.
-                foreach (ItemUI sdan in party1[x].heroinven.item)
+                foreach (ItemUI heroItem in party1[x].heroinven.item)
                 {
-                    unit.itemsEquiped.Add(new BaseItem((EItemID)(sdan.itemID),(EItemRank)(sdan.star)));
+                    unit.itemsEquiped.Add(new BaseItem((EItemID)(heroItem.itemID),(EItemRank)(heroItem.star)));
                 }
 
                 
@@ -430,9 +430,9 @@ public partial class BattleMain : MonoBehaviour
                     unit.baseAttackDamage = (party2[x].ATK + party2[x].ATK_ADD) * attackRate;
 
                 unit.itemsEquiped.Clear();
-                foreach (ItemUI sdan in party2[x].heroinven.item)
+                foreach (ItemUI heroItem in party2[x].heroinven.item)
                 {
-                    unit.itemsEquiped.Add(new BaseItem((EItemID)(sdan.itemID),(EItemRank)(sdan.star)));
+                    unit.itemsEquiped.Add(new BaseItem((EItemID)(heroItem.itemID),(EItemRank)(heroItem.star)));
                 }
 
                 // Rarity is recomputed from data except in defend and league battles, where party2

@@ -1180,7 +1180,7 @@ public class CharacterCreate : MonoBehaviour
         {
             for (int i = partyidx * 5; i < 5 + partyidx * 5; i++)
             {
-                bool boo = true;
+                bool slotIsFree = true;
 
                 CharactorUI _un = null;
                 for (int j = 0; j < PlayerData.instance.WholeUnitIdx; j++)
@@ -1189,13 +1189,13 @@ public class CharacterCreate : MonoBehaviour
                     {
                         if (_un.isreadyslot == true && _un.idx == i)
                         {
-                            boo = false;
+                            slotIsFree = false;
                             break;
                         }
                     }
                 }
 
-                if (boo == true)
+                if (slotIsFree == true)
                 {
                     Store_ReadySlot(i);
                     return;
@@ -1252,17 +1252,17 @@ public class CharacterCreate : MonoBehaviour
         {
             if (PlayerData.instance.Can_Check_Item(PlayerData.instance.Have_inventory.item[i], U_unit) == true)
             {
-                bool boo = false;
+                bool hasBetterItem = false;
                 for (int c = 0; c < U_unit.heroinven.item.Count; c++)
                 {
                     if (U_unit.heroinven.item[c].itemID == PlayerData.instance.Have_inventory.item[i].itemID
                         && U_unit.heroinven.item[c].star > PlayerData.instance.Have_inventory.item[i].star)
                     {
-                        boo = true;
+                        hasBetterItem = true;
                     }
                 }
 
-                if (boo == false)
+                if (hasBetterItem == false)
                 {
                     PlayerData.instance.Stack_rewardItem.item.Add(PlayerData.instance.Have_inventory.item[i]);
                     PlayerData.instance.Have_inventory.item.RemoveAt(i);
@@ -1367,7 +1367,7 @@ public class CharacterCreate : MonoBehaviour
 
         for (int i = 0; i < PlayerData.instance.Have_inventory.item.Count; i++)
         {
-            bool boo = false;
+            bool alreadyListed = false;
 
             // Only the first inventory entry with a given itemID is considered. Later duplicates
             // are skipped even if they would fit.
@@ -1375,12 +1375,12 @@ public class CharacterCreate : MonoBehaviour
             {
                 if (_itemui.itemID == PlayerData.instance.Have_inventory.item[i].itemID)
                 {
-                    boo = true;
+                    alreadyListed = true;
                     break;
                 }
             }
 
-            if (boo == false)
+            if (alreadyListed == false)
             {
                 if (PlayerData.instance.Can_Check_Item(PlayerData.instance.Have_inventory.item[i], U_unit) == true)
                 {

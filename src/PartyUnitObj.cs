@@ -54,9 +54,9 @@ public class PartyUnitObj : MonoBehaviour
 		Collider[] s = _Set_UnitObj.GetComponentsInChildren<Collider>();
 		// Colliders on the model are turned off so touches reach this slot's own collider for
 		// OnPress and OnClick rather than the model's.
-		foreach( Collider Mg in s )
+		foreach( Collider modelCollider in s )
 		{
-			Mg.enabled = false;
+			modelCollider.enabled = false;
 		}
 
 		UnitComponent = _Set_UnitObj.AddComponent<PreviewCharacterAnim>();
@@ -106,9 +106,9 @@ public class PartyUnitObj : MonoBehaviour
 		iTween.RotateTo(_Set_UnitObj, LookAtPos, 0);
 
 		SkinnedMeshRenderer[] m = _Set_UnitObj.GetComponentsInChildren<SkinnedMeshRenderer>();
-		foreach( SkinnedMeshRenderer Mg in m )
+		foreach( SkinnedMeshRenderer modelRenderer in m )
 		{
-			Mg.material.SetFloat("_Outline", 0.02f);
+			modelRenderer.material.SetFloat("_Outline", 0.02f);
 		}
 
 		UnitComponent.CrossFadeAnim_NotBattle("idle");

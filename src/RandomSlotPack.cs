@@ -1112,13 +1112,13 @@ public class RandomSlotPack : MonoBehaviour , IpanelDepthManager
 
         // When the chosen entry came from heroinven, it is neither added to the stack nor
         // taken out of Have_inventory.
-        foreach(ItemUI hovatt in AddList)
+        foreach(ItemUI rewardItem in AddList)
         {
-                Debug.Log("Add Stack_rewardItem - " + hovatt.ToString());
-            if (PlayerData.instance.Have_inventory.item.Contains(hovatt))
-                PlayerData.instance.Stack_rewardItem.item.Add(hovatt);
-                Debug.Log("Remove Have_inventory - " + hovatt.ToString());
-            PlayerData.instance.Have_inventory.item.Remove(hovatt);
+                Debug.Log("Add Stack_rewardItem - " + rewardItem.ToString());
+            if (PlayerData.instance.Have_inventory.item.Contains(rewardItem))
+                PlayerData.instance.Stack_rewardItem.item.Add(rewardItem);
+                Debug.Log("Remove Have_inventory - " + rewardItem.ToString());
+            PlayerData.instance.Have_inventory.item.Remove(rewardItem);
             PlayerData.instance.ReSortHaveInventory();
         }
 
@@ -1272,13 +1272,13 @@ public class RandomSlotPack : MonoBehaviour , IpanelDepthManager
             }
         }
 
-        foreach(ItemUI hovatt in AddList)
+        foreach(ItemUI rewardItem in AddList)
         {
-                Debug.Log("Add Stack_rewardItem - " + hovatt.ToString());
-            if (PlayerData.instance.Have_inventory.item.Contains(hovatt))
-                PlayerData.instance.Stack_rewardItem.item.Add(hovatt);
-                Debug.Log("Remove Have_inventory - " + hovatt.ToString());
-            PlayerData.instance.Have_inventory.item.Remove(hovatt);
+                Debug.Log("Add Stack_rewardItem - " + rewardItem.ToString());
+            if (PlayerData.instance.Have_inventory.item.Contains(rewardItem))
+                PlayerData.instance.Stack_rewardItem.item.Add(rewardItem);
+                Debug.Log("Remove Have_inventory - " + rewardItem.ToString());
+            PlayerData.instance.Have_inventory.item.Remove(rewardItem);
             PlayerData.instance.ReSortHaveInventory();
         }
 

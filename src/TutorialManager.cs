@@ -2355,8 +2355,8 @@ public class TutorialManager : MonoBehaviour
         }
 
         // Only the presence of the step matters here. Its contents are not used.
-        var datats = PlayerData.instance.tutorialDB.GetTutorialData(type, Tutorial_Idx);
-        if (datats != null)
+        var stepData = PlayerData.instance.tutorialDB.GetTutorialData(type, Tutorial_Idx);
+        if (stepData != null)
         {
             return false;
         }
