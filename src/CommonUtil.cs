@@ -100,18 +100,18 @@ public class CommonUtil
 	/// </summary>
 	public static int CalculateProbability(System.Collections.Generic.List<float> kChance)
 	{
-		float num = 0f;
+		float total = 0f;
 		foreach (float chance in kChance)
 		{
-			num += chance;
+			total += chance;
 		}
 		// Range is inclusive at both ends, which is why the comparison below uses <=.
-		float num2 = UnityEngine.Random.Range(0f, num);
-		float num3 = 0f;
+		float roll = UnityEngine.Random.Range(0f, total);
+		float cumulative = 0f;
 		for (int j = 0; j < kChance.Count; j++)
 		{
-			num3 += kChance[j];
-			if (num2 <= num3)
+			cumulative += kChance[j];
+			if (roll <= cumulative)
 			{
 				return j;
 			}

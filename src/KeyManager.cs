@@ -34,30 +34,30 @@ public class KeyManager : MonoBehaviour
 			delta_slipping_tick -= Time.deltaTime;
 			// Interpolates from the old count toward the new one over slipping_tick seconds; e.g.
 			// 10 to 20 with 0.4s elapsed of 1s gives 10 + 4 = 14.
-			var num = (int)((float)(key - delta_key) * (slipping_tick - delta_slipping_tick));
-			var num2 = 0;
+			var step = (int)((float)(key - delta_key) * (slipping_tick - delta_slipping_tick));
+			var shownKey = 0;
 			// Clamps the shown value so it never passes the target count, whether the count is
 			// rising or falling.
-			if (num > 0)
+			if (step > 0)
 			{
-				if (delta_key + num <= key)
+				if (delta_key + step <= key)
 				{
-					num2 = delta_key + num;
+					shownKey = delta_key + step;
 				}
 				else
 				{
-					num2 = key;
+					shownKey = key;
 				}
 			}
-			else if (delta_key + num >= key)
+			else if (delta_key + step >= key)
 			{
-				num2 = delta_key + num;
+				shownKey = delta_key + step;
 			}
 			else
 			{
-				num2 = key;
+				shownKey = key;
 			}
-			key_val.text = "x" + num2 + "/" + max_key;
+			key_val.text = "x" + shownKey + "/" + max_key;
 			// When the countdown ends, the final "x N/M" text replaces the interpolated value, so
 			// the label settles even if a frame overshoots.
 			if (delta_slipping_tick <= 0f)

@@ -340,7 +340,7 @@ public class MachineResult : MonoBehaviour, IpanelDepthManager
 		{
 			SoundManager.instance.StopSEAudio();
 		}
-		bool flag = false;
+		bool hasLevel9Unit = false;
 		// The tutorial branch needs tutorial mode on, step 17 unfinished (below 6), at least one
 		// unit at level 9 or above, and party work available at index 0.
 		if (PlayerData.instance.tutorial_Enable && PlayerData.instance.tutorial_doneIdx[17] < 6)
@@ -349,17 +349,17 @@ public class MachineResult : MonoBehaviour, IpanelDepthManager
 			{
 				if (value.lev >= 9)
 				{
-					flag = true;
+					hasLevel9Unit = true;
 					break;
 				}
 			}
 		}
-		bool flag2 = false;
+		bool canPartyWork = false;
 		if (NoticeListManager.instance.noticLists != null)
 		{
-			flag2 = NoticeListManager.instance.noticLists.Can_PartyWork(0);
+			canPartyWork = NoticeListManager.instance.noticLists.Can_PartyWork(0);
 		}
-		if (flag && flag2)
+		if (hasLevel9Unit && canPartyWork)
 		{
 			if (machinePage.Unit_ObjMan != null)
 			{
