@@ -1,10 +1,7 @@
 using UnityEngine;
 
-// Token: 0x02000183 RID: 387
 public class KeyManager : MonoBehaviour
 {
-	// Token: 0x1700033D RID: 829
-	// (get) Token: 0x0600103F RID: 4159 RVA: 0x00086767 File Offset: 0x00084B67
 	public static KeyManager instance
 	{
 		get
@@ -13,7 +10,6 @@ public class KeyManager : MonoBehaviour
 		}
 	}
 
-	// Token: 0x06001040 RID: 4160 RVA: 0x0008676E File Offset: 0x00084B6E
 	public void Awake()
 	{
 		if (_instance == null)
@@ -22,7 +18,6 @@ public class KeyManager : MonoBehaviour
 		}
 	}
 
-	// Token: 0x06001041 RID: 4161 RVA: 0x00086784 File Offset: 0x00084B84
 	public void Update()
 	{
 		// The refill countdown is redrawn every frame from the shared key timer, whether or not a
@@ -86,7 +81,6 @@ public class KeyManager : MonoBehaviour
 		}
 	}
 
-	// Token: 0x06001042 RID: 4162 RVA: 0x000868F0 File Offset: 0x00084CF0
 	public void Rebuild_Timer()
 	{
 		// The refill period is 180 seconds; the timer shows what remains, e.g. 45 elapsed shows
@@ -95,7 +89,6 @@ public class KeyManager : MonoBehaviour
 		Set_Desc(180 - i);
 	}
 
-	// Token: 0x06001043 RID: 4163 RVA: 0x00086918 File Offset: 0x00084D18
 	public void Rebuild()
 	{
 		if (PlayerData.instance.showGoldCashMode)
@@ -127,7 +120,6 @@ public class KeyManager : MonoBehaviour
 		delta_slipping_tick = slipping_tick;
 	}
 
-	// Token: 0x06001044 RID: 4164 RVA: 0x000869D8 File Offset: 0x00084DD8
 	public void Rebuild_noAni()
 	{
 		if (PlayerData.instance.showGoldCashMode)
@@ -148,7 +140,6 @@ public class KeyManager : MonoBehaviour
 		RebuildDone();
 	}
 
-	// Token: 0x06001045 RID: 4165 RVA: 0x00086A44 File Offset: 0x00084E44
 	private int eachidx(int num)
 	{
 		// Returns the number of decimal digits in num, counting a leading minus sign; e.g. 120
@@ -160,13 +151,11 @@ public class KeyManager : MonoBehaviour
 		return result;
 	}
 
-	// Token: 0x06001046 RID: 4166 RVA: 0x00086A74 File Offset: 0x00084E74
 	public void RebuildDone()
 	{
 		key_val.text = "x " + key + "/" + max_key;
 	}
 
-	// Token: 0x06001047 RID: 4167 RVA: 0x00086AA0 File Offset: 0x00084EA0
 	public void Addkey_Button()
 	{
 		// In test mode a key is added locally unless player data comes from the network; otherwise
@@ -194,7 +183,6 @@ public class KeyManager : MonoBehaviour
 		}
 	}
 
-	// Token: 0x06001048 RID: 4168 RVA: 0x00086B20 File Offset: 0x00084F20
 	public void Set_Desc(int lefttime)
 	{
 		// The timer shows only while below the cap and time remains; a full 180 counts as not yet
@@ -223,7 +211,6 @@ public class KeyManager : MonoBehaviour
 		}
 	}
 
-	// Token: 0x06001049 RID: 4169 RVA: 0x00086BC4 File Offset: 0x00084FC4
 	public int Check_Max()
 	{
 		// The cap depends on the act of the current stage and is also written back to PlayerData,
@@ -270,51 +257,35 @@ public class KeyManager : MonoBehaviour
 		return result;
 	}
 
-	// Token: 0x04000A71 RID: 2673
 	public UILabel key_val;
 
-	// Token: 0x04000A72 RID: 2674
 	public UISprite key_addbackground;
 
-	// Token: 0x04000A73 RID: 2675
 	public UISprite key_background;
 
-	// Token: 0x04000A74 RID: 2676
 	public int key;
 
-	// Token: 0x04000A75 RID: 2677
 	public int max_key;
 
-	// Token: 0x04000A76 RID: 2678
 	public float day_seconds;
 
-	// Token: 0x04000A77 RID: 2679
 	public UILabel timer;
 
-	// Token: 0x04000A78 RID: 2680
 	public bool bRebuild;
 
-	// Token: 0x04000A79 RID: 2681
 	public bool bRebuildAnim;
 
-	// Token: 0x04000A7A RID: 2682
 	public GameObject EffectObj;
 
-	// Token: 0x04000A7B RID: 2683
 	public GameObject Gain_Effect;
 
-	// Token: 0x04000A7C RID: 2684
 	public AudioClip KeyGain_Sound;
 
-	// Token: 0x04000A7D RID: 2685
 	public float delta_slipping_tick;
 
-	// Token: 0x04000A7E RID: 2686
 	private int delta_key;
 
-	// Token: 0x04000A7F RID: 2687
 	private float slipping_tick = 1f;
 
-	// Token: 0x0400DBFA RID: 56314
 	private static KeyManager _instance = null;
 }

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 
-// Token: 0x02000189 RID: 393
 public class LeaderBoard_Honor : MonoBehaviour
 {
 	public struct UserData

@@ -2,10 +2,8 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 
-// Token: 0x0200018A RID: 394
 public class LeaderBoard_League : MonoBehaviour
 {
-	// Token: 0x06001162 RID: 4450 RVA: 0x0009014C File Offset: 0x0008E54C
 	public void Init()
 	{
 		// Opens before InitUI so that lookups on this object's own children find them active.
@@ -14,7 +12,6 @@ public class LeaderBoard_League : MonoBehaviour
 		InitVariables();
 	}
 
-	// Token: 0x06001163 RID: 4451 RVA: 0x0009015D File Offset: 0x0008E55D
 	private void InitUI()
 	{
 		if (m_goLeagueAccounts == null)
@@ -82,7 +79,6 @@ public class LeaderBoard_League : MonoBehaviour
 		}
 	}
 
-	// Token: 0x06001164 RID: 4452 RVA: 0x000903D8 File Offset: 0x0008E7D8
 	private void InitVariables()
 	{
 		// Each callback is assigned before its request; the top list covers ranks 1 to 50 of the
@@ -107,13 +103,11 @@ public class LeaderBoard_League : MonoBehaviour
 		SelectLeague(mLeagueCurrent);
 	}
 
-	// Token: 0x06001165 RID: 4453 RVA: 0x000095B5 File Offset: 0x000079B5
 	public void OnDestroy()
 	{
 
 	}
 
-	// Token: 0x06001166 RID: 4454 RVA: 0x000904B8 File Offset: 0x0008E8B8
 	private void TierTopListCallback(List<object> _list)
 	{
 		mUserListCount = _list.Count;
@@ -128,7 +122,6 @@ public class LeaderBoard_League : MonoBehaviour
 		AddUserItem(FirstPage, LastPage, mUserObjList);
 	}
 
-	// Token: 0x06001167 RID: 4455 RVA: 0x00090578 File Offset: 0x0008E978
 	private void LeaderNearListCallback(List<object> _list)
 	{
 		mPlayerNearListCount = _list.Count;
@@ -165,7 +158,6 @@ public class LeaderBoard_League : MonoBehaviour
 		m_goLoading.SetActive(false);
 	}
 
-	// Token: 0x06001168 RID: 4456 RVA: 0x00090690 File Offset: 0x0008EA90
 	public void LeaderNearListOpen()
 	{
 		// Switches paging to the near list; LastPage and the page buttons follow this flag.
@@ -182,7 +174,6 @@ public class LeaderBoard_League : MonoBehaviour
 		AddUserItem(FirstPage, LastPage, mNearObjList);
 	}
 
-	// Token: 0x06001169 RID: 4457 RVA: 0x00090734 File Offset: 0x0008EB34
 	private void AddUserItem(int _firstPage, int _lastPage, List<object> _list)
 	{
 		for (int i = 0; i < m_itemLeagueUserInfoList.Count; i++)
@@ -199,8 +190,6 @@ public class LeaderBoard_League : MonoBehaviour
 		}
 	}
 
-	// Token: 0x170003BF RID: 959
-	// (get) Token: 0x0600116A RID: 4458 RVA: 0x0009078C File Offset: 0x0008EB8C
 	private int FirstPage
 	{
 		get
@@ -210,8 +199,6 @@ public class LeaderBoard_League : MonoBehaviour
 		}
 	}
 
-	// Token: 0x170003C0 RID: 960
-	// (get) Token: 0x0600116B RID: 4459 RVA: 0x000907B0 File Offset: 0x0008EBB0
 	private int LastPage
 	{
 		get
@@ -231,7 +218,6 @@ public class LeaderBoard_League : MonoBehaviour
 		}
 	}
 
-	// Token: 0x0600116C RID: 4460 RVA: 0x0009080C File Offset: 0x0008EC0C
 	public void UndoLeagueList(bool _active)
 	{
 		// Undo button visibility is the opposite of the main controls; showing it resets the mark
@@ -248,7 +234,6 @@ public class LeaderBoard_League : MonoBehaviour
 		}
 	}
 
-	// Token: 0x0600116D RID: 4461 RVA: 0x000908A0 File Offset: 0x0008ECA0
 	public void UndoBack()
 	{
 		UndoLeagueList(true);
@@ -257,7 +242,6 @@ public class LeaderBoard_League : MonoBehaviour
 		Init();
 	}
 
-	// Token: 0x0600116E RID: 4462 RVA: 0x000908B0 File Offset: 0x0008ECB0
 	public void PageUp_Click()
 	{
 		if (mCurrentPage != 1)
@@ -274,7 +258,6 @@ public class LeaderBoard_League : MonoBehaviour
 		}
 	}
 
-	// Token: 0x0600116F RID: 4463 RVA: 0x00090900 File Offset: 0x0008ED00
 	public void PageDown_Click()
 	{
 		int num = (!mChkNearList) ? mTotalPage : mPlayerNearTotalPage;
@@ -292,7 +275,6 @@ public class LeaderBoard_League : MonoBehaviour
 		}
 	}
 
-	// Token: 0x06001170 RID: 4464 RVA: 0x0009095E File Offset: 0x0008ED5E
 	public void PageRight_Click()
 	{
 		mLeagueCurrent++;
@@ -304,7 +286,6 @@ public class LeaderBoard_League : MonoBehaviour
 		SelectLeague(mLeagueCurrent);
 	}
 
-	// Token: 0x06001171 RID: 4465 RVA: 0x0009097D File Offset: 0x0008ED7D
 	public void PageLeft_Click()
 	{
 		mLeagueCurrent--;
@@ -315,7 +296,6 @@ public class LeaderBoard_League : MonoBehaviour
 		SelectLeague(mLeagueCurrent);
 	}
 
-	// Token: 0x06001172 RID: 4466 RVA: 0x0009099F File Offset: 0x0008ED9F
 	private void SelectLeague(int _tier)
 	{
 		// Each league change returns to page 1 and requests ranks 1 to 50 for that tier.
@@ -324,19 +304,16 @@ public class LeaderBoard_League : MonoBehaviour
 		Singleton<MDNetwork>.Instance.WebRequestGetLeaderTierTopList(_tier, 1, 50);
 	}
 
-	// Token: 0x06001173 RID: 4467 RVA: 0x000909BE File Offset: 0x0008EDBE
 	private void SetTierMark(int _index)
 	{
 		sprite_LeagueMark.spriteName = "tier_" + _index;
 	}
 
-	// Token: 0x06001174 RID: 4468 RVA: 0x000909DB File Offset: 0x0008EDDB
 	public void OnOpen()
 	{
 		gameObject.SetActive(true);
 	}
 
-	// Token: 0x06001175 RID: 4469 RVA: 0x000909EF File Offset: 0x0008EDEF
 	public void OnClose()
 	{
 		// While a last-season reward is pending the whole leaderboard closes, so the reward panel
@@ -352,7 +329,6 @@ public class LeaderBoard_League : MonoBehaviour
 		gameObject.SetActive(false);
 	}
 
-	// Token: 0x06001176 RID: 4470 RVA: 0x00090A1C File Offset: 0x0008EE1C
 	private object GetDic(Dictionary<string, object> _dic, string key)
 	{
 		// Returns null when the key is absent, which callers then use as a list.
@@ -361,72 +337,49 @@ public class LeaderBoard_League : MonoBehaviour
 		return value;
 	}
 
-	// Token: 0x04000B4D RID: 2893
 	private List<ItemLeagueUserInfo> m_itemLeagueUserInfoList;
 
-	// Token: 0x04000B4E RID: 2894
 	private UISprite sprite_LeagueMark;
 
-	// Token: 0x04000B4F RID: 2895
 	private UISprite sprite_PlayerLeagueMark;
 
-	// Token: 0x04000B50 RID: 2896
 	private LeaderBoard Go_parentLeaderBoard;
 
-	// Token: 0x04000B51 RID: 2897
 	private LeagueAccounts m_goLeagueAccounts;
 
-	// Token: 0x04000B52 RID: 2898
 	private ItemLeagueUserInfo itemPlayerLeagueInfo;
 
-	// Token: 0x04000B53 RID: 2899
 	private List<object> mUserObjList;
 
-	// Token: 0x04000B54 RID: 2900
 	private List<object> mPlayerObjList;
 
-	// Token: 0x04000B55 RID: 2901
 	private List<object> mNearObjList;
 
-	// Token: 0x04000B56 RID: 2902
 	private GameObject m_BackButton;
 
-	// Token: 0x04000B57 RID: 2903
 	private GameObject m_goLoading;
 
-	// Token: 0x04000B58 RID: 2904
 	private int mTotalPage;
 
-	// Token: 0x04000B59 RID: 2905
 	private int mPlayerNearTotalPage;
 
-	// Token: 0x04000B5A RID: 2906
 	private float mFirstPage;
 
-	// Token: 0x04000B5B RID: 2907
 	private float mLastPage;
 
-	// Token: 0x04000B5C RID: 2908
 	private int mCurrentPage;
 
-	// Token: 0x04000B5D RID: 2909
 	private int mUserListCount;
 
-	// Token: 0x04000B5E RID: 2910
 	private int mPlayerNearListCount;
 
-	// Token: 0x04000B5F RID: 2911
 	private int mLeagueCurrent;
 
-	// Token: 0x04000B60 RID: 2912
 	private bool mChkNearList;
 
-	// Token: 0x04000B61 RID: 2913
 	private bool m_bTwoWeeksReward;
 
-	// Token: 0x04000B62 RID: 2914
 	private List<GameObject> Go_UndoList;
 
-	// Token: 0x04000B63 RID: 2915
 	private UISprite sprite_UndoBtn;
 }

@@ -1,9 +1,7 @@
 using UnityEngine;
 
-// Token: 0x0200018B RID: 395
 public class LeagueAccounts : MonoBehaviour
 {
-	// Token: 0x0600117F RID: 4479 RVA: 0x00090D20 File Offset: 0x0008F120
 	public void Init(string _point, string _rank)
 	{
 		// UI must be cached before labels are written; OnOpen runs first so the panel is active.
@@ -70,7 +68,6 @@ public class LeagueAccounts : MonoBehaviour
 		MiddleGroupSwitch(true);
 	}
 
-	// Token: 0x06001180 RID: 4480 RVA: 0x00090EDC File Offset: 0x0008F2DC
 	private void InitUI()
 	{
 		if (m_goMiddleGroup == null)
@@ -95,13 +92,11 @@ public class LeagueAccounts : MonoBehaviour
 		}
 	}
 
-	// Token: 0x06001181 RID: 4481 RVA: 0x00090FD3 File Offset: 0x0008F3D3
 	public void OnOpen()
 	{
 		gameObject.SetActive(true);
 	}
 
-	// Token: 0x06001182 RID: 4482 RVA: 0x00090FE7 File Offset: 0x0008F3E7
 	private void MiddleGroupSwitch(bool _b)
 	{
 		m_goMiddleGroup.SetActive(_b);
@@ -109,13 +104,11 @@ public class LeagueAccounts : MonoBehaviour
 		m_goLoadingLabel.SetActive(!_b);
 	}
 
-	// Token: 0x06001183 RID: 4483 RVA: 0x00091009 File Offset: 0x0008F409
 	public void OnClose()
 	{
 		gameObject.SetActive(false);
 	}
 
-	// Token: 0x06001184 RID: 4484 RVA: 0x00091017 File Offset: 0x0008F417
 	public void OnNextClick()
 	{
 		OnClose();
@@ -123,27 +116,19 @@ public class LeagueAccounts : MonoBehaviour
 		m_goLeagueAccountsResult.Init();
 	}
 
-	// Token: 0x04000B68 RID: 2920
 	private UISprite m_spriteLeagueMark;
 
-	// Token: 0x04000B69 RID: 2921
 	private UILabel m_labelPoint;
 
-	// Token: 0x04000B6A RID: 2922
 	private UILabel m_labelRankingRange;
 
-	// Token: 0x04000B6B RID: 2923
 	private UILabel m_labelRank;
 
-	// Token: 0x04000B6C RID: 2924
 	private GameObject m_goMiddleGroup;
 
-	// Token: 0x04000B6D RID: 2925
 	private GameObject m_goNextBtn;
 
-	// Token: 0x04000B6E RID: 2926
 	private GameObject m_goLoadingLabel;
 
-	// Token: 0x04000B6F RID: 2927
 	private LeagueAccountsResult m_goLeagueAccountsResult;
 }

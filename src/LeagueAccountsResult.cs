@@ -1,9 +1,7 @@
 using UnityEngine;
 
-// Token: 0x0200018C RID: 396
 public class LeagueAccountsResult : MonoBehaviour
 {
-	// Token: 0x06001187 RID: 4487 RVA: 0x00091054 File Offset: 0x0008F454
 	public void Init()
 	{
 		OnOpen();
@@ -15,7 +13,6 @@ public class LeagueAccountsResult : MonoBehaviour
 		InitUI();
 	}
 
-	// Token: 0x06001188 RID: 4488 RVA: 0x000910A0 File Offset: 0x0008F4A0
 	private void InitUI()
 	{
 		// Because setup runs only once, later calls keep the highlighted league, grade and icons
@@ -76,33 +73,26 @@ public class LeagueAccountsResult : MonoBehaviour
 		}
 	}
 
-	// Token: 0x06001189 RID: 4489 RVA: 0x00091250 File Offset: 0x0008F650
 	public void OnNextClick()
 	{
 		OnClose();
 	}
 
-	// Token: 0x0600118A RID: 4490 RVA: 0x00091258 File Offset: 0x0008F658
 	public void OnOpen()
 	{
 		gameObject.SetActive(true);
 	}
 
-	// Token: 0x0600118B RID: 4491 RVA: 0x0009126C File Offset: 0x0008F66C
 	public void OnClose()
 	{
 		gameObject.SetActive(false);
 	}
 
-	// Token: 0x04000B70 RID: 2928
 	private Transform m_trRootMiddleGroup;
 
-	// Token: 0x04000B71 RID: 2929
 	private int m_league;
 
-	// Token: 0x04000B72 RID: 2930
 	private int m_grade;
 
-	// Token: 0x04000B73 RID: 2931
 	private int m_honor_pont;
 }
