@@ -18,4 +18,16 @@ public class AuraBase : SkillBase {
     public virtual void Awake() {
         sphereCollider = gameObject.GetComponent<SphereCollider>();
     }
+
+    /// <summary>
+    /// The first buff of type T under the unit that this aura's owner gave, or null, so that
+    /// leaving one aura never removes a buff another caster gave.
+    /// </summary>
+    protected T FindOwnersBuff<T>(Component unit) where T : BuffBase {
+        foreach(T found in unit.GetComponentsInChildren<T>()) {
+            if(found.skillOwner == skillOwner)
+                return found;
+        }
+        return null;
+    }
 }

@@ -81,13 +81,7 @@ public class EarthProtection_Skill : AuraBase {
         if(unit.teamType == skillOwner.teamType) {
             // On exit this looks up the EarthProtection_Buff this aura's owner added on entry, and
             // does nothing if none is found.
-            EarthProtection_Buff damageBuff = null;
-            foreach(EarthProtection_Buff found in unit.GetComponentsInChildren<EarthProtection_Buff>()) {
-                if(found.skillOwner == skillOwner) {
-                    damageBuff = found;
-                    break;
-                }
-            }
+            EarthProtection_Buff damageBuff = FindOwnersBuff<EarthProtection_Buff>(unit);
             if(damageBuff == null)
                 return;
             damageBuff.Destroy();

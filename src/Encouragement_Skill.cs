@@ -74,13 +74,7 @@ public class Encouragement_Skill : AuraBase {
         // check if unit is on the same team as aura owner
         if(unit.teamType == skillOwner.teamType) {
             // Only a buff given by this aura's owner is removed.
-            Encouragement_Buff attackSpeedBuff = null;
-            foreach(Encouragement_Buff found in unit.GetComponentsInChildren<Encouragement_Buff>()) {
-                if(found.skillOwner == skillOwner) {
-                    attackSpeedBuff = found;
-                    break;
-                }
-            }
+            Encouragement_Buff attackSpeedBuff = FindOwnersBuff<Encouragement_Buff>(unit);
             if(attackSpeedBuff == null)
                 return;
             attackSpeedBuff.Destroy();

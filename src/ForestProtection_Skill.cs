@@ -109,15 +109,7 @@ public class ForestProtection_Skill : AuraBase
 		if(GO.teamType == skillOwner.teamType)
 		{
 			// Only the first ForestProtection_Buff under the unit given by this aura's owner is removed on exit.
-			ForestProtection_Buff Buff = null;
-			foreach(ForestProtection_Buff found in GO.GetComponentsInChildren<ForestProtection_Buff>())
-			{
-				if(found.skillOwner == skillOwner)
-				{
-					Buff = found;
-					break;
-				}
-			}
+			ForestProtection_Buff Buff = FindOwnersBuff<ForestProtection_Buff>(GO);
 
 			if(Buff == null)
 			{

@@ -86,15 +86,7 @@ public class Reflection_Skill : AuraBase
     if (colliderUnit.teamType == skillOwner.teamType)
     {
       // Removes only the first Reflection_Buff among the ally's children given by this aura's owner.
-      Reflection_Buff buff = null;
-      foreach (Reflection_Buff found in colliderUnit.gameObject.GetComponentsInChildren<Reflection_Buff>())
-      {
-        if (found.skillOwner == skillOwner)
-        {
-          buff = found;
-          break;
-        }
-      }
+      Reflection_Buff buff = FindOwnersBuff<Reflection_Buff>(colliderUnit);
       if (buff == null)
       {
         return;

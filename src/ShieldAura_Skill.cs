@@ -77,15 +77,7 @@ public class ShieldAura_Skill : AuraBase
     if (colliderUnit.teamType == skillOwner.teamType)
     {
       // Only the first ShieldAura_Buff in the ally's children given by this aura's owner is destroyed on exit.
-      ShieldAura_Buff buff = null;
-      foreach (ShieldAura_Buff found in colliderUnit.gameObject.GetComponentsInChildren<ShieldAura_Buff>())
-      {
-        if (found.skillOwner == skillOwner)
-        {
-          buff = found;
-          break;
-        }
-      }
+      ShieldAura_Buff buff = FindOwnersBuff<ShieldAura_Buff>(colliderUnit);
       if (buff == null)
       {
         return;
