@@ -5,6 +5,6 @@ public class DivineHealer_Reb : DivineHealer
 {
 	public DivineHealer_Reb()
 	{
-		unitID = EUnitID.C_Rebel_WATERELEMENTALIST;
+		unitID = EUnitID.C_Rebel_WINDELEMENTALIST;
 	}
 }

@@ -7,7 +7,7 @@ public class Mace_Skill : MeleeAttackSkillBase {
 
 	public Mace_Skill()
 	{
-		skillID 		= ESkillID.SI_CUTLASS;
+		skillID 		= ESkillID.SI_MACE;
 		skillType 		= ESkillType.ST_BASEATTACK;
 		damageType		= EDamageType.DT_MELEE;
 	}

@@ -3,6 +3,6 @@
 /// </summary>
 public class MilitiaKnight : Knight {
 	public MilitiaKnight() {
-		unitID = EUnitID.C_ASSAULTKNIGHT;
+		unitID = EUnitID.M_KNIGHT;
 	}
 }
