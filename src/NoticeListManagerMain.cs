@@ -279,7 +279,7 @@ public class NoticeListManagerMain : MonoBehaviour
                     {
                         bool Ever = false;
 
-                        foreach (Notice nNotice in NoticeList)
+                        foreach (NoticeMain nNotice in noticLists.NoticeList)
                         {
                             if (nNotice.ID == BaseNoticeID.Exam)
                             {
