@@ -603,7 +603,9 @@ public partial class MDNetwork : Singleton<MDNetwork>
 
     void ProcessWebRequestFailed(string textRaw)
     {
-        // Something Error
+        // No reply will come for this request (network error, time-out or a reply that is no JSON): the player is told.
+        PlayerData.instance.warning.Set("NETWORKFAIL_title", "CLOASE_APP_AND_RETRY_AGAIN", true);
+        PlayerData.instance.warning.gameObject.SetActive(true);
     }
 
     public string Md5Encrypt(string strToEncrypt)

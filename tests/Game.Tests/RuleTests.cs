@@ -48,6 +48,24 @@ public class RuleTests
 		Assert.Equal(new[] { 5 }, PlayerData.instance.m_CuponList);
 	}
 
+	// The server cannot be reached when the player taps Start: no reply will come, and a warning says so.
+	[Fact]
+	public void ARequestThatGetsNoReplyWarnsThePlayer()
+	{
+		Title();
+		Assert.True(LoginTests.Until(() => Shown("LogIn Root/GoogleLoginDesc/confirm")));
+		Runner.Click("LogIn Root/GoogleLoginDesc/confirm");
+		string url = Environment.GetEnvironmentVariable("GAME_SERVER_URL");
+		Environment.SetEnvironmentVariable("GAME_SERVER_URL", "http://127.0.0.1:1");
+		try
+		{
+			Runner.Click("LogIn Root/Pages/lobby/main");
+			Assert.True(LoginTests.Until(() => Shown("PlayerData/warning")));
+		}
+		finally { Environment.SetEnvironmentVariable("GAME_SERVER_URL", url); }
+		Assert.Equal("CLOASE_APP_AND_RETRY_AGAIN", Runner.Find("PlayerData/warning/_message").GetComponent<UILabel>().text);
+	}
+
 	[Fact]
 	public void SignInRefusedAsCheatingWarnsButAnUnknownRefusalAsksForANickname()
 	{
