@@ -346,9 +346,9 @@ public class ChatSystem : MonoBehaviour, IpanelDepthManager
 				
 				// size : 4byte = msg length : maxsize(100byte)
 				int iPosition = 0;
-				// Each frame is a 4-character length header followed by the payload. A header that
-				// is not a number, or not in 1..100, discards the rest of the chunk. A header of "
-				// 5" followed by 5 characters puts the next frame at position 9.
+				// Each frame is a 4-character length header followed by the payload, its length in
+				// UTF-8 bytes. A header that is not a number, or not in 1..100, discards the rest of
+				// the chunk. A header of "   5" followed by "hello" puts the next frame at position 9.
 				while(iPosition + 4 < iSize)
 				{
 					string _sHeader = recieve_str.Substring(iPosition, 4);
@@ -365,26 +365,30 @@ public class ChatSystem : MonoBehaviour, IpanelDepthManager
 					if(_iLength < 1 || _iLength > 100)
 						return;
 					
-					// Both paths trim the whole chunk and remove as many characters as the length
-					// has digits. "   5hello" becomes "hello".
-					if(CatchSystemMessage(recieve_str, _iLength) == false)
+					// The frame is the header and the characters its length in bytes decodes to.
+					byte[] _payload = Encoding.UTF8.GetBytes(recieve_str.Substring(iPosition + 4));
+					string _sFrame = _sHeader + Encoding.UTF8.GetString(_payload, 0, Math.Min(_iLength, _payload.Length));
+					
+					// Both paths trim the frame and remove as many characters as the length has
+					// digits. "   5hello" becomes "hello".
+					if(CatchSystemMessage(_sFrame, _iLength) == false)
 					{
 						char[] length_string = _iLength.ToString().ToCharArray();
-						recieve_str = recieve_str.Trim();
-						recieve_str = recieve_str.Remove(0, length_string.Length);
+						string _sMsg = _sFrame.Trim();
+						_sMsg = _sMsg.Remove(0, length_string.Length);
 						
 						// This reply makes the client reconnect to a new random channel.
-						if("SERVER_BUSY" == recieve_str)
+						if("SERVER_BUSY" == _sMsg)
 						{
 							Reconnect();
 							return;
 						}
 
-						Debug.Log("get msg=" + recieve_str);
-						objChatArea.GetComponent<UITextList>().Add(recieve_str);
+						Debug.Log("get msg=" + _sMsg);
+						objChatArea.GetComponent<UITextList>().Add(_sMsg);
 					}
 					
-					iPosition = iPosition + _iLength + 4;
+					iPosition = iPosition + _sFrame.Length;
 				}
 			}
 			else

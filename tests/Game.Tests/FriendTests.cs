@@ -193,6 +193,25 @@ public class FriendTests : IDisposable
 		Assert.False(ChatSystem.instance.IsLargeWindow);
 	}
 
+	// Lines said one after another reach the client together, in one read: each is shown as it was said.
+	[Fact]
+	public void ChatLinesThatArriveTogetherAreEachShown()
+	{
+		int channel = Relay.Channels[2];
+		string[] lines = { "안녕하세요", "one", "둘 two", "three", "넷", "five", "여섯", "seven" };
+		Play.ToLobby();
+		Runner.Click(Chat + "/MiniChatWindow");
+		Move(channel);
+		using (Socket there = Listener(channel))
+		{
+			Runner.Frames(5);
+			foreach (string line in lines)
+				Say(there, line);
+			Assert.True(Until(() => Label(Chat + "/Text List/LabelTextArea").EndsWith("seven")));
+		}
+		Assert.Equal(string.Join("\n", lines), Label(Chat + "/Text List/LabelTextArea"));
+	}
+
 	[Fact]
 	public void OptionsAreSavedShownAndTheGameResetClearsTheAccount()
 	{
