@@ -504,8 +504,8 @@ public class ChatSystem : MonoBehaviour, IpanelDepthManager
 
 	/// <summary>
 	/// Runs on a pool thread. It copies only the bytes received, decodes them as UTF-8, and queues
-	/// the text for Update. It then re-arms the receive. An empty read queues an empty string,
-	/// which CheckRecieve ignores.
+	/// the text for Update. It then re-arms the receive on the socket it read from, so a socket
+	/// closed by a channel move stops here. An empty read (the server closed) ends the reading.
 	/// </summary>
 	private static void ReaderThread(IAsyncResult AR)
 	{
@@ -527,8 +527,8 @@ public class ChatSystem : MonoBehaviour, IpanelDepthManager
 			
 			try
 			{			
-				mySocket.BeginReceive(recievebuffer , 0 , recievebuffer.Length , SocketFlags.None ,
-				                          new AsyncCallback(ReaderThread) , mySocket);
+				handler.BeginReceive(recievebuffer , 0 , recievebuffer.Length , SocketFlags.None ,
+				                          new AsyncCallback(ReaderThread) , handler);
 			}
 			catch(Exception e)
 			{
