@@ -25,15 +25,14 @@ public class titlePagesManager : MonoBehaviour {
 		Singleton<MDNetwork>.Instance.HandshakePass += HandshakeResponse_Pass;
 		Singleton<MDNetwork>.Instance.HandshakeFail += HandshakeResponse_Fail;
 		Singleton<MDNetwork>.Instance.LoginPass += LoginResponse_Pass;//webrequestlogin
-		// LoginResponse_Fail is hooked to HandshakeFail, as the code stands.
-		Singleton<MDNetwork>.Instance.HandshakeFail += LoginResponse_Fail;
+		Singleton<MDNetwork>.Instance.LoginFail += LoginResponse_Fail;
 	}
 	
 	void OnDestroy () {
 		Singleton<MDNetwork>.Instance.HandshakePass -= HandshakeResponse_Pass;
 		Singleton<MDNetwork>.Instance.HandshakeFail -= HandshakeResponse_Fail;
 		Singleton<MDNetwork>.Instance.LoginPass -= LoginResponse_Pass;
-		Singleton<MDNetwork>.Instance.HandshakeFail -= LoginResponse_Fail;
+		Singleton<MDNetwork>.Instance.LoginFail -= LoginResponse_Fail;
 	}
 				
 	public void Start () {
@@ -220,7 +219,8 @@ public class titlePagesManager : MonoBehaviour {
 	
 	void HandshakeResponse_Fail(EReturnCodes returnCode)
 	{
-
+		// The start can be tapped again.
+		bStart = false;
 	}
 	
 	void LoginResponse_Pass(EReturnCodes returnCode)
@@ -231,6 +231,7 @@ public class titlePagesManager : MonoBehaviour {
 	
 	void LoginResponse_Fail(EReturnCodes returnCode)
 	{
-
+		// The start can be tapped again.
+		bStart = false;
 	}
 }

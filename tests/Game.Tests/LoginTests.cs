@@ -75,6 +75,26 @@ public class LoginTests
 		Assert.Equal(nick, PlayerData.instance.Playername);
 	}
 
+	// The PC start: a sign-in refused for a wrong password leaves Start to be tapped again, and the next try gets in.
+	[Fact]
+	public void APcSignInRefusedCanBeTriedAgain()
+	{
+		string nick = "pc" + Guid.NewGuid().ToString("N").Substring(0, 8), create = "{\"req\":1,\"nickname\":\"" + nick + "\",\"password\":\"secret\"}";
+		Play.Server.Handle(create, GameServer.Server.Stamp(create));
+		Play.Boot();
+		Runner.Frames(2);
+		titlePagesManager title = Runner.Find("LogIn Root/Pages").GetComponent<titlePagesManager>();
+		PlayerData.instance.Playername = nick;
+		PlayerData.instance.Playerpassword = "wrong";
+		title.OnPcVersionStart();
+		Assert.True(Until(() => Shown("PlayerData/warning")));
+		Runner.Click("PlayerData/warning/Closeobj");
+
+		PlayerData.instance.Playerpassword = "secret";
+		title.OnPcVersionStart();
+		Assert.True(Until(() => Application.loadedLevelName == "Loading"));
+	}
+
 	[Fact]
 	public void NewAccountLoadsPlaysTheOpeningAndIsSignedInAgainOnTheNextStart()
 	{
