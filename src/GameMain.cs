@@ -325,12 +325,14 @@ public class GameMain : MonoBehaviour
 
 
         // The promotion check runs 1 second after Init and then every 3000 seconds, which is 50
-        // minutes. A bonus hour can therefore be noticed late or missed.
+        // minutes. A bonus hour can therefore be noticed late or missed. Init runs again each time
+        // the lobby is entered through the Loading scene, so the earlier repeat is cancelled first.
+        CancelInvoke("TimeEventPromotionUpdate");
         InvokeRepeating("TimeEventPromotionUpdate", 1, 3000);
 
-        // This loop never ends. Each Init starts another copy, so after reloads several can run at
-        // once.
-        StartCoroutine(CheckInventory());
+        // This loop never ends. The copy a previous Init started is stopped, so only one runs.
+        StopCoroutine("CheckInventory");
+        StartCoroutine("CheckInventory");
 
     }
 
