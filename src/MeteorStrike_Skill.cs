@@ -130,7 +130,7 @@ public class MeteorStrike_Skill : RangedAttackSkillBase
 
     public float FireWall(BaseUnit targetUnit)
     {
-        if (fireWallEffectID != EEffectID.EID_NOTESET)
+        if (fireWallEffectID != EEffectID.EID_NOTESET && targetUnit != null)
         {
             // The fire wall is placed at the target and set up with this skill as parent. It deals
             // DT_DOT damage scaled by fireWallDmgModifier, belongs to the skill owner and uses

@@ -321,6 +321,21 @@ public class BattleTests : IDisposable
 		Assert.DoesNotContain(shield, mine.buffsApplied);
 	}
 
+	// MeteorStrike_Skill.GiveDamage with its target gone and a fire wall set: no wall, and the strike falls back to the last target.
+	[Fact]
+	public void AMeteorStrikeWhoseTargetIsGoneFallsBackToTheLastTarget()
+	{
+		Arena();
+		BaseUnit archer = Battle.team2Units.Find(u => u.unitID == EUnitID.C_Rebel_ARCHER);
+		MeteorStrike_Skill meteor = archer.gameObject.AddComponent<MeteorStrike_Skill>();
+		meteor.projectileID = EProjectileID.PID_ARCHER_PROJ;
+		meteor.fireWallEffectID = EEffectID.EID_FIREMASTER_FIREWALL;
+		meteor.SetSkillOwner(archer);
+		meteor.prevTargetUnit = Battle.team1Units[0];
+		meteor.GiveDamage(null);
+		Assert.NotNull(UnityEngine.Object.FindObjectOfType(typeof(Projectile_FromAbove)));
+	}
+
 	// The executioner's power swing (its hit place left unset, as its prefab has it) hurts every enemy in its sphere.
 	[Fact]
 	public void APowerSwingWithNoHitPlaceHurtsEveryEnemyInItsSphere()
