@@ -38,10 +38,6 @@ public class Block_Skill : PassiveSkillBase
         
         int chance = (int)(100 * skillOwner.blockChance);
 
-        // Reseeds Unity's shared random state from its own output before rolling, which also
-        // changes later rolls made by other code.
-        Random.seed = Random.Range(0, 100);
-
         int rand = Random.Range(0, 100);
 
         if (rand <= chance)

@@ -336,6 +336,25 @@ public class BattleTests : IDisposable
 		Assert.NotNull(UnityEngine.Object.FindObjectOfType(typeof(Projectile_FromAbove)));
 	}
 
+	// Block_Skill.Blocks rolls on the shared generator without reseeding it, so the game's later rolls are not held to a hundred.
+	[Fact]
+	public void ABlockCheckLeavesTheSharedRandomNumbersRandom()
+	{
+		Arena();
+		BaseUnit mine = Battle.team1Units[0];
+		Block_Skill block = mine.gameObject.AddComponent<Block_Skill>();
+		block.blockTypes.Add(EDamageType.DT_MELEE);
+		block.SetSkillOwner(mine);
+		mine.blockChance = -1f;	// no roll blocks
+		HashSet<int> next = new HashSet<int>();
+		for (int i = 0; i < 300; i++)
+		{
+			block.Blocks(EDamageType.DT_MELEE);
+			next.Add(UnityEngine.Random.Range(0, 1000000));
+		}
+		Assert.True(next.Count > 200);
+	}
+
 	// The executioner's power swing (its hit place left unset, as its prefab has it) hurts every enemy in its sphere.
 	[Fact]
 	public void APowerSwingWithNoHitPlaceHurtsEveryEnemyInItsSphere()
