@@ -56,10 +56,9 @@ public class Transform_Skill : PassiveSkillBase
             {
                 TransFormUnit.gameObject.transform.Rotate(Vector3.up, -90.0f);
 
-                // The owner is removed from every list before its slot is searched, so it must not
-                // remain as an ally or enemy target of the other units.
+                // The owner is removed from the unit and target lists, so it must not remain as an
+                // ally or enemy target of the other units.
                 skillOwner.battleMain.team1Units.Remove(skillOwner);
-                skillOwner.battleMain.team1UnitIDs.Remove(skillOwner.unitID);
 
                 foreach (BaseUnit curUnit in skillOwner.battleMain.team1Units)
                 {
@@ -71,14 +70,13 @@ public class Transform_Skill : PassiveSkillBase
                     curUnit.enemies.Remove(skillOwner);
                 }
 
-                // The owner's ID was already removed above, so this search only matches if another
-                // entry shares the same unit ID; otherwise unitIndex ends at the list count and
-                // none of the slot branches apply.
+                // The owner's slot is found by its ID, which is removed only after the search.
                 for (unitIndex = 0; unitIndex < skillOwner.battleMain.team1UnitIDs.Count; unitIndex++)
                 {
                     if (skillOwner.battleMain.team1UnitIDs[unitIndex] == skillOwner.unitID)
                         break;
                 }
+                skillOwner.battleMain.team1UnitIDs.Remove(skillOwner.unitID);
 
                 // Slot numbers in the name are one-based, e.g. index 2 gives "Unit 1_3".
                 TransFormUnit.name = "Unit 1_" + (unitIndex+1) + " " + TransformTargetID.ToString();
@@ -193,7 +191,6 @@ public class Transform_Skill : PassiveSkillBase
                 TransFormUnit.gameObject.transform.Rotate(Vector3.up, 90.0f);
 
                 skillOwner.battleMain.team2Units.Remove(skillOwner);
-                skillOwner.battleMain.team2UnitIDs.Remove(skillOwner.unitID);
 
                 foreach (BaseUnit curUnit in skillOwner.battleMain.team1Units)
                 {
@@ -210,6 +207,7 @@ public class Transform_Skill : PassiveSkillBase
                     if (skillOwner.battleMain.team2UnitIDs[unitIndex] == skillOwner.unitID)
                         break;
                 }
+                skillOwner.battleMain.team2UnitIDs.Remove(skillOwner.unitID);
 
                 TransFormUnit.name = "Unit 2_" + (unitIndex + 1) + " " + TransformTargetID.ToString();
 
