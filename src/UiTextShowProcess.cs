@@ -80,11 +80,12 @@ public class UiTextShowProcess : MonoBehaviour
 
 	private IEnumerator ShowProcess()
 	{
+		// Saved position used once the unit object is gone, so the text keeps its last spot. It is
+		// read before the first wait, while the unit is still there.
+		Vector3 backUpPos = Get3dobjectPosition();
 		yield return null;
 		float alphaDelayDeltaTime = 0f;
 		float offset = 0f;
-		// Saved position used once the unit object is gone, so the text keeps its last spot.
-		Vector3 backUpPos = Get3dobjectPosition();
 		if (useFadeInOut)
 		{
 			uiLabel.alpha = 0f;
