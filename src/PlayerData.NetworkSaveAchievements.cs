@@ -464,7 +464,7 @@ public partial class PlayerData : MonoBehaviour {
         if(bDebugLogNetwork)
             Debug.Log("[NETWORK - ACHIEVEMENT] Save_Achvmnt_UniqueKnightage_NET()");
 
-		Singleton<MDNetwork>.Instance.WebRequestSaveELTKNGHT(
+		Singleton<MDNetwork>.Instance.WebRequestSaveUNQKNGHT(
 			Achivement_value[16],
 			this.GetAchivementIsRewardData(AchivementID.UniqueKnightage).milestone_isrewards
 			);

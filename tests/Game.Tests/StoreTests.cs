@@ -140,6 +140,20 @@ public class StoreTests : IDisposable
 		Assert.True(Until(() => Label("01 - Menu/top_Manager/Cash/cash_val") == cash.ToString()));
 	}
 
+	// A legendary knight by gift: the server keeps one on UniqueKnightage (116), and EliteKnightage stays untouched.
+	[Fact]
+	public void AGiftedLegendaryCountsOnUniqueKnightage()
+	{
+		GameServer.Account account = Play.ToLobby();
+		account.ServerGifts.Add(JsonNode.Parse("{\"index\":7,\"why_ID\":8,\"what_ID\":11,\"itemID\":0,\"itemStar\":0,\"charID\":1,\"rarity\":5,\"Amount\":1}").AsObject());
+		Settle();
+		Runner.Click("01 - Menu/bottom/Gift");
+		Assert.True(Until(() => Shown(Gifts + "/slot1/accept") && Label(Gifts + "/slot1/char/label") == "swordsman"));
+		Runner.Click(Gifts + "/slot1/accept");
+		Assert.True(Until(() => (int?)account.F["UniqueKnightage_value"] == 1));
+		Assert.Equal(0, (int?)account.F["EliteKnightage_value"]);
+	}
+
 	// Job 36: the honour store's scrolls; without the honour, refused; with it, the recovery scroll (363) restores the stages.
 	[Fact]
 	public void HonourBuysTheRecoveryScroll()
